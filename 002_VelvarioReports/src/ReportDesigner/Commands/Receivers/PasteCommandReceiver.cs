@@ -1,0 +1,9 @@
+namespace Velvario.Reports.ReportDesigner.Commands.Receivers
+{
+    /// <summary>
+    /// No members.
+    /// </summary>
+    internal class PasteCommandReceiver
+    {
+    }
+}

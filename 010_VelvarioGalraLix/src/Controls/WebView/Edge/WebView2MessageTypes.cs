@@ -1,0 +1,10 @@
+namespace Velvario.GalraLix.Controls.WebView.Edge
+{
+    public static class WebView2MessageTypes
+    {
+        /// <summary>
+        /// Compared as a literal, so the page script must send exactly this text.
+        /// </summary>
+        public const string OnEscDown = "OnEscDown";
+    }
+}
