@@ -1,0 +1,9 @@
+namespace Velvario.Views.Timeline.SharedModels.Models
+{
+    public enum FormatItemType
+    {
+        Task,
+        Callout,
+        Milestone,
+    }
+}

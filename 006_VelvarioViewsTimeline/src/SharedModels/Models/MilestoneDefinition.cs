@@ -1,0 +1,9 @@
+namespace Velvario.Views.Timeline.SharedModels.Models
+{
+    public class MilestoneDefinition : TimelineItemDefinition
+    {
+        public bool AboveTimeline { get; set; }
+        public double X { get; set; }
+        public double Y { get; set; }
+    }
+}
