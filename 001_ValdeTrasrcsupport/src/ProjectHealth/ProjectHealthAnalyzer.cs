@@ -37,7 +37,7 @@ namespace ValdeTra.src.support.ProjectHealth
                     continue;
                 }
 
-                if (task.Status == null || task.Status.StatusType != MPPStatusTypeEnum.LATE)
+                if (task.Status == null || task.Status.StatusType != MPPStatusTypeEnum.Late)
                 {
                     continue;
                 }
@@ -94,7 +94,7 @@ namespace ValdeTra.src.support.ProjectHealth
             // The ten-day limit is turned into the file's own duration value so it compares
             // directly with task.Duration.MppValue; a task of exactly ten working days is not
             // reported.
-            var longDurationThreshold = new MPPDuration(project, TwoWeeksInWorkingDays, TimeUnitsEnum.DAYS).MppValue;
+            var longDurationThreshold = new MPPDuration(project, TwoWeeksInWorkingDays, TimeUnitsEnum.Days).MppValue;
             var seenUniqueIds = new HashSet<int>();
 
             foreach (Task task in project.GetAllTasks())

@@ -92,7 +92,7 @@ public class ExportToCalendar : Form
 		}
 		// Tasks with no Status are dropped as well.
 		if(radioFuture.Checked) {
-			Items = Items.Where(t => t.Status != null && t.Status.StatusType == MPPStatusTypeEnum.FutureTask).ToList();
+			Items = Items.Where(t => t.Status != null && t.Status.StatusType == MPPStatusTypeEnum.Future).ToList();
 		}
 
 		Global.OpenCalendar(f.GetCalendarStream(

@@ -202,7 +202,7 @@ namespace Velvario.GalraLix.src.Forms
 			{
 				// External tasks have no task in this file, so their duration is computed in days
 				// from the assignment dates using this project's calendar.
-				var duration2 = new MPPDuration(Global.app.mFile, selectedAssignments.StartDate, selectedAssignments.FinishDate, Global.app.mFile.GetProjectCalendar(), TimeUnitsEnum.Day);
+				var duration2 = new MPPDuration(Global.app.mFile, selectedAssignments.StartDate, selectedAssignments.FinishDate, Global.app.mFile.GetProjectCalendar(), TimeUnitsEnum.Days);
 				duration.Text = duration2.ToString();
 				duration.Amount = (float)duration2.Duration;
 			}

@@ -2,16 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
-using Newtonsoft.Json;
-using ValdeTra.Reports;
 using ValdeTra.src.support.Tracking;
 using ValdeTra.Support.Collections;
-using Velvario.ICal.Support;
-using ValdeTra.src.enums;
-using ValdeTra.src.Models;
-using ValdeTra.src.Models.Paste;
-using ValdeTra.src.support.Helpers;
-using UPSClient_PCL.src.Apis.Helpers.SerializerSettings;
 using UPSClient_PCL.src.Models.Onboarding;
 using Velvario.Views.Timeline.SharedModels.Models;
 
@@ -285,7 +277,7 @@ namespace ValdeTra.Mpp
                     // their children.
                     if (!orderedTasks.Any(t => t.ParentTaskId == erixTask.Id))
                     {
-                        var duration = new MPPDuration(this, (decimal)erixTask.Duration, TimeUnitsEnum.HOURS);
+                        var duration = new MPPDuration(this, (decimal)erixTask.Duration, TimeUnitsEnum.Hours);
                         mppTask.SetField(29, duration.ToString(), true, false, guid, false, false);
                         var resources = string.Join(",", erixTask.ResourceNames);
                         if (!String.IsNullOrEmpty(resources))

@@ -1,0 +1,9 @@
+namespace ValdeTra.src.support.TaskStatusMethod
+{
+    /// <summary>
+    /// How the status of the project's tasks is worked out.
+    /// </summary>
+    public enum ProjectTaskStatusMethod
+    {
+    }
+}

@@ -1,0 +1,45 @@
+using System.Collections.Generic;
+using System.Xml;
+
+namespace ValdeTra.Mpp
+{
+    /// <summary>
+    /// The texts of one language, read from its file in the Languages folder:
+    /// Root/Info holds LangName and SLangName, Root/Texts one Text element per key.
+    /// </summary>
+    public class Lang
+    {
+        private readonly Dictionary<string, string> texts = new Dictionary<string, string>();
+
+        public Lang(string fileName)
+        {
+            XmlDocument doc = new XmlDocument { XmlResolver = null };
+            doc.Load(fileName);
+            foreach (XmlElement text in doc.SelectNodes("/Root/Texts/Text"))
+            {
+                texts[text.GetAttribute("Key")] = text.InnerText;
+            }
+        }
+
+        public bool HasKey(string key)
+        {
+            return key != null && texts.ContainsKey(key);
+        }
+
+        /// <summary>
+        /// A key with no text gives the key itself, so a missing text shows up instead of vanishing.
+        /// </summary>
+        public string ValueForKey(string key)
+        {
+            return HasKey(key) ? texts[key] : key;
+        }
+
+        /// <summary>
+        /// The text with each written "\n" turned into a line break.
+        /// </summary>
+        public string ValueForKeyNewLine(string key)
+        {
+            return ValueForKey(key).Replace("\\n", "\n");
+        }
+    }
+}

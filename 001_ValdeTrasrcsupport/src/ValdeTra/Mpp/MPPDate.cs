@@ -1,0 +1,20 @@
+using System;
+
+namespace ValdeTra.Mpp
+{
+    /// <summary>
+    /// A date field; DateTime.MinValue means "not set".
+    /// </summary>
+    public class MPPDate
+    {
+        public MPPDate(MPPFile file, DateTime date)
+        {
+            ParentFile = file;
+            Date = date;
+        }
+
+        public MPPFile ParentFile { get; }
+
+        public DateTime Date { get; set; }
+    }
+}

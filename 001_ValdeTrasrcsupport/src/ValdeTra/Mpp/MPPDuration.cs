@@ -1,0 +1,106 @@
+using System;
+using System.Globalization;
+using System.Text.RegularExpressions;
+
+namespace ValdeTra.Mpp
+{
+    /// <summary>
+    /// An amount of time in one unit. Working units turn into minutes through the project's
+    /// hours per day, hours per week and days per month; elapsed units count every hour.
+    /// </summary>
+    public class MPPDuration
+    {
+        private static readonly Regex pattern = new Regex(@"^\s*(-?\d*[.,]?\d+)\s*([a-z]*)\s*\??\s*$", RegexOptions.IgnoreCase);
+
+        public MPPDuration(MPPFile file, decimal duration, TimeUnitsEnum type)
+        {
+            ParentFile = file;
+            Duration = duration;
+            Type = type;
+        }
+
+        public MPPFile ParentFile { get; }
+
+        public decimal Duration { get; set; }
+
+        public TimeUnitsEnum Type { get; set; }
+
+        /// <summary>
+        /// The duration in tenths of a minute, the unit MS Project keeps durations in.
+        /// </summary>
+        public long MppValue => (long)Math.Round(Minutes * 10);
+
+        internal decimal Minutes => Duration * MinutesPer(ParentFile, Type);
+
+        internal bool IsElapsed => ((int)Type % 2) == 0;
+
+        internal static decimal MinutesPer(MPPFile file, TimeUnitsEnum type)
+        {
+            ProjectHeader header = file?.ProjectHeader ?? new ProjectHeader();
+            switch (type)
+            {
+                case TimeUnitsEnum.Minutes:
+                case TimeUnitsEnum.ElapsedMinutes: return 1;
+                case TimeUnitsEnum.Hours:
+                case TimeUnitsEnum.ElapsedHours: return 60;
+                case TimeUnitsEnum.Days: return header.MinutesPerDay;
+                case TimeUnitsEnum.ElapsedDays: return 1440;
+                case TimeUnitsEnum.Weeks: return header.MinutesPerWeek;
+                case TimeUnitsEnum.ElapsedWeeks: return 10080;
+                case TimeUnitsEnum.Months: return header.MinutesPerDay * header.DaysPerMonth;
+                default: return 43200;
+            }
+        }
+
+        private static string Abbreviation(TimeUnitsEnum type)
+        {
+            switch (type)
+            {
+                case TimeUnitsEnum.Minutes: return "m";
+                case TimeUnitsEnum.ElapsedMinutes: return "em";
+                case TimeUnitsEnum.Hours: return "h";
+                case TimeUnitsEnum.ElapsedHours: return "eh";
+                case TimeUnitsEnum.Days: return "d";
+                case TimeUnitsEnum.ElapsedDays: return "ed";
+                case TimeUnitsEnum.Weeks: return "w";
+                case TimeUnitsEnum.ElapsedWeeks: return "ew";
+                case TimeUnitsEnum.Months: return "mo";
+                default: return "emo";
+            }
+        }
+
+        /// <summary>
+        /// Writes the duration as it is typed in a duration cell, e.g. "3 d" or "4.5 h".
+        /// </summary>
+        public override string ToString()
+        {
+            return Duration.ToString("0.##", CultureInfo.InvariantCulture) + " " + Abbreviation(Type);
+        }
+
+        /// <summary>
+        /// Reads a typed duration: a number and an optional unit (days when none is given).
+        /// </summary>
+        internal static MPPDuration Parse(MPPFile file, string text)
+        {
+            Match m = pattern.Match(text ?? string.Empty);
+            if (!m.Success)
+            {
+                throw new FormatException(text);
+            }
+            decimal amount = decimal.Parse(m.Groups[1].Value.Replace(',', '.'), CultureInfo.InvariantCulture);
+            string unit = m.Groups[2].Value.ToLowerInvariant();
+            foreach (TimeUnitsEnum type in Enum.GetValues(typeof(TimeUnitsEnum)))
+            {
+                if (unit == Abbreviation(type))
+                {
+                    return new MPPDuration(file, amount, type);
+                }
+            }
+            if (unit.Length == 0)
+            {
+                return new MPPDuration(file, amount, TimeUnitsEnum.Days);
+            }
+            throw new FormatException(text);
+        }
+    }
+}

@@ -1,0 +1,408 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using ValdeTra.Support.Collections;
+
+namespace ValdeTra.Mpp
+{
+    public partial class MPPFile
+    {
+        /// <summary>
+        /// All tasks in outline order; index 0 is the project summary task (UniqueID 0, level 0).
+        /// </summary>
+        internal ArrayList m_allTasks = new ArrayList();
+
+        private readonly ArrayList m_allResources = new ArrayList();
+
+        private readonly List<ResourceAssignment> m_allAssignments = new List<ResourceAssignment>();
+
+        private readonly string mFileName;
+
+        private readonly ViewData defaultView;
+
+        private bool _useAlertPreviousResult;
+
+        internal WorkCalendar Calendar { get; private set; } = new WorkCalendar();
+
+        /// <summary>
+        /// A new file holds only the project summary task and starts today at 8:00.
+        /// fileName is the name the file was opened under ("Project1" for a new project).
+        /// </summary>
+        public MPPFile(string fileName, int fileType, Lang lang)
+        {
+            mFileName = fileName;
+            Lang = lang;
+            ProjectHeader = new ProjectHeader { StartDate = DateTime.Today.AddHours(8) };
+            m_allTasks.Add(new Task(this));
+            defaultView = ActiveViewData = new ViewData { ParentFile = this, Name = DefaultViewName };
+        }
+
+        public ArrayList AllTasks => m_allTasks;
+
+        public ProjectHeader ProjectHeader { get; set; }
+
+        public Lang Lang { get; set; }
+
+        public OptionsViewDate OptionsViewDate { get; set; } = new OptionsViewDate();
+
+        public ViewData ActiveViewData { get; set; }
+
+        public string DefaultViewName { get; set; } = "Gantt Chart";
+
+        /// <summary>
+        /// UniqueIDs of the items shown when the file opens; null when none were saved.
+        /// </summary>
+        public List<int> DefaultVisibleItems { get; set; }
+
+        public ArrayList PasteTasks { get; set; } = new ArrayList();
+
+        public ArrayList PasteResources { get; set; } = new ArrayList();
+
+        public object PreviousResult { get; set; }
+
+        public DateTime PageSetupTimescaleDateRangeStart { get; set; }
+
+        public DateTime PageSetupTimescaleDateRangeFinish { get; set; }
+
+        public PageSetupTimescaleType PageSetupTimescaleType { get; set; }
+
+        /// <summary>
+        /// The task this file is inserted at when it is open as a subproject; null otherwise.
+        /// </summary>
+        public Task ParentTask { get; set; }
+
+        public ArrayList GetAllTasks()
+        {
+            return m_allTasks;
+        }
+
+        public ArrayList GetAllResources()
+        {
+            return m_allResources;
+        }
+
+        public List<ResourceAssignment> GetAllAssignments()
+        {
+            return m_allAssignments;
+        }
+
+        /// <summary>
+        /// The tasks (but the project summary task) that no assignment names.
+        /// </summary>
+        public ArrayList GetAllUnassignedTasks()
+        {
+            var assigned = new HashSet<Task>(m_allAssignments.Select(a => a.Task));
+            return new ArrayList(m_allTasks.Cast<Task>().Skip(1).Where(t => !assigned.Contains(t)));
+        }
+
+        /// <summary>
+        /// The project's title, also the name of the project summary task.
+        /// </summary>
+        public void SetProjectName(string name, bool undoable)
+        {
+            ProjectHeader.ProjectTab = name ?? string.Empty;
+            ((Task)m_allTasks[0]).Name = ProjectHeader.ProjectTab;
+        }
+
+        public void SetStartDate(DateTime start)
+        {
+            ProjectHeader.StartDate = start;
+        }
+
+        /// <summary>
+        /// Inserts a new task at position index of m_allTasks (the end when beyond it), at the
+        /// outline level of the task it is put above (or of the last task).
+        /// </summary>
+        internal Task InsertTaskAt(int index)
+        {
+            index = Math.Max(1, Math.Min(index, m_allTasks.Count));
+            Task neighbour = (Task)m_allTasks[index < m_allTasks.Count ? index : index - 1];
+            var task = new Task(this)
+            {
+                UniqueID = m_allTasks.Cast<Task>().Max(t => t.UniqueID) + 1,
+                OutlineLevel = Math.Max(1, neighbour.OutlineLevel),
+            };
+            m_allTasks.Insert(index, task);
+            UpdateHierarchy();
+            return task;
+        }
+
+        /// <summary>
+        /// Replaces the task's assignments by full-time assignments of the named resources,
+        /// adding a resource for each name not in the file.
+        /// </summary>
+        internal void AssignResources(Task task, IEnumerable<string> names)
+        {
+            m_allAssignments.RemoveAll(a => a.Task == task);
+            foreach (string name in names.Distinct(StringComparer.OrdinalIgnoreCase))
+            {
+                Resource resource = m_allResources.Cast<Resource>().FirstOrDefault(r => string.Equals(r.Name, name, StringComparison.OrdinalIgnoreCase));
+                if (resource == null)
+                {
+                    resource = new Resource(this)
+                    {
+                        ID = m_allResources.Count + 1,
+                        UniqueID = m_allResources.Cast<Resource>().Select(r => r.UniqueID).DefaultIfEmpty(0).Max() + 1,
+                        Name = name,
+                    };
+                    m_allResources.Add(resource);
+                }
+                m_allAssignments.Add(new ResourceAssignment(task, resource, 1));
+            }
+        }
+
+        /// <summary>
+        /// Numbers the tasks by position and works out each task's parent and whether it is a
+        /// summary from the outline levels; a level more than one below the task above is raised.
+        /// </summary>
+        internal void UpdateHierarchy()
+        {
+            var parents = new List<Task>();
+            for (int i = 0; i < m_allTasks.Count; i++)
+            {
+                Task task = (Task)m_allTasks[i];
+                task.ID = task.VisibleID = i;
+                if (i == 0)
+                {
+                    task.OutlineLevel = 0;
+                }
+                else
+                {
+                    task.OutlineLevel = Math.Max(1, Math.Min(task.OutlineLevel, parents.Count));
+                    parents.RemoveRange(task.OutlineLevel, parents.Count - task.OutlineLevel);
+                }
+                task.ParentTask = parents.LastOrDefault();
+                parents.Add(task);
+                task.Summary.Bool = i + 1 < m_allTasks.Count && ((Task)m_allTasks[i + 1]).OutlineLevel > task.OutlineLevel;
+            }
+        }
+
+        private IEnumerable<Task> Children(Task parent)
+        {
+            return m_allTasks.Cast<Task>().Where(t => t.ParentTask == parent);
+        }
+
+        private static IEnumerable<Task> SelfAndAncestors(Task task)
+        {
+            for (; task != null; task = task.ParentTask)
+            {
+                yield return task;
+            }
+        }
+
+        private DateTime Shift(DateTime moment, MPPDuration duration)
+        {
+            return duration.IsElapsed ? Calendar.Add(moment.AddMinutes((double)duration.Minutes), 0) : Calendar.Add(moment, duration.Minutes);
+        }
+
+        private DateTime ShiftBack(DateTime moment, MPPDuration duration)
+        {
+            return duration.IsElapsed ? Calendar.Subtract(moment.AddMinutes(-(double)duration.Minutes), 0) : Calendar.Subtract(moment, duration.Minutes);
+        }
+
+        /// <summary>
+        /// Schedules the project: a forward pass sets each task's start and finish from the
+        /// project start, its links (and those of its summary tasks) and its start-no-earlier
+        /// date, over working time; started tasks keep their start. Summary tasks take the span,
+        /// duration and weighted % complete of their children. A backward pass from the project
+        /// finish gives the late dates; tasks with no slack are critical. Each task's status is
+        /// then worked out at the status date.
+        /// </summary>
+        public void CalculateProject()
+        {
+            UpdateHierarchy();
+            var tasks = m_allTasks.Cast<Task>().ToList();
+            var leaves = tasks.Skip(1).Where(t => !t.IsSummary).ToList();
+            var summaries = tasks.Where(t => t.IsSummary || t.ID == 0).Reverse().ToList();
+
+            for (int pass = 0; pass < 100; pass++)
+            {
+                bool changed = false;
+                foreach (Task task in leaves)
+                {
+                    DateTime start = ProjectHeader.StartDate;
+                    if (task.PercentComplete.Percent > 0 && task.Start.Date != DateTime.MinValue)
+                    {
+                        start = task.Start.Date;
+                    }
+                    else
+                    {
+                        foreach (Task t in SelfAndAncestors(task))
+                        {
+                            if (t.StartNoEarlierThan > start)
+                            {
+                                start = t.StartNoEarlierThan;
+                            }
+                            foreach (MPPRelation rel in t.Predecessors)
+                            {
+                                DateTime bound = EarliestStart(task, rel);
+                                if (bound > start)
+                                {
+                                    start = bound;
+                                }
+                            }
+                        }
+                    }
+                    start = Calendar.Add(start, 0);
+                    DateTime finish = task.Duration.Duration == 0 ? start : Shift(start, task.Duration);
+                    changed |= task.Start.Date != start || task.Finish.Date != finish;
+                    task.Start.Date = start;
+                    task.Finish.Date = finish;
+                }
+                RollUp(summaries);
+                if (!changed)
+                {
+                    break;
+                }
+            }
+
+            Task project = tasks[0];
+            ProjectHeader.FinishDate = project.Finish.Date;
+            foreach (Task task in leaves)
+            {
+                task.LateFinish = DateTime.MaxValue;
+            }
+            for (int pass = 0; pass < 100; pass++)
+            {
+                bool changed = false;
+                foreach (Task task in leaves)
+                {
+                    DateTime lateFinish = project.Finish.Date;
+                    foreach (Task t in SelfAndAncestors(task))
+                    {
+                        foreach (MPPRelation rel in t.Successors)
+                        {
+                            DateTime bound = LatestFinish(task, rel);
+                            if (bound < lateFinish)
+                            {
+                                lateFinish = bound;
+                            }
+                        }
+                    }
+                    changed |= task.LateFinish != lateFinish;
+                    task.LateFinish = lateFinish;
+                    task.LateStart = task.Duration.Duration == 0 ? lateFinish : ShiftBack(lateFinish, task.Duration);
+                }
+                foreach (Task summary in summaries)
+                {
+                    var children = Children(summary).ToList();
+                    summary.LateStart = children.Count == 0 ? summary.Start.Date : children.Min(c => c.LateStart);
+                    summary.LateFinish = children.Count == 0 ? summary.Finish.Date : children.Max(c => c.LateFinish);
+                }
+                if (!changed)
+                {
+                    break;
+                }
+            }
+
+            foreach (Task task in leaves)
+            {
+                task.Critical.Bool = task.PercentComplete.Percent < 100 && Calendar.WorkBetween(task.Finish.Date, task.LateFinish) <= 0;
+            }
+            foreach (Task summary in summaries)
+            {
+                summary.Critical.Bool = Children(summary).Any(c => c.Critical.Bool);
+            }
+
+            DateTime statusDate = ProjectHeader.StatusDate == DateTime.MinValue ? DateTime.Now : ProjectHeader.StatusDate;
+            foreach (Task task in tasks)
+            {
+                task.Status = new MPPStatus(GetStatus(task, statusDate));
+            }
+            UpdateOverallocation();
+        }
+
+        private DateTime EarliestStart(Task task, MPPRelation rel)
+        {
+            Task pred = rel.RelTask;
+            switch (rel.Type)
+            {
+                case RelationEnum.StartToStart:
+                    return Shift(pred.Start.Date, rel.Duration);
+                case RelationEnum.FinishToFinish:
+                    return ShiftBack(Shift(pred.Finish.Date, rel.Duration), task.Duration);
+                case RelationEnum.StartToFinish:
+                    return ShiftBack(Shift(pred.Start.Date, rel.Duration), task.Duration);
+                default:
+                    return Shift(pred.Finish.Date, rel.Duration);
+            }
+        }
+
+        private DateTime LatestFinish(Task task, MPPRelation rel)
+        {
+            Task succ = rel.RelTask;
+            switch (rel.Type)
+            {
+                case RelationEnum.StartToStart:
+                    return Shift(ShiftBack(succ.LateStart, rel.Duration), task.Duration);
+                case RelationEnum.FinishToFinish:
+                    return ShiftBack(succ.LateFinish, rel.Duration);
+                case RelationEnum.StartToFinish:
+                    return Shift(ShiftBack(succ.LateFinish, rel.Duration), task.Duration);
+                default:
+                    return ShiftBack(succ.LateStart, rel.Duration);
+            }
+        }
+
+        private void RollUp(IEnumerable<Task> summaries)
+        {
+            foreach (Task summary in summaries)
+            {
+                var children = Children(summary).ToList();
+                if (children.Count == 0)
+                {
+                    summary.Start.Date = summary.Finish.Date = ProjectHeader.StartDate;
+                    continue;
+                }
+                summary.Start.Date = children.Min(c => c.Start.Date);
+                summary.Finish.Date = children.Max(c => c.Finish.Date);
+                decimal minutes = Calendar.WorkBetween(summary.Start.Date, summary.Finish.Date);
+                summary.Duration = new MPPDuration(this, Math.Round(minutes / ProjectHeader.MinutesPerDay, 2), TimeUnitsEnum.Days);
+                decimal weight = children.Sum(c => c.Duration.Minutes);
+                summary.PercentComplete.Percent = weight == 0 ? 0 : Math.Round(children.Sum(c => c.Duration.Minutes * c.PercentComplete.Percent) / weight);
+            }
+        }
+
+        /// <summary>
+        /// Complete at 100%; a future task when it starts after the status date; late when its
+        /// % complete is below the share of its duration worked by the status date.
+        /// </summary>
+        private MPPStatusTypeEnum GetStatus(Task task, DateTime statusDate)
+        {
+            if (task.PercentComplete.Percent >= 100)
+            {
+                return MPPStatusTypeEnum.Complete;
+            }
+            if (task.Start.Date > statusDate)
+            {
+                return MPPStatusTypeEnum.Future;
+            }
+            decimal total = Calendar.WorkBetween(task.Start.Date, task.Finish.Date);
+            decimal expected = task.Finish.Date <= statusDate || total == 0 ? 100 : Calendar.WorkBetween(task.Start.Date, statusDate) * 100 / total;
+            return task.PercentComplete.Percent < Math.Floor(expected) ? MPPStatusTypeEnum.Late : MPPStatusTypeEnum.OnSchedule;
+        }
+
+        /// <summary>
+        /// A resource is overallocated when, at some moment, its assignments on tasks then
+        /// running add up to more than its maximum units.
+        /// </summary>
+        private void UpdateOverallocation()
+        {
+            foreach (Resource resource in m_allResources)
+            {
+                var changes = m_allAssignments
+                    .Where(a => a.Resource == resource && a.Task != null && !a.Task.IsSummary && a.Task.Finish.Date > a.Task.Start.Date)
+                    .SelectMany(a => new[] { (a.Task.Start.Date, a.Units), (a.Task.Finish.Date, -a.Units) })
+                    .OrderBy(c => c.Item1).ThenBy(c => c.Item2);
+                decimal units = 0;
+                bool over = false;
+                foreach (var change in changes)
+                {
+                    units += change.Item2;
+                    over |= units > resource.MaxUnits;
+                }
+                resource.Overallocated.Bool = over;
+            }
+        }
+    }
+}

@@ -1,0 +1,206 @@
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Text.RegularExpressions;
+using System.Xml;
+using System.Xml.Linq;
+using ValdeTra.src.support.Exceptions;
+
+namespace ValdeTra.Mpp
+{
+    public partial class MPPFile
+    {
+        private static readonly Regex xmlDuration = new Regex(@"^-?P(?:(\d+(?:\.\d+)?)D)?(?:T(?:(\d+(?:\.\d+)?)H)?(?:(\d+(?:\.\d+)?)M)?(?:(\d+(?:\.\d+)?)S)?)?$");
+
+        /// <summary>
+        /// Reads the project from a stream in MS Project XML (MSPDI) and schedules it. Content
+        /// that is not XML, such as a binary .mpp file, ends in MPXException "kException_InvalidFile";
+        /// XML that cannot be parsed in InvalidXmlException.
+        /// </summary>
+        public void Reprocess(Stream stream)
+        {
+            var data = new MemoryStream();
+            stream.CopyTo(data);
+            string head = new string(System.Text.Encoding.UTF8.GetString(data.ToArray(), 0, (int)Math.Min(64, data.Length)).TrimStart('\uFEFF', ' ', '\t', '\r', '\n').Take(1).ToArray());
+            if (head != "<")
+            {
+                throw new MPXException("kException_InvalidFile");
+            }
+            XElement root;
+            try
+            {
+                data.Position = 0;
+                root = XDocument.Load(data).Root;
+            }
+            catch (XmlException e)
+            {
+                throw new InvalidXmlException(e);
+            }
+            if (root.Name.LocalName != "Project")
+            {
+                throw new MPXException("kException_InvalidFile");
+            }
+            XNamespace ns = root.Name.Namespace;
+            ReadHeader(root, ns);
+            ReadCalendar(root, ns);
+            var tasksByUid = ReadTasks(root, ns);
+            var resourcesByUid = new Dictionary<int, Resource>();
+            m_allResources.Clear();
+            foreach (XElement r in Children(root, ns, "Resources", "Resource").Where(r => Int(r, ns, "UID") != 0 && Int(r, ns, "IsNull") != 1))
+            {
+                var resource = new Resource(this)
+                {
+                    UniqueID = Int(r, ns, "UID"),
+                    ID = Int(r, ns, "ID"),
+                    Name = Text(r, ns, "Name"),
+                    MaxUnits = Dec(r, ns, "MaxUnits", 1),
+                };
+                resourcesByUid[resource.UniqueID] = resource;
+                m_allResources.Add(resource);
+            }
+            m_allAssignments.Clear();
+            foreach (XElement a in Children(root, ns, "Assignments", "Assignment"))
+            {
+                if (tasksByUid.TryGetValue(Int(a, ns, "TaskUID"), out Task task))
+                {
+                    resourcesByUid.TryGetValue(Int(a, ns, "ResourceUID"), out Resource resource);
+                    m_allAssignments.Add(new ResourceAssignment(task, resource, Dec(a, ns, "Units", 1)));
+                }
+            }
+            CalculateProject();
+        }
+
+        private void ReadHeader(XElement root, XNamespace ns)
+        {
+            string name = Text(root, ns, "Name");
+            ProjectHeader = new ProjectHeader
+            {
+                ProjectTab = Text(root, ns, "Title") ?? (name == null ? string.Empty : Path.GetFileNameWithoutExtension(name)),
+                StartDate = Date(root, ns, "StartDate", ProjectHeader.StartDate),
+                StatusDate = Date(root, ns, "StatusDate", DateTime.MinValue),
+                WeekStartDay = Int(root, ns, "WeekStartDay"),
+                MinutesPerDay = Int(root, ns, "MinutesPerDay", 480),
+                MinutesPerWeek = Int(root, ns, "MinutesPerWeek", 2400),
+                DaysPerMonth = Int(root, ns, "DaysPerMonth", 20),
+            };
+        }
+
+        /// <summary>
+        /// The working week of the project calendar (CalendarUID, else the first base calendar);
+        /// DayType 1 is Sunday. Exceptions are not read.
+        /// </summary>
+        private void ReadCalendar(XElement root, XNamespace ns)
+        {
+            Calendar = new WorkCalendar();
+            var calendars = Children(root, ns, "Calendars", "Calendar").ToList();
+            XElement calendar = calendars.FirstOrDefault(c => Int(c, ns, "UID") == Int(root, ns, "CalendarUID", -1))
+                ?? calendars.FirstOrDefault(c => Int(c, ns, "IsBaseCalendar") == 1);
+            if (calendar == null)
+            {
+                return;
+            }
+            foreach (XElement day in Children(calendar, ns, "WeekDays", "WeekDay").Where(d => Int(d, ns, "DayType") >= 1 && Int(d, ns, "DayType") <= 7))
+            {
+                var periods = Children(day, ns, "WorkingTimes", "WorkingTime")
+                    .Select(w => new[] { Minutes(Text(w, ns, "FromTime")), Minutes(Text(w, ns, "ToTime")) })
+                    .Select(p => new[] { p[0], p[1] == 0 ? 1440 : p[1] });
+                Calendar.SetDay((DayOfWeek)(Int(day, ns, "DayType") - 1), Int(day, ns, "DayWorking") == 1 ? periods.ToList() : new List<int[]>());
+            }
+        }
+
+        private Dictionary<int, Task> ReadTasks(XElement root, XNamespace ns)
+        {
+            Task project = (Task)m_allTasks[0];
+            m_allTasks.Clear();
+            m_allTasks.Add(project);
+            project.Name = ProjectHeader.ProjectTab;
+            var byUid = new Dictionary<int, Task>();
+            var elements = Children(root, ns, "Tasks", "Task").Where(t => Int(t, ns, "IsNull") != 1).OrderBy(t => Int(t, ns, "ID")).ToList();
+            foreach (XElement t in elements)
+            {
+                int uid = Int(t, ns, "UID");
+                Task task = uid == 0 ? project : new Task(this);
+                task.UniqueID = uid;
+                task.Name = Text(t, ns, "Name") ?? string.Empty;
+                task.OutlineLevel = Int(t, ns, "OutlineLevel", 1);
+                task.Notes = Text(t, ns, "Notes");
+                task.Duration = Duration(Text(t, ns, "Duration"), Int(t, ns, "DurationFormat", 7));
+                task.Start.Date = Date(t, ns, "Start", ProjectHeader.StartDate);
+                task.Finish.Date = Date(t, ns, "Finish", task.Start.Date);
+                task.PercentComplete.Percent = Dec(t, ns, "PercentComplete", 0);
+                task.Milestone.Bool = Int(t, ns, "Milestone") == 1;
+                task.Active.Bool = Int(t, ns, "Active", 1) == 1;
+                task.StartNoEarlierThan = Int(t, ns, "ConstraintType") == 4 ? Date(t, ns, "ConstraintDate", DateTime.MinValue) : DateTime.MinValue;
+                byUid[uid] = task;
+                if (uid != 0)
+                {
+                    m_allTasks.Add(task);
+                }
+            }
+            UpdateHierarchy();
+            foreach (XElement t in elements)
+            {
+                foreach (XElement link in t.Elements(ns + "PredecessorLink"))
+                {
+                    if (byUid.TryGetValue(Int(link, ns, "PredecessorUID", -1), out Task pred) && pred.ID != 0 && byUid[Int(t, ns, "UID")].ID != 0)
+                    {
+                        MPPDuration lag = Duration(null, Int(link, ns, "LagFormat", 7));
+                        lag.Duration = Int(link, ns, "LinkLag") / 10m / MPPDuration.MinutesPer(this, lag.Type);
+                        AddLink(pred, byUid[Int(t, ns, "UID")], (RelationEnum)Int(link, ns, "Type", 1), lag);
+                    }
+                }
+            }
+            return byUid;
+        }
+
+        /// <summary>
+        /// An XML duration such as "PT16H0M0S", given in the unit of its format code (the
+        /// estimated codes from 35 up count as their plain unit; others as days).
+        /// </summary>
+        private MPPDuration Duration(string text, int format)
+        {
+            format = format >= 35 ? format - 32 : format;
+            TimeUnitsEnum unit = Enum.IsDefined(typeof(TimeUnitsEnum), format) ? (TimeUnitsEnum)format : TimeUnitsEnum.Days;
+            decimal minutes = 0;
+            Match m = xmlDuration.Match(text ?? string.Empty);
+            if (m.Success)
+            {
+                decimal[] parts = Enumerable.Range(1, 4).Select(i => m.Groups[i].Success ? decimal.Parse(m.Groups[i].Value, CultureInfo.InvariantCulture) : 0).ToArray();
+                minutes = parts[0] * 1440 + parts[1] * 60 + parts[2] + parts[3] / 60;
+            }
+            return new MPPDuration(this, Math.Round(minutes / MPPDuration.MinutesPer(this, unit), 2), unit);
+        }
+
+        private static IEnumerable<XElement> Children(XElement parent, XNamespace ns, string list, string item)
+        {
+            return parent.Elements(ns + list).Elements(ns + item);
+        }
+
+        private static string Text(XElement e, XNamespace ns, string name)
+        {
+            return e.Element(ns + name)?.Value;
+        }
+
+        private static int Int(XElement e, XNamespace ns, string name, int fallback = 0)
+        {
+            return int.TryParse(Text(e, ns, name), NumberStyles.Integer, CultureInfo.InvariantCulture, out int value) ? value : fallback;
+        }
+
+        private static decimal Dec(XElement e, XNamespace ns, string name, decimal fallback)
+        {
+            return decimal.TryParse(Text(e, ns, name), NumberStyles.Float, CultureInfo.InvariantCulture, out decimal value) ? value : fallback;
+        }
+
+        private static DateTime Date(XElement e, XNamespace ns, string name, DateTime fallback)
+        {
+            return DateTime.TryParse(Text(e, ns, name), CultureInfo.InvariantCulture, DateTimeStyles.None, out DateTime value) ? value : fallback;
+        }
+
+        private static int Minutes(string time)
+        {
+            return TimeSpan.TryParse(time, CultureInfo.InvariantCulture, out TimeSpan value) ? (int)value.TotalMinutes : 0;
+        }
+    }
+}

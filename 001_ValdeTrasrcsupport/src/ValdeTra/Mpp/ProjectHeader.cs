@@ -1,0 +1,32 @@
+using System;
+
+namespace ValdeTra.Mpp
+{
+    /// <summary>
+    /// Project-wide settings: title, dates and the working-time lengths of the project calendar.
+    /// </summary>
+    public class ProjectHeader
+    {
+        public string ProjectTab { get; set; } = string.Empty;
+
+        public DateTime StartDate { get; set; }
+
+        public DateTime FinishDate { get; set; }
+
+        /// <summary>
+        /// The date progress is measured at; MinValue means today.
+        /// </summary>
+        public DateTime StatusDate { get; set; }
+
+        /// <summary>
+        /// 0 is Sunday, as in DayOfWeek.
+        /// </summary>
+        public int WeekStartDay { get; set; }
+
+        public int MinutesPerDay { get; set; } = 480;
+
+        public int MinutesPerWeek { get; set; } = 2400;
+
+        public int DaysPerMonth { get; set; } = 20;
+    }
+}

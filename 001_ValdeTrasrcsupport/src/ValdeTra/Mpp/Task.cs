@@ -1,0 +1,191 @@
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Linq;
+using System.Text.RegularExpressions;
+
+namespace ValdeTra.Mpp
+{
+    public class Task
+    {
+        private static readonly Regex predecessorPattern = new Regex(@"^\s*(\d+)\s*(FS|SS|FF|SF)?\s*([+-].+)?$", RegexOptions.IgnoreCase);
+
+        public Task(MPPFile file)
+        {
+            ParentFile = file;
+            Name = string.Empty;
+            Duration = new MPPDuration(file, 1, TimeUnitsEnum.Days);
+            Start = new MPPDate(file, file.ProjectHeader.StartDate);
+            Finish = new MPPDate(file, file.ProjectHeader.StartDate);
+            PercentComplete = new MPPPercent(file, 0);
+            Milestone = new MPPBool(file, false);
+            Critical = new MPPBool(file, false);
+            Summary = new MPPBool(file, false);
+            Active = new MPPBool(file, true);
+        }
+
+        public MPPFile ParentFile { get; }
+
+        /// <summary>
+        /// The row number in the file; the project summary task is 0.
+        /// </summary>
+        public int ID { get; set; }
+
+        public int UniqueID { get; set; }
+
+        /// <summary>
+        /// The row number in the active view, set with ID.
+        /// </summary>
+        public int VisibleID { get; set; }
+
+        public string Name { get; set; }
+
+        public int OutlineLevel { get; set; }
+
+        public string Notes { get; set; }
+
+        public MPPDuration Duration { get; set; }
+
+        public MPPDate Start { get; set; }
+
+        public MPPDate Finish { get; set; }
+
+        public MPPPercent PercentComplete { get; set; }
+
+        public MPPBool Milestone { get; set; }
+
+        public MPPBool Critical { get; set; }
+
+        public MPPBool Summary { get; set; }
+
+        public MPPBool Active { get; set; }
+
+        public bool IsSummary => Summary.Bool;
+
+        public MPPStatus Status { get; set; }
+
+        public MPPRelationList Predecessors { get; } = new MPPRelationList();
+
+        public MPPRelationList Successors { get; } = new MPPRelationList();
+
+        public MPPRelationList UniqueIDPredecessors { get; set; }
+
+        public MPPRelationList UniqueIDSuccessors { get; set; }
+
+        /// <summary>
+        /// The summary task above this one (the project summary task for a top-level task).
+        /// </summary>
+        public Task ParentTask { get; internal set; }
+
+        /// <summary>
+        /// The parent shown above the task in each view, by view name.
+        /// </summary>
+        public Dictionary<string, Task> ParentItem { get; } = new Dictionary<string, Task>();
+
+        public SubprojectInfo SubPrjInfo { get; set; }
+
+        /// <summary>
+        /// A "start no earlier than" date; MinValue when the task has none.
+        /// </summary>
+        internal DateTime StartNoEarlierThan { get; set; }
+
+        internal DateTime LateStart { get; set; }
+
+        internal DateTime LateFinish { get; set; }
+
+        public MPPRelation addPredecessor(Task task, MPPFile file)
+        {
+            return AddRelation(Predecessors, task, file);
+        }
+
+        public MPPRelation addSuccessor(Task task, MPPFile file)
+        {
+            return AddRelation(Successors, task, file);
+        }
+
+        private static MPPRelation AddRelation(MPPRelationList list, Task task, MPPFile file)
+        {
+            MPPRelation rel = list.FirstOrDefault(r => r.RelTask == task);
+            if (rel == null)
+            {
+                rel = new MPPRelation(file) { RelTask = task };
+                list.Add(rel);
+            }
+            return rel;
+        }
+
+        /// <summary>
+        /// Sets a field from the text typed in its cell. The field IDs are MS Project's: 14 Name,
+        /// 29 Duration, 35 Start, 47 Predecessors, 49 Resource Names, 85 Outline Level, 94 Notes.
+        /// guidItem marks the edits that belong together.
+        /// </summary>
+        public void SetField(int fieldId, string value, bool strictChecking = true, bool allowNull = false, Guid? guidItem = null, bool skipRecalculation = false, bool skipUndo = false)
+        {
+            switch (fieldId)
+            {
+                case 14:
+                    Name = value ?? string.Empty;
+                    break;
+                case 29:
+                    Duration = MPPDuration.Parse(ParentFile, value);
+                    Milestone.Bool = Duration.Duration == 0;
+                    break;
+                case 35:
+                    DateTime start = DateTime.Parse(value, CultureInfo.CurrentCulture);
+                    Start.Date = StartNoEarlierThan = start;
+                    break;
+                case 47:
+                    SetPredecessors(value);
+                    break;
+                case 49:
+                    ParentFile.AssignResources(this, (value ?? string.Empty).Split(',').Select(n => n.Trim()).Where(n => n.Length > 0));
+                    break;
+                case 85:
+                    OutlineLevel = Math.Max(1, int.Parse(value, CultureInfo.InvariantCulture));
+                    ParentFile.UpdateHierarchy();
+                    break;
+                case 94:
+                    Notes = value;
+                    break;
+                default:
+                    throw new ArgumentOutOfRangeException(nameof(fieldId));
+            }
+            ParentFile.TaskSetFieldAction?.Invoke(this, fieldId, value);
+        }
+
+        /// <summary>
+        /// Replaces the predecessors with a list like "2,3SS+1d": task IDs, each with an optional
+        /// link type (FS when none) and lag. IDs with no task, and the task itself, are skipped.
+        /// </summary>
+        private void SetPredecessors(string value)
+        {
+            foreach (MPPRelation rel in Predecessors)
+            {
+                rel.RelTask.Successors.RemoveAll(r => r.RelTask == this);
+            }
+            Predecessors.Clear();
+            foreach (string item in (value ?? string.Empty).Split(','))
+            {
+                Match m = predecessorPattern.Match(item);
+                if (!m.Success)
+                {
+                    continue;
+                }
+                Task pred = ParentFile.m_allTasks.Cast<Task>().FirstOrDefault(t => t.ID == int.Parse(m.Groups[1].Value) && t.ID != 0);
+                if (pred == null || pred == this)
+                {
+                    continue;
+                }
+                RelationEnum type = RelationEnum.FinishToStart;
+                switch (m.Groups[2].Value.ToUpperInvariant())
+                {
+                    case "SS": type = RelationEnum.StartToStart; break;
+                    case "FF": type = RelationEnum.FinishToFinish; break;
+                    case "SF": type = RelationEnum.StartToFinish; break;
+                }
+                MPPDuration lag = m.Groups[3].Success ? MPPDuration.Parse(ParentFile, m.Groups[3].Value.Replace("+", "")) : new MPPDuration(ParentFile, 0, TimeUnitsEnum.Days);
+                ParentFile.AddLink(pred, this, type, lag);
+            }
+        }
+    }
+}

@@ -1,0 +1,18 @@
+using System.Collections.Generic;
+
+namespace ValdeTra.Support.Collections
+{
+    /// <summary>
+    /// The model's untyped list: items are kept in order and read back with a cast.
+    /// </summary>
+    public class ArrayList : List<object>
+    {
+        public ArrayList()
+        {
+        }
+
+        public ArrayList(IEnumerable<object> items) : base(items)
+        {
+        }
+    }
+}
