@@ -87,11 +87,11 @@ namespace ValdeTra.Mpp
         }
 
         /// <summary>
-        /// The tasks (but the project summary task) that no assignment names.
+        /// The tasks (but the project summary task) that no assignment gives a resource.
         /// </summary>
         public ArrayList GetAllUnassignedTasks()
         {
-            var assigned = new HashSet<Task>(m_allAssignments.Select(a => a.Task));
+            var assigned = new HashSet<Task>(m_allAssignments.Where(a => a.Resource != null).Select(a => a.Task));
             return new ArrayList(m_allTasks.Cast<Task>().Skip(1).Where(t => !assigned.Contains(t)));
         }
 
@@ -258,14 +258,14 @@ namespace ValdeTra.Mpp
 
             Task project = tasks[0];
             ProjectHeader.FinishDate = project.Finish.Date;
-            foreach (Task task in leaves)
+            foreach (Task task in tasks)
             {
-                task.LateFinish = DateTime.MaxValue;
+                task.LateStart = task.LateFinish = project.Finish.Date;
             }
             for (int pass = 0; pass < 100; pass++)
             {
                 bool changed = false;
-                foreach (Task task in leaves)
+                foreach (Task task in Enumerable.Reverse(leaves))
                 {
                     DateTime lateFinish = project.Finish.Date;
                     foreach (Task t in SelfAndAncestors(task))

@@ -57,7 +57,7 @@ namespace ValdeTra.Mpp
                 return Subtract(start, -minutes);
             }
             DateTime day = start.Date;
-            for (int i = 0; i < MaxDays; i++, day = day.AddDays(1))
+            for (int i = 0; i < MaxDays && day < DateTime.MaxValue.Date; i++, day = day.AddDays(1))
             {
                 foreach (var (from, to) in Periods(day))
                 {
@@ -84,7 +84,7 @@ namespace ValdeTra.Mpp
         internal DateTime Subtract(DateTime finish, decimal minutes)
         {
             DateTime day = finish.Date;
-            for (int i = 0; i < MaxDays; i++, day = day.AddDays(-1))
+            for (int i = 0; i < MaxDays && day > DateTime.MinValue; i++, day = day.AddDays(-1))
             {
                 foreach (var (from, to) in Periods(day).Reverse())
                 {
