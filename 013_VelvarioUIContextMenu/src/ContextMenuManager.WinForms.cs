@@ -9,6 +9,11 @@ namespace Velvario.UI.ContextMenu
     public partial class ContextMenuManager
     {
         /// <summary>
+        /// The menu on screen; one is shown at a time and the previous one is disposed.
+        /// </summary>
+        private ContextMenuStrip _menuStrip;
+
+        /// <summary>
         /// Makes the one manager that ContextMenu.Show uses; the host calls it once at start.
         /// </summary>
         public static ContextMenuManager Initialize()
@@ -18,7 +23,8 @@ namespace Velvario.UI.ContextMenu
 
         public void ShowContextMenu(ContextMenu contextMenu, float x, float y, object targetControl)
         {
-            var strip = new ContextMenuStrip();
+            _menuStrip?.Dispose();
+            var strip = _menuStrip = new ContextMenuStrip();
             AddItems(strip.Items, contextMenu.Items);
 
             if (targetControl is Control control)
