@@ -177,11 +177,6 @@ namespace ValdeTra.Mpp
             }
         }
 
-        private IEnumerable<Task> Children(Task parent)
-        {
-            return m_allTasks.Cast<Task>().Where(t => t.ParentTask == parent);
-        }
-
         private static IEnumerable<Task> SelfAndAncestors(Task task)
         {
             for (; task != null; task = task.ParentTask)
@@ -214,6 +209,7 @@ namespace ValdeTra.Mpp
             var tasks = m_allTasks.Cast<Task>().ToList();
             var leaves = tasks.Skip(1).Where(t => !t.IsSummary).ToList();
             var summaries = tasks.Where(t => t.IsSummary || t.ID == 0).Reverse().ToList();
+            var children = tasks.Skip(1).ToLookup(t => t.ParentTask);
 
             for (int pass = 0; pass < 100; pass++)
             {
@@ -249,7 +245,7 @@ namespace ValdeTra.Mpp
                     task.Start.Date = start;
                     task.Finish.Date = finish;
                 }
-                RollUp(summaries);
+                RollUp(summaries, children);
                 if (!changed)
                 {
                     break;
@@ -283,11 +279,10 @@ namespace ValdeTra.Mpp
                     task.LateFinish = lateFinish;
                     task.LateStart = task.Duration.Duration == 0 ? lateFinish : ShiftBack(lateFinish, task.Duration);
                 }
-                foreach (Task summary in summaries)
+                foreach (Task summary in summaries.Where(t => children[t].Any()))
                 {
-                    var children = Children(summary).ToList();
-                    summary.LateStart = children.Count == 0 ? summary.Start.Date : children.Min(c => c.LateStart);
-                    summary.LateFinish = children.Count == 0 ? summary.Finish.Date : children.Max(c => c.LateFinish);
+                    summary.LateStart = children[summary].Min(c => c.LateStart);
+                    summary.LateFinish = children[summary].Max(c => c.LateFinish);
                 }
                 if (!changed)
                 {
@@ -301,7 +296,7 @@ namespace ValdeTra.Mpp
             }
             foreach (Task summary in summaries)
             {
-                summary.Critical.Bool = Children(summary).Any(c => c.Critical.Bool);
+                summary.Critical.Bool = children[summary].Any(c => c.Critical.Bool);
             }
 
             DateTime statusDate = ProjectHeader.StatusDate == DateTime.MinValue ? DateTime.Now : ProjectHeader.StatusDate;
@@ -344,11 +339,11 @@ namespace ValdeTra.Mpp
             }
         }
 
-        private void RollUp(IEnumerable<Task> summaries)
+        private void RollUp(IEnumerable<Task> summaries, ILookup<Task, Task> childrenOf)
         {
             foreach (Task summary in summaries)
             {
-                var children = Children(summary).ToList();
+                var children = childrenOf[summary].ToList();
                 if (children.Count == 0)
                 {
                     summary.Start.Date = summary.Finish.Date = ProjectHeader.StartDate;
