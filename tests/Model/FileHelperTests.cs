@@ -61,7 +61,7 @@ namespace GalraLix.Tests.Model
         [Fact]
         public void StateHelpers()
         {
-            MPPFile file = Open("starten.dat", "Project1");
+            MPPFile file = Open("start" + English().ShortLanguage + ".dat", "Project1");
             Assert.True(file.IsDefault && !file.IsSample && !file.IsTemplate);
             Assert.Equal("Project1", file.ProjectHeader.ProjectTab);
             Assert.Single(file.AllTasks);

@@ -15,11 +15,17 @@ namespace ValdeTra.Mpp
         {
             XmlDocument doc = new XmlDocument { XmlResolver = null };
             doc.Load(fileName);
+            ShortLanguage = doc.SelectSingleNode("/Root/Info/SLangName")?.InnerText;
             foreach (XmlElement text in doc.SelectNodes("/Root/Texts/Text"))
             {
                 texts[text.GetAttribute("Key")] = text.InnerText;
             }
         }
+
+        /// <summary>
+        /// The language's short name (SLangName), e.g. "en"; the starter template is start{ShortLanguage}.dat.
+        /// </summary>
+        public string ShortLanguage { get; }
 
         public bool HasKey(string key)
         {
