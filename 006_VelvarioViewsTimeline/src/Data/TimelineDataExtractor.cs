@@ -959,7 +959,7 @@ namespace Velvario.Views.Timeline.src.Data
         /// The order matters. First, on-timeline bars missing from the new selection are removed.
         /// Then the selected non-milestone tasks are added, except any already shown as callouts.
         /// </summary>
-        public static void AddExistingTaskBarsToDefinition(TimelineViewController controller, MPPPCL.Support.Collections.ArrayList tasks)
+        public static void AddExistingTaskBarsToDefinition(TimelineViewController controller, ValdeTra.Support.Collections.ArrayList tasks)
         {
             RemoveTaskBarsFromDefinitionList(controller, tasks);
 
@@ -974,7 +974,7 @@ namespace Velvario.Views.Timeline.src.Data
         /// Milestones not in the selection are removed first. Then only the selected tasks flagged
         /// as milestones are added.
         /// </summary>
-        public static void AddExistingMilestonesToDefinition(TimelineViewController controller, MPPPCL.Support.Collections.ArrayList milestones)
+        public static void AddExistingMilestonesToDefinition(TimelineViewController controller, ValdeTra.Support.Collections.ArrayList milestones)
         {
             RemoveMilestonesFromDefinitionList(controller, milestones);
 
@@ -1184,7 +1184,7 @@ namespace Velvario.Views.Timeline.src.Data
 
         #region Removing
 
-        public static void RemoveTaskBarsFromDefinitionList(TimelineViewController ctrl, MPPPCL.Support.Collections.ArrayList newList)
+        public static void RemoveTaskBarsFromDefinitionList(TimelineViewController ctrl, ValdeTra.Support.Collections.ArrayList newList)
         {
             if (ctrl.TimelineDefinition.Tasks == null || ctrl.TimelineDefinition.Tasks.Count == 0)
             {
@@ -1216,7 +1216,7 @@ namespace Velvario.Views.Timeline.src.Data
             ctrl.TimelineDefinition.Tasks = tasksDefinition;
         }
 
-        public static void RemoveCalloutsFromDefinitionList(TimelineViewController ctrl, MPPPCL.Support.Collections.ArrayList newList)
+        public static void RemoveCalloutsFromDefinitionList(TimelineViewController ctrl, ValdeTra.Support.Collections.ArrayList newList)
         {
             if (ctrl.TimelineDefinition.Callouts == null || ctrl.TimelineDefinition.Callouts.Count == 0)
             {
@@ -1249,7 +1249,7 @@ namespace Velvario.Views.Timeline.src.Data
             ctrl.TimelineDefinition.Callouts = calloutsDefinition;
         }
 
-        public static void RemoveMilestonesFromDefinitionList(TimelineViewController ctrl, MPPPCL.Support.Collections.ArrayList newList)
+        public static void RemoveMilestonesFromDefinitionList(TimelineViewController ctrl, ValdeTra.Support.Collections.ArrayList newList)
         {
             if (ctrl.TimelineDefinition.Milestones == null || ctrl.TimelineDefinition.Milestones.Count == 0)
             {

@@ -16,5 +16,10 @@ namespace ValdeTra.Mpp
         public MPPFile ParentFile { get; }
 
         public DateTime Date { get; set; }
+
+        public static explicit operator DateTime(MPPDate date)
+        {
+            return date.Date;
+        }
     }
 }

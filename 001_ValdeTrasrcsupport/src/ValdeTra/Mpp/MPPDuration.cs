@@ -70,6 +70,22 @@ namespace ValdeTra.Mpp
         }
 
         /// <summary>
+        /// The amount as the user's culture writes it, e.g. "4.5"; GetTypeAsString gives its unit.
+        /// </summary>
+        public string GetDurationAsString()
+        {
+            return Duration.ToString("0.##", CultureInfo.CurrentCulture);
+        }
+
+        /// <summary>
+        /// The unit as written in a duration cell, e.g. "d" or "ew".
+        /// </summary>
+        public string GetTypeAsString()
+        {
+            return Abbreviation(Type);
+        }
+
+        /// <summary>
         /// Writes the duration as it is typed in a duration cell, e.g. "3 d" or "4.5 h".
         /// </summary>
         public override string ToString()

@@ -39,6 +39,14 @@ namespace ValdeTra.Mpp
 
         public ArrayList AllTasks => m_allTasks;
 
+        /// <summary>
+        /// The task with this unique ID (0 is the project summary task), or null.
+        /// </summary>
+        public Task getTaskByUniqueID(int uniqueId)
+        {
+            return m_allTasks.Cast<Task>().FirstOrDefault(t => t.UniqueID == uniqueId);
+        }
+
         public ProjectHeader ProjectHeader { get; set; }
 
         public Lang Lang { get; set; }

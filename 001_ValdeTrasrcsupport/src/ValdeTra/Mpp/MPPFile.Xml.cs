@@ -124,6 +124,7 @@ namespace ValdeTra.Mpp
                 Task task = uid == 0 ? project : new Task(this);
                 task.UniqueID = uid;
                 task.Name = Text(t, ns, "Name") ?? string.Empty;
+                task.GUID = Guid.TryParse(Text(t, ns, "GUID"), out Guid guid) ? guid : task.GUID;
                 task.OutlineLevel = Int(t, ns, "OutlineLevel", 1);
                 task.Notes = Text(t, ns, "Notes");
                 task.Duration = Duration(Text(t, ns, "Duration"), Int(t, ns, "DurationFormat", 7));

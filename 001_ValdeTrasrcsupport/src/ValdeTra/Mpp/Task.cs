@@ -34,6 +34,18 @@ namespace ValdeTra.Mpp
         public int UniqueID { get; set; }
 
         /// <summary>
+        /// The unique ID the task is shown and looked up under; a file's tasks show their own.
+        /// </summary>
+        public int VisibleUniqueID => UniqueID;
+
+        public Guid GUID { get; set; } = Guid.NewGuid();
+
+        /// <summary>
+        /// A blank row in the task list.
+        /// </summary>
+        public bool IsNull { get; set; }
+
+        /// <summary>
         /// The row number in the active view, set with ID.
         /// </summary>
         public int VisibleID { get; set; }
@@ -83,6 +95,16 @@ namespace ValdeTra.Mpp
         public Dictionary<string, Task> ParentItem { get; } = new Dictionary<string, Task>();
 
         public SubprojectInfo SubPrjInfo { get; set; }
+
+        /// <summary>
+        /// The task stands for an inserted subproject.
+        /// </summary>
+        public bool IsSubproject { get; set; }
+
+        /// <summary>
+        /// The inserted subproject's file is open (SubPrjInfo.subFile holds it).
+        /// </summary>
+        public bool IsSubprojectLoaded { get; set; }
 
         /// <summary>
         /// A "start no earlier than" date; MinValue when the task has none.

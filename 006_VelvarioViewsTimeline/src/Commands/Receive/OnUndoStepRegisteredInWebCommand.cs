@@ -41,7 +41,7 @@ namespace Velvario.Views.Timeline.Commands.Receive
             // The handler runs for every message with this name.
             webViewManager.CommunicationManager.RegisterInteropMessageHandler(
                 CommandName,
-                (string json, int webViewId, CommunicationManager cm, CancellationToken ct) =>
+                json =>
                 {
                     // Newtonsoft matches the UndoStepId key without regard to case, and a message
                     // lacking that key yields 0, which is still passed to the callback.
