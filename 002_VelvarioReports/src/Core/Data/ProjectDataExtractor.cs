@@ -3,7 +3,6 @@ using ValdeTra.Mpp;
 using Velvario.Reports.SharedModels.Models.ReportData;
 using Velvario.Reports.SharedModels.Models.ReportDefinition;
 using Velvario.Reports.SharedModels.Models.ReportDefinition.VisualElements;
-using Velvario.Reports.SharedModels.Services;
 
 namespace Velvario.Reports.Core.Data
 {

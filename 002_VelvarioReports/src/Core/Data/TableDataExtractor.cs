@@ -7,7 +7,6 @@ using System;
 using System.Linq;
 using System.Collections.Generic;
 
-using Velvario.Reports.SharedModels.src.Models.ReportData;
 using Velvario.Reports.SharedModels.Models.ReportData;
 using Velvario.Reports.SharedModels.Models.ReportDefinition.Fields;
 using Velvario.Reports.SharedModels.Models.ReportDefinition.VisualElements;

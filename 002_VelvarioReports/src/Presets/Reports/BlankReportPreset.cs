@@ -1,4 +1,3 @@
-using Velvario.Reports.SharedModels.Interfaces;
 using Velvario.Reports.SharedModels.Models.ReportDefinition;
 using Velvario.Reports.SharedModels.Models.ReportDefinition.VisualElements;
 
