@@ -1,9 +1,60 @@
+using System.Collections.Generic;
+using System.Linq;
+using ValdeTra.Mpp;
+
 namespace ValdeTra.src.support.ProjectGoals
 {
     /// <summary>
-    /// One project goal of the goals hub.
+    /// One project goal of the goals hub: a named aim tied to the task that delivers it, and
+    /// whether it is met.
     /// </summary>
     public class ProjectGoalModel
     {
+        public string Name { get; set; }
+
+        public int TaskUniqueID { get; set; }
+
+        public bool Flag { get; set; }
+
+        public Task GetTask(MPPFile projectFile)
+        {
+            return projectFile.GetAllTasks().Cast<Task>().FirstOrDefault(t => t.UniqueID == TaskUniqueID);
+        }
+
+        /// <summary>
+        /// The text of a goal field (see ProjectGoalFields); null for another ID.
+        /// </summary>
+        public string GetFieldAsString(MPPFile projectFile, int field)
+        {
+            switch (field)
+            {
+                case ProjectGoalFields.Name: return Name;
+                case ProjectGoalFields.Task: return GetTask(projectFile)?.Name;
+                case ProjectGoalFields.Flag: return Flag.ToString();
+                default: return null;
+            }
+        }
+    }
+
+    /// <summary>
+    /// The fields of a goal, by ID, and their titles.
+    /// </summary>
+    public static class ProjectGoalFields
+    {
+        public const int Name = 0;
+        public const int Task = 1;
+        public const int Flag = 6;
+
+        private static readonly Dictionary<int, string> keys = new Dictionary<int, string>
+        {
+            [Name] = "kGoalField_Name",
+            [Task] = "kGoalField_Task",
+            [Flag] = "kGoalField_Flag",
+        };
+
+        public static string GetFieldName(Lang lang, int field)
+        {
+            return keys.TryGetValue(field, out string key) ? lang.ValueForKey(key) : null;
+        }
     }
 }

@@ -15,6 +15,9 @@ namespace ValdeTra.Mpp
         ElapsedWeeks = 10,
         Months = 11,
         ElapsedMonths = 12,
+        // Years have no MS Project XML code; no file gives them.
+        Years = 51,
+        ElapsedYears = 52,
     }
 
     /// <summary>
@@ -40,5 +43,20 @@ namespace ValdeTra.Mpp
     {
         All,
         Dates,
+    }
+
+    /// <summary>
+    /// The kind of item a view, filter or table lists.
+    /// </summary>
+    public enum ClassType
+    {
+        Task,
+        Resource,
+    }
+
+    public enum ScreenTypes
+    {
+        Network,
+        ResourceSheet,
     }
 }

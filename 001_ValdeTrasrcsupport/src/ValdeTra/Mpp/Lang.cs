@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Globalization;
 using System.Xml;
 
 namespace ValdeTra.Mpp
@@ -26,6 +27,11 @@ namespace ValdeTra.Mpp
         /// The language's short name (SLangName), e.g. "en"; the starter template is start{ShortLanguage}.dat.
         /// </summary>
         public string ShortLanguage { get; }
+
+        /// <summary>
+        /// The culture of the language, from its short name.
+        /// </summary>
+        public CultureInfo FileCulture => CultureInfo.GetCultureInfo(ShortLanguage ?? "en");
 
         public bool HasKey(string key)
         {

@@ -69,6 +69,7 @@ namespace ValdeTra.Mpp
                     m_allAssignments.Add(new ResourceAssignment(task, resource, Dec(a, ns, "Units", 1)));
                 }
             }
+            ReadReportFields(root, ns, tasksByUid, resourcesByUid);
             CalculateProject();
         }
 

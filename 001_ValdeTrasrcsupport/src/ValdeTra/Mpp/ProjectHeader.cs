@@ -28,5 +28,10 @@ namespace ValdeTra.Mpp
         public int MinutesPerWeek { get; set; } = 2400;
 
         public int DaysPerMonth { get; set; } = 20;
+
+        /// <summary>
+        /// Shows the project summary task (row 0) in the views.
+        /// </summary>
+        public bool ShowProjectSummaryTask { get; set; }
     }
 }

@@ -1,3 +1,6 @@
+using System.Collections.Generic;
+using System.Globalization;
+
 namespace ValdeTra.Mpp
 {
     public class Resource
@@ -25,5 +28,36 @@ namespace ValdeTra.Mpp
         /// Set by CalculateProject when its assignments overlap by more than MaxUnits.
         /// </summary>
         public MPPBool Overallocated { get; set; }
+
+        public string Group { get; set; }
+
+        /// <summary>
+        /// A group heading row of a grouped view; its Name is the group's title.
+        /// </summary>
+        public bool IsGroup { get; set; }
+
+        /// <summary>
+        /// Values of the custom fields, by field ID.
+        /// </summary>
+        public Dictionary<int, string> CustomValues { get; } = new Dictionary<int, string>();
+
+        /// <summary>
+        /// The text of a field as its cell shows it; null for a field the resource has not.
+        /// </summary>
+        public string GetResourceFieldText(int fieldId, int dateFormat, Lang lang)
+        {
+            if (IsGroup)
+            {
+                return fieldId == 1 ? Name : string.Empty;
+            }
+            switch (fieldId)
+            {
+                case 0: return ID.ToString(CultureInfo.CurrentCulture);
+                case 1: return Name;
+                case 3: return Group;
+                case 4: return (MaxUnits * 100).ToString("0.##", CultureInfo.CurrentCulture) + "%";
+                default: return CustomValues.TryGetValue(fieldId, out string value) ? value : null;
+            }
+        }
     }
 }

@@ -93,6 +93,54 @@ namespace ValdeTra.Mpp
 
         internal DateTime LateFinish { get; set; }
 
+        /// <summary>
+        /// A blank row.
+        /// </summary>
+        public bool IsNull { get; set; }
+
+        /// <summary>
+        /// A group heading row of a grouped view; its Name is the group's title.
+        /// </summary>
+        public bool IsGroup { get; set; }
+
+        /// <summary>
+        /// The outline level in the file, whatever row the task is shown on.
+        /// </summary>
+        public int OutlineLevelOriginal => OutlineLevel;
+
+        /// <summary>
+        /// Values of the custom fields, by field ID.
+        /// </summary>
+        public Dictionary<int, string> CustomValues { get; } = new Dictionary<int, string>();
+
+        /// <summary>
+        /// The text of a field as its cell shows it; dates in the date format of that ID (the
+        /// file's default format when there is none), null for a field the task has not. Group
+        /// rows show only their name.
+        /// </summary>
+        public string GetTaskFieldText(int fieldId, int dateFormat, Lang lang)
+        {
+            if (IsGroup)
+            {
+                return fieldId == 14 ? Name : string.Empty;
+            }
+            switch (fieldId)
+            {
+                case 14: return Name;
+                case 22: return UniqueID.ToString(CultureInfo.CurrentCulture);
+                case 23: return ID.ToString(CultureInfo.CurrentCulture);
+                case 29: return Duration.ToString();
+                case 32: return PercentComplete.Percent.ToString("0.##", CultureInfo.CurrentCulture) + "%";
+                case 35: return ParentFile.FormatDate(Start.Date, dateFormat);
+                case 36: return ParentFile.FormatDate(Finish.Date, dateFormat);
+                case 49: return string.Join(", ", ParentFile.GetAllAssignments().Where(a => a.Task == this && a.Resource != null).Select(a => a.Resource.Name));
+                case 84: return ParentFile.FileName;
+                case 85: return OutlineLevel.ToString(CultureInfo.CurrentCulture);
+                case 94: return Notes;
+                default: return CustomValues.TryGetValue(fieldId, out string value) ? value : null;
+            }
+        }
+
         public MPPRelation addPredecessor(Task task, MPPFile file)
         {
             return AddRelation(Predecessors, task, file);

@@ -1,21 +1,147 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
+using ValdeTra.Support.Collections;
 
 namespace ValdeTra.Mpp
 {
     /// <summary>
     /// A view of the project. Its task rows are the file's tasks but the project summary task,
-    /// so row 0 is the first task.
+    /// so row 0 is the first task. Filled, a view lists the items its filter passes, sorted by
+    /// up to three fields and grouped by the field GroupName titles.
     /// </summary>
-    public class ViewData
+    public class ViewData : IDisposable
     {
         public MPPFile ParentFile { get; set; }
+
+        public MPPFile mFile { get => ParentFile; set => ParentFile = value; }
 
         public string Name { get; set; }
 
         public bool Highlight { get; set; }
 
         public Filter Filter { get; set; } = new Filter();
+
+        public string FilterName { get; set; }
+
+        /// <summary>
+        /// The title of the field the rows are grouped by; empty for no grouping.
+        /// </summary>
+        public string GroupName { get; set; }
+
+        public ClassType ItemsType { get; set; }
+
+        public ScreenTypes ScreenType { get; set; }
+
+        public ViewSort Sort { get; } = new ViewSort();
+
+        /// <summary>
+        /// The sort fields by ID; ushort.MaxValue when unused.
+        /// </summary>
+        public int Sort_Criteria_1 { get; set; } = ushort.MaxValue;
+
+        public int Sort_Criteria_2 { get; set; } = ushort.MaxValue;
+
+        public int Sort_Criteria_3 { get; set; } = ushort.MaxValue;
+
+        public bool Sort_Criteria_1_Ascending { get; set; } = true;
+
+        public bool Sort_Criteria_2_Ascending { get; set; } = true;
+
+        public bool Sort_Criteria_3_Ascending { get; set; } = true;
+
+        /// <summary>
+        /// The tasks the filter passes, in sort order.
+        /// </summary>
+        public ArrayList AllItemsSorted { get; set; } = new ArrayList();
+
+        public ArrayList AllTasks { get; set; } = new ArrayList();
+
+        public ArrayList AllResources { get; set; } = new ArrayList();
+
+        /// <summary>
+        /// The task rows shown: AllTasks with the group rows.
+        /// </summary>
+        public ArrayList m_allTasksViewsSortFilter = new ArrayList();
+
+        public void SetRel(MPPFile file)
+        {
+            ParentFile = file;
+        }
+
+        /// <summary>
+        /// The file's resources, or with onlyShown the view's.
+        /// </summary>
+        public ArrayList GetAllResources(bool onlyShown)
+        {
+            return onlyShown ? AllResources : new ArrayList(ParentFile.GetAllResources());
+        }
+
+        /// <summary>
+        /// Lists the items the filter passes, sorted: tasks into AllItemsSorted (with the project
+        /// summary task when the file shows it, and the summary tasks above those passed when the
+        /// filter shows summary rows); resources in AllResources.
+        /// </summary>
+        public void Fill(MPPFile file, string name)
+        {
+            ParentFile = file;
+            Name = name;
+            int dateFormat = file.OptionsViewDate.Default;
+            if (ItemsType == ClassType.Resource)
+            {
+                AllResources = new ArrayList(AllResources.Cast<Resource>().Where(r => Filter.Passes(f => r.GetResourceFieldText(f, dateFormat, file.Lang))));
+            }
+            else
+            {
+                var tasks = file.GetAllTasks().Cast<Task>().Skip(file.ProjectHeader.ShowProjectSummaryTask ? 0 : 1).ToList();
+                var passed = new HashSet<Task>(tasks.Where(t => Filter.Passes(f => t.GetTaskFieldText(f, dateFormat, file.Lang))));
+                if (Filter.ShowSummaryRows)
+                {
+                    foreach (Task task in passed.ToList())
+                    {
+                        for (Task parent = task.ParentTask; parent != null; parent = parent.ParentTask)
+                        {
+                            passed.Add(parent);
+                        }
+                    }
+                }
+                AllItemsSorted = new ArrayList(tasks.Where(passed.Contains));
+            }
+            new SortFunctions(ItemsType, file).Sort(this);
+        }
+
+        /// <summary>
+        /// Puts the group rows in: each group's title row, then its items, groups in the order of
+        /// their values.
+        /// </summary>
+        public void PrepareSubviews()
+        {
+            string[] keys = ItemsType == ClassType.Resource ? ColumnTitles.RESOURCE_COLUMNS_KEYS : ColumnTitles.TASK_COLUMNS_KEYS;
+            int field = string.IsNullOrEmpty(GroupName) ? -1
+                : Array.FindIndex(keys, k => k != null && string.Equals(ParentFile.Lang.ValueForKey(k), GroupName, StringComparison.CurrentCultureIgnoreCase));
+            int dateFormat = ParentFile.OptionsViewDate.Default;
+            if (ItemsType == ClassType.Resource)
+            {
+                AllResources = field < 0 ? AllResources : Grouped(AllResources, r => ((Resource)r).GetResourceFieldText(field, dateFormat, ParentFile.Lang),
+                    title => new Resource(ParentFile) { IsGroup = true, UniqueID = -1, Name = title });
+            }
+            else
+            {
+                m_allTasksViewsSortFilter = field < 0 ? new ArrayList(AllTasks) : Grouped(AllTasks, t => ((Task)t).GetTaskFieldText(field, dateFormat, ParentFile.Lang),
+                    title => new Task(ParentFile) { IsGroup = true, UniqueID = -1, Name = title });
+            }
+        }
+
+        private ArrayList Grouped(ArrayList items, Func<object, string> value, Func<string, object> groupRow)
+        {
+            var result = new ArrayList();
+            foreach (var group in items.GroupBy(i => value(i) ?? string.Empty).OrderBy(g => g.Key, Comparer<string>.Create(Filter.Compare)))
+            {
+                result.Add(groupRow($"{GroupName}: {group.Key}"));
+                result.AddRange(group);
+            }
+            return result;
+        }
 
         public object GetItemByUid(int uid)
         {
@@ -29,6 +155,94 @@ namespace ValdeTra.Mpp
         public Task InsertTask(int index, Guid? guid = null)
         {
             return ParentFile.InsertTaskAt(index + 1);
+        }
+
+        public void Dispose()
+        {
+            AllItemsSorted.Clear();
+            AllTasks.Clear();
+            AllResources.Clear();
+            m_allTasksViewsSortFilter.Clear();
+        }
+    }
+
+    public class ViewSort
+    {
+        /// <summary>
+        /// Sorts tasks among their siblings only, so each stays under its summary task.
+        /// </summary>
+        public bool KeepOutlineStructure { get; set; }
+    }
+
+    /// <summary>
+    /// Sorts a view's items by its sort fields.
+    /// </summary>
+    public class SortFunctions
+    {
+        private readonly ClassType itemsType;
+        private readonly MPPFile file;
+
+        public SortFunctions(ClassType itemsType, MPPFile file)
+        {
+            this.itemsType = itemsType;
+            this.file = file;
+        }
+
+        public void Sort(ViewData view)
+        {
+            var criteria = new[]
+            {
+                (field: view.Sort_Criteria_1, ascending: view.Sort_Criteria_1_Ascending),
+                (field: view.Sort_Criteria_2, ascending: view.Sort_Criteria_2_Ascending),
+                (field: view.Sort_Criteria_3, ascending: view.Sort_Criteria_3_Ascending),
+            }.Where(c => c.field != ushort.MaxValue).ToArray();
+            if (criteria.Length == 0)
+            {
+                return;
+            }
+
+            int dateFormat = file.OptionsViewDate.Default;
+            Func<object, int, string> text = itemsType == ClassType.Resource
+                ? (Func<object, int, string>)((item, field) => ((Resource)item).GetResourceFieldText(field, dateFormat, file.Lang))
+                : (item, field) => ((Task)item).GetTaskFieldText(field, dateFormat, file.Lang);
+            Comparison<object> compare = (a, b) =>
+            {
+                foreach (var (field, ascending) in criteria)
+                {
+                    int result = Filter.Compare(text(a, field) ?? string.Empty, text(b, field) ?? string.Empty);
+                    if (result != 0)
+                    {
+                        return ascending ? result : -result;
+                    }
+                }
+                return 0;
+            };
+            Func<IEnumerable<object>, IEnumerable<object>> sorted = items => items.OrderBy(i => i, Comparer<object>.Create(compare));
+
+            if (itemsType == ClassType.Resource)
+            {
+                view.AllResources = new ArrayList(sorted(view.AllResources));
+            }
+            else if (view.Sort.KeepOutlineStructure)
+            {
+                var shown = new HashSet<Task>(view.AllItemsSorted.Cast<Task>());
+                var children = view.AllItemsSorted.Cast<Task>().ToLookup(t => shown.Contains(t.ParentTask) ? t.ParentTask : null);
+                var result = new ArrayList();
+                void Add(Task parent)
+                {
+                    foreach (Task child in sorted(children[parent]))
+                    {
+                        result.Add(child);
+                        Add(child);
+                    }
+                }
+                Add(null);
+                view.AllItemsSorted = result;
+            }
+            else
+            {
+                view.AllItemsSorted = new ArrayList(sorted(view.AllItemsSorted));
+            }
         }
     }
 }

@@ -14,5 +14,13 @@ namespace ValdeTra.Support.Collections
         public ArrayList(IEnumerable<object> items) : base(items)
         {
         }
+
+        /// <summary>
+        /// A new list holding the same items.
+        /// </summary>
+        public object Clone()
+        {
+            return new ArrayList(this);
+        }
     }
 }

@@ -35,7 +35,7 @@ namespace Velvario.Reports.SharedModels.Models.ReportDefinition.VisualElements
         /// <summary>
         /// Values for a filter that asks for them.
         /// </summary>
-        public List<FilterValue> FilterValues { get; set; } = new List<FilterValue>();
+        public List<FilterPromptValue> FilterValues { get; set; } = new List<FilterPromptValue>();
 
         public SortCriterion[] SortBy { get; set; }
 
@@ -49,7 +49,7 @@ namespace Velvario.Reports.SharedModels.Models.ReportDefinition.VisualElements
     /// <summary>
     /// A value entered for one prompted value of one filter row.
     /// </summary>
-    public class FilterValue
+    public class FilterPromptValue
     {
         public int FilterRowIndex { get; set; }
 

@@ -1,0 +1,37 @@
+namespace ValdeTra.Mpp
+{
+    /// <summary>
+    /// The language keys of the column titles, by field ID (MS Project's field numbers); null
+    /// where the program has no such column.
+    /// </summary>
+    public static class ColumnTitles
+    {
+        public static readonly string[] TASK_COLUMNS_KEYS = Keys(95,
+            (14, "kColumn_Name"), (22, "kColumn_UniqueID"), (23, "kColumn_ID"), (29, "kColumn_Duration"),
+            (32, "kColumn_PercentComplete"), (35, "kColumn_Start"), (36, "kColumn_Finish"), (49, "kColumn_ResourceNames"),
+            (51, "kColumn_Text1"), (84, "kColumn_Project"), (85, "kColumn_OutlineLevel"), (94, "kColumn_Notes"));
+
+        public static readonly string[] RESOURCE_COLUMNS_KEYS = Keys(37,
+            (0, "kColumn_ID"), (1, "kColumn_Name"), (3, "kColumn_Group"), (4, "kColumn_MaxUnits"), (36, "kColumn_Text1"));
+
+        private static string[] Keys(int length, params (int field, string key)[] keys)
+        {
+            var result = new string[length];
+            foreach (var (field, key) in keys)
+            {
+                result[field] = key;
+            }
+            return result;
+        }
+    }
+
+    /// <summary>
+    /// A field the user renamed (an extended attribute's alias in MS Project XML).
+    /// </summary>
+    public class CustomField
+    {
+        public int FieldId { get; set; }
+
+        public string Name { get; set; }
+    }
+}

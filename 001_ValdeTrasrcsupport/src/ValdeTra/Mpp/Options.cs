@@ -1,0 +1,49 @@
+namespace ValdeTra.Mpp
+{
+    public class Options
+    {
+        public EditOptions Edit { get; } = new EditOptions();
+
+        public ScheduleOptions Schedule { get; } = new ScheduleOptions();
+    }
+
+    /// <summary>
+    /// How time units are labelled: each TimeUnits_ value picks the short, middle or long label
+    /// (language keys kDate_0_Days, kDate_1_Days, kDate_2_Days and so on).
+    /// </summary>
+    public class EditOptions
+    {
+        public int TimeUnits_Minutes { get; set; } = 1;
+
+        public int TimeUnits_Hours { get; set; } = 1;
+
+        public int TimeUnits_Days { get; set; } = 2;
+
+        public int TimeUnits_Weeks { get; set; } = 1;
+
+        public int TimeUnits_Months { get; set; } = 1;
+
+        public int TimeUnits_Years { get; set; } = 1;
+
+        public bool TimeUnits_AddSpaceBeforeLabel { get; set; } = true;
+    }
+
+    public class ScheduleOptions
+    {
+        public TimeUnitsEnum DurationTypeUnits { get; set; } = TimeUnitsEnum.Days;
+
+        public TimeUnitsEnum WorkTypeUnits { get; set; } = TimeUnitsEnum.Hours;
+    }
+
+    public class CurrencySettings
+    {
+        public string CurrencySymbol { get; set; } = "$";
+
+        public int CurrencyDigits { get; set; } = 2;
+
+        /// <summary>
+        /// 0 before the amount ($1), 1 after (1$), 2 before with a space ($ 1), 3 after with a space (1 $).
+        /// </summary>
+        public int SymbolPosition { get; set; }
+    }
+}
