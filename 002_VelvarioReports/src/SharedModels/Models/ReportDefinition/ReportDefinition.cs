@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using Newtonsoft.Json;
 using Velvario.Reports.SharedModels.Models.ReportDefinition.VisualElements;
 
 namespace Velvario.Reports.SharedModels.Models.ReportDefinition
@@ -20,6 +21,7 @@ namespace Velvario.Reports.SharedModels.Models.ReportDefinition
 
         public List<TextBoxVisualElement> TextBoxes { get; set; } = new List<TextBoxVisualElement>();
 
+        [JsonIgnore]
         public IEnumerable<ReportVisualElement> VisualElements =>
             Tables.Cast<ReportVisualElement>().Concat(Charts).Concat(Images).Concat(TextBoxes);
 
