@@ -155,9 +155,12 @@ namespace GalraLix.Tests.Reports
         }
 
         [Fact]
-        public void AMessageAboutAnElementNotInTheReportIsRefused()
+        public void MessagesNotForTheDesignerAreDroppedAndOnesAboutAnElementNotInTheReportRefused()
         {
             page.Send("ReportDesignerHtmlLoaded");
+            page.Post("not json");
+            page.Post(new { Name = "SomeOtherPagesCommand" });
+            page.Post(new { Id = "no such call", Result = true });
             Assert.Throws<ArgumentException>(() => page.Send("ShowFieldsPanel", Guid.NewGuid().ToString()));
             Assert.Empty(driver.Calls);
         }
