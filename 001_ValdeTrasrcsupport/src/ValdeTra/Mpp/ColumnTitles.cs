@@ -30,8 +30,6 @@ namespace ValdeTra.Mpp
     /// </summary>
     public class CustomField
     {
-        public int FieldId { get; set; }
-
         public string Name { get; set; }
     }
 }

@@ -59,7 +59,7 @@ namespace ValdeTra.Mpp
                 id -= id >= ResourceFieldIdBase ? ResourceFieldIdBase : TaskFieldIdBase;
                 if (id >= 0 && id < fields.Length)
                 {
-                    fields[id] = new CustomField { FieldId = id, Name = Text(attribute, ns, "Alias") };
+                    fields[id] = new CustomField { Name = Text(attribute, ns, "Alias") };
                 }
             }
             foreach (XElement t in Children(root, ns, "Tasks", "Task"))
