@@ -12,9 +12,6 @@ namespace ValdeTra.Mpp
 
         public bool Bool { get; set; }
 
-        public static explicit operator bool(MPPBool value)
-        {
-            return value.Bool;
-        }
+        public static implicit operator bool(MPPBool value) => value.Bool;
     }
 }

@@ -17,9 +17,6 @@ namespace ValdeTra.Mpp
 
         public DateTime Date { get; set; }
 
-        public static explicit operator DateTime(MPPDate date)
-        {
-            return date.Date;
-        }
+        public static implicit operator DateTime(MPPDate value) => value.Date;
     }
 }
