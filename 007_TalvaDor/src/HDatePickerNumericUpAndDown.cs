@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using ComboBox = DevComponents.DotNetBar.Controls.ComboBoxEx;
 
 namespace TalvaDor
 {

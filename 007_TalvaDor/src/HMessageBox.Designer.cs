@@ -60,7 +60,7 @@ namespace TalvaDor
 			// 
 			// button2
 			// 
-			this.button3.Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right;
+			this.button2.Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right;
 			this.button2.Size = new System.Drawing.Size(75, 25);
 			this.button2.Location = new System.Drawing.Point(172, 5);
 			this.button2.Text = "No";

@@ -15,14 +15,14 @@ namespace Velvario.GalraLix.src.Forms
 
         private void InitializeComponent()
         {
-            this.nameLabel = new Velvario.TalvaDor.HLabel();
-            this.startLabel = new Velvario.TalvaDor.HLabel();
-            this.finishLabel = new Velvario.TalvaDor.HLabel();
-            this.nameTextBox = new Velvario.TalvaDor.HTextBox();
-            this.startPicker = new Velvario.TalvaDor.HDatePicker();
-            this.finishPicker = new Velvario.TalvaDor.HDatePicker();
-            this.cancelButton = new Velvario.TalvaDor.HButton();
-            this.oKButton = new Velvario.TalvaDor.HButton();
+            this.nameLabel = new TalvaDor.HLabel();
+            this.startLabel = new TalvaDor.HLabel();
+            this.finishLabel = new TalvaDor.HLabel();
+            this.nameTextBox = new TalvaDor.HTextBox();
+            this.startPicker = new TalvaDor.HDatePicker();
+            this.finishPicker = new TalvaDor.HDatePicker();
+            this.cancelButton = new TalvaDor.HButton();
+            this.oKButton = new TalvaDor.HButton();
             this.SuspendLayout();
             // 
             // nameLabel
@@ -161,13 +161,13 @@ namespace Velvario.GalraLix.src.Forms
             this.PerformLayout();
         }
 
-        private Velvario.TalvaDor.HLabel nameLabel;
-        private Velvario.TalvaDor.HLabel startLabel;
-        private Velvario.TalvaDor.HLabel finishLabel;
-        private Velvario.TalvaDor.HTextBox nameTextBox;
-        private Velvario.TalvaDor.HDatePicker startPicker;
-        private Velvario.TalvaDor.HDatePicker finishPicker;
-        private Velvario.TalvaDor.HButton cancelButton;
-        private Velvario.TalvaDor.HButton oKButton;
+        private TalvaDor.HLabel nameLabel;
+        private TalvaDor.HLabel startLabel;
+        private TalvaDor.HLabel finishLabel;
+        private TalvaDor.HTextBox nameTextBox;
+        private TalvaDor.HDatePicker startPicker;
+        private TalvaDor.HDatePicker finishPicker;
+        private TalvaDor.HButton cancelButton;
+        private TalvaDor.HButton oKButton;
     }
 }

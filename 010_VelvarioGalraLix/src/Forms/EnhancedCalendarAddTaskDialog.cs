@@ -106,7 +106,7 @@ namespace Velvario.GalraLix.src.Forms
             }
             catch (Exception exc)
             {
-                Velvario.TalvaDor.HMessageBox.Show(this,
+                TalvaDor.HMessageBox.Show(this,
                     exc.Message, Global.app.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
 

@@ -4,7 +4,7 @@ using TalvaDor.Unify.List;
 
 namespace Velvario.GalraLix.src.Controls.Unify.TeamMembersList
 {
-    public class TeamMembersList : ListControl
+    public class TeamMembersList : TalvaDor.Unify.List.ListControl
     {
 
         public TeamMembersList()
