@@ -1,0 +1,103 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+
+namespace TalvaDorTests
+{
+	/// <summary>
+	/// Runs WinForms test code on its own STA thread and plays mouse clicks and typing into
+	/// controls the way the window system delivers them (through the controls' On* handlers).
+	/// </summary>
+	internal static class Ui
+	{
+		[ThreadStatic] private static Exception s_callbackError;
+
+		public static void Run(Action body)
+		{
+			Exception error = null;
+			var thread = new Thread(() =>
+			{
+				try { body(); }
+				catch (Exception e) { error = e; }
+				finally
+				{
+					error = s_callbackError ?? error;
+					foreach (var form in Application.OpenForms.Cast<Form>().ToList()) form.Dispose();
+				}
+			});
+			thread.SetApartmentState(ApartmentState.STA);
+			thread.Start();
+			thread.Join();
+			if (error != null) throw new Exception(error.Message, error);
+		}
+
+		public static Form Show(params Control[] controls)
+		{
+			var form = new Form { Width = 500, Height = 400 };
+			form.Controls.AddRange(controls);
+			form.Show();
+			Application.DoEvents();
+			return form;
+		}
+
+		private static void Raise(Control c, string name, EventArgs e) =>
+			c.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public, null, new[] { e.GetType() }, null)
+				.Invoke(c, new object[] { e });
+
+		public static void Click(Control c, MouseButtons button = MouseButtons.Left)
+		{
+			var e = new MouseEventArgs(button, 1, c.Width / 2, c.Height / 2, 0);
+			Raise(c, "OnMouseDown", e);
+			Raise(c, "OnClick", e);
+			Raise(c, "OnMouseClick", e);
+			Raise(c, "OnMouseUp", e);
+			Application.DoEvents();
+		}
+
+		public static void Key(Control c, Keys key)
+		{
+			Raise(c, "OnKeyDown", new KeyEventArgs(key));
+			Application.DoEvents();
+		}
+
+		/// <summary>
+		/// Types text into a text box and leaves it, as a user tabbing away would.
+		/// </summary>
+		public static void Type(TextBox box, string text)
+		{
+			box.Focus();
+			box.Text = text;
+			Raise(box, "OnLeave", EventArgs.Empty);
+			Application.DoEvents();
+		}
+
+		public static T Find<T>(Control parent, Func<T, bool> match = null) where T : Control =>
+			All(parent).OfType<T>().First(c => match == null || match(c));
+
+		private static System.Collections.Generic.IEnumerable<Control> All(Control parent) =>
+			parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
+
+		/// <summary>
+		/// Once a visible form of type T is open (e.g. inside a modal Show), runs act on it once.
+		/// </summary>
+		public static void WhenShown<T>(Action<T> act) where T : Form
+		{
+			var timer = new System.Windows.Forms.Timer { Interval = 50 };
+			timer.Tick += (s, e) =>
+			{
+				var form = Application.OpenForms.OfType<T>().LastOrDefault(f => f.Visible);
+				if (form == null) return;
+				timer.Dispose();
+				try { act(form); }
+				catch (Exception ex)
+				{
+					s_callbackError = s_callbackError ?? ex;
+					foreach (var open in Application.OpenForms.Cast<Form>().Reverse().ToList()) open.Close();
+				}
+			};
+			timer.Start();
+		}
+	}
+}
