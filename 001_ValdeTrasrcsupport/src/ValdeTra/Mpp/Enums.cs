@@ -36,6 +36,16 @@ namespace ValdeTra.Mpp
         Future = 3,
     }
 
+    /// <summary>
+    /// Resource types; the values are the Resource Type codes of MS Project XML.
+    /// </summary>
+    public enum MPPResourceTypeEnum
+    {
+        Material = 0,
+        Work = 1,
+        Cost = 2,
+    }
+
     public enum PageSetupTimescaleType
     {
         All,

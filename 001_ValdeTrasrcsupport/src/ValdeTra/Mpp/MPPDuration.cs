@@ -52,7 +52,7 @@ namespace ValdeTra.Mpp
             }
         }
 
-        private static string Abbreviation(TimeUnitsEnum type)
+        internal static string Abbreviation(TimeUnitsEnum type)
         {
             switch (type)
             {

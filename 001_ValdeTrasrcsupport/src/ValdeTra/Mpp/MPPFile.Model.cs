@@ -37,6 +37,13 @@ namespace ValdeTra.Mpp
             defaultView = ActiveViewData = new ViewData { ParentFile = this, Name = DefaultViewName };
         }
 
+        /// <summary>
+        /// The first and last dates a project may hold, as in MS Project.
+        /// </summary>
+        public static readonly DateTime MinAllowedDate = new DateTime(1984, 1, 1);
+
+        public static readonly DateTime MaxAllowedDate = new DateTime(2149, 12, 31, 23, 59, 0);
+
         public ArrayList AllTasks => m_allTasks;
 
         public ProjectHeader ProjectHeader { get; set; }

@@ -84,6 +84,8 @@ namespace ValdeTra.Mpp
                 MinutesPerDay = Int(root, ns, "MinutesPerDay", 480),
                 MinutesPerWeek = Int(root, ns, "MinutesPerWeek", 2400),
                 DaysPerMonth = Int(root, ns, "DaysPerMonth", 20),
+                DefaultStartTime = TimeSpan.FromMinutes(Minutes(Text(root, ns, "DefaultStartTime") ?? "08:00")),
+                DefaultFinishTime = TimeSpan.FromMinutes(Minutes(Text(root, ns, "DefaultFinishTime") ?? "17:00")),
             };
         }
 

@@ -18,6 +18,8 @@ namespace ValdeTra.Mpp
 
         public string TimePattern { get; }
 
+        internal string DatePattern => datePattern;
+
         public string FullPattern => (datePattern + " " + TimePattern).Trim();
 
         public override string ToString()

@@ -28,5 +28,12 @@ namespace ValdeTra.Mpp
         public int MinutesPerWeek { get; set; } = 2400;
 
         public int DaysPerMonth { get; set; } = 20;
+
+        /// <summary>
+        /// The time of day a date typed without a time starts at, and a finish date ends at.
+        /// </summary>
+        public TimeSpan DefaultStartTime { get; set; } = new TimeSpan(8, 0, 0);
+
+        public TimeSpan DefaultFinishTime { get; set; } = new TimeSpan(17, 0, 0);
     }
 }
