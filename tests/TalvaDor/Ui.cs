@@ -19,6 +19,7 @@ namespace TalvaDorTests
 			Exception error = null;
 			var thread = new Thread(() =>
 			{
+				Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("en-US");
 				try { body(); }
 				catch (Exception e) { error = e; }
 				finally
@@ -40,6 +41,12 @@ namespace TalvaDorTests
 			form.Show();
 			Application.DoEvents();
 			return form;
+		}
+
+		public static void Leave(Control c)
+		{
+			Raise(c, "OnLeave", EventArgs.Empty);
+			Application.DoEvents();
 		}
 
 		private static void Raise(Control c, string name, EventArgs e) =>
@@ -69,8 +76,7 @@ namespace TalvaDorTests
 		{
 			box.Focus();
 			box.Text = text;
-			Raise(box, "OnLeave", EventArgs.Empty);
-			Application.DoEvents();
+			Leave(box);
 		}
 
 		public static T Find<T>(Control parent, Func<T, bool> match = null) where T : Control =>
