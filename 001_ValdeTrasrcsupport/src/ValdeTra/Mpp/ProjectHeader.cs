@@ -35,5 +35,10 @@ namespace ValdeTra.Mpp
         public TimeSpan DefaultStartTime { get; set; } = new TimeSpan(8, 0, 0);
 
         public TimeSpan DefaultFinishTime { get; set; } = new TimeSpan(17, 0, 0);
+
+        /// <summary>
+        /// Shows the project summary task (row 0) in the views.
+        /// </summary>
+        public bool ShowProjectSummaryTask { get; set; }
     }
 }
