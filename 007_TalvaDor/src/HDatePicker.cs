@@ -390,6 +390,10 @@ namespace TalvaDor
                 AutoSize = false,
                 Size = panel.Size
             };
+            // .NET's ToolStripControlHost shows the control it hosts and follows its size; Mono's
+            // does neither.
+            panel.Visible = true;
+            panel.Resize += (s, e) => m_ToolStripControlHost.Size = panel.Size;
 
             ToolStrip.Size = panel.Size;
             ToolStrip.Items.Add(m_ToolStripControlHost);

@@ -54,6 +54,7 @@ namespace TalvaDorTests
 				Open(picker);
 				Assert.True(picker.ToolStrip.Visible);
 				var popUp = PopUp(picker);
+				Assert.True(popUp.Visible);
 				var month = popUp.datePickerHeader.labelMonthAndYear;
 				Assert.Equal("April, 2026", month.Text);
 				Ui.Click(popUp.datePickerHeader.buttonRightArrow);
@@ -63,6 +64,7 @@ namespace TalvaDorTests
 				Assert.Equal("March, 2026", month.Text);
 
 				Ui.Click(popUp.datePickerFooter.buttonTime);
+				Assert.Equal(popUp.Height, picker.ToolStrip.Items[0].Height);
 				var hours = Ui.Find<HDatePickerNumericUpAndDown>(popUp.timeEditor);
 				Ui.Click(hours.decrementButton);
 				Assert.Equal("4/2/26 11:00 PM", text.Text);
