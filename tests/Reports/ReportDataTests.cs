@@ -156,8 +156,8 @@ namespace GalraLix.Tests.Reports
             var config = new ReportDesignerConfig(project);
 
             Assert.Equal("en", config.LanguageShortCode);
-            Assert.Equal("hour", config.LabelFormatWork);
-            Assert.Equal("day", config.LabelFormatDuration);
+            Assert.Equal("hours", config.LabelFormatWork);
+            Assert.Equal("days", config.LabelFormatDuration);
             Assert.Equal(new object[] { "€", 0, 1 }, new object[] { config.CurrencySymbol, config.CurrencyDecimals, config.CurrencyPlacement });
         }
     }

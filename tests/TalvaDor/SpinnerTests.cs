@@ -38,9 +38,9 @@ namespace TalvaDorTests
 				duration.Text = "2 weeks?";
 				duration.ValidateDuration();
 				Assert.Equal(2f, duration.Amount);
-				Assert.Equal("2 weeks?", duration.Text);
+				Assert.Equal("2 wks?", duration.Text);
 				Ui.Type(box, "5");
-				Assert.Equal("week", duration.CurrentDurationUnit.SingularTimeUnit);
+				Assert.Equal("wk", duration.CurrentDurationUnit.SingularTimeUnit);
 			});
 		}
 

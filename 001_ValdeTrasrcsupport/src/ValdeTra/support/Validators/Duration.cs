@@ -21,9 +21,15 @@ namespace ValdeTra.support.Validators
     /// </summary>
     public class DurationTimeUnits
     {
-        public string SingularTimeUnit { get; set; }
+        public DurationTimeUnits(string singularTimeUnit, string pluralTimeUnit)
+        {
+            SingularTimeUnit = singularTimeUnit;
+            PluralTimeUnit = pluralTimeUnit;
+        }
 
-        public string PluralTimeUnit { get; set; }
+        public string SingularTimeUnit { get; }
+
+        public string PluralTimeUnit { get; }
 
         public override bool Equals(object obj)
         {

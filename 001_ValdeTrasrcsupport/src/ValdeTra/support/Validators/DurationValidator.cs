@@ -1,18 +1,30 @@
 using System;
+using System.Collections.Generic;
 using System.Globalization;
+using System.Linq;
 using System.Text.RegularExpressions;
 using ValdeTra.Mpp;
 
 namespace ValdeTra.support.Validators
 {
     /// <summary>
-    /// Reads a typed duration: a number, then a unit as its abbreviation ("3 d") or its singular
-    /// or plural name in the file's language ("1 day", "3 days"), and an optional "?" for an
-    /// estimate. A bare number keeps the unit unnamed.
+    /// Reads a typed duration: a number, then a unit as its abbreviation ("3 d") or any of its
+    /// labels in the file's language ("3 dys", "1 day", "3 days"; elapsed units with a leading
+    /// "e"), and an optional "?" for an estimate. The unit comes back with the singular and
+    /// plural label of the style the project's options choose; a bare number keeps it unnamed.
     /// </summary>
     public class DurationValidator : IValidator
     {
         private static readonly Regex pattern = new Regex(@"^\s*(\d*[.,]?\d+)\s*([^\d\s?]*)\s*\??\s*$");
+
+        private static readonly Dictionary<TimeUnitsEnum, string> labelKeys = new Dictionary<TimeUnitsEnum, string>
+        {
+            [TimeUnitsEnum.Minutes] = "Min",
+            [TimeUnitsEnum.Hours] = "Hr",
+            [TimeUnitsEnum.Days] = "Day",
+            [TimeUnitsEnum.Weeks] = "Wk",
+            [TimeUnitsEnum.Months] = "Mon",
+        };
 
         private readonly MPPFile file;
 
@@ -30,19 +42,24 @@ namespace ValdeTra.support.Validators
                 string unit = m.Groups[2].Value;
                 if (unit.Length == 0)
                 {
-                    return new Duration { Time = amount, TimeUnit = new DurationTimeUnits() };
+                    return new Duration { Time = amount, TimeUnit = new DurationTimeUnits(null, null) };
                 }
                 foreach (TimeUnitsEnum type in Enum.GetValues(typeof(TimeUnitsEnum)))
                 {
-                    string singular = Text("kDuration_" + type.ToString().TrimEnd('s'));
-                    string plural = Text("kDuration_" + type);
-                    if (Same(unit, MPPDuration.Abbreviation(type)) || Same(unit, singular) || Same(unit, plural))
+                    bool elapsed = (int)type % 2 == 0;
+                    if (!labelKeys.TryGetValue(elapsed ? type - 1 : type, out string key))
                     {
-                        return new Duration { Time = amount, TimeUnit = new DurationTimeUnits { SingularTimeUnit = singular, PluralTimeUnit = plural } };
+                        continue;
+                    }
+                    string e = elapsed ? "e" : "";
+                    if (Same(unit, MPPDuration.Abbreviation(type)) || Enumerable.Range(0, 3).Any(s => Same(unit, e + Label(s, key)) || Same(unit, e + Label(s, key + "s"))))
+                    {
+                        int style = Style(elapsed ? type - 1 : type);
+                        return new Duration { Time = amount, TimeUnit = new DurationTimeUnits(e + Label(style, key), e + Label(style, key + "s")) };
                     }
                 }
             }
-            throw new FormatException(Text("kValidator_Duration"));
+            throw new FormatException(file?.Lang?.ValueForKey("kValidator_Duration") ?? "kValidator_Duration");
         }
 
         private static bool Same(string a, string b)
@@ -50,9 +67,23 @@ namespace ValdeTra.support.Validators
             return string.Equals(a, b, StringComparison.CurrentCultureIgnoreCase);
         }
 
-        private string Text(string key)
+        private string Label(int style, string key)
         {
+            key = "kDate_" + style + "_" + key;
             return file?.Lang?.ValueForKey(key) ?? key;
+        }
+
+        private int Style(TimeUnitsEnum type)
+        {
+            EditOptions options = file?.Options.Edit ?? new EditOptions();
+            switch (type)
+            {
+                case TimeUnitsEnum.Minutes: return options.TimeUnits_Minutes;
+                case TimeUnitsEnum.Hours: return options.TimeUnits_Hours;
+                case TimeUnitsEnum.Days: return options.TimeUnits_Days;
+                case TimeUnitsEnum.Weeks: return options.TimeUnits_Weeks;
+                default: return options.TimeUnits_Months;
+            }
         }
     }
 }
