@@ -65,6 +65,20 @@ namespace TalvaDorTests
 		}
 
 		[Fact]
+		public void LagSpinnerGoesBelowZeroAndReadsALead()
+		{
+			Ui.Run(() =>
+			{
+				var lag = new HLagUpAndDown(new MPPFile("Plan", 0, ModelFiles.English()));
+				Ui.Show(lag);
+				Ui.Type(Ui.Find<HTextBox>(lag), "-1.5 days");
+				Assert.Equal(-1.5f, lag.Amount);
+				Ui.Click(Down(lag));
+				Assert.Equal("-3 days", lag.Text);
+			});
+		}
+
+		[Fact]
 		public void UnitsSpinnerStepsWorkByFiftyAndMaterialByHalves()
 		{
 			Ui.Run(() =>
