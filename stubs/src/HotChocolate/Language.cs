@@ -1,0 +1,78 @@
+// Stand-in for HotChocolate 12's HotChocolate.Language (syntax tree of a printed schema): the nodes wrap
+// GraphQL-Parser's syntax tree and print through its SDLPrinter.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using GraphQLParser.AST;
+using GraphQLParser.Visitors;
+
+namespace HotChocolate.Language
+{
+    /// <summary>Kinds of the top-level definitions of a schema document.</summary>
+    public enum SyntaxKind
+    {
+        SchemaDefinition, DirectiveDefinition, ScalarTypeDefinition, ObjectTypeDefinition, InterfaceTypeDefinition,
+        UnionTypeDefinition, EnumTypeDefinition, InputObjectTypeDefinition
+    }
+
+    /// <summary>Marks a literal handed to a filter operation handler.</summary>
+    public interface IValueNode { }
+
+    internal sealed class ValueNode : IValueNode
+    {
+        internal ValueNode(object value) { Value = value; }
+        internal object Value { get; }
+    }
+
+    public sealed class Location
+    {
+        internal Location(GraphQLLocation value) { Value = value; }
+        internal GraphQLLocation Value { get; }
+    }
+
+    public interface IDefinitionNode
+    {
+        SyntaxKind Kind { get; }
+    }
+
+    internal sealed class DefinitionNode : IDefinitionNode
+    {
+        internal DefinitionNode(ASTNode node, bool descriptions)
+        {
+            Node = node;
+            Descriptions = descriptions;
+        }
+
+        internal ASTNode Node { get; }
+        internal bool Descriptions { get; }
+
+        public SyntaxKind Kind => (SyntaxKind)Enum.Parse(typeof(SyntaxKind), Node.Kind.ToString());
+    }
+
+    public sealed class DocumentNode
+    {
+        public DocumentNode(Location location, IReadOnlyList<IDefinitionNode> definitions)
+        {
+            Location = location;
+            Definitions = definitions;
+        }
+
+        public Location Location { get; }
+        public IReadOnlyList<IDefinitionNode> Definitions { get; }
+
+        /// <summary>Definitions are separated by a blank line when indented; otherwise all is on one line.</summary>
+        public string ToString(bool indented)
+        {
+            var parts = Definitions.Cast<DefinitionNode>().Select(d =>
+            {
+                var writer = new StringWriter();
+                new SDLPrinter(new SDLPrinterOptions { PrintDescriptions = d.Descriptions, PrintComments = false })
+                    .PrintAsync(d.Node, writer).AsTask().GetAwaiter().GetResult();
+                var text = writer.ToString().Trim();
+                return indented ? text : string.Join(" ", text.Split('\n').Select(l => l.Trim()).Where(l => l.Length > 0));
+            });
+            return string.Join(indented ? "\n\n" : " ", parts);
+        }
+    }
+}
