@@ -1,0 +1,62 @@
+namespace ValdeTra.Mpp
+{
+    /// <summary>
+    /// Duration units; the values are the DurationFormat codes of MS Project XML.
+    /// </summary>
+    public enum TimeUnitsEnum
+    {
+        Minutes = 3,
+        ElapsedMinutes = 4,
+        Hours = 5,
+        ElapsedHours = 6,
+        Days = 7,
+        ElapsedDays = 8,
+        Weeks = 9,
+        ElapsedWeeks = 10,
+        Months = 11,
+        ElapsedMonths = 12,
+        // Years have no MS Project XML code; no file gives them.
+        Years = 51,
+        ElapsedYears = 52,
+    }
+
+    /// <summary>
+    /// Link types; the values are the PredecessorLink Type codes of MS Project XML.
+    /// </summary>
+    public enum RelationEnum
+    {
+        FinishToFinish = 0,
+        FinishToStart = 1,
+        StartToFinish = 2,
+        StartToStart = 3,
+    }
+
+    public enum MPPStatusTypeEnum
+    {
+        Complete = 0,
+        OnSchedule = 1,
+        Late = 2,
+        Future = 3,
+    }
+
+    public enum PageSetupTimescaleType
+    {
+        All,
+        Dates,
+    }
+
+    /// <summary>
+    /// The kind of item a view, filter or table lists.
+    /// </summary>
+    public enum ClassType
+    {
+        Task,
+        Resource,
+    }
+
+    public enum ScreenTypes
+    {
+        Network,
+        ResourceSheet,
+    }
+}

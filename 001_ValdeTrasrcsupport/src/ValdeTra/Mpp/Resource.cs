@@ -1,0 +1,63 @@
+using System.Collections.Generic;
+using System.Globalization;
+
+namespace ValdeTra.Mpp
+{
+    public class Resource
+    {
+        public Resource(MPPFile file)
+        {
+            ParentFile = file;
+            Overallocated = new MPPBool(file, false);
+        }
+
+        public MPPFile ParentFile { get; }
+
+        public int ID { get; set; }
+
+        public int UniqueID { get; set; }
+
+        public string Name { get; set; }
+
+        /// <summary>
+        /// The most the resource can work at once; 1 is 100%.
+        /// </summary>
+        public decimal MaxUnits { get; set; } = 1;
+
+        /// <summary>
+        /// Set by CalculateProject when its assignments overlap by more than MaxUnits.
+        /// </summary>
+        public MPPBool Overallocated { get; set; }
+
+        public string Group { get; set; }
+
+        /// <summary>
+        /// A group heading row of a grouped view; its Name is the group's title.
+        /// </summary>
+        public bool IsGroup { get; set; }
+
+        /// <summary>
+        /// Values of the custom fields, by field ID.
+        /// </summary>
+        public Dictionary<int, string> CustomValues { get; } = new Dictionary<int, string>();
+
+        /// <summary>
+        /// The text of a field as its cell shows it; null for a field the resource has not.
+        /// </summary>
+        public string GetResourceFieldText(int fieldId, int dateFormat, Lang lang)
+        {
+            if (IsGroup)
+            {
+                return fieldId == 1 ? Name : string.Empty;
+            }
+            switch (fieldId)
+            {
+                case 0: return ID.ToString(CultureInfo.CurrentCulture);
+                case 1: return Name;
+                case 3: return Group;
+                case 4: return (MaxUnits * 100).ToString("0.##", CultureInfo.CurrentCulture) + "%";
+                default: return CustomValues.TryGetValue(fieldId, out string value) ? value : null;
+            }
+        }
+    }
+}
