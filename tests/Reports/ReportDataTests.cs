@@ -90,8 +90,8 @@ namespace GalraLix.Tests.Reports
         [Fact]
         public void AGoalTableShowsTheGoalMarkAndTheGoalsTaskFields()
         {
-            project.ProjectGoalsList.ProjectGoalsList.Add(new ProjectGoalModel { Name = "Ship", TaskUniqueID = 5, Flag = true });
-            project.ProjectGoalsList.ProjectGoalsList.Add(new ProjectGoalModel { Name = "Specs signed", TaskUniqueID = 2 });
+            project.ProjectGoalsList.ProjectGoalsList.Add(new ProjectGoalModel { GoalName = "Ship", TaskUniqueId = 5, Status = true });
+            project.ProjectGoalsList.ProjectGoalsList.Add(new ProjectGoalModel { GoalName = "Specs signed", TaskUniqueId = 2 });
 
             var data = TableDataExtractor.ExtractData(project, Table(FieldTypes.Goal, 0, 6, 2014, 2084, 3));
 

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using ValdeTra.Mpp;
@@ -10,15 +11,38 @@ namespace ValdeTra.src.support.ProjectGoals
     /// </summary>
     public class ProjectGoalModel
     {
-        public string Name { get; set; }
+        public string GoalName { get; set; }
 
-        public int TaskUniqueID { get; set; }
+        public int TaskUniqueId { get; set; }
 
-        public bool Flag { get; set; }
+        /// <summary>
+        /// The name of the goal's task when the goal was set.
+        /// </summary>
+        public string TaskName { get; set; }
+
+        /// <summary>
+        /// Met or not.
+        /// </summary>
+        public bool Status { get; set; }
+
+        /// <summary>
+        /// A cost goal: the task costs less than CostCriteriaValue; a deadline goal: it ends before
+        /// DeadlineCriteriaValue.
+        /// </summary>
+        public ProjectGoalCriteriaType Criteria { get; set; }
+
+        public decimal CostCriteriaValue { get; set; }
+
+        public DateTime DeadlineCriteriaValue { get; set; }
 
         public Task GetTask(MPPFile projectFile)
         {
-            return projectFile.GetAllTasks().Cast<Task>().FirstOrDefault(t => t.UniqueID == TaskUniqueID);
+            return projectFile.GetAllTasks().Cast<Task>().FirstOrDefault(t => t.UniqueID == TaskUniqueId);
+        }
+
+        public string CriteriaAsString(Lang lang)
+        {
+            return lang.ValueForKey(Criteria == ProjectGoalCriteriaType.Deadline ? "kEnds_Before" : "kCosts_Less_Than");
         }
 
         /// <summary>
@@ -28,12 +52,18 @@ namespace ValdeTra.src.support.ProjectGoals
         {
             switch (field)
             {
-                case ProjectGoalFields.Name: return Name;
+                case ProjectGoalFields.Name: return GoalName;
                 case ProjectGoalFields.Task: return GetTask(projectFile)?.Name;
-                case ProjectGoalFields.Flag: return Flag.ToString();
+                case ProjectGoalFields.Flag: return Status.ToString();
                 default: return null;
             }
         }
+    }
+
+    public enum ProjectGoalCriteriaType
+    {
+        Cost,
+        Deadline,
     }
 
     /// <summary>

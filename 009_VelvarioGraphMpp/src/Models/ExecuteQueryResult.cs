@@ -41,8 +41,8 @@ namespace Velvario.Graph.Mpp.Models
             }
             else
             {
-                // Only map and list values are copied at the top level; any other top-level value
-                // is left out of Data.
+                // Map and list values are converted at the top level; any other top-level value
+                // (a scalar field such as version) is copied as it is.
                 foreach (var result in queryResult.Data)
                 {
                     if (result.Value is ResultMap)
@@ -54,6 +54,10 @@ namespace Velvario.Graph.Mpp.Models
                     {
                         var resultMapList = result.Value as ResultMapList;
                         _data[result.Key] = ConvertResultMapList(resultMapList);
+                    }
+                    else
+                    {
+                        _data[result.Key] = result.Value;
                     }
                 }
             }

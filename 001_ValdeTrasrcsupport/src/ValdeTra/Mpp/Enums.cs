@@ -59,4 +59,41 @@ namespace ValdeTra.Mpp
         Network,
         ResourceSheet,
     }
+
+    /// <summary>
+    /// Resource types; the values are the Resource Type codes of MS Project XML.
+    /// </summary>
+    public enum MPPResourceTypeEnum
+    {
+        Material = 0,
+        Work = 1,
+        Cost = 2,
+    }
+
+    /// <summary>
+    /// Task constraints; the values are the ConstraintType codes of MS Project XML.
+    /// </summary>
+    public enum MPPConstraintType
+    {
+        AsSoonAsPossible = 0,
+        AsLateAsPossible = 1,
+        MustStartOn = 2,
+        MustFinishOn = 3,
+        StartNoEarlierThan = 4,
+        StartNoLaterThan = 5,
+        FinishNoEarlierThan = 6,
+        FinishNoLaterThan = 7,
+    }
+
+    public enum MPPTaskModeEnum
+    {
+        ManualSchedule,
+        AutoSchedule,
+    }
+
+    public enum MPPBudgetStatusTypeEnum
+    {
+        OnBudget,
+        OverBudget,
+    }
 }

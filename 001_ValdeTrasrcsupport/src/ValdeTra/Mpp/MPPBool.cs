@@ -11,5 +11,10 @@ namespace ValdeTra.Mpp
         public MPPFile ParentFile { get; }
 
         public bool Bool { get; set; }
+
+        public static explicit operator bool(MPPBool value)
+        {
+            return value.Bool;
+        }
     }
 }

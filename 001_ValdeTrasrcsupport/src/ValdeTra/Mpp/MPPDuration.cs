@@ -19,6 +19,14 @@ namespace ValdeTra.Mpp
             Type = type;
         }
 
+        /// <summary>
+        /// The span in the given unit; durations here are never marked estimated.
+        /// </summary>
+        public MPPDuration(MPPFile file, TimeSpan span, TimeUnitsEnum type, bool estimated)
+            : this(file, Math.Round((decimal)span.TotalMinutes / MinutesPer(file, type), 2), type)
+        {
+        }
+
         public MPPFile ParentFile { get; }
 
         public decimal Duration { get; set; }
@@ -29,6 +37,16 @@ namespace ValdeTra.Mpp
         /// The duration in tenths of a minute, the unit MS Project keeps durations in.
         /// </summary>
         public long MppValue => (long)Math.Round(Minutes * 10);
+
+        /// <summary>
+        /// The duration in thousandths of a minute.
+        /// </summary>
+        public long MppValueRaw => (long)Math.Round(Minutes * 1000);
+
+        public TimeSpan Span()
+        {
+            return TimeSpan.FromMinutes((double)Minutes);
+        }
 
         internal decimal Minutes => Duration * MinutesPer(ParentFile, Type);
 

@@ -35,9 +35,43 @@ namespace ValdeTra.Mpp
             ProjectHeader = new ProjectHeader { StartDate = DateTime.Today.AddHours(8) };
             m_allTasks.Add(new Task(this));
             defaultView = ActiveViewData = new ViewData { ParentFile = this, Name = DefaultViewName };
+            Calendars.Add(new MPXCalendar(Calendar) { ID = 1, Name = "Standard" });
         }
 
         public ArrayList AllTasks => m_allTasks;
+
+        public ArrayList AllResources => m_allResources;
+
+        /// <summary>
+        /// The project summary task (row 0).
+        /// </summary>
+        public Task ProjectTask => (Task)m_allTasks[0];
+
+        /// <summary>
+        /// The calendars of the file; the first is the project calendar.
+        /// </summary>
+        public ArrayList Calendars { get; } = new ArrayList();
+
+        public DefaultSettings DefaultSettings => new DefaultSettings(ProjectHeader);
+
+        public RiskManagementSettings RiskManagement { get; } = new RiskManagementSettings();
+
+        public TaskStatusMethodSettings ProjectTaskStatusMethod { get; } = new TaskStatusMethodSettings();
+
+        public MPXCalendar GetProjectCalendar()
+        {
+            return (MPXCalendar)Calendars[0];
+        }
+
+        public Resource getResourceByName(string name)
+        {
+            return m_allResources.Cast<Resource>().FirstOrDefault(r => r.Name == name);
+        }
+
+        public Task getTaskByUniqueID(int uniqueId)
+        {
+            return m_allTasks.Cast<Task>().FirstOrDefault(t => t.UniqueID == uniqueId);
+        }
 
         public ProjectHeader ProjectHeader { get; set; }
 
@@ -302,8 +336,14 @@ namespace ValdeTra.Mpp
             DateTime statusDate = ProjectHeader.StatusDate == DateTime.MinValue ? DateTime.Now : ProjectHeader.StatusDate;
             foreach (Task task in tasks)
             {
-                task.Status = new MPPStatus(GetStatus(task, statusDate));
+                task.Status = new MPPStatus(GetStatus(task, statusDate))
+                {
+                    BudgetStatusType = task.BaselineCost.Cost > 0 && task.Cost.Cost > task.BaselineCost.Cost ? MPPBudgetStatusTypeEnum.OverBudget : MPPBudgetStatusTypeEnum.OnBudget,
+                };
             }
+            var started = leaves.Where(t => t.PercentComplete.Percent > 0).ToList();
+            ProjectHeader.ActualStart = started.Count > 0 ? started.Min(t => t.Start.Date) : (DateTime?)null;
+            ProjectHeader.ActualFinish = leaves.Count > 0 && leaves.All(t => t.PercentComplete.Percent >= 100) ? project.Finish.Date : (DateTime?)null;
             UpdateOverallocation();
         }
 
@@ -379,24 +419,32 @@ namespace ValdeTra.Mpp
 
         /// <summary>
         /// A resource is overallocated when, at some moment, its assignments on tasks then
-        /// running add up to more than its maximum units.
+        /// running add up to more than its maximum units; so is each assignment running then.
         /// </summary>
         private void UpdateOverallocation()
         {
             foreach (Resource resource in m_allResources)
             {
-                var changes = m_allAssignments
-                    .Where(a => a.Resource == resource && a.Task != null && !a.Task.IsSummary && a.Task.Finish.Date > a.Task.Start.Date)
+                var assignments = m_allAssignments
+                    .Where(a => a.Resource == resource && a.Task != null && !a.Task.IsSummary && a.Task.Finish.Date > a.Task.Start.Date).ToList();
+                var changes = assignments
                     .SelectMany(a => new[] { (a.Task.Start.Date, a.Units), (a.Task.Finish.Date, -a.Units) })
                     .OrderBy(c => c.Item1).ThenBy(c => c.Item2);
                 decimal units = 0;
-                bool over = false;
+                var overFrom = new List<DateTime>();
                 foreach (var change in changes)
                 {
                     units += change.Item2;
-                    over |= units > resource.MaxUnits;
+                    if (units > resource.MaxUnits)
+                    {
+                        overFrom.Add(change.Item1);
+                    }
                 }
-                resource.Overallocated.Bool = over;
+                resource.Overallocated.Bool = overFrom.Count > 0;
+                foreach (ResourceAssignment a in m_allAssignments.Where(a => a.Resource == resource))
+                {
+                    a.Overallocated.Bool = assignments.Contains(a) && overFrom.Any(d => d >= a.Task.Start.Date && d < a.Task.Finish.Date);
+                }
             }
         }
     }

@@ -56,7 +56,10 @@ namespace ValdeTra.Mpp
                     ID = Int(r, ns, "ID"),
                     Name = Text(r, ns, "Name"),
                     MaxUnits = Dec(r, ns, "MaxUnits", 1),
+                    EmailAddress = Text(r, ns, "EmailAddress"),
+                    Type = new MPPResourceType((MPPResourceTypeEnum)Int(r, ns, "Type", 1)),
                 };
+                resource.StandardRate.Cost = Dec(r, ns, "StandardRate", 0);
                 resourcesByUid[resource.UniqueID] = resource;
                 m_allResources.Add(resource);
             }
@@ -95,6 +98,8 @@ namespace ValdeTra.Mpp
         private void ReadCalendar(XElement root, XNamespace ns)
         {
             Calendar = new WorkCalendar();
+            Calendars.Clear();
+            Calendars.Add(new MPXCalendar(Calendar) { ID = 1, Name = "Standard" });
             var calendars = Children(root, ns, "Calendars", "Calendar").ToList();
             XElement calendar = calendars.FirstOrDefault(c => Int(c, ns, "UID") == Int(root, ns, "CalendarUID", -1))
                 ?? calendars.FirstOrDefault(c => Int(c, ns, "IsBaseCalendar") == 1);
@@ -102,6 +107,8 @@ namespace ValdeTra.Mpp
             {
                 return;
             }
+            GetProjectCalendar().ID = Int(calendar, ns, "UID");
+            GetProjectCalendar().Name = Text(calendar, ns, "Name") ?? string.Empty;
             foreach (XElement day in Children(calendar, ns, "WeekDays", "WeekDay").Where(d => Int(d, ns, "DayType") >= 1 && Int(d, ns, "DayType") <= 7))
             {
                 var periods = Children(day, ns, "WorkingTimes", "WorkingTime")
@@ -133,6 +140,17 @@ namespace ValdeTra.Mpp
                 task.PercentComplete.Percent = Dec(t, ns, "PercentComplete", 0);
                 task.Milestone.Bool = Int(t, ns, "Milestone") == 1;
                 task.Active.Bool = Int(t, ns, "Active", 1) == 1;
+                task.Deadline.Date = Date(t, ns, "Deadline", DateTime.MinValue);
+                task.FixedCost.Cost = Dec(t, ns, "FixedCost", 0);
+                XElement baseline = t.Elements(ns + "Baseline").FirstOrDefault(b => Int(b, ns, "Number") == 0);
+                if (baseline != null)
+                {
+                    task.BaselineStart.Date = Date(baseline, ns, "Start", DateTime.MinValue);
+                    task.BaselineFinish.Date = Date(baseline, ns, "Finish", DateTime.MinValue);
+                    task.BaselineDuration = Duration(Text(baseline, ns, "Duration"), Int(baseline, ns, "DurationFormat", 7));
+                    task.BaselineWork = Duration(Text(baseline, ns, "Work"), (int)TimeUnitsEnum.Hours);
+                    task.BaselineCost.Cost = Dec(baseline, ns, "Cost", 0);
+                }
                 task.StartNoEarlierThan = Int(t, ns, "ConstraintType") == 4 ? Date(t, ns, "ConstraintDate", DateTime.MinValue) : DateTime.MinValue;
                 byUid[uid] = task;
                 if (uid != 0)

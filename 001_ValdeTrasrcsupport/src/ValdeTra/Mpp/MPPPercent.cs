@@ -11,5 +11,15 @@ namespace ValdeTra.Mpp
         public MPPFile ParentFile { get; }
 
         public decimal Percent { get; set; }
+
+        public static explicit operator int(MPPPercent value)
+        {
+            return (int)value.Percent;
+        }
+
+        public override string ToString()
+        {
+            return Percent.ToString("0.##", System.Globalization.CultureInfo.CurrentCulture) + "%";
+        }
     }
 }

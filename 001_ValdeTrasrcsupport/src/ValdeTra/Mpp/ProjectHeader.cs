@@ -14,6 +14,16 @@ namespace ValdeTra.Mpp
         public DateTime FinishDate { get; set; }
 
         /// <summary>
+        /// When work on the project started; null before any task has progress.
+        /// </summary>
+        public DateTime? ActualStart { get; set; }
+
+        /// <summary>
+        /// When the project was finished; null until every task is complete.
+        /// </summary>
+        public DateTime? ActualFinish { get; set; }
+
+        /// <summary>
         /// The date progress is measured at; MinValue means today.
         /// </summary>
         public DateTime StatusDate { get; set; }

@@ -1,5 +1,7 @@
 using System.Collections.Generic;
 using System.Globalization;
+using System.Linq;
+using ValdeTra.Support.Collections;
 
 namespace ValdeTra.Mpp
 {
@@ -9,6 +11,7 @@ namespace ValdeTra.Mpp
         {
             ParentFile = file;
             Overallocated = new MPPBool(file, false);
+            StandardRate = new MPPCost(file, 0m);
         }
 
         public MPPFile ParentFile { get; }
@@ -30,6 +33,26 @@ namespace ValdeTra.Mpp
         public MPPBool Overallocated { get; set; }
 
         public string Group { get; set; }
+
+        public string EmailAddress { get; set; }
+
+        public MPPResourceType Type { get; set; } = new MPPResourceType(MPPResourceTypeEnum.Work);
+
+        /// <summary>
+        /// The cost of an hour of work (of one unit, for a material).
+        /// </summary>
+        public MPPCost StandardRate { get; set; }
+
+        public MPPCost Cost => new MPPCost(ParentFile, ParentFile.GetAllAssignments().Where(a => a.Resource == this).Sum(a => a.Cost));
+
+        public ArrayList ResourceAssignments => new ArrayList(ParentFile.GetAllAssignments().Where(a => a.Resource == this));
+
+        public ArrayList m_assignments => ResourceAssignments;
+
+        /// <summary>
+        /// Resources work on the project calendar.
+        /// </summary>
+        public MPXCalendar ResourceCalendar => ParentFile.GetProjectCalendar();
 
         /// <summary>
         /// A group heading row of a grouped view; its Name is the group's title.

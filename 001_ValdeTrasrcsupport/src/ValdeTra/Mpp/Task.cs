@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using System.Text.RegularExpressions;
+using ValdeTra.Support.Collections;
 
 namespace ValdeTra.Mpp
 {
@@ -22,6 +23,13 @@ namespace ValdeTra.Mpp
             Critical = new MPPBool(file, false);
             Summary = new MPPBool(file, false);
             Active = new MPPBool(file, true);
+            Deadline = new MPPDate(file, DateTime.MinValue);
+            BaselineStart = new MPPDate(file, DateTime.MinValue);
+            BaselineFinish = new MPPDate(file, DateTime.MinValue);
+            BaselineDuration = new MPPDuration(file, 0, TimeUnitsEnum.Days);
+            BaselineWork = new MPPDuration(file, 0, TimeUnitsEnum.Hours);
+            BaselineCost = new MPPCost(file, 0m);
+            FixedCost = new MPPCost(file, 0m);
         }
 
         public MPPFile ParentFile { get; }
@@ -61,6 +69,135 @@ namespace ValdeTra.Mpp
         public MPPBool Active { get; set; }
 
         public bool IsSummary => Summary.Bool;
+
+        public string NotesText => Notes;
+
+        public bool IsActive => Active.Bool;
+
+        /// <summary>
+        /// The schedule runs every task without a break.
+        /// </summary>
+        public bool HasSplit => false;
+
+        public MPPTaskMode TaskMode { get; } = new MPPTaskMode();
+
+        public MPPDate Deadline { get; set; }
+
+        public MPPDate ActualStart => new MPPDate(ParentFile, PercentComplete.Percent > 0 ? Start.Date : DateTime.MinValue);
+
+        public MPPDate ActualFinish => new MPPDate(ParentFile, PercentComplete.Percent >= 100 ? Finish.Date : DateTime.MinValue);
+
+        public MPPConstraintType ConstraintType => StartNoEarlierThan != DateTime.MinValue ? MPPConstraintType.StartNoEarlierThan : MPPConstraintType.AsSoonAsPossible;
+
+        public MPPDate ConstraintDate => new MPPDate(ParentFile, StartNoEarlierThan);
+
+        public MPPDate BaselineStart { get; set; }
+
+        public MPPDate BaselineFinish { get; set; }
+
+        public MPPDuration BaselineDuration { get; set; }
+
+        public MPPDuration BaselineWork { get; set; }
+
+        public MPPCost BaselineCost { get; set; }
+
+        public MPPCost FixedCost { get; set; }
+
+        public ArrayList ResourceAssignments => new ArrayList(ParentFile.GetAllAssignments().Where(a => a.Task == this));
+
+        /// <summary>
+        /// Set when a resource of the task works beyond its maximum units during it.
+        /// </summary>
+        public MPPBool Overallocated => new MPPBool(ParentFile, ParentFile.GetAllAssignments().Any(a => a.Task == this && a.Overallocated.Bool));
+
+        private IEnumerable<Task> Children => ParentFile.m_allTasks.Cast<Task>().Where(t => t.ParentTask == this && t != this);
+
+        /// <summary>
+        /// The work of the assignments; a summary adds up its children's.
+        /// </summary>
+        public MPPDuration Work => Hours(IsSummary ? Children.Sum(c => c.Work.Duration) : ResourceAssignments.Cast<ResourceAssignment>().Sum(a => a.Work.Duration));
+
+        public MPPDuration ActualWork => Hours(Work.Duration * PercentComplete.Percent / 100);
+
+        public MPPDuration RemainingWork => Hours(Work.Duration - ActualWork.Duration);
+
+        public MPPDuration OvertimeWork => Hours(0);
+
+        public MPPDuration WorkVariance => Hours(Work.Duration - BaselineWork.Minutes / 60);
+
+        public MPPPercent PercentWorkComplete => new MPPPercent(ParentFile, Work.Duration == 0 ? 0 : PercentComplete.Percent);
+
+        public MPPDuration ScheduledDuration => Duration;
+
+        public MPPDuration ActualDuration => new MPPDuration(ParentFile, Duration.Duration * PercentComplete.Percent / 100, Duration.Type);
+
+        public MPPDuration RemainingDuration => new MPPDuration(ParentFile, Duration.Duration - ActualDuration.Duration, Duration.Type);
+
+        public MPPDuration DurationVariance => new MPPDuration(ParentFile, (Duration.Minutes - BaselineDuration.Minutes) / MPPDuration.MinutesPer(ParentFile, Duration.Type), Duration.Type);
+
+        /// <summary>
+        /// Working days from the baseline start to the start; none without a baseline.
+        /// </summary>
+        public MPPDuration StartVariance => Variance(BaselineStart.Date, Start.Date);
+
+        public MPPDuration FinishVariance => Variance(BaselineFinish.Date, Finish.Date);
+
+        /// <summary>
+        /// The fixed cost and the cost of the assignments; a summary adds up its children's.
+        /// </summary>
+        public MPPCost Cost => new MPPCost(ParentFile, FixedCost.Cost + (IsSummary ? Children.Sum(c => c.Cost.Cost) : ParentFile.GetAllAssignments().Where(a => a.Task == this).Sum(a => a.Cost)));
+
+        public MPPCost ActualCost => new MPPCost(ParentFile, Cost.Cost * PercentComplete.Percent / 100);
+
+        public MPPCost RemainingCost => new MPPCost(ParentFile, Cost.Cost - ActualCost.Cost);
+
+        public MPPCost OvertimeCost => new MPPCost(ParentFile, 0m);
+
+        public MPPCost CostVariance => new MPPCost(ParentFile, Cost.Cost - BaselineCost.Cost);
+
+        public string OutlineCode1 => OutlineCode(1);
+
+        public string OutlineCode2 => OutlineCode(2);
+
+        public string OutlineCode3 => OutlineCode(3);
+
+        public string OutlineCode4 => OutlineCode(4);
+
+        public string OutlineCode5 => OutlineCode(5);
+
+        public string OutlineCode6 => OutlineCode(6);
+
+        public string OutlineCode7 => OutlineCode(7);
+
+        public string OutlineCode8 => OutlineCode(8);
+
+        public string OutlineCode9 => OutlineCode(9);
+
+        public string OutlineCode10 => OutlineCode(10);
+
+        /// <summary>
+        /// Outline codes 1 to 10 are the custom fields 416, 418 ... 434.
+        /// </summary>
+        private string OutlineCode(int number)
+        {
+            return CustomValues.TryGetValue(414 + 2 * number, out string value) ? value : null;
+        }
+
+        private MPPDuration Hours(decimal hours)
+        {
+            return new MPPDuration(ParentFile, hours, TimeUnitsEnum.Hours);
+        }
+
+        private MPPDuration Variance(DateTime baseline, DateTime actual)
+        {
+            decimal minutes = baseline == DateTime.MinValue ? 0 : ParentFile.Calendar.WorkBetween(baseline, actual);
+            return new MPPDuration(ParentFile, Math.Round(minutes / ParentFile.ProjectHeader.MinutesPerDay, 2), TimeUnitsEnum.Days);
+        }
+
+        public MPXCalendar GetCalendar()
+        {
+            return ParentFile.GetProjectCalendar();
+        }
 
         public MPPStatus Status { get; set; }
 
@@ -164,7 +301,7 @@ namespace ValdeTra.Mpp
 
         /// <summary>
         /// Sets a field from the text typed in its cell. The field IDs are MS Project's: 14 Name,
-        /// 29 Duration, 35 Start, 47 Predecessors, 49 Resource Names, 85 Outline Level, 94 Notes.
+        /// 29 Duration, 32 % Complete, 35 Start, 47 Predecessors, 49 Resource Names, 85 Outline Level, 94 Notes.
         /// guidItem marks the edits that belong together.
         /// </summary>
         public void SetField(int fieldId, string value, bool strictChecking = true, bool allowNull = false, Guid? guidItem = null, bool skipRecalculation = false, bool skipUndo = false)
@@ -177,6 +314,9 @@ namespace ValdeTra.Mpp
                 case 29:
                     Duration = MPPDuration.Parse(ParentFile, value);
                     Milestone.Bool = Duration.Duration == 0;
+                    break;
+                case 32:
+                    PercentComplete.Percent = Math.Max(0, Math.Min(100, decimal.Parse(value, NumberStyles.Float, CultureInfo.CurrentCulture)));
                     break;
                 case 35:
                     DateTime start = DateTime.Parse(value, CultureInfo.CurrentCulture);

@@ -157,6 +157,47 @@ namespace ValdeTra.Mpp
             return ParentFile.InsertTaskAt(index + 1);
         }
 
+        /// <summary>
+        /// Inserts a new task right below the given one, at its outline level.
+        /// </summary>
+        public Task InsertTask(Task after)
+        {
+            if (after == null)
+            {
+                throw new ArgumentNullException(nameof(after));
+            }
+            Task task = ParentFile.InsertTaskAt(ParentFile.m_allTasks.IndexOf(after) + 1);
+            task.OutlineLevel = Math.Max(1, after.OutlineLevel);
+            ParentFile.UpdateHierarchy();
+            return task;
+        }
+
+        /// <summary>
+        /// Moves the task on row (with its subtasks) to just below row afterRow. Rows count from
+        /// the project summary task when it is shown, and one further down when it is hidden.
+        /// </summary>
+        public void MoveTask(int row, int afterRow)
+        {
+            int shift = ParentFile.ProjectHeader.ShowProjectSummaryTask ? 0 : 1;
+            ArrayList tasks = ParentFile.m_allTasks;
+            int from = row - shift;
+            Task task = (Task)tasks[from];
+            Task anchor = (Task)tasks[afterRow - shift];
+            int count = 1;
+            while (from + count < tasks.Count && ((Task)tasks[from + count]).OutlineLevel > task.OutlineLevel)
+            {
+                count++;
+            }
+            if (afterRow - shift >= from && afterRow - shift < from + count)
+            {
+                return;
+            }
+            var block = tasks.GetRange(from, count);
+            tasks.RemoveRange(from, count);
+            tasks.InsertRange(tasks.IndexOf(anchor) + 1, block);
+            ParentFile.UpdateHierarchy();
+        }
+
         public void Dispose()
         {
             AllItemsSorted.Clear();
