@@ -340,7 +340,7 @@ namespace Velvario.Graph.Mpp
                         for (var day = startDate; day <= endDate; day = day.AddDays(1))
                         {
                             // Only consider days within project range
-                            if (day < projectStart || day > projectFinish)
+                            if (day < projectStart.Date || day > projectFinish)
                                 continue;
 
                             // Check if the day is a working day using basic logic

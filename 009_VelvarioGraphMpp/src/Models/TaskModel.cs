@@ -109,7 +109,7 @@ namespace Velvario.Graph.Mpp.Models
                 Progress = (int)mppTask.PercentComplete,
                 PercentComplete = (int)mppTask.PercentComplete,
                 WorkStartedDate = (DateTime)mppTask.ActualStart,
-                WorkFinishedDate = (DateTime)mppTask.Finish,
+                WorkFinishedDate = (DateTime)mppTask.ActualFinish,
                 
                 
                 Deadline = (DateTime)mppTask.Deadline,
