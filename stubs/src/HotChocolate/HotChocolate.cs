@@ -65,15 +65,9 @@ namespace HotChocolate
 
     internal sealed class Schema : ISchema
     {
-        internal Schema(GraphQL.Types.ISchema graph, Type queryType, Type mutationType)
-        {
-            Graph = graph;
-            QueryType = queryType;
-            MutationType = mutationType;
-        }
+        internal Schema(GraphQL.Types.ISchema graph) { Graph = graph; }
+
         internal GraphQL.Types.ISchema Graph { get; }
-        internal Type QueryType { get; }
-        internal Type MutationType { get; }
     }
 
     public interface IConvention { }
@@ -106,7 +100,7 @@ namespace HotChocolate
         public ISchema Create()
         {
             if (_queryType == null) throw new InvalidOperationException("A schema needs a query type.");
-            return new Schema(new Types.GraphTypeFactory(this).Build(_queryType, _mutationType), _queryType, _mutationType);
+            return new Schema(new Types.GraphTypeFactory(this).Build(_queryType, _mutationType));
         }
     }
 

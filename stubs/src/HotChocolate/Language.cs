@@ -42,6 +42,18 @@ namespace HotChocolate.Language
         {
             Node = node;
             Descriptions = descriptions;
+            if (!descriptions)
+            {
+                // Without descriptions the arguments that had one print on the field's line.
+                var members = new List<object> { node };
+                members.AddRange((node as IHasFieldsDefinitionNode)?.Fields?.Items ?? Enumerable.Empty<object>());
+                members.AddRange((node as GraphQLInputObjectTypeDefinition)?.Fields?.Items ?? Enumerable.Empty<object>());
+                members.AddRange((node as GraphQLEnumTypeDefinition)?.Values?.Items ?? Enumerable.Empty<object>());
+                members.AddRange((node as GraphQLDirectiveDefinition)?.Arguments?.Items ?? Enumerable.Empty<object>());
+                members.AddRange(members.OfType<GraphQLFieldDefinition>().SelectMany(f => f.Arguments?.Items ?? Enumerable.Empty<object>()).ToList());
+                foreach (var member in members.OfType<IHasDescriptionNode>())
+                    member.Description = null;
+            }
         }
 
         internal ASTNode Node { get; }
