@@ -39,6 +39,16 @@ namespace ValdeTra.Mpp
         Future = 3,
     }
 
+    /// <summary>
+    /// Resource types; the values are the Resource Type codes of MS Project XML.
+    /// </summary>
+    public enum MPPResourceTypeEnum
+    {
+        Material = 0,
+        Work = 1,
+        Cost = 2,
+    }
+
     public enum PageSetupTimescaleType
     {
         All,
@@ -58,16 +68,6 @@ namespace ValdeTra.Mpp
     {
         Network,
         ResourceSheet,
-    }
-
-    /// <summary>
-    /// Resource types; the values are the Resource Type codes of MS Project XML.
-    /// </summary>
-    public enum MPPResourceTypeEnum
-    {
-        Material = 0,
-        Work = 1,
-        Cost = 2,
     }
 
     /// <summary>

@@ -70,7 +70,7 @@ namespace ValdeTra.Mpp
             }
         }
 
-        private static string Abbreviation(TimeUnitsEnum type)
+        internal static string Abbreviation(TimeUnitsEnum type)
         {
             switch (type)
             {
