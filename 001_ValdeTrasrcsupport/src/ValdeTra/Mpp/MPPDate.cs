@@ -45,6 +45,21 @@ namespace ValdeTra.Mpp
 
         public DateTime Date { get; set; }
 
+        public long Ticks => Date.Ticks;
+
+        public static explicit operator DateTime(MPPDate date)
+        {
+            return date.Date;
+        }
+
+        /// <summary>
+        /// The date in the file's default date format; "NA" when not set.
+        /// </summary>
+        public override string ToString()
+        {
+            return ToString((ParentFile?.OptionsViewDate ?? new OptionsViewDate()).Default);
+        }
+
         public bool correct;
 
         public bool inrange;
