@@ -90,8 +90,8 @@ namespace GalraLix.Tests.Reports
         [Fact]
         public void AGoalTableShowsTheGoalMarkAndTheGoalsTaskFields()
         {
-            project.ProjectGoalsList.ProjectGoalsList.Add(new ProjectGoalModel { Name = "Ship", TaskUniqueID = 5, Flag = true });
-            project.ProjectGoalsList.ProjectGoalsList.Add(new ProjectGoalModel { Name = "Specs signed", TaskUniqueID = 2 });
+            project.ProjectGoalsList.ProjectGoalsList.Add(new ProjectGoalModel { GoalName = "Ship", TaskUniqueId = 5, Status = true });
+            project.ProjectGoalsList.ProjectGoalsList.Add(new ProjectGoalModel { GoalName = "Specs signed", TaskUniqueId = 2 });
 
             var data = TableDataExtractor.ExtractData(project, Table(FieldTypes.Goal, 0, 6, 2014, 2084, 3));
 
@@ -156,8 +156,8 @@ namespace GalraLix.Tests.Reports
             var config = new ReportDesignerConfig(project);
 
             Assert.Equal("en", config.LanguageShortCode);
-            Assert.Equal("hour", config.LabelFormatWork);
-            Assert.Equal("day", config.LabelFormatDuration);
+            Assert.Equal("hours", config.LabelFormatWork);
+            Assert.Equal("days", config.LabelFormatDuration);
             Assert.Equal(new object[] { "€", 0, 1 }, new object[] { config.CurrencySymbol, config.CurrencyDecimals, config.CurrencyPlacement });
         }
     }
