@@ -47,6 +47,11 @@ namespace ValdeTra.Mpp
 
         public ArrayList AllTasks => m_allTasks;
 
+        /// <summary>
+        /// The project's undo history.
+        /// </summary>
+        public UndoRedo undoManager { get; } = new UndoRedo();
+
         public ArrayList AllResources => m_allResources;
 
         /// <summary>

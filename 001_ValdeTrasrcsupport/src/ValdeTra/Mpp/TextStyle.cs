@@ -1,0 +1,34 @@
+namespace ValdeTra.Mpp
+{
+    /// <summary>
+    /// How one kind of text is drawn: font, size, text and background colours (0xBBGGRR),
+    /// alignment and effects.
+    /// </summary>
+    public class TextStyle
+    {
+        public string FontName;
+        public float FontSize;
+        public int color;
+        public int backColor;
+        public int Justification;
+        public bool Bold;
+        public bool Italic;
+        public bool Underline;
+        public bool Strike;
+        public bool Subscript;
+
+        public TextStyle(string fontName, float fontSize, int color, int backColor, int justification, bool bold, bool italic, bool underline, bool strike, bool subscript)
+        {
+            FontName = fontName;
+            FontSize = fontSize;
+            this.color = color;
+            this.backColor = backColor;
+            Justification = justification;
+            Bold = bold;
+            Italic = italic;
+            Underline = underline;
+            Strike = strike;
+            Subscript = subscript;
+        }
+    }
+}
