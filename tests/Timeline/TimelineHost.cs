@@ -61,7 +61,17 @@ namespace GalraLix.Tests.Timeline
         public void SetFontControllerState(bool disable = false) => Calls.Add("font controls " + (disable ? "off" : "on"));
         public void RegisterTimelineEditingAction(TimelineDataExtractor.TimelineTrackingActions timelineEditingAction) => Calls.Add("track " + timelineEditingAction);
         public void ShowDateRangeDialog() => Calls.Add("date range");
-        public void Undo() => Calls.Add("undo");
-        public void Redo() => Calls.Add("redo");
+
+        public void Undo()
+        {
+            Calls.Add("undo");
+            File.undoManager.Undo();
+        }
+
+        public void Redo()
+        {
+            Calls.Add("redo");
+            File.undoManager.Redo();
+        }
     }
 }

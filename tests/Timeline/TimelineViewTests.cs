@@ -127,6 +127,21 @@ namespace GalraLix.Tests.Timeline
         }
 
         [Fact]
+        public void ThePagesUndoStepsJoinTheProjectsHistoryAndFollowItsUndoAndRedo()
+        {
+            var host = new TimelineHost();
+            host.Page.Post(new { Name = "OnUndoStepRegisteredInWebCommand", UndoStepId = 7 });
+            Assert.True(host.File.undoManager.CanUndo);
+
+            host.Page.Send("ForwardUndoShortcutCommand");
+            Assert.NotNull(host.Last("UndoCommand"));
+            Assert.True(host.File.undoManager.CanRedo);
+            host.Page.Send("ForwardRedoShortcutCommand");
+            Assert.NotNull(host.Last("RedoCommand"));
+            Assert.Equal(new[] { "undo", "redo" }, host.Calls.Skip(1));
+        }
+
+        [Fact]
         public void PageEventsReachTheScreen()
         {
             var host = new TimelineHost();
@@ -137,10 +152,8 @@ namespace GalraLix.Tests.Timeline
             host.Page.Post(new { Name = "ShowTaskInfoDialogCommand", TaskUniqueID = 1 });
             host.Page.Post(new { Name = "ReceiveTimelineEditingAction", TimelineEditingAction = "ConvertTaskToCallout" });
             host.Page.Post(new { Name = "ReceiveCurrentSelectedElementCommand", TaskUniqueID = 2, ForRemove = false });
-            host.Page.Send("ForwardUndoShortcutCommand");
-            host.Page.Send("ForwardRedoShortcutCommand");
 
-            Assert.Equal(new[] { "existing tasks", "date range", "info 1", "track ConvertTaskToCallout", "info 2", "undo", "redo" }, host.Calls);
+            Assert.Equal(new[] { "existing tasks", "date range", "info 1", "track ConvertTaskToCallout", "info 2" }, host.Calls);
         }
 
         [Fact]
