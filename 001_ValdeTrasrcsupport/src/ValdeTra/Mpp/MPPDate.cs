@@ -16,5 +16,7 @@ namespace ValdeTra.Mpp
         public MPPFile ParentFile { get; }
 
         public DateTime Date { get; set; }
+
+        public static implicit operator DateTime(MPPDate value) => value.Date;
     }
 }

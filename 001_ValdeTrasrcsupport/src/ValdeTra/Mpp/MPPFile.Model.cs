@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using ValdeTra.Support.Collections;
+using Velvario.EnhancedCalendar.SharedModels.Models;
 
 namespace ValdeTra.Mpp
 {
@@ -71,6 +72,11 @@ namespace ValdeTra.Mpp
         /// </summary>
         public Task ParentTask { get; set; }
 
+        /// <summary>
+        /// The calendar view's settings kept with the project; null until that view first opens.
+        /// </summary>
+        public EnhancedCalendarDefinition EnhancedCalendarDefinition { get; set; }
+
         public ArrayList GetAllTasks()
         {
             return m_allTasks;
@@ -125,6 +131,41 @@ namespace ValdeTra.Mpp
             m_allTasks.Insert(index, task);
             UpdateHierarchy();
             return task;
+        }
+
+        /// <summary>
+        /// Removes the task at position index of m_allTasks with its subtasks, their links and
+        /// assignments, and reschedules.
+        /// </summary>
+        internal void DeleteTaskAt(int index)
+        {
+            if (index < 1 || index >= m_allTasks.Count)
+            {
+                throw new ArgumentOutOfRangeException(nameof(index));
+            }
+            int level = ((Task)m_allTasks[index]).OutlineLevel;
+            int end = index + 1;
+            while (end < m_allTasks.Count && ((Task)m_allTasks[end]).OutlineLevel > level)
+            {
+                end++;
+            }
+            var removed = m_allTasks.GetRange(index, end - index).Cast<Task>().ToList();
+            m_allTasks.RemoveRange(index, end - index);
+            foreach (Task task in removed)
+            {
+                task.Predecessors.ForEach(rel => rel.RelTask.Successors.RemoveAll(r => r.RelTask == task));
+                task.Successors.ForEach(rel => rel.RelTask.Predecessors.RemoveAll(r => r.RelTask == task));
+            }
+            m_allAssignments.RemoveAll(a => removed.Contains(a.Task));
+            CalculateProject();
+        }
+
+        /// <summary>
+        /// The task with the given ID (row number), null when there is none.
+        /// </summary>
+        public Task GetTaskById(int id)
+        {
+            return m_allTasks.Cast<Task>().FirstOrDefault(t => t.ID == id);
         }
 
         /// <summary>

@@ -28,5 +28,10 @@ namespace ValdeTra.Mpp
         public int MinutesPerWeek { get; set; } = 2400;
 
         public int DaysPerMonth { get; set; } = 20;
+
+        /// <summary>
+        /// Whether the views list the project summary task (UniqueID 0).
+        /// </summary>
+        public bool ShowProjectSummaryTask { get; set; }
     }
 }

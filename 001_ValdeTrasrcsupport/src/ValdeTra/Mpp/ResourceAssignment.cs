@@ -16,6 +16,11 @@ namespace ValdeTra.Mpp
 
         public Resource Resource { get; }
 
+        /// <summary>
+        /// The ID of the resource, -1 for an unassigned task.
+        /// </summary>
+        public int ResourceID => Resource?.ID ?? -1;
+
         public decimal Units { get; }
     }
 }

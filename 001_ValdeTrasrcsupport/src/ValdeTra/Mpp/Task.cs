@@ -62,6 +62,13 @@ namespace ValdeTra.Mpp
 
         public bool IsSummary => Summary.Bool;
 
+        public bool IsActive => Active.Bool;
+
+        /// <summary>
+        /// A blank row; the reader leaves blank rows out.
+        /// </summary>
+        public bool IsNull { get; set; }
+
         public MPPStatus Status { get; set; }
 
         public MPPRelationList Predecessors { get; } = new MPPRelationList();
@@ -116,8 +123,10 @@ namespace ValdeTra.Mpp
 
         /// <summary>
         /// Sets a field from the text typed in its cell. The field IDs are MS Project's: 14 Name,
-        /// 29 Duration, 35 Start, 47 Predecessors, 49 Resource Names, 85 Outline Level, 94 Notes.
-        /// guidItem marks the edits that belong together.
+        /// 29 Duration, 35 Start, 36 Finish, 47 Predecessors, 49 Resource Names, 85 Outline Level,
+        /// 94 Notes. A new start keeps the duration; a new finish changes the duration to the
+        /// working time from the start. guidItem marks the edits that belong together; the
+        /// project is rescheduled after a date change unless skipRecalculation.
         /// </summary>
         public void SetField(int fieldId, string value, bool strictChecking = true, bool allowNull = false, Guid? guidItem = null, bool skipRecalculation = false, bool skipUndo = false)
         {
@@ -133,6 +142,16 @@ namespace ValdeTra.Mpp
                 case 35:
                     DateTime start = DateTime.Parse(value, CultureInfo.CurrentCulture);
                     Start.Date = StartNoEarlierThan = start;
+                    Finish.Date = Duration.Duration == 0 ? start : ParentFile.Calendar.Add(start, Duration.Minutes);
+                    break;
+                case 36:
+                    DateTime finish = DateTime.Parse(value, CultureInfo.CurrentCulture);
+                    if (finish < Start.Date)
+                    {
+                        throw new ArgumentOutOfRangeException(nameof(value));
+                    }
+                    Duration = new MPPDuration(ParentFile, Math.Round(ParentFile.Calendar.WorkBetween(Start.Date, finish) / MPPDuration.MinutesPer(ParentFile, Duration.Type), 2), Duration.Type);
+                    Finish.Date = finish;
                     break;
                 case 47:
                     SetPredecessors(value);
@@ -150,7 +169,34 @@ namespace ValdeTra.Mpp
                 default:
                     throw new ArgumentOutOfRangeException(nameof(fieldId));
             }
+            if (!skipRecalculation && (fieldId == 35 || fieldId == 36))
+            {
+                ParentFile.CalculateProject();
+            }
             ParentFile.TaskSetFieldAction?.Invoke(this, fieldId, value);
+        }
+
+        /// <summary>
+        /// A field's text as its cell shows it (field IDs as in SetField), dates in the date
+        /// format with ID dateFormat.
+        /// </summary>
+        public string GetTaskFieldText(int fieldId, int dateFormat, Lang lang)
+        {
+            switch (fieldId)
+            {
+                case 14:
+                    return Name;
+                case 29:
+                    return Duration.ToString();
+                case 35:
+                    return Start.Date.ToString(ParentFile.OptionsViewDate.Patterns[dateFormat].FullPattern, CultureInfo.CurrentCulture);
+                case 36:
+                    return Finish.Date.ToString(ParentFile.OptionsViewDate.Patterns[dateFormat].FullPattern, CultureInfo.CurrentCulture);
+                case 94:
+                    return Notes ?? string.Empty;
+                default:
+                    throw new ArgumentOutOfRangeException(nameof(fieldId));
+            }
         }
 
         /// <summary>

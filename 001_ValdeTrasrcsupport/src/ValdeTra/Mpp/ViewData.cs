@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using ValdeTra.Support.Collections;
 
 namespace ValdeTra.Mpp
 {
@@ -16,6 +17,19 @@ namespace ValdeTra.Mpp
         public bool Highlight { get; set; }
 
         public Filter Filter { get; set; } = new Filter();
+
+        /// <summary>
+        /// The task rows in order.
+        /// </summary>
+        public ArrayList AllTasks => new ArrayList(ParentFile.m_allTasks.Skip(1));
+
+        /// <summary>
+        /// Deletes the task on row index with its subtasks, and reschedules.
+        /// </summary>
+        public void DeleteTask(int index)
+        {
+            ParentFile.DeleteTaskAt(index + 1);
+        }
 
         public object GetItemByUid(int uid)
         {
