@@ -15,6 +15,9 @@ namespace ValdeTra.Mpp
         ElapsedWeeks = 10,
         Months = 11,
         ElapsedMonths = 12,
+        // Years have no MS Project XML code; no file gives them.
+        Years = 51,
+        ElapsedYears = 52,
     }
 
     /// <summary>
@@ -36,9 +39,61 @@ namespace ValdeTra.Mpp
         Future = 3,
     }
 
+    /// <summary>
+    /// Resource types; the values are the Resource Type codes of MS Project XML.
+    /// </summary>
+    public enum MPPResourceTypeEnum
+    {
+        Material = 0,
+        Work = 1,
+        Cost = 2,
+    }
+
     public enum PageSetupTimescaleType
     {
         All,
         Dates,
+    }
+
+    /// <summary>
+    /// The kind of item a view, filter or table lists.
+    /// </summary>
+    public enum ClassType
+    {
+        Task,
+        Resource,
+    }
+
+    public enum ScreenTypes
+    {
+        Network,
+        ResourceSheet,
+    }
+
+    /// <summary>
+    /// Task constraints; the values are the ConstraintType codes of MS Project XML.
+    /// </summary>
+    public enum MPPConstraintType
+    {
+        AsSoonAsPossible = 0,
+        AsLateAsPossible = 1,
+        MustStartOn = 2,
+        MustFinishOn = 3,
+        StartNoEarlierThan = 4,
+        StartNoLaterThan = 5,
+        FinishNoEarlierThan = 6,
+        FinishNoLaterThan = 7,
+    }
+
+    public enum MPPTaskModeEnum
+    {
+        ManualSchedule,
+        AutoSchedule,
+    }
+
+    public enum MPPBudgetStatusTypeEnum
+    {
+        OnBudget,
+        OverBudget,
     }
 }

@@ -12,6 +12,9 @@ namespace ValdeTra.Mpp
 
         public bool Bool { get; set; }
 
-        public static implicit operator bool(MPPBool value) => value.Bool;
+        public static explicit operator bool(MPPBool value)
+        {
+            return value.Bool;
+        }
     }
 }

@@ -14,6 +14,16 @@ namespace ValdeTra.Mpp
         public DateTime FinishDate { get; set; }
 
         /// <summary>
+        /// When work on the project started; null before any task has progress.
+        /// </summary>
+        public DateTime? ActualStart { get; set; }
+
+        /// <summary>
+        /// When the project was finished; null until every task is complete.
+        /// </summary>
+        public DateTime? ActualFinish { get; set; }
+
+        /// <summary>
         /// The date progress is measured at; MinValue means today.
         /// </summary>
         public DateTime StatusDate { get; set; }
@@ -30,7 +40,14 @@ namespace ValdeTra.Mpp
         public int DaysPerMonth { get; set; } = 20;
 
         /// <summary>
-        /// Whether the views list the project summary task (UniqueID 0).
+        /// The time of day a date typed without a time starts at, and a finish date ends at.
+        /// </summary>
+        public TimeSpan DefaultStartTime { get; set; } = new TimeSpan(8, 0, 0);
+
+        public TimeSpan DefaultFinishTime { get; set; } = new TimeSpan(17, 0, 0);
+
+        /// <summary>
+        /// Shows the project summary task (row 0) in the views.
         /// </summary>
         public bool ShowProjectSummaryTask { get; set; }
     }
