@@ -68,49 +68,49 @@ namespace EltaVo
 
 			if (row != (DataRow)null)
 			{
-				file.ProjectHeader.ProjectTab = this.GetText(row, "PROJ_PROP_TITLE");
-				file.ProjectHeader.Calendar = this.GetText(row, "CAL_NAME");
-				file.ProjectHeader.DateCreated = this.GetDateTime(row, "CREATED_DATE");
-				file.ProjectHeader.DateLastUpdated = this.GetDateTime(row, "PROJ_LAST_SAVED");
-				file.ProjectHeader.StatusDate = this.GetDateTime(row, "PROJ_INFO_STATUS_DATE");
-				file.ProjectHeader.WeekStartDay = this.GetInt32(row, "PROJ_OPT_WEEK_START_DAY");
-				file.ProjectHeader.FiscalYear = this.GetInt32(row, "PROJ_OPT_FY_START_MONTH");
+				file.ProjectHeader.ProjectTab = GetText(row, "PROJ_PROP_TITLE");
+				file.ProjectHeader.Calendar = GetText(row, "CAL_NAME");
+				file.ProjectHeader.DateCreated = GetDateTime(row, "CREATED_DATE");
+				file.ProjectHeader.DateLastUpdated = GetDateTime(row, "PROJ_LAST_SAVED");
+				file.ProjectHeader.StatusDate = GetDateTime(row, "PROJ_INFO_STATUS_DATE");
+				file.ProjectHeader.WeekStartDay = GetInt32(row, "PROJ_OPT_WEEK_START_DAY");
+				file.ProjectHeader.FiscalYear = GetInt32(row, "PROJ_OPT_FY_START_MONTH");
 				MPPFile mppFile1 = file;
 				DateTimeSettings dateTimeSettings = mppFile1.DateTimeSettings;
-				DateTime dateTime = this.GetDateTime(row, "PROJ_OPT_DEF_START_TIME");
+				DateTime dateTime = GetDateTime(row, "PROJ_OPT_DEF_START_TIME");
 				dateTimeSettings.setDefaultStartTime = dateTime;
-				DateTime time = this.GetDateTime(row, "PROJ_OPT_DEF_FINISH_TIME");
+				DateTime time = GetDateTime(row, "PROJ_OPT_DEF_FINISH_TIME");
 				dateTimeSettings.setDefaultEndTime = time;
 				MPPFile mppFile2 = mppFile1;
 				DefaultSettings defaultSettings = mppFile2.DefaultSettings;
-				TimeUnit durationUnits = MPPUtility.getDurationUnits(this.GetInt32(row, "PROJ_OPT_DUR_ENTRY_FMT"));
+				TimeUnit durationUnits = MPPUtility.getDurationUnits(GetInt32(row, "PROJ_OPT_DUR_ENTRY_FMT"));
 				defaultSettings.setDefaultDurationUnits = durationUnits;
 				// The server stores minutes, and the model wants hours. For example, 480 minutes
 				// per day becomes 8 hours.
-				float num1 = (float)this.GetInt32(row, "PROJ_OPT_MINUTES_PER_DAY") / 60f;
+				float num1 = (float)GetInt32(row, "PROJ_OPT_MINUTES_PER_DAY") / 60f;
 				defaultSettings.setDefaultHoursInDay = num1;
 				// Same conversion for the week. For example, 2400 minutes becomes 40 hours.
-				float num2 = (float)this.GetInt32(row, "PROJ_OPT_MINUTES_PER_WEEK") / 60f;
+				float num2 = (float)GetInt32(row, "PROJ_OPT_MINUTES_PER_WEEK") / 60f;
 				defaultSettings.setDefaultHoursInWeek = num2;
 				// Default rates are built with a second argument of 1, and the same value is used
 				// for both overtime and standard.
-				MPXRate mpxRate1 = new MPXRate((double)this.GetDecimal(row, "PROJ_OPT_DEF_OVT_RATE"), (short)1);
+				MPXRate mpxRate1 = new MPXRate((double)GetDecimal(row, "PROJ_OPT_DEF_OVT_RATE"), (short)1);
 				defaultSettings.setDefaultOvertimeRate = mpxRate1;
-				MPXRate mpxRate2 = new MPXRate((double)this.GetDecimal(row, "PROJ_OPT_DEF_STD_RATE"), (short)1);
+				MPXRate mpxRate2 = new MPXRate((double)GetDecimal(row, "PROJ_OPT_DEF_STD_RATE"), (short)1);
 				defaultSettings.setDefaultStandardRate = mpxRate2;
-				int num3 = this.GetInt32(row, "PROJ_OPT_WORK_ENTRY_FMT");
+				int num3 = GetInt32(row, "PROJ_OPT_WORK_ENTRY_FMT");
 				defaultSettings.setDefaultWorkUnits = num3;
-				int num4 = this.GetBool(row, "PROJ_OPT_SPLIT_IN_PROGRESS") ? 1 : 0;
+				int num4 = GetBool(row, "PROJ_OPT_SPLIT_IN_PROGRESS") ? 1 : 0;
 				defaultSettings.setSplitInProgressTasks = num4 != 0;
-				int num5 = this.GetBool(row, "PROJ_OPT_TASK_UPDATES_RES") ? 1 : 0;
+				int num5 = GetBool(row, "PROJ_OPT_TASK_UPDATES_RES") ? 1 : 0;
 				defaultSettings.setUpdatingTaskStatusUpdatesResourceStatus = num5 != 0;
 				MPPFile mppFile3 = mppFile2;
 				CurrencySettings currencySettings = mppFile3.CurrencySettings;
-				int num6 = this.GetInt32(row, "PROJ_OPT_CURRENCY_DIGITS");
+				int num6 = GetInt32(row, "PROJ_OPT_CURRENCY_DIGITS");
 				currencySettings.CurrencyDigits = num6;
-				string text = this.GetText(row, "PROJ_OPT_CURRENCY_SYMBOL");
+				string text = GetText(row, "PROJ_OPT_CURRENCY_SYMBOL");
 				currencySettings.CurrencySymbol = text;
-				int num7 = this.GetInt32(row, "PROJ_OPT_CURRENCY_POSITION");
+				int num7 = GetInt32(row, "PROJ_OPT_CURRENCY_POSITION");
 				currencySettings.SymbolPosition = num7;
 				// Called only after digits, symbol and position are all set, so the currency
 				// format is rebuilt from the complete set.
@@ -118,11 +118,11 @@ namespace EltaVo
 				MPPFile mppFile4 = file;
 				// The duration entry format is read a second time here for the schedule options.
 				// It feeds both the default duration units and DurationTypeUnits.
-				TimeUnit durationUnits1 = MPPUtility.getDurationUnits(this.GetInt32(row, "PROJ_OPT_DUR_ENTRY_FMT"));
+				TimeUnit durationUnits1 = MPPUtility.getDurationUnits(GetInt32(row, "PROJ_OPT_DUR_ENTRY_FMT"));
 				mppFile4.Options.Schedule.DurationTypeUnits = durationUnits1;
 				// The work entry format goes through the duration-unit mapping to get
 				// WorkTypeUnits. Above, it is stored as a raw int in setDefaultWorkUnits.
-				TimeUnit durationUnits2 = MPPUtility.getDurationUnits(this.GetInt32(row, "PROJ_OPT_WORK_ENTRY_FMT"));
+				TimeUnit durationUnits2 = MPPUtility.getDurationUnits(GetInt32(row, "PROJ_OPT_WORK_ENTRY_FMT"));
 				mppFile4.Options.Schedule.WorkTypeUnits = durationUnits2;
 			}
 
@@ -156,36 +156,36 @@ namespace EltaVo
 				// Fields that have a server column are copied. The numbered custom slots are reset
 				// to zero, MinValue, false or empty, and are then filled by the custom-field loop
 				// below.
-				resource.AccrueAt = new MPPAccrueAt(file, this.GetInt32(row, "RES_ACCRUE_AT"));
-				resource.ActualCost = new MPPCost(file, this.GetDouble(row, "RES_ACT_COST"));
+				resource.AccrueAt = new MPPAccrueAt(file, GetInt32(row, "RES_ACCRUE_AT"));
+				resource.ActualCost = new MPPCost(file, GetDouble(row, "RES_ACT_COST"));
 				resource.ActualFinish = new MPPDate(file, DateTime.MinValue);
-				resource.ActualOvertimeCost = new MPPCost(file, this.GetDouble(row, "RES_ACT_OVT_COST"));
-				resource.ActualOvertimeWork = new MPPWork(file, this.GetDouble(row, "RES_ACT_OVT_WORK"), resource);
+				resource.ActualOvertimeCost = new MPPCost(file, GetDouble(row, "RES_ACT_OVT_COST"));
+				resource.ActualOvertimeWork = new MPPWork(file, GetDouble(row, "RES_ACT_OVT_WORK"), resource);
 				resource.ActualStart = new MPPDate(file, DateTime.MinValue);
-				resource.ActualWork = new MPPWork(file, this.GetDouble(row, "RES_ACT_WORK"), resource);
-				resource.ACWP = new MPPCost(file, this.GetDouble(row, "RES_ACWP"));
+				resource.ActualWork = new MPPWork(file, GetDouble(row, "RES_ACT_WORK"), resource);
+				resource.ACWP = new MPPCost(file, GetDouble(row, "RES_ACWP"));
 				resource.AssignmentDelay = new MPPDuration(file, 0.0, -1);
 				resource.Assignment = new MPPBool(file, false);
-				resource.AssignmentFinish = new MPPDate(file, this.GetDateTime(row, "RES_ASSN_FINISH"));
-				resource.AssignmentStart = new MPPDate(file, this.GetDateTime(row, "RES_ASSN_START"));
+				resource.AssignmentFinish = new MPPDate(file, GetDateTime(row, "RES_ASSN_FINISH"));
+				resource.AssignmentStart = new MPPDate(file, GetDateTime(row, "RES_ASSN_START"));
 				resource.AssignmentUnits = new MPPPercent(file, 0.0d);
-				resource.AvailableFrom = new MPPDate(file, this.GetDateTime(row, "RES_AVAIL_FROM"));
-				resource.AvailableTo = new MPPDate(file, this.GetDateTime(row, "RES_AVAIL_TO"));
+				resource.AvailableFrom = new MPPDate(file, GetDateTime(row, "RES_AVAIL_FROM"));
+				resource.AvailableTo = new MPPDate(file, GetDateTime(row, "RES_AVAIL_TO"));
 				// The base calendar name comes from whichever calendar was chosen above. With
 				// values empty, that is always the project calendar.
 				resource.BaseCalendar = mpxCalendar.BaseCalendarName;
-				resource.BaselineCost = new MPPCost(file, this.GetDouble(row, "RB_BASE_COST"));
+				resource.BaselineCost = new MPPCost(file, GetDouble(row, "RB_BASE_COST"));
 				resource.BaselineFinish = new MPPDate(file, DateTime.MinValue);
 				resource.BaselineStart = new MPPDate(file, DateTime.MinValue);
-				resource.BaselineWork = new MPPWork(file, this.GetDouble(row, "RB_BASE_WORK"), resource);
-				resource.BCWP = new MPPCost(file, this.GetDouble(row, "RES_BCWP"));
-				resource.BCWS = new MPPCost(file, this.GetDouble(row, "RES_BCWS"));
-				resource.BookingType = new MPPBookingType(file, this.GetInt32(row, "RES_BOOKING_TYPE"));
-				resource.CanLevel = new MPPBool(file, this.GetBool(row, "RES_CAN_LEVEL"));
-				resource.Code = this.GetText(row, "RES_CODE");
+				resource.BaselineWork = new MPPWork(file, GetDouble(row, "RB_BASE_WORK"), resource);
+				resource.BCWP = new MPPCost(file, GetDouble(row, "RES_BCWP"));
+				resource.BCWS = new MPPCost(file, GetDouble(row, "RES_BCWS"));
+				resource.BookingType = new MPPBookingType(file, GetInt32(row, "RES_BOOKING_TYPE"));
+				resource.CanLevel = new MPPBool(file, GetBool(row, "RES_CAN_LEVEL"));
+				resource.Code = GetText(row, "RES_CODE");
 				resource.Confirmed = new MPPBool(file, false);
-				resource.Cost = new MPPCost(file, this.GetDouble(row, "RES_COST"));
-				resource.CostPerUse = new MPPCost(file, this.GetDouble(row, "RES_COST_PER_USE"));
+				resource.Cost = new MPPCost(file, GetDouble(row, "RES_COST"));
+				resource.CostPerUse = new MPPCost(file, GetDouble(row, "RES_COST_PER_USE"));
 				resource.CostRateTable = new MPPCostRateTable(file, MPPCostRateTableEnum.TableA);
 				resource.Cost1 = new MPPCost(file, 0.0d);
 				resource.Cost2 = new MPPCost(file, 0.0);
@@ -197,7 +197,7 @@ namespace EltaVo
 				resource.Cost8 = new MPPCost(file, 0.0);
 				resource.Cost9 = new MPPCost(file, 0.0);
 				resource.Cost10 = new MPPCost(file, 0.0);
-				resource.CV = new MPPCost(file, this.GetDouble(row, "RES_CV"));
+				resource.CV = new MPPCost(file, GetDouble(row, "RES_CV"));
 				resource.Date1 = new MPPDate(file, DateTime.MinValue);
 				resource.Date2 = new MPPDate(file, DateTime.MinValue);
 				resource.Date3 = new MPPDate(file, DateTime.MinValue);
@@ -433,23 +433,23 @@ namespace EltaVo
 				resource.Flag18 = new MPPBool(file, false);
 				resource.Flag19 = new MPPBool(file, false);
 				resource.Flag20 = new MPPBool(file, false);
-				resource.Generic = new MPPBool(file, this.GetBool(row, "ResourceIsGeneric"));
-				resource.Group = this.GetText(row, "RES_GROUP");
+				resource.Generic = new MPPBool(file, GetBool(row, "ResourceIsGeneric"));
+				resource.Group = GetText(row, "RES_GROUP");
 				resource.GroupBySummary = new MPPBool(file, false);
-				resource.Hyperlink = this.GetText(row, "RES_HYPERLINK_FRIENDLY_NAME");
-				resource.HyperlinkAddress = this.GetText(row, "RES_HYPERLINK_ADDRESS");
-				resource.HyperlinkSubAddress = this.GetText(row, "RES_HYPERLINK_SUB_ADDRESS");
+				resource.Hyperlink = GetText(row, "RES_HYPERLINK_FRIENDLY_NAME");
+				resource.HyperlinkAddress = GetText(row, "RES_HYPERLINK_ADDRESS");
+				resource.HyperlinkSubAddress = GetText(row, "RES_HYPERLINK_SUB_ADDRESS");
 				resource.HyperlinkHref = !(resource.HyperlinkSubAddress == "") ? resource.HyperlinkAddress + "#" + resource.HyperlinkSubAddress : resource.HyperlinkAddress;
 				resource.Inactive = new MPPBool(file, false);
-				resource.Initials = this.GetText(row, "RES_INITIALS");
+				resource.Initials = GetText(row, "RES_INITIALS");
 				resource.LevelingDelay = new MPPDuration(file, 0.0, -1);
-				resource.LinkedFields = new MPPBool(file, this.GetBool(row, "RES_HAS_LINKED_FIELDS"));
-				resource.MaterialLabel = this.GetText(row, "RES_MATERIAL_LABEL");
+				resource.LinkedFields = new MPPBool(file, GetBool(row, "RES_HAS_LINKED_FIELDS"));
+				resource.MaterialLabel = GetText(row, "RES_MATERIAL_LABEL");
 				// The server holds max units as a fraction, and the model holds a percent. For
 				// example, 1.0 becomes 100 and 0.5 becomes 50.
-				resource.MaxUnits = new MPPPercent(file, this.GetDecimal(row, "RES_MAX_UNITS") * 100M);
-				resource.Name = this.GetText(row, "RES_NAME");
-				string text1 = this.GetText(row, "RES_NOTES");
+				resource.MaxUnits = new MPPPercent(file, GetDecimal(row, "RES_MAX_UNITS") * 100M);
+				resource.Name = GetText(row, "RES_NAME");
+				string text1 = GetText(row, "RES_NOTES");
 				resource.NotesText = text1;
 				// Plain note text is kept in NotesText, and an RTF rendering built from it goes
 				// into Notes.
@@ -485,21 +485,21 @@ namespace EltaVo
 				resource.OutlineCode8 = "";
 				resource.OutlineCode9 = "";
 				resource.OutlineCode10 = "";
-				resource.Overallocated = new MPPBool(file, this.GetBool(row, "RES_IS_OVERALLOCATED"));
-				resource.OvertimeCost = new MPPCost(file, this.GetDouble(row, "RES_OVT_COST"));
-				resource.OvertimeRate = new MPPRate(file, (double)this.GetDecimal(row, "RES_OVT_RATE"));
-				resource.OvertimeWork = new MPPWork(file, this.GetDouble(row, "RES_OVT_WORK"), resource);
-				resource.Peak = new MPPPercent(file, this.GetDecimal(row, "RES_PEAK"));
-				resource.Phonetics = this.GetText(row, "RES_PHONETICS");
-				resource.PercentWorkComplete = new MPPPercent(file, this.GetInt32(row, "RES_PCT_WORK_COMPLETE"));
+				resource.Overallocated = new MPPBool(file, GetBool(row, "RES_IS_OVERALLOCATED"));
+				resource.OvertimeCost = new MPPCost(file, GetDouble(row, "RES_OVT_COST"));
+				resource.OvertimeRate = new MPPRate(file, (double)GetDecimal(row, "RES_OVT_RATE"));
+				resource.OvertimeWork = new MPPWork(file, GetDouble(row, "RES_OVT_WORK"), resource);
+				resource.Peak = new MPPPercent(file, GetDecimal(row, "RES_PEAK"));
+				resource.Phonetics = GetText(row, "RES_PHONETICS");
+				resource.PercentWorkComplete = new MPPPercent(file, GetInt32(row, "RES_PCT_WORK_COMPLETE"));
 				// Every resource carries the project title read from the header row.
 				resource.Project = file.ProjectHeader.ProjectTab;
 				resource.RBS = "";
-				resource.RegularWork = new MPPWork(file, this.GetDouble(row, "RES_REG_WORK"), resource);
-				resource.RemainingCost = new MPPCost(file, this.GetDouble(row, "RES_REM_COST"));
-				resource.RemainingOvertimeCost = new MPPCost(file, this.GetDouble(row, "RES_REM_OVT_COST"));
-				resource.RemainingOvertimeWork = new MPPWork(file, this.GetDouble(row, "RES_REM_OVT_WORK"), resource);
-				resource.RemainingWork = new MPPWork(file, this.GetDouble(row, "RES_REM_WORK"), resource);
+				resource.RegularWork = new MPPWork(file, GetDouble(row, "RES_REG_WORK"), resource);
+				resource.RemainingCost = new MPPCost(file, GetDouble(row, "RES_REM_COST"));
+				resource.RemainingOvertimeCost = new MPPCost(file, GetDouble(row, "RES_REM_OVT_COST"));
+				resource.RemainingOvertimeWork = new MPPWork(file, GetDouble(row, "RES_REM_OVT_WORK"), resource);
+				resource.RemainingWork = new MPPWork(file, GetDouble(row, "RES_REM_WORK"), resource);
 				resource.ResponsePending = new MPPBool(file, false);
 				resource.ResourceCalendar = mpxCalendar;
 				// Renames the calendar to the resource name only when it was taken from values,
@@ -508,7 +508,7 @@ namespace EltaVo
 					resource.ResourceCalendar.Name = resource.Name;
 				// Only the low five bits of the rate format are passed on. For example, 39 (binary
 				// 100111) becomes 7.
-				resource.StandardRate = new MPPRate(file, (double)this.GetDecimal(row, "RES_STD_RATE"), this.GetInt32(row, "RES_STD_RATE_FMT") & 31);
+				resource.StandardRate = new MPPRate(file, (double)GetDecimal(row, "RES_STD_RATE"), GetInt32(row, "RES_STD_RATE_FMT") & 31);
 				resource.Start = new MPPDate(file, DateTime.MinValue);
 				resource.Start1 = new MPPDate(file, DateTime.MinValue);
 				resource.Start2 = new MPPDate(file, DateTime.MinValue);
@@ -520,7 +520,7 @@ namespace EltaVo
 				resource.Start8 = new MPPDate(file, DateTime.MinValue);
 				resource.Start9 = new MPPDate(file, DateTime.MinValue);
 				resource.Start10 = new MPPDate(file, DateTime.MinValue);
-				resource.SV = new MPPCost(file, this.GetDouble(row, "RES_SV"));
+				resource.SV = new MPPCost(file, GetDouble(row, "RES_SV"));
 				resource.TaskSummaryName = "";
 				resource.TeamStatusPending = new MPPBool(file, false);
 				resource.Text1 = "";
@@ -553,11 +553,11 @@ namespace EltaVo
 				resource.Text28 = "";
 				resource.Text29 = "";
 				resource.Text30 = "";
-				resource.Type = new MPPResourceType(file, this.GetInt32(row, "RES_TYPE"));
+				resource.Type = new MPPResourceType(file, GetInt32(row, "RES_TYPE"));
 				resource.UpdateNeeded = new MPPBool(file, false);
-				resource.VAC = new MPPCost(file, this.GetDouble(row, "RES_VAC"));
+				resource.VAC = new MPPCost(file, GetDouble(row, "RES_VAC"));
 				resource.WindowsUserAccount = "";
-				resource.Work = new MPPWork(file, this.GetDouble(row, "RES_WORK"), resource);
+				resource.Work = new MPPWork(file, GetDouble(row, "RES_WORK"), resource);
 				resource.Workgroup = new MPPWorkgroup(file, MPPWorkgroupEnum.Default);
 			}
 
@@ -574,23 +574,23 @@ namespace EltaVo
 				// number, text. A row with none of them yields null and is skipped.
 				if (!row6.IsDATE_VALUENull())
 				{
-					value = (object)new MPPDate(file, this.GetDateTime(row, "DATE_VALUE"));
+					value = (object)new MPPDate(file, GetDateTime(row, "DATE_VALUE"));
 				}
 				else if (!row6.IsDUR_VALUENull())
 				{
-					value = (object)new MPPDuration(file, (double)this.GetInt32(row, "DUR_VALUE"), this.GetInt32(row, "DUR_FMT"));
+					value = (object)new MPPDuration(file, (double)GetInt32(row, "DUR_VALUE"), GetInt32(row, "DUR_FMT"));
 				}
 				else if (!row6.IsFLAG_VALUENull())
 				{
-					value = (object)new MPPBool(file, this.GetBool(row, "FLAG_VALUE"));
+					value = (object)new MPPBool(file, GetBool(row, "FLAG_VALUE"));
 				}
 				else if (!row6.IsNUM_VALUENull())
 				{
-					value = (object)new MPPNumber(file, this.GetDecimal(row, "NUM_VALUE"));
+					value = (object)new MPPNumber(file, GetDecimal(row, "NUM_VALUE"));
 				}
 				else if (!row6.IsTEXT_VALUENull())
 				{
-					value = (object)this.GetText(row, "TEXT_VALUE");
+					value = (object)GetText(row, "TEXT_VALUE");
 				}
 				if (value != null)
 				{
@@ -603,7 +603,7 @@ namespace EltaVo
 						value = (object)null;
 						if (type == typeof(MPPCost) && !row6.IsNUM_VALUENull())
 						{
-							value = (object)new MPPCost(file, this.GetDecimal(row, "NUM_VALUE") / 100M);
+							value = (object)new MPPCost(file, GetDecimal(row, "NUM_VALUE") / 100M);
 						}
 					}
 					if (value != null)
@@ -628,15 +628,15 @@ namespace EltaVo
 				task1.UniqueID = row7.TASK_ID;
 				task1.ID = row7.TASK_ID;
 				task1.VisibleID = task1.ID;
-				task1.ActualCost = new MPPCost(file, this.GetDouble(row, "TASK_ACT_COST"));
-				task1.ActualDuration = new MPPDuration(file, (double)this.GetInt32(row, "TASK_ACT_DUR"), this.GetInt32(row, "TASK_DUR_FMT"));
-				task1.ActualFinish = new MPPDate(file, this.GetDateTime(row, "TASK_ACT_FINISH"));
-				task1.ActualOvertimeCost = new MPPCost(file, this.GetDouble(row, "TASK_ACT_OVT_COST"));
-				task1.ActualOvertimeWork = new MPPWork(file, this.GetDouble(row, "TASK_ACT_OVT_WORK"));
-				task1.ActualStart = new MPPDate(file, this.GetDateTime(row, "TASK_ACT_START"));
-				task1.ActualWork = new MPPWork(file, this.GetDouble(row, "TASK_ACT_WORK"));
-				task1.ACWP = new MPPCost(file, this.GetDouble(row, "TASK_ACWP"));
-				task1.BaselineCost = new MPPCost(file, this.GetDouble(row, "TB_COST"));
+				task1.ActualCost = new MPPCost(file, GetDouble(row, "TASK_ACT_COST"));
+				task1.ActualDuration = new MPPDuration(file, (double)GetInt32(row, "TASK_ACT_DUR"), GetInt32(row, "TASK_DUR_FMT"));
+				task1.ActualFinish = new MPPDate(file, GetDateTime(row, "TASK_ACT_FINISH"));
+				task1.ActualOvertimeCost = new MPPCost(file, GetDouble(row, "TASK_ACT_OVT_COST"));
+				task1.ActualOvertimeWork = new MPPWork(file, GetDouble(row, "TASK_ACT_OVT_WORK"));
+				task1.ActualStart = new MPPDate(file, GetDateTime(row, "TASK_ACT_START"));
+				task1.ActualWork = new MPPWork(file, GetDouble(row, "TASK_ACT_WORK"));
+				task1.ACWP = new MPPCost(file, GetDouble(row, "TASK_ACWP"));
+				task1.BaselineCost = new MPPCost(file, GetDouble(row, "TB_COST"));
 				task1.Baseline1Cost = new MPPCost(file, 0.0);
 				task1.Baseline2Cost = new MPPCost(file, 0.0);
 				task1.Baseline3Cost = new MPPCost(file, 0.0);
@@ -647,7 +647,7 @@ namespace EltaVo
 				task1.Baseline8Cost = new MPPCost(file, 0.0);
 				task1.Baseline9Cost = new MPPCost(file, 0.0);
 				task1.Baseline10Cost = new MPPCost(file, 0.0);
-				task1.BaselineDuration = new MPPDuration(file, (double)this.GetInt32(row, "TB_DUR"), this.GetInt32(row, "TB_DUR_FMT"));
+				task1.BaselineDuration = new MPPDuration(file, (double)GetInt32(row, "TB_DUR"), GetInt32(row, "TB_DUR_FMT"));
 				task1.Baseline1Duration = new MPPDuration(file, 0.0, 3);
 				task1.Baseline2Duration = new MPPDuration(file, 0.0, 3);
 				task1.Baseline3Duration = new MPPDuration(file, 0.0, 3);
@@ -658,7 +658,7 @@ namespace EltaVo
 				task1.Baseline8Duration = new MPPDuration(file, 0.0, 3);
 				task1.Baseline9Duration = new MPPDuration(file, 0.0, 3);
 				task1.Baseline10Duration = new MPPDuration(file, 0.0, 3);
-				task1.BaselineFinish = new MPPDate(file, this.GetDateTime(row, "TB_FINISH"));
+				task1.BaselineFinish = new MPPDate(file, GetDateTime(row, "TB_FINISH"));
 				task1.Baseline1Finish = new MPPDate(file, DateTime.MinValue);
 				task1.Baseline2Finish = new MPPDate(file, DateTime.MinValue);
 				task1.Baseline3Finish = new MPPDate(file, DateTime.MinValue);
@@ -669,7 +669,7 @@ namespace EltaVo
 				task1.Baseline8Finish = new MPPDate(file, DateTime.MinValue);
 				task1.Baseline9Finish = new MPPDate(file, DateTime.MinValue);
 				task1.Baseline10Finish = new MPPDate(file, DateTime.MinValue);
-				task1.BaselineStart = new MPPDate(file, this.GetDateTime(row, "TB_START"));
+				task1.BaselineStart = new MPPDate(file, GetDateTime(row, "TB_START"));
 				task1.Baseline1Start = new MPPDate(file, DateTime.MinValue);
 				task1.Baseline2Start = new MPPDate(file, DateTime.MinValue);
 				task1.Baseline3Start = new MPPDate(file, DateTime.MinValue);
@@ -680,7 +680,7 @@ namespace EltaVo
 				task1.Baseline8Start = new MPPDate(file, DateTime.MinValue);
 				task1.Baseline9Start = new MPPDate(file, DateTime.MinValue);
 				task1.Baseline10Start = new MPPDate(file, DateTime.MinValue);
-				task1.BaselineWork = new MPPWork(file, this.GetDouble(row, "TB_WORK"));
+				task1.BaselineWork = new MPPWork(file, GetDouble(row, "TB_WORK"));
 				task1.Baseline1Work = new MPPWork(file, 0L);
 				task1.Baseline2Work = new MPPWork(file, 0L);
 				task1.Baseline3Work = new MPPWork(file, 0L);
@@ -691,35 +691,35 @@ namespace EltaVo
 				task1.Baseline8Work = new MPPWork(file, 0L);
 				task1.Baseline9Work = new MPPWork(file, 0L);
 				task1.Baseline10Work = new MPPWork(file, 0L);
-				task1.BCWP = new MPPCost(file, this.GetDouble(row, "TASK_BCWP"));
-				task1.BCWS = new MPPCost(file, this.GetDouble(row, "TASK_BCWS"));
+				task1.BCWP = new MPPCost(file, GetDouble(row, "TASK_BCWP"));
+				task1.BCWS = new MPPCost(file, GetDouble(row, "TASK_BCWS"));
 				task1.BookingType = new MPPBookingType(file, MPPBookingTypeEnum.Committed);
 				task1.Confirmed = new MPPBool(file, false);
-				task1.ConstraintDate = new MPPDate(file, this.GetDateTime(row, "TASK_CONSTRAINT_DATE"));
-				task1.ConstraintType = new MPPConstraintType(file, this.GetInt32(row, "TASK_CONSTRAINT_TYPE"));
-				task1.Contact = this.GetText(row, "TASK_CONTACT");
-				task1.Cost = new MPPCost(file, this.GetDouble(row, "TASK_COST"));
-				task1.CPI = new MPPNumber(file, this.GetDouble(row, "TASK_CPI"));
-				task1.Created = new MPPDate(file, this.GetDateTime(row, "CREATED_DATE"));
-				task1.Critical = new MPPBool(file, this.GetBool(row, "TASK_IS_CRITICAL"));
-				task1.CV = new MPPCost(file, this.GetDouble(row, "TASK_CV"));
+				task1.ConstraintDate = new MPPDate(file, GetDateTime(row, "TASK_CONSTRAINT_DATE"));
+				task1.ConstraintType = new MPPConstraintType(file, GetInt32(row, "TASK_CONSTRAINT_TYPE"));
+				task1.Contact = GetText(row, "TASK_CONTACT");
+				task1.Cost = new MPPCost(file, GetDouble(row, "TASK_COST"));
+				task1.CPI = new MPPNumber(file, GetDouble(row, "TASK_CPI"));
+				task1.Created = new MPPDate(file, GetDateTime(row, "CREATED_DATE"));
+				task1.Critical = new MPPBool(file, GetBool(row, "TASK_IS_CRITICAL"));
+				task1.CV = new MPPCost(file, GetDouble(row, "TASK_CV"));
 				// CV percent is CV / BCWP × 100, and 0 when BCWP is 0 to avoid dividing by zero.
 				// For example, a CV of -50 and a BCWP of 200 give -25.
 				task1.CVPercent = new MPPPercent(file, task1.BCWP.Cost != 0.0M ? task1.CV.Cost / task1.BCWP.Cost * 100.0M : 0.0M);
-				task1.Deadline = new MPPDate(file, this.GetDateTime(row, "TASK_DEADLINE"));
-				task1.Estimated = new MPPBool(file, this.GetBool(row, "TASK_DUR_IS_EST"));
+				task1.Deadline = new MPPDate(file, GetDateTime(row, "TASK_DEADLINE"));
+				task1.Estimated = new MPPBool(file, GetBool(row, "TASK_DUR_IS_EST"));
 				// The estimated flag is read just above so the duration can carry it.
-				task1.Duration = new MPPDuration(file, (double)this.GetInt32(row, "TASK_DUR"), this.GetInt32(row, "TASK_DUR_FMT"), task1.Estimated.Bool ? true : false);
-				task1.EAC = new MPPCost(file, this.GetDouble(row, "TASK_EAC"));
-				task1.EarlyFinish = new MPPDate(file, this.GetDateTime(row, "TASK_EARLY_FINISH"));
-				task1.EarlyStart = new MPPDate(file, this.GetDateTime(row, "TASK_EARLY_START"));
-				task1.EarnedValueMethod = new MPPEarnedValueMethod(file, this.GetInt32(row, "TASK_EVMETHOD"));
-				task1.EffortDriven = new MPPBool(file, this.GetBool(row, "TASK_IS_EFFORT_DRIVEN"));
-				task1.ExternalTask = new MPPBool(file, this.GetBool(row, "TASK_IS_EXTERNAL"));
-				task1.Finish = new MPPDate(file, this.GetDateTime(row, "TASK_FINISH_DATE"));
-				task1.FinishSlack = new MPPDuration(file, (double)this.GetInt32(row, "TASK_FINISH_SLACK"), this.GetInt32(row, "TASK_DUR_FMT"));
-				task1.FixedCost = new MPPCost(file, this.GetDouble(row, "TASK_FIXED_COST"));
-				task1.FixedCostAccrual = new MPPAccrueType(this.GetInt32(row, "TASK_FIXED_COST_ACCRUAL"));
+				task1.Duration = new MPPDuration(file, (double)GetInt32(row, "TASK_DUR"), GetInt32(row, "TASK_DUR_FMT"), task1.Estimated.Bool ? true : false);
+				task1.EAC = new MPPCost(file, GetDouble(row, "TASK_EAC"));
+				task1.EarlyFinish = new MPPDate(file, GetDateTime(row, "TASK_EARLY_FINISH"));
+				task1.EarlyStart = new MPPDate(file, GetDateTime(row, "TASK_EARLY_START"));
+				task1.EarnedValueMethod = new MPPEarnedValueMethod(file, GetInt32(row, "TASK_EVMETHOD"));
+				task1.EffortDriven = new MPPBool(file, GetBool(row, "TASK_IS_EFFORT_DRIVEN"));
+				task1.ExternalTask = new MPPBool(file, GetBool(row, "TASK_IS_EXTERNAL"));
+				task1.Finish = new MPPDate(file, GetDateTime(row, "TASK_FINISH_DATE"));
+				task1.FinishSlack = new MPPDuration(file, (double)GetInt32(row, "TASK_FINISH_SLACK"), GetInt32(row, "TASK_DUR_FMT"));
+				task1.FixedCost = new MPPCost(file, GetDouble(row, "TASK_FIXED_COST"));
+				task1.FixedCostAccrual = new MPPAccrueType(GetInt32(row, "TASK_FIXED_COST_ACCRUAL"));
 				task1.Flag1 = new MPPBool(file, false);
 				task1.Flag2 = new MPPBool(file, false);
 				task1.Flag3 = new MPPBool(file, false);
@@ -740,17 +740,17 @@ namespace EltaVo
 				task1.Flag18 = new MPPBool(file, false);
 				task1.Flag19 = new MPPBool(file, false);
 				task1.Flag20 = new MPPBool(file, false);
-				task1.FreeSlack = new MPPDuration(file, (double)this.GetInt32(row, "TASK_FREE_SLACK"), this.GetInt32(row, "TASK_DUR_FMT"));
+				task1.FreeSlack = new MPPDuration(file, (double)GetInt32(row, "TASK_FREE_SLACK"), GetInt32(row, "TASK_DUR_FMT"));
 				task1.GroupBySummary = new MPPBool(file, false);
 				task1.HideBar = new MPPBool(file, false);
-				task1.Hyperlink = this.GetText(row, "TASK_HYPERLINK_FRIENDLY_NAME");
-				task1.HyperlinkAddress = this.GetText(row, "TASK_HYPERLINK_ADDRESS");
-				task1.HyperlinkSubAddress = this.GetText(row, "TASK_HYPERLINK_SUB_ADDRESS");
+				task1.Hyperlink = GetText(row, "TASK_HYPERLINK_FRIENDLY_NAME");
+				task1.HyperlinkAddress = GetText(row, "TASK_HYPERLINK_ADDRESS");
+				task1.HyperlinkSubAddress = GetText(row, "TASK_HYPERLINK_SUB_ADDRESS");
 				task1.HyperlinkHref = !(task1.HyperlinkSubAddress == "") ? task1.HyperlinkAddress + "#" + task1.HyperlinkSubAddress : task1.HyperlinkAddress;
-				task1.IgnoreResourceCalendar = new MPPBool(file, this.GetBool(row, "TASK_IGNORES_RES_CAL"));
-				task1.IsNull = (bool)new MPPBool(file, this.GetBool(row, "TASK_IS_NULL"));
-				bool isSubproject = this.GetBool(row, "TASK_IS_SUBPROJ");
-				Guid propValue = this.GetGuid(row, "TASK_EXT_PROJ_UID");
+				task1.IgnoreResourceCalendar = new MPPBool(file, GetBool(row, "TASK_IGNORES_RES_CAL"));
+				task1.IsNull = (bool)new MPPBool(file, GetBool(row, "TASK_IS_NULL"));
+				bool isSubproject = GetBool(row, "TASK_IS_SUBPROJ");
+				Guid propValue = GetGuid(row, "TASK_EXT_PROJ_UID");
 				// A task counts as a subproject only when the server flags it and gives a
 				// non-empty external project GUID. The flag stays on only if that GUID matches a
 				// project in Projects.
@@ -788,16 +788,16 @@ namespace EltaVo
 				{
 					task1.IsSubproject = (bool)new MPPBool(file, false);
 				}
-				task1.LateFinish = new MPPDate(file, this.GetDateTime(row, "TASK_LATE_FINISH"));
-				task1.LateStart = new MPPDate(file, this.GetDateTime(row, "TASK_LATE_START"));
-				task1.LevelAssignments = new MPPBool(file, this.GetBool(row, "TASK_LEVELING_ADJUSTS_ASSN"));
-				task1.LevelingCanSplit = new MPPBool(file, this.GetBool(row, "TASK_LEVELING_CAN_SPLIT"));
-				task1.LevelingDelay = new MPPDuration(file, (double)this.GetInt32(row, "TASK_LEVELING_DELAY"), this.GetInt32(row, "TASK_LEVELING_DELAY_FMT"));
-				task1.LinkedFields = new MPPBool(file, this.GetBool(row, "TASK_HAS_LINKED_FIELDS"));
-				task1.Marked = new MPPBool(file, this.GetBool(row, "TASK_IS_MARKED"));
-				task1.Milestone = new MPPBool(file, this.GetBool(row, "TASK_IS_MILESTONE"));
-				task1.Name = this.GetText(row, "TASK_NAME");
-				string propValue1 = this.GetText(row, "TASK_NOTES");
+				task1.LateFinish = new MPPDate(file, GetDateTime(row, "TASK_LATE_FINISH"));
+				task1.LateStart = new MPPDate(file, GetDateTime(row, "TASK_LATE_START"));
+				task1.LevelAssignments = new MPPBool(file, GetBool(row, "TASK_LEVELING_ADJUSTS_ASSN"));
+				task1.LevelingCanSplit = new MPPBool(file, GetBool(row, "TASK_LEVELING_CAN_SPLIT"));
+				task1.LevelingDelay = new MPPDuration(file, (double)GetInt32(row, "TASK_LEVELING_DELAY"), GetInt32(row, "TASK_LEVELING_DELAY_FMT"));
+				task1.LinkedFields = new MPPBool(file, GetBool(row, "TASK_HAS_LINKED_FIELDS"));
+				task1.Marked = new MPPBool(file, GetBool(row, "TASK_IS_MARKED"));
+				task1.Milestone = new MPPBool(file, GetBool(row, "TASK_IS_MILESTONE"));
+				task1.Name = GetText(row, "TASK_NAME");
+				string propValue1 = GetText(row, "TASK_NOTES");
 				task1.NotesText = propValue1;
 				string propValue2 = file.GetNotesRTF(propValue1);
 				task1.Notes = propValue2;
@@ -833,34 +833,34 @@ namespace EltaVo
 				task1.OutlineCode10 = (string)null;
 				// Task ID 0 is always placed at outline level 0, whatever the row says. The
 				// original level is kept for later comparison.
-				task1.OutlineLevel = task1.ID == 0 ? 0 : this.GetInt32(row, "TASK_OUTLINE_LEVEL");
+				task1.OutlineLevel = task1.ID == 0 ? 0 : GetInt32(row, "TASK_OUTLINE_LEVEL");
 				task1.OutlineLevelOriginal = task1.OutlineLevel;
-				task1.Overallocated = new MPPBool(file, this.GetBool(row, "TASK_IS_OVERALLOCATED"));
-				task1.OutlineNumber = this.GetText(row, "TASK_OUTLINE_NUM");
-				task1.OvertimeCost = new MPPCost(file, this.GetDouble(row, "TASK_OVT_COST"));
-				task1.OvertimeWork = new MPPWork(file, this.GetDouble(row, "TASK_OVT_WORK"));
-				task1.PercentComplete = new MPPPercent(file, this.GetDecimal(row, "TASK_PCT_COMP"));
-				task1.PercentWorkComplete = new MPPPercent(file, this.GetDecimal(row, "TASK_PCT_WORK_COMP"));
-				task1.PhysicalPercentComplete = new MPPPercent(file, this.GetDecimal(row, "TASK_PHY_PCT_COMP"));
+				task1.Overallocated = new MPPBool(file, GetBool(row, "TASK_IS_OVERALLOCATED"));
+				task1.OutlineNumber = GetText(row, "TASK_OUTLINE_NUM");
+				task1.OvertimeCost = new MPPCost(file, GetDouble(row, "TASK_OVT_COST"));
+				task1.OvertimeWork = new MPPWork(file, GetDouble(row, "TASK_OVT_WORK"));
+				task1.PercentComplete = new MPPPercent(file, GetDecimal(row, "TASK_PCT_COMP"));
+				task1.PercentWorkComplete = new MPPPercent(file, GetDecimal(row, "TASK_PCT_WORK_COMP"));
+				task1.PhysicalPercentComplete = new MPPPercent(file, GetDecimal(row, "TASK_PHY_PCT_COMP"));
 				task1.Predecessors = new MPPRelationList();
-				task1.PreleveledFinish = new MPPDate(file, this.GetDateTime(row, "TASK_PRELEVELED_FINISH"));
-				task1.PreleveledStart = new MPPDate(file, this.GetDateTime(row, "TASK_PRELEVELED_START"));
-				task1.Priority = this.GetInt32(row, "TASK_PRIORITY");
+				task1.PreleveledFinish = new MPPDate(file, GetDateTime(row, "TASK_PRELEVELED_FINISH"));
+				task1.PreleveledStart = new MPPDate(file, GetDateTime(row, "TASK_PRELEVELED_START"));
+				task1.Priority = GetInt32(row, "TASK_PRIORITY");
 				task1.Project = "";
-				task1.Recurring = new MPPBool(file, this.GetBool(row, "TASK_IS_RECURRING"));
-				task1.RegularWork = new MPPWork(file, this.GetDouble(row, "TASK_REG_WORK"));
-				task1.RemainingCost = new MPPCost(file, this.GetDouble(row, "TASK_REM_COST"));
-				task1.RemainingDuration = new MPPDuration(file, (double)this.GetInt32(row, "TASK_REM_DUR"), this.GetInt32(row, "TASK_DUR_FMT"));
-				task1.RemainingOvertimeCost = new MPPCost(file, this.GetDouble(row, "TASK_REM_OVT_COST"));
-				task1.RemainingOvertimeWork = new MPPWork(file, this.GetDouble(row, "TASK_REM_OVT_WORK"));
-				task1.RemainingWork = new MPPWork(file, this.GetDouble(row, "TASK_REM_WORK"));
-				task1.Resume = new MPPDate(file, this.GetDateTime(row, "TASK_RESUME_DATE"));
+				task1.Recurring = new MPPBool(file, GetBool(row, "TASK_IS_RECURRING"));
+				task1.RegularWork = new MPPWork(file, GetDouble(row, "TASK_REG_WORK"));
+				task1.RemainingCost = new MPPCost(file, GetDouble(row, "TASK_REM_COST"));
+				task1.RemainingDuration = new MPPDuration(file, (double)GetInt32(row, "TASK_REM_DUR"), GetInt32(row, "TASK_DUR_FMT"));
+				task1.RemainingOvertimeCost = new MPPCost(file, GetDouble(row, "TASK_REM_OVT_COST"));
+				task1.RemainingOvertimeWork = new MPPWork(file, GetDouble(row, "TASK_REM_OVT_WORK"));
+				task1.RemainingWork = new MPPWork(file, GetDouble(row, "TASK_REM_WORK"));
+				task1.Resume = new MPPDate(file, GetDateTime(row, "TASK_RESUME_DATE"));
 				task1.ResponsePending = new MPPBool(file, false);
-				task1.Resume = new MPPDate(file, this.GetDateTime(row, "TASK_RESUME_DATE"));
-				task1.Rollup = new MPPBool(file, this.GetBool(row, "TASK_IS_ROLLED_UP"));
-				task1.SPI = new MPPNumber(file, this.GetDouble(row, "TASK_SPI"));
-				task1.Start = new MPPDate(file, this.GetDateTime(row, "TASK_START_DATE"));
-				task1.StartSlack = new MPPDuration(file, (double)this.GetInt32(row, "TASK_START_SLACK"), this.GetInt32(row, "TASK_DUR_FMT"));
+				task1.Resume = new MPPDate(file, GetDateTime(row, "TASK_RESUME_DATE"));
+				task1.Rollup = new MPPBool(file, GetBool(row, "TASK_IS_ROLLED_UP"));
+				task1.SPI = new MPPNumber(file, GetDouble(row, "TASK_SPI"));
+				task1.Start = new MPPDate(file, GetDateTime(row, "TASK_START_DATE"));
+				task1.StartSlack = new MPPDuration(file, (double)GetInt32(row, "TASK_START_SLACK"), GetInt32(row, "TASK_DUR_FMT"));
 				task1.Start1 = new MPPDate(file, DateTime.MinValue);
 				task1.Start2 = new MPPDate(file, DateTime.MinValue);
 				task1.Start3 = new MPPDate(file, DateTime.MinValue);
@@ -871,14 +871,14 @@ namespace EltaVo
 				task1.Start8 = new MPPDate(file, DateTime.MinValue);
 				task1.Start9 = new MPPDate(file, DateTime.MinValue);
 				task1.Start10 = new MPPDate(file, DateTime.MinValue);
-				task1.Stop = new MPPDate(file, this.GetDateTime(row, "TASK_STOP_DATE"));
+				task1.Stop = new MPPDate(file, GetDateTime(row, "TASK_STOP_DATE"));
 				// Cleared for every task. For a matched subproject this overwrites the path set
 				// above; the path is still kept in SubPrjInfo.
 				task1.SubprojectFile = "";
-				task1.SubprojectReadonly = new MPPBool(file, this.GetBool(row, "TASK_IS_READONLY_SUBPROJ"));
+				task1.SubprojectReadonly = new MPPBool(file, GetBool(row, "TASK_IS_READONLY_SUBPROJ"));
 				task1.Successors = new MPPRelationList();
-				task1.Summary = new MPPBool(file, this.GetBool(row, "TASK_IS_SUMMARY"));
-				task1.SV = new MPPCost(file, this.GetDouble(row, "TASK_SV"));
+				task1.Summary = new MPPBool(file, GetBool(row, "TASK_IS_SUMMARY"));
+				task1.SV = new MPPCost(file, GetDouble(row, "TASK_SV"));
 				// SV percent is SV / BCWS × 100, and 0 when BCWS is 0. For example, an SV of 30
 				// and a BCWS of 120 give 25.
 				task1.SVPercent = new MPPPercent(file, task1.BCWS.Cost != 0.0M ? task1.SV.Cost / task1.BCWS.Cost * 100.0M : 0.0M);
@@ -913,20 +913,20 @@ namespace EltaVo
 				task1.Text28 = "";
 				task1.Text29 = "";
 				task1.Text30 = "";
-				task1.TotalSlack = new MPPDuration(file, (double)this.GetInt32(row, "TASK_TOTAL_SLACK"), this.GetInt32(row, "TASK_DUR_FMT"));
-				task1.Type = new MPPTaskType(file, this.GetInt32(row, "TASK_TYPE"));
+				task1.TotalSlack = new MPPDuration(file, (double)GetInt32(row, "TASK_TOTAL_SLACK"), GetInt32(row, "TASK_DUR_FMT"));
+				task1.Type = new MPPTaskType(file, GetInt32(row, "TASK_TYPE"));
 				// The unique-ID and WBS predecessor and successor lists are the same objects as
 				// Predecessors and Successors. Links added later show up in all of them.
 				task1.UniqueIDPredecessors = task1.Predecessors;
 				task1.UniqueIDSuccessors = task1.Successors;
 				task1.UpdateNeeded = new MPPBool(file, false);
-				task1.VAC = new MPPCost(file, this.GetDouble(row, "TASK_VAC"));
-				string text3 = this.GetText(row, "TASK_WBS");
+				task1.VAC = new MPPCost(file, GetDouble(row, "TASK_VAC"));
+				string text3 = GetText(row, "TASK_WBS");
 				// An empty WBS is stored as null so the task has no custom WBS.
 				task1.CustomWBS = text3 == "" || text3 == null || text3 == string.Empty ? (string)null : text3;
 				task1.WBSPredecessors = task1.Predecessors;
 				task1.WBSSuccessors = task1.Successors;
-				task1.Work = new MPPWork(file, this.GetDouble(row, "TASK_WORK"));
+				task1.Work = new MPPWork(file, GetDouble(row, "TASK_WORK"));
 				// Priority and the start-soon setting are taken from task 0, and only while
 				// IsFirst still holds. That means only before any real task has been seen.
 				if (task1.UniqueID == 0 && file.ProjectHeader.IsFirst)
@@ -1039,23 +1039,23 @@ namespace EltaVo
 				value = (object)null;
 				if (!row8.IsDATE_VALUENull())
 				{
-					value = (object)new MPPDate(file, this.GetDateTime(row, "DATE_VALUE"));
+					value = (object)new MPPDate(file, GetDateTime(row, "DATE_VALUE"));
 				}
 				else if (!row8.IsDUR_VALUENull())
 				{
-					value = (object)new MPPDuration(file, (double)this.GetInt32(row, "DUR_VALUE"), this.GetInt32(row, "DUR_FMT"));
+					value = (object)new MPPDuration(file, (double)GetInt32(row, "DUR_VALUE"), GetInt32(row, "DUR_FMT"));
 				}
 				else if (!row8.IsFLAG_VALUENull())
 				{
-					value = (object)new MPPBool(file, this.GetBool(row, "FLAG_VALUE"));
+					value = (object)new MPPBool(file, GetBool(row, "FLAG_VALUE"));
 				}
 				else if (!row8.IsNUM_VALUENull())
 				{
-					value = (object)new MPPNumber(file, this.GetDecimal(row, "NUM_VALUE"));
+					value = (object)new MPPNumber(file, GetDecimal(row, "NUM_VALUE"));
 				}
 				else if (!row8.IsTEXT_VALUENull())
 				{
-					value = (object)this.GetText(row, "TEXT_VALUE");
+					value = (object)GetText(row, "TEXT_VALUE");
 				}
 				if (value != null)
 				{
@@ -1065,7 +1065,7 @@ namespace EltaVo
 						value = (object)null;
 						if (type == typeof(MPPCost) && !row8.IsNUM_VALUENull())
 						{
-							value = (object)new MPPCost(file, this.GetDecimal(row, "NUM_VALUE") / 100M);
+							value = (object)new MPPCost(file, GetDecimal(row, "NUM_VALUE") / 100M);
 						}
 					}
 					if (value != null)
@@ -1083,16 +1083,16 @@ namespace EltaVo
 				row = (DataRow)row9;
 				task2 = (Task)taskList[row9.LINK_PRED_UID];
 				task3 = (Task)taskList[row9.LINK_SUCC_UID];
-				int propId = this.GetInt32(row, "LINK_TYPE");
+				int propId = GetInt32(row, "LINK_TYPE");
 				MPPRelation mppRelation1 = task3.addPredecessor(task2, file);
 				// LINK_TYPE is cast directly to RelationEnum, so its numbering must match the
 				// server's link type codes.
 				mppRelation1.Type = (RelationEnum)propId;
 				// Only the low five bits of the lag format are used. For example, 39 becomes 7.
-				mppRelation1.Duration = new MPPDuration(file, (double)this.GetInt32(row, "LINK_LAG"), this.GetInt32(row, "LINK_LAG_FMT") & 31);
+				mppRelation1.Duration = new MPPDuration(file, (double)GetInt32(row, "LINK_LAG"), GetInt32(row, "LINK_LAG_FMT") & 31);
 				MPPRelation mppRelation2 = task2.addSuccessor(task3, file);
 				mppRelation2.Type = (RelationEnum)propId;
-				mppRelation2.Duration = new MPPDuration(file, (double)this.GetInt32(row, "LINK_LAG"), this.GetInt32(row, "LINK_LAG_FMT") & 31);
+				mppRelation2.Duration = new MPPDuration(file, (double)GetInt32(row, "LINK_LAG"), GetInt32(row, "LINK_LAG_FMT") & 31);
 			}
 			file.RaiseLoadProgressChanged(55);
 			int assignmentCounter = 0;
@@ -1101,9 +1101,9 @@ namespace EltaVo
 			{
 				global::EltaVo.PSIProject.ProjectDataSet.AssignmentRow _p = (global::EltaVo.PSIProject.ProjectDataSet.AssignmentRow)obj;
 
-				taskGuid = this.GetGuid((DataRow)_p, "TASK_UID");
+				taskGuid = GetGuid((DataRow)_p, "TASK_UID");
 				
-				resourceGuid = this.GetGuid((DataRow)_p, "RES_UID");
+				resourceGuid = GetGuid((DataRow)_p, "RES_UID");
 
 
 				// An assignment is skipped entirely when its task GUID is not among the loaded
@@ -1129,32 +1129,32 @@ namespace EltaVo
 					}
 					// Assignment unique IDs are numbered 0, 1, 2 … in row order.
 					assignment.AssignmentUniqueID = assignmentCounter++;
-					assignment.ActualCost = new MPPCost(file, this.GetDouble((DataRow)_p, "ASSN_ACT_COST"));
-					assignment.ActualFinish = new MPPDate(file, this.GetDateTime((DataRow)_p, "ASSN_ACT_FINISH"));
+					assignment.ActualCost = new MPPCost(file, GetDouble((DataRow)_p, "ASSN_ACT_COST"));
+					assignment.ActualFinish = new MPPDate(file, GetDateTime((DataRow)_p, "ASSN_ACT_FINISH"));
 					assignment.AssignmentPeakUnits = assignment.Units.Percent / 100M;
-					assignment.ActualStart = new MPPDate(file, this.GetDateTime((DataRow)_p, "ASSN_ACT_START"));
-					assignment.ActualWork = new MPPWork(file, this.GetDouble((DataRow)_p, "ASSN_ACT_WORK"), assignment.Resource);
-					assignment.BaselineCost = new MPPCost(file, this.GetDouble((DataRow)_p, "AB_COST"));
-					assignment.BaselineFinish = new MPPDate(file, this.GetDateTime((DataRow)_p, "AB_FINISH"));
-					assignment.BaselineStart = new MPPDate(file, this.GetDateTime((DataRow)_p, "AB_START"));
-					assignment.BaselineWork = new MPPWork(file, this.GetDouble((DataRow)_p, "AB_WORK"), assignment.Resource);
+					assignment.ActualStart = new MPPDate(file, GetDateTime((DataRow)_p, "ASSN_ACT_START"));
+					assignment.ActualWork = new MPPWork(file, GetDouble((DataRow)_p, "ASSN_ACT_WORK"), assignment.Resource);
+					assignment.BaselineCost = new MPPCost(file, GetDouble((DataRow)_p, "AB_COST"));
+					assignment.BaselineFinish = new MPPDate(file, GetDateTime((DataRow)_p, "AB_FINISH"));
+					assignment.BaselineStart = new MPPDate(file, GetDateTime((DataRow)_p, "AB_START"));
+					assignment.BaselineWork = new MPPWork(file, GetDouble((DataRow)_p, "AB_WORK"), assignment.Resource);
 					assignment.Calendar = mpxCalendar;
-					assignment.Cost = new MPPCost(file, this.GetDouble((DataRow)_p, "ASSN_COST"));
-					assignment.Created = new MPPDate(file, this.GetDateTime((DataRow)_p, "CREATED_DATE"));
-					assignment.Delay = new MPPDuration(file, (double)this.GetInt32((DataRow)_p, "ASSN_DELAY"), this.GetInt32((DataRow)_p, "ASSN_DELAY_FMT"));
-					assignment.Finish = new MPPDate(file, this.GetDateTime((DataRow)_p, "ASSN_FINISH_DATE"));
-					assignment.LinkedFields = new MPPBool(file, this.GetBool((DataRow)_p, "ASSN_HAS_LINKED_FIELDS"));
-					string text1 = this.GetText((DataRow)_p, "ASSN_NOTES");
+					assignment.Cost = new MPPCost(file, GetDouble((DataRow)_p, "ASSN_COST"));
+					assignment.Created = new MPPDate(file, GetDateTime((DataRow)_p, "CREATED_DATE"));
+					assignment.Delay = new MPPDuration(file, (double)GetInt32((DataRow)_p, "ASSN_DELAY"), GetInt32((DataRow)_p, "ASSN_DELAY_FMT"));
+					assignment.Finish = new MPPDate(file, GetDateTime((DataRow)_p, "ASSN_FINISH_DATE"));
+					assignment.LinkedFields = new MPPBool(file, GetBool((DataRow)_p, "ASSN_HAS_LINKED_FIELDS"));
+					string text1 = GetText((DataRow)_p, "ASSN_NOTES");
 					assignment.NotesText = text1;
 					string text2 = file.GetNotesRTF(text1);
 					assignment.Notes = text2;
-					assignment.OvertimeWork = new MPPWork(file, this.GetDouble((DataRow)_p, "ASSN_OVT_WORK"));
-					assignment.resumeDate = this.GetDateTime((DataRow)_p, "ASSN_RESUME_DATE");
-					assignment.Start = new MPPDate(file, this.GetDateTime((DataRow)_p, "ASSN_START_DATE"));
+					assignment.OvertimeWork = new MPPWork(file, GetDouble((DataRow)_p, "ASSN_OVT_WORK"));
+					assignment.resumeDate = GetDateTime((DataRow)_p, "ASSN_RESUME_DATE");
+					assignment.Start = new MPPDate(file, GetDateTime((DataRow)_p, "ASSN_START_DATE"));
 					// ASSN_UNITS is divided by 100 before it is stored as a percent.
-					assignment.Units = new MPPPercent(file, (double)this.GetDouble((DataRow)_p, "ASSN_UNITS") / 100.0);
-					assignment.Work = new MPPWork(file, this.GetDouble((DataRow)_p, "ASSN_WORK"), assignment.Resource);
-					assignment.WorkContour = new MPPWorkContour(file, this.GetInt32((DataRow)_p, "ASSN_WORK_CONTOUR"));
+					assignment.Units = new MPPPercent(file, (double)GetDouble((DataRow)_p, "ASSN_UNITS") / 100.0);
+					assignment.Work = new MPPWork(file, GetDouble((DataRow)_p, "ASSN_WORK"), assignment.Resource);
+					assignment.WorkContour = new MPPWorkContour(file, GetInt32((DataRow)_p, "ASSN_WORK_CONTOUR"));
 					// The lookup key is the counter after the increment, so each entry sits under
 					// its UniqueID plus 1. For example, the first assignment (UniqueID 0) is
 					// stored under key 1.
