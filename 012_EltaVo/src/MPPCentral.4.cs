@@ -20,6 +20,8 @@ using System.Text;
 using Microsoft.ProjectServer.Client;
 using Microsoft.SharePoint.Client;
 using Task = ValdeTra.Mpp.Task;
+using ProjectDataSet = EltaVo.PSIProject.ProjectDataSet;
+using DataStoreEnum = EltaVo.PSIProject.DataStoreEnum;
 
 namespace EltaVo
 {

@@ -6,6 +6,7 @@ using System.Xml.Linq;
 using System.ServiceModel;
 using System.ServiceModel.Channels;
 using Microsoft.IdentityModel.Protocols.WSTrust;
+using System.IdentityModel.Protocols.WSTrust;
 using System.Xml;
 
 namespace EltaVo
