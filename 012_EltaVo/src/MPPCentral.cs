@@ -59,10 +59,10 @@ namespace EltaVo
         /// \brief handle to the PDS webservice
         /// \property WSPDS
         private PDS WSPDS;
-        private Project WSProject;
+        private EltaVo.PSIProject.Project WSProject;
         private LoginForms WSLoginForms;
         private LoginWindows WSLoginWindows;
-        private Resource WSResource;
+        private EltaVo.PSIResource.Resource WSResource;
         private WinProj WSWinProj;
 
 
