@@ -4,12 +4,9 @@ using System.Globalization;
 using System.Windows.Forms;
 using ValdeTra.Mpp;
 using ValdeTra.src.support.Exceptions;
-using ValdeTra.src.support.Implementations;
 using System.Xml.Serialization;
-using ValdeTra.src.projectserver;
 using Microsoft.Win32;
 using System.IO.Compression;
-using ValdeTra.src.misc;
 using TalvaDor;
 
 namespace EltaVo

@@ -6,11 +6,8 @@ using System.Runtime.InteropServices;
 
 using System.Security.Cryptography;
 
-using CustomControls;
 
 
-using ValdeTra.Support.Text;
-using ValdeTra.Support.TimeZones;
 using ValdeTra.Support.Collections;
 using ValdeTra.Mpp;
 
@@ -83,7 +80,7 @@ namespace EltaVo
 				dateTimeSettings.setDefaultEndTime = time;
 				MPPFile mppFile2 = mppFile1;
 				DefaultSettings defaultSettings = mppFile2.DefaultSettings;
-				TimeUnit durationUnits = MPPUtility.getDurationUnits(GetInt32(row, "PROJ_OPT_DUR_ENTRY_FMT"));
+				TimeUnitsEnum durationUnits = MPPUtility.getDurationUnits(GetInt32(row, "PROJ_OPT_DUR_ENTRY_FMT"));
 				defaultSettings.setDefaultDurationUnits = durationUnits;
 				// The server stores minutes, and the model wants hours. For example, 480 minutes
 				// per day becomes 8 hours.
@@ -118,11 +115,11 @@ namespace EltaVo
 				MPPFile mppFile4 = file;
 				// The duration entry format is read a second time here for the schedule options.
 				// It feeds both the default duration units and DurationTypeUnits.
-				TimeUnit durationUnits1 = MPPUtility.getDurationUnits(GetInt32(row, "PROJ_OPT_DUR_ENTRY_FMT"));
+				TimeUnitsEnum durationUnits1 = MPPUtility.getDurationUnits(GetInt32(row, "PROJ_OPT_DUR_ENTRY_FMT"));
 				mppFile4.Options.Schedule.DurationTypeUnits = durationUnits1;
 				// The work entry format goes through the duration-unit mapping to get
 				// WorkTypeUnits. Above, it is stored as a raw int in setDefaultWorkUnits.
-				TimeUnit durationUnits2 = MPPUtility.getDurationUnits(GetInt32(row, "PROJ_OPT_WORK_ENTRY_FMT"));
+				TimeUnitsEnum durationUnits2 = MPPUtility.getDurationUnits(GetInt32(row, "PROJ_OPT_WORK_ENTRY_FMT"));
 				mppFile4.Options.Schedule.WorkTypeUnits = durationUnits2;
 			}
 

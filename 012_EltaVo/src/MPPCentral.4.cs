@@ -8,7 +8,6 @@ using System.Data.Odbc;
 using System.Data;
 using ValdeTra;
 using ValdeTra.Mpp;
-using ValdeTra.Pub.Project;
 using ValdeTra.Support.Collections;
 using EltaVo.PSILoginForms;
 using EltaVo.PSILoginWindows;

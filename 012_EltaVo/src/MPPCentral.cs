@@ -9,9 +9,7 @@ using EltaVo.PSIProject;
 using EltaVo.PSIResource;
 using EltaVo.PSIWinProj;
 using ValdeTra.Mpp;
-using ValdeTra.Storage.Properties;
 using ValdeTra.Support.Collections;
-using ValdeTra.Support.PlaceHolders;
 
 namespace EltaVo
 {

@@ -58,5 +58,6 @@ namespace ValdeTra.Mpp
     {
         Network,
         ResourceSheet,
+        TEAM_PLANNER_VIEW,
     }
 }

@@ -33,6 +33,23 @@ namespace ValdeTra.Mpp
         /// </summary>
         public CultureInfo FileCulture => CultureInfo.GetCultureInfo(ShortLanguage ?? "en");
 
+        /// <summary>
+        /// The texts by key; a key with no text gives the key itself (as ValueForKey).
+        /// </summary>
+        public LangTexts FENVEVEXDictionary => new LangTexts(this);
+
+        public class LangTexts
+        {
+            private readonly Lang lang;
+
+            internal LangTexts(Lang lang)
+            {
+                this.lang = lang;
+            }
+
+            public string this[string key] => lang.ValueForKey(key);
+        }
+
         public bool HasKey(string key)
         {
             return key != null && texts.ContainsKey(key);

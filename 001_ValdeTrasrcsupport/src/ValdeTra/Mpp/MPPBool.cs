@@ -11,5 +11,7 @@ namespace ValdeTra.Mpp
         public MPPFile ParentFile { get; }
 
         public bool Bool { get; set; }
+
+        public static implicit operator bool(MPPBool value) => value.Bool;
     }
 }

@@ -16,5 +16,15 @@ namespace ValdeTra.Mpp
         public MPPFile ParentFile { get; }
 
         public DateTime Date { get; set; }
+
+        /// <summary>
+        /// A date is set unless it is MinValue (MS Project's "NA").
+        /// </summary>
+        public bool IsValid()
+        {
+            return Date != DateTime.MinValue;
+        }
+
+        public static implicit operator DateTime(MPPDate value) => value.Date;
     }
 }

@@ -19,7 +19,21 @@ namespace ValdeTra.Mpp
             Type = type;
         }
 
+        /// <summary>
+        /// A duration as MS Project stores it: value in tenths of a minute, format the duration
+        /// format code (its unit; code + 32 marks an estimate, a code that is no unit counts days).
+        /// </summary>
+        public MPPDuration(MPPFile file, double value, int format, bool estimated = false)
+        {
+            ParentFile = file;
+            Type = MPPUtility.getDurationUnits(format);
+            Duration = (decimal)value / 10m / MinutesPer(file, Type);
+            Estimated = estimated || format > 32;
+        }
+
         public MPPFile ParentFile { get; }
+
+        public bool Estimated { get; set; }
 
         public decimal Duration { get; set; }
 

@@ -231,7 +231,7 @@ namespace ValdeTra.Mpp
                             }
                             foreach (MPPRelation rel in t.Predecessors)
                             {
-                                DateTime bound = EarliestStart(task, rel);
+                                DateTime bound = EarliestStartAfter(task, rel);
                                 if (bound > start)
                                 {
                                     start = bound;
@@ -307,7 +307,7 @@ namespace ValdeTra.Mpp
             UpdateOverallocation();
         }
 
-        private DateTime EarliestStart(Task task, MPPRelation rel)
+        private DateTime EarliestStartAfter(Task task, MPPRelation rel)
         {
             Task pred = rel.RelTask;
             switch (rel.Type)
@@ -387,14 +387,14 @@ namespace ValdeTra.Mpp
             {
                 var changes = m_allAssignments
                     .Where(a => a.Resource == resource && a.Task != null && !a.Task.IsSummary && a.Task.Finish.Date > a.Task.Start.Date)
-                    .SelectMany(a => new[] { (a.Task.Start.Date, a.Units), (a.Task.Finish.Date, -a.Units) })
+                    .SelectMany(a => new[] { (a.Task.Start.Date, a.Units.Percent / 100), (a.Task.Finish.Date, -a.Units.Percent / 100) })
                     .OrderBy(c => c.Item1).ThenBy(c => c.Item2);
                 decimal units = 0;
                 bool over = false;
                 foreach (var change in changes)
                 {
                     units += change.Item2;
-                    over |= units > resource.MaxUnits;
+                    over |= units > resource.MaxUnits.Percent / 100;
                 }
                 resource.Overallocated.Bool = over;
             }

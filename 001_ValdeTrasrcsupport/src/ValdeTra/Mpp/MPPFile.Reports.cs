@@ -28,14 +28,14 @@ namespace ValdeTra.Mpp
 
         public ProjectGoalsViewModel ProjectGoalsList { get; set; } = new ProjectGoalsViewModel();
 
-        public Options Options { get; } = new Options();
+        public Options Options { get; set; } = new Options();
 
         public CurrencySettings CurrencySettings { get; } = new CurrencySettings();
 
         /// <summary>
         /// The name of the file, as its tasks' Project field shows it.
         /// </summary>
-        public string FileName => Path.GetFileName(mFileName);
+        public string FileName => System.IO.Path.GetFileName(mFileName);
 
         internal string FormatDate(DateTime date, int dateFormat)
         {

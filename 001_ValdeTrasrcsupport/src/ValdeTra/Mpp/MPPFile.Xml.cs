@@ -55,7 +55,7 @@ namespace ValdeTra.Mpp
                     UniqueID = Int(r, ns, "UID"),
                     ID = Int(r, ns, "ID"),
                     Name = Text(r, ns, "Name"),
-                    MaxUnits = Dec(r, ns, "MaxUnits", 1),
+                    MaxUnits = new MPPPercent(this, Dec(r, ns, "MaxUnits", 1) * 100),
                 };
                 resourcesByUid[resource.UniqueID] = resource;
                 m_allResources.Add(resource);
@@ -78,7 +78,7 @@ namespace ValdeTra.Mpp
             string name = Text(root, ns, "Name");
             ProjectHeader = new ProjectHeader
             {
-                ProjectTab = Text(root, ns, "Title") ?? (name == null ? string.Empty : Path.GetFileNameWithoutExtension(name)),
+                ProjectTab = Text(root, ns, "Title") ?? (name == null ? string.Empty : System.IO.Path.GetFileNameWithoutExtension(name)),
                 StartDate = Date(root, ns, "StartDate", ProjectHeader.StartDate),
                 StatusDate = Date(root, ns, "StatusDate", DateTime.MinValue),
                 WeekStartDay = Int(root, ns, "WeekStartDay"),

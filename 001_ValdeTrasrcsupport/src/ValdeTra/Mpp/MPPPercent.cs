@@ -8,8 +8,21 @@ namespace ValdeTra.Mpp
             Percent = percent;
         }
 
+        public MPPPercent(MPPFile file, double percent) : this(file, (decimal)percent)
+        {
+        }
+
+        public MPPPercent(MPPFile file, int percent) : this(file, (decimal)percent)
+        {
+        }
+
         public MPPFile ParentFile { get; }
 
         public decimal Percent { get; set; }
+
+        public override string ToString()
+        {
+            return Percent.ToString("0.##", System.Globalization.CultureInfo.CurrentCulture) + "%";
+        }
     }
 }

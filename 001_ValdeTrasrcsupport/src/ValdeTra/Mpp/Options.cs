@@ -2,6 +2,17 @@ namespace ValdeTra.Mpp
 {
     public class Options
     {
+        public Options()
+        {
+        }
+
+        /// <summary>
+        /// Options from an MS Project options block; an empty block keeps every default.
+        /// </summary>
+        public Options(byte[] data)
+        {
+        }
+
         public EditOptions Edit { get; } = new EditOptions();
 
         public ScheduleOptions Schedule { get; } = new ScheduleOptions();

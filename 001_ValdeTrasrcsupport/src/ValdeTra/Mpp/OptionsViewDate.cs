@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Globalization;
 
@@ -33,7 +34,7 @@ namespace ValdeTra.Mpp
     {
         private const string Time = "h:mm tt";
 
-        public Dictionary<int, DateFormat> Patterns { get; } = new Dictionary<int, DateFormat>
+        public DatePatterns Patterns { get; } = new DatePatterns
         {
             [0] = new DateFormat("M/d/yy", Time),
             [1] = new DateFormat("M/d/yy", ""),
@@ -59,6 +60,46 @@ namespace ValdeTra.Mpp
         };
 
         public int Default { get; set; } = 1;
+
+        /// <summary>
+        /// The sample date the formats are shown with.
+        /// </summary>
+        public DateTime DateTemplate { get; set; } = new DateTime(2009, 1, 28, 12, 33, 0);
+
+        /// <summary>
+        /// The pattern IDs in the order they are listed (by position).
+        /// </summary>
+        public ValdeTra.Support.Collections.SortedList OrderList
+        {
+            get
+            {
+                var list = new ValdeTra.Support.Collections.SortedList();
+                foreach (int id in Patterns.Keys)
+                    list.Add(list.Count, id);
+                return list;
+            }
+        }
+
+        /// <summary>
+        /// The date written with pattern id in the file's language.
+        /// </summary>
+        public string GetDate(DateTime date, int id, MPPFile file)
+        {
+            return date.ToString(Patterns[id].FullPattern, file?.Lang?.FileCulture ?? CultureInfo.CurrentCulture);
+        }
+    }
+
+    public enum DatePattern : byte
+    {
+        DEFAULT = 255,
+    }
+
+    public class DatePatterns : Dictionary<int, DateFormat>
+    {
+        public bool Contains(int id)
+        {
+            return ContainsKey(id);
+        }
     }
 
     public static class MPPDatePattern

@@ -5,7 +5,7 @@ namespace ValdeTra.Mpp
     /// <summary>
     /// Project-wide settings: title, dates and the working-time lengths of the project calendar.
     /// </summary>
-    public class ProjectHeader
+    public partial class ProjectHeader
     {
         public string ProjectTab { get; set; } = string.Empty;
 

@@ -3,12 +3,13 @@ using System.Globalization;
 
 namespace ValdeTra.Mpp
 {
-    public class Resource
+    public partial class Resource
     {
         public Resource(MPPFile file)
         {
             ParentFile = file;
             Overallocated = new MPPBool(file, false);
+            MaxUnits = new MPPPercent(file, 100);
         }
 
         public MPPFile ParentFile { get; }
@@ -22,7 +23,7 @@ namespace ValdeTra.Mpp
         /// <summary>
         /// The most the resource can work at once; 1 is 100%.
         /// </summary>
-        public decimal MaxUnits { get; set; } = 1;
+        public MPPPercent MaxUnits { get; set; }
 
         /// <summary>
         /// Set by CalculateProject when its assignments overlap by more than MaxUnits.
@@ -55,7 +56,7 @@ namespace ValdeTra.Mpp
                 case 0: return ID.ToString(CultureInfo.CurrentCulture);
                 case 1: return Name;
                 case 3: return Group;
-                case 4: return (MaxUnits * 100).ToString("0.##", CultureInfo.CurrentCulture) + "%";
+                case 4: return MaxUnits.Percent.ToString("0.##", CultureInfo.CurrentCulture) + "%";
                 default: return CustomValues.TryGetValue(fieldId, out string value) ? value : null;
             }
         }

@@ -1,21 +1,21 @@
 namespace ValdeTra.Mpp
 {
     /// <summary>
-    /// A resource working on a task; Units of 1 is full time.
+    /// A resource working on a task; Units of 100 (percent) is full time.
     /// </summary>
-    public class ResourceAssignment
+    public partial class ResourceAssignment
     {
         public ResourceAssignment(Task task, Resource resource, decimal units)
         {
             Task = task;
             Resource = resource;
-            Units = units;
+            Units = new MPPPercent(task.ParentFile, units * 100);
         }
 
         public Task Task { get; }
 
         public Resource Resource { get; }
 
-        public decimal Units { get; }
+        public MPPPercent Units { get; set; }
     }
 }

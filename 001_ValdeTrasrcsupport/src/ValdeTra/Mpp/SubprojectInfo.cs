@@ -3,7 +3,7 @@ namespace ValdeTra.Mpp
     /// <summary>
     /// The subproject inserted at a task; subFile is set once the subproject file is open.
     /// </summary>
-    public class SubprojectInfo
+    public partial class SubprojectInfo
     {
         public MPPFile subFile;
     }

@@ -6,7 +6,7 @@ using System.Text.RegularExpressions;
 
 namespace ValdeTra.Mpp
 {
-    public class Task
+    public partial class Task
     {
         private static readonly Regex predecessorPattern = new Regex(@"^\s*(\d+)\s*(FS|SS|FF|SF)?\s*([+-].+)?$", RegexOptions.IgnoreCase);
 
@@ -64,9 +64,9 @@ namespace ValdeTra.Mpp
 
         public MPPStatus Status { get; set; }
 
-        public MPPRelationList Predecessors { get; } = new MPPRelationList();
+        public MPPRelationList Predecessors { get; set; } = new MPPRelationList();
 
-        public MPPRelationList Successors { get; } = new MPPRelationList();
+        public MPPRelationList Successors { get; set; } = new MPPRelationList();
 
         public MPPRelationList UniqueIDPredecessors { get; set; }
 
@@ -106,7 +106,9 @@ namespace ValdeTra.Mpp
         /// <summary>
         /// The outline level in the file, whatever row the task is shown on.
         /// </summary>
-        public int OutlineLevelOriginal => OutlineLevel;
+        public int OutlineLevelOriginal { get => outlineLevelOriginal ?? OutlineLevel; set => outlineLevelOriginal = value; }
+
+        private int? outlineLevelOriginal;
 
         /// <summary>
         /// Values of the custom fields, by field ID.

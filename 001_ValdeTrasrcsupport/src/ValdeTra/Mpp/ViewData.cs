@@ -33,6 +33,15 @@ namespace ValdeTra.Mpp
 
         public ScreenTypes ScreenType { get; set; }
 
+        /// <summary>
+        /// The view's bar styles (for the team planner, BarStyleTeamPlanner items).
+        /// </summary>
+        public ArrayList BarStyles { get; set; } = new ArrayList();
+
+        public int MinRowHeight { get; set; } = 17;
+
+        public Timescale Timescale { get; } = new Timescale();
+
         public ViewSort Sort { get; } = new ViewSort();
 
         /// <summary>

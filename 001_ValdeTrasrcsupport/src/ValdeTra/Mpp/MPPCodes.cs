@@ -1,0 +1,106 @@
+namespace ValdeTra.Mpp
+{
+    public enum MPPAccrueAtEnum { Start = 1, End = 2, Prorated = 3 }
+
+    public enum MPPBookingTypeEnum { Committed = 0, Proposed = 1 }
+
+    public enum MPPCostRateTableEnum { TableA, TableB, TableC, TableD, TableE, Table_A = TableA }
+
+    public enum MPPWorkgroupEnum { Default, None, Email, Web }
+
+    public enum MPPTaskTypeEnum { FixedUnits, FixedDuration, FixedWork }
+
+    public enum MPPWorkContourEnum { Flat, BackLoaded, FrontLoaded, DoublePeak, EarlyPeak, LatePeak, Bell, Turtle, Contoured }
+
+    public enum ConstraintTypeEnum { AsSoonAsPossible, AsLateAsPossible, MustStartOn, MustFinishOn, StartNoEarlierThan, StartNoLaterThan, FinishNoEarlierThan, FinishNoLaterThan }
+
+    /// <summary>
+    /// Resource types; the values are the MS Project codes (0 material, 1 work, 2 cost).
+    /// </summary>
+    public enum MPPResourceTypeEnum { Resource_Material = 0, Work = 1, Cost = 2 }
+
+    public enum MPPEarnedValueMethodEnum { PercentComplete, PhysicalPercentComplete }
+
+    public enum MPPTaskModeEnum { AUTOMATIC, MANUAL }
+
+    public class MPPAccrueAt
+    {
+        public MPPAccrueAt(MPPFile file, int value) { ParentFile = file; AccrueAt = (MPPAccrueAtEnum)value; }
+        public MPPFile ParentFile { get; }
+        public MPPAccrueAtEnum AccrueAt { get; set; }
+    }
+
+    /// <summary>
+    /// How a task's fixed cost accrues (the MS Project codes, as MPPAccrueAt).
+    /// </summary>
+    public class MPPAccrueType
+    {
+        public MPPAccrueType(int value) { AccrueAt = (MPPAccrueAtEnum)value; }
+        public MPPAccrueAtEnum AccrueAt { get; set; }
+    }
+
+    public class MPPBookingType
+    {
+        public MPPBookingType(MPPFile file, MPPBookingTypeEnum value) { ParentFile = file; BookingType = value; }
+        public MPPBookingType(MPPFile file, int value) : this(file, (MPPBookingTypeEnum)value) { }
+        public MPPFile ParentFile { get; }
+        public MPPBookingTypeEnum BookingType { get; set; }
+    }
+
+    public class MPPCostRateTable
+    {
+        public MPPCostRateTable(MPPFile file, MPPCostRateTableEnum value) { ParentFile = file; Table = value; }
+        public MPPFile ParentFile { get; }
+        public MPPCostRateTableEnum Table { get; set; }
+    }
+
+    public class MPPWorkgroup
+    {
+        public MPPWorkgroup(MPPFile file, MPPWorkgroupEnum value) { ParentFile = file; Workgroup = value; }
+        public MPPFile ParentFile { get; }
+        public MPPWorkgroupEnum Workgroup { get; set; }
+    }
+
+    public class MPPTaskType
+    {
+        public MPPTaskType(MPPFile file, int value) { ParentFile = file; TaskType = (MPPTaskTypeEnum)value; }
+        public MPPFile ParentFile { get; }
+        public MPPTaskTypeEnum TaskType { get; set; }
+    }
+
+    public class MPPWorkContour
+    {
+        public MPPWorkContour(MPPFile file, int value = 0) { ParentFile = file; WorkContour = (MPPWorkContourEnum)value; }
+        public MPPFile ParentFile { get; }
+        public MPPWorkContourEnum WorkContour { get; set; }
+    }
+
+    public class MPPConstraintType
+    {
+        public MPPConstraintType(MPPFile file, int value) { ParentFile = file; Type = (ConstraintTypeEnum)value; }
+        public MPPFile ParentFile { get; }
+        public ConstraintTypeEnum Type { get; set; }
+    }
+
+    public class MPPResourceType
+    {
+        public MPPResourceType(MPPFile file, int value) { ParentFile = file; ResourceType = (MPPResourceTypeEnum)value; }
+        public MPPFile ParentFile { get; }
+        public MPPResourceTypeEnum ResourceType { get; set; }
+    }
+
+    public class MPPEarnedValueMethod
+    {
+        public MPPEarnedValueMethod(MPPFile file, MPPEarnedValueMethodEnum value) { ParentFile = file; Method = value; }
+        public MPPEarnedValueMethod(MPPFile file, int value) : this(file, (MPPEarnedValueMethodEnum)value) { }
+        public MPPFile ParentFile { get; }
+        public MPPEarnedValueMethodEnum Method { get; set; }
+    }
+
+    public class MPPTaskMode
+    {
+        public MPPTaskMode(MPPFile file, MPPTaskModeEnum value) { ParentFile = file; TaskMode = value; }
+        public MPPFile ParentFile { get; }
+        public MPPTaskModeEnum TaskMode { get; set; }
+    }
+}

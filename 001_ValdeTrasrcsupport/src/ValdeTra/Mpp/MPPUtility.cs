@@ -1,0 +1,28 @@
+using System.Text;
+
+namespace ValdeTra.Mpp
+{
+    public static class MPPUtility
+    {
+        /// <summary>
+        /// The time unit of an MS Project duration format code; estimated formats (code + 32)
+        /// count as their plain unit, unknown codes as days.
+        /// </summary>
+        public static TimeUnitsEnum getDurationUnits(int format)
+        {
+            if (format > 32)
+                format -= 32;
+            return format >= 3 && format <= 12 ? (TimeUnitsEnum)format : TimeUnitsEnum.Days;
+        }
+
+        /// <summary>
+        /// Text stored as bytes in the server's database, up to the first zero.
+        /// </summary>
+        public static string getString(byte[] data)
+        {
+            string text = Encoding.UTF8.GetString(data ?? new byte[0]);
+            int end = text.IndexOf('\0');
+            return end < 0 ? text : text.Substring(0, end);
+        }
+    }
+}

@@ -1,0 +1,157 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace ValdeTra.Mpp
+{
+    public enum IntervalType
+    {
+        FirstInterval,
+        SecondInterval,
+        ThirdInterval,
+    }
+
+    /// <summary>
+    /// Working times of one day: up to three intervals.
+    /// </summary>
+    public class MPXCalendarHours
+    {
+        internal readonly Tuple<TimeSpan, TimeSpan>[] Intervals = new Tuple<TimeSpan, TimeSpan>[3];
+
+        public void SetInterval(DateTime from, DateTime to, IntervalType interval)
+        {
+            TimeSpan end = to.TimeOfDay == TimeSpan.Zero && to > from ? TimeSpan.FromDays(1) : to.TimeOfDay;
+            Intervals[(int)interval] = Tuple.Create(from.TimeOfDay, end);
+        }
+
+        internal double Hours(TimeSpan from, TimeSpan to)
+        {
+            return Intervals.Where(i => i != null).Sum(i => Math.Max(0, (Math.Min(i.Item2.Ticks, to.Ticks) - Math.Max(i.Item1.Ticks, from.Ticks)) / (double)TimeSpan.TicksPerHour));
+        }
+    }
+
+    /// <summary>
+    /// Days from FromDate to ToDate that are worked (with their own intervals) or not.
+    /// </summary>
+    public class MPXCalendarException : MPXCalendarHours
+    {
+        public DateTime FromDate { get; set; }
+
+        public DateTime ToDate { get; set; }
+
+        public bool IsWorking { get; set; }
+    }
+
+    /// <summary>
+    /// A base or resource calendar: working week days (1 Sunday to 7 Saturday) with their hours,
+    /// and exceptions. Days not set follow the base calendar, or the standard week (Monday to
+    /// Friday, 8:00-12:00 and 13:00-17:00).
+    /// </summary>
+    public class MPXCalendar
+    {
+        private readonly Dictionary<int, bool> workingDays = new Dictionary<int, bool>();
+        private readonly Dictionary<int, MPXCalendarHours> hours = new Dictionary<int, MPXCalendarHours>();
+        private readonly List<MPXCalendarException> exceptions = new List<MPXCalendarException>();
+
+        public MPXCalendar(MPPFile file, MPXCalendar baseCalendar = null)
+        {
+            ParentFile = file;
+            BaseCalendar = baseCalendar;
+        }
+
+        public MPPFile ParentFile { get; }
+
+        public MPXCalendar BaseCalendar { get; set; }
+
+        public int UniqueID { get; set; }
+
+        public int ResourceID { get; set; }
+
+        public string Name { get; set; } = "Standard";
+
+        public string BaseCalendarName => BaseCalendar != null ? BaseCalendar.Name : Name;
+
+        public void SetWorkingDay(int day, bool working, bool useBase)
+        {
+            if (useBase)
+                workingDays.Remove(day);
+            else
+                workingDays[day] = working;
+        }
+
+        public MPXCalendarHours addCalendarHours(int day)
+        {
+            var h = new MPXCalendarHours();
+            hours[day] = h;
+            return h;
+        }
+
+        public MPXCalendarException addCalendarException(int uid)
+        {
+            var e = new MPXCalendarException();
+            exceptions.Add(e);
+            return e;
+        }
+
+        /// <summary>
+        /// Working hours of one date, from one time of day to another.
+        /// </summary>
+        private double WorkingHours(DateTime date, TimeSpan from, TimeSpan to)
+        {
+            MPXCalendarException e = exceptions.FirstOrDefault(x => date >= x.FromDate.Date && date <= x.ToDate);
+            if (e != null)
+                return e.IsWorking ? e.Hours(from, to) : 0;
+            int day = (int)date.DayOfWeek + 1;
+            bool working;
+            if (!workingDays.TryGetValue(day, out working))
+            {
+                if (BaseCalendar != null)
+                    return BaseCalendar.WorkingHours(date, from, to);
+                working = date.DayOfWeek != DayOfWeek.Saturday && date.DayOfWeek != DayOfWeek.Sunday;
+            }
+            if (!working)
+                return 0;
+            MPXCalendarHours h;
+            if (!hours.TryGetValue(day, out h))
+            {
+                h = new MPXCalendarHours();
+                h.SetInterval(DateTime.MinValue.AddHours(8), DateTime.MinValue.AddHours(12), IntervalType.FirstInterval);
+                h.SetInterval(DateTime.MinValue.AddHours(13), DateTime.MinValue.AddHours(17), IntervalType.SecondInterval);
+            }
+            return h.Hours(from, to);
+        }
+
+        /// <summary>
+        /// The working hours between two moments.
+        /// </summary>
+        public double GetIntervalDuration(DateTime start, DateTime finish)
+        {
+            double total = 0;
+            for (DateTime day = start.Date; day <= finish.Date; day = day.AddDays(1))
+            {
+                TimeSpan from = day == start.Date ? start.TimeOfDay : TimeSpan.Zero;
+                TimeSpan to = day == finish.Date ? finish.TimeOfDay : TimeSpan.FromDays(1);
+                total += WorkingHours(day, from, to);
+            }
+            return total;
+        }
+
+        /// <summary>
+        /// The moment a number of working minutes after start.
+        /// </summary>
+        public DateTime AddWorkingMinutes(DateTime start, double minutes)
+        {
+            DateTime t = start;
+            for (int guard = 0; minutes > 0 && guard < 366 * 24 * 4; guard++)
+            {
+                DateTime next = t.AddMinutes(15 - t.Minute % 15).AddSeconds(-t.Second);
+                double worked = GetIntervalDuration(t, next) * 60;
+                if (worked >= minutes)
+                    return t.AddMinutes(minutes);
+                minutes -= worked;
+                t = next;
+            }
+            return t;
+        }
+    }
+}

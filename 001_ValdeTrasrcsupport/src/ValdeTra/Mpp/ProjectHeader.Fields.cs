@@ -1,0 +1,23 @@
+using System;
+
+namespace ValdeTra.Mpp
+{
+    /// <summary>
+    /// The project fields a project server load fills.
+    /// </summary>
+    public partial class ProjectHeader
+    {
+        public string Calendar { get; set; }
+        public DateTime DateCreated { get; set; }
+        public DateTime DateLastUpdated { get; set; }
+        public int FiscalYear { get; set; }
+        public bool IsFirst { get; set; }
+
+        public int Priority { get; set; }
+        public bool StartSoon { get; set; }
+        public DateTime ActualStart { get; set; }
+        public DateTime ActualFinish { get; set; }
+        public DateTime BaselineStart { get; set; }
+        public DateTime BaselineFinish { get; set; }
+    }
+}

@@ -1,0 +1,47 @@
+using System;
+
+namespace ValdeTra.Mpp
+{
+    /// <summary>
+    /// The assignment fields a project server load fills.
+    /// </summary>
+    public partial class ResourceAssignment
+    {
+        public MPPCost ActualCost { get; set; }
+        public MPPDate ActualFinish { get; set; }
+        public MPPDate ActualStart { get; set; }
+        public MPPWork ActualWork { get; set; }
+        public MPPCost BaselineCost { get; set; }
+        public MPPDate BaselineFinish { get; set; }
+        public MPPDate BaselineStart { get; set; }
+        public MPPWork BaselineWork { get; set; }
+        public MPPCost Cost { get; set; }
+        public MPPDate Created { get; set; }
+        public MPPDuration Delay { get; set; }
+        public int DrawFinish { get; set; }
+        public int DrawHeight { get; set; }
+        public int DrawStart { get; set; }
+        public MPPDate Finish { get; set; }
+        public MPPBool LinkedFields { get; set; }
+        public MPPWork OvertimeWork { get; set; }
+        public MPPDate Start { get; set; }
+        public MPPWork Work { get; set; }
+        public MPPWorkContour WorkContour { get; set; }
+        public DateTime resumeDate { get; set; }
+
+        public MPPFile ParentFile => Task.ParentFile;
+        public ValdeTra.Support.Collections.ArrayList TPDList { get; } = new ValdeTra.Support.Collections.ArrayList();
+        public MPPPoint DrawOffset { get; set; }
+        public int AssignmentUniqueID { get; set; }
+        public decimal AssignmentPeakUnits { get; set; }
+        public MPXCalendar Calendar { get; set; }
+        public string NotesText { get; set; }
+        public string Notes { get; set; }
+
+        /// <summary>
+        /// Where the second (resumed) part of a split assignment ends on the chart: the resume
+        /// date, or none (MinValue) when the assignment was not split.
+        /// </summary>
+        public DateTime DrawResumeDate => resumeDate;
+    }
+}
