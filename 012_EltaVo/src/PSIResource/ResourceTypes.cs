@@ -6,6 +6,15 @@ namespace EltaVo.PSIResource {
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://schemas.microsoft.com/office/project/server/webservices/Resource/")]
     public enum ResourceActiveFilter {
+        
+        /// <remarks/>
+        All,
+        
+        /// <remarks/>
+        Active,
+        
+        /// <remarks/>
+        Inactive,
     }
     
     /// <summary>

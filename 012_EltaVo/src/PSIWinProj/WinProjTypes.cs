@@ -16,6 +16,12 @@ namespace EltaVo.PSIWinProj {
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://schemas.microsoft.com/office/project/server/webservices/WinProj/")]
     public enum QueueID {
+        
+        /// <remarks/>
+        ProjectQueue,
+        
+        /// <remarks/>
+        TimesheetQueue,
     }
     
     /// <remarks/>
@@ -23,6 +29,9 @@ namespace EltaVo.PSIWinProj {
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://schemas.microsoft.com/office/project/server/webservices/WinProj/")]
     public enum QueueMsgType {
+        
+        /// <remarks/>
+        ProjectCheckIn,
     }
     
     /// <remarks/>
@@ -30,6 +39,9 @@ namespace EltaVo.PSIWinProj {
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://schemas.microsoft.com/office/project/server/webservices/WinProj/")]
     public enum ReportingDBSynchronizationPhase {
+        
+        /// <remarks/>
+        Start,
     }
     
     /// <summary>

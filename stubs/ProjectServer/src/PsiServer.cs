@@ -58,7 +58,12 @@ namespace ProjectServer
         private void Serve(HttpListenerContext context)
         {
             string path = context.Request.Url.AbsolutePath.ToLowerInvariant();
-            XElement body = context.Request.HasEntityBody ? XElement.Load(context.Request.InputStream) : null;
+            if (path != "/pwa/_vti_bin/psi/loginforms.asmx" && path != "/pwa/_vti_bin/psi/loginwindows.asmx" && path != "/pwa/_vti_bin/psi/project.asmx" && path != "/pwa/_vti_bin/client.svc/processquery")
+            {
+                Reply(context, 404, new XElement("NotFound"));
+                return;
+            }
+            XElement body = XElement.Load(context.Request.InputStream);
             if (path == "/pwa/_vti_bin/psi/loginforms.asmx")
             {
                 XElement call = Call(body);
@@ -70,11 +75,6 @@ namespace ProjectServer
                     context.Response.AppendCookie(new Cookie("pjAuth", session, "/"));
                 }
                 Reply(context, 200, Result(call, "LoginForms", ok.ToString().ToLowerInvariant()));
-                return;
-            }
-            if (path != "/pwa/_vti_bin/psi/loginwindows.asmx" && path != "/pwa/_vti_bin/psi/project.asmx" && path != "/pwa/_vti_bin/client.svc/processquery")
-            {
-                Reply(context, 404, new XElement("NotFound"));
                 return;
             }
             if (!Authorized(context.Request))
@@ -111,7 +111,7 @@ namespace ProjectServer
 
         private static XElement Call(XElement envelope) { return envelope.Element(Soap + "Body").Elements().First(); }
 
-        private static XElement Envelope(object content) { return new XElement(Soap + "Envelope", new XElement(Soap + "Body", content)); }
+        private static XElement Envelope(object content) { return new XElement(Soap + "Envelope", new XAttribute(XNamespace.Xmlns + "soap", Soap), new XElement(Soap + "Body", content)); }
 
         private static XElement Fault(string message)
         {
