@@ -39,6 +39,17 @@ namespace ValdeTra.Mpp
         Future = 3,
     }
 
+    /// <summary>
+    /// Resource types; the values are the Resource Type codes of MS Project XML.
+    /// </summary>
+    public enum MPPResourceTypeEnum
+    {
+        Material = 0,
+        Resource_Material = Material,
+        Work = 1,
+        Cost = 2,
+    }
+
     public enum PageSetupTimescaleType
     {
         All,

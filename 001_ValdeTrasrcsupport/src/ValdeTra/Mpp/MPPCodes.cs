@@ -14,11 +14,6 @@ namespace ValdeTra.Mpp
 
     public enum ConstraintTypeEnum { AsSoonAsPossible, AsLateAsPossible, MustStartOn, MustFinishOn, StartNoEarlierThan, StartNoLaterThan, FinishNoEarlierThan, FinishNoLaterThan }
 
-    /// <summary>
-    /// Resource types; the values are the MS Project codes (0 material, 1 work, 2 cost).
-    /// </summary>
-    public enum MPPResourceTypeEnum { Resource_Material = 0, Work = 1, Cost = 2 }
-
     public enum MPPEarnedValueMethodEnum { PercentComplete, PhysicalPercentComplete }
 
     public enum MPPTaskModeEnum { AUTOMATIC, MANUAL }

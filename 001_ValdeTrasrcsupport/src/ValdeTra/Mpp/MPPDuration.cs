@@ -66,7 +66,7 @@ namespace ValdeTra.Mpp
             }
         }
 
-        private static string Abbreviation(TimeUnitsEnum type)
+        internal static string Abbreviation(TimeUnitsEnum type)
         {
             switch (type)
             {
