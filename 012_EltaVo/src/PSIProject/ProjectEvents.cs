@@ -38,13 +38,6 @@ namespace EltaVo.PSIProject {
             this.results = results;
         }
         
-        /// <remarks/>
-        public System.Guid Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((System.Guid)(this.results[0]));
-            }
-        }
     }
     
     /// <remarks/>
@@ -72,13 +65,6 @@ namespace EltaVo.PSIProject {
             this.results = results;
         }
         
-        /// <remarks/>
-        public ProjectDataSet Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((ProjectDataSet)(this.results[0]));
-            }
-        }
     }
     
     /// <remarks/>
@@ -98,13 +84,6 @@ namespace EltaVo.PSIProject {
             this.results = results;
         }
         
-        /// <remarks/>
-        public ProjectDataSet Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((ProjectDataSet)(this.results[0]));
-            }
-        }
     }
     
     /// <remarks/>
@@ -132,13 +111,6 @@ namespace EltaVo.PSIProject {
             this.results = results;
         }
         
-        /// <remarks/>
-        public ProjectTeamDataSet Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((ProjectTeamDataSet)(this.results[0]));
-            }
-        }
     }
     
     /// <remarks/>
@@ -162,13 +134,6 @@ namespace EltaVo.PSIProject {
             this.results = results;
         }
         
-        /// <remarks/>
-        public ProjectContextDataSet Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((ProjectContextDataSet)(this.results[0]));
-            }
-        }
     }
     
     /// <remarks/>
@@ -188,13 +153,6 @@ namespace EltaVo.PSIProject {
             this.results = results;
         }
         
-        /// <remarks/>
-        public string Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((string)(this.results[0]));
-            }
-        }
     }
     
     /// <remarks/>
@@ -214,13 +172,6 @@ namespace EltaVo.PSIProject {
             this.results = results;
         }
         
-        /// <remarks/>
-        public char Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((char)(this.results[0]));
-            }
-        }
     }
     
     /// <remarks/>
@@ -240,13 +191,6 @@ namespace EltaVo.PSIProject {
             this.results = results;
         }
         
-        /// <remarks/>
-        public ProjectDataSet Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((ProjectDataSet)(this.results[0]));
-            }
-        }
     }
     
     /// <remarks/>
@@ -266,13 +210,6 @@ namespace EltaVo.PSIProject {
             this.results = results;
         }
         
-        /// <remarks/>
-        public ProjectRelationsDataSet Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((ProjectRelationsDataSet)(this.results[0]));
-            }
-        }
     }
     
     /// <remarks/>
@@ -300,13 +237,6 @@ namespace EltaVo.PSIProject {
             this.results = results;
         }
         
-        /// <remarks/>
-        public System.Guid Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((System.Guid)(this.results[0]));
-            }
-        }
     }
     
     /// <remarks/>
@@ -330,13 +260,6 @@ namespace EltaVo.PSIProject {
             this.results = results;
         }
         
-        /// <remarks/>
-        public ProjectDataSet Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((ProjectDataSet)(this.results[0]));
-            }
-        }
     }
     
     /// <remarks/>

@@ -18,13 +18,6 @@ namespace EltaVo.PSIResource {
             this.results = results;
         }
         
-        /// <remarks/>
-        public ResourceDataSet Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((ResourceDataSet)(this.results[0]));
-            }
-        }
     }
     
     /// <remarks/>
@@ -44,13 +37,6 @@ namespace EltaVo.PSIResource {
             this.results = results;
         }
         
-        /// <remarks/>
-        public System.Data.DataSet Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((System.Data.DataSet)(this.results[0]));
-            }
-        }
     }
     
     /// <remarks/>
@@ -70,13 +56,6 @@ namespace EltaVo.PSIResource {
             this.results = results;
         }
         
-        /// <remarks/>
-        public ResourceAssignmentDataSet Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((ResourceAssignmentDataSet)(this.results[0]));
-            }
-        }
     }
     
     /// <remarks/>
@@ -96,13 +75,6 @@ namespace EltaVo.PSIResource {
             this.results = results;
         }
         
-        /// <remarks/>
-        public System.Guid[] Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((System.Guid[])(this.results[0]));
-            }
-        }
     }
     
     /// <remarks/>
@@ -122,13 +94,6 @@ namespace EltaVo.PSIResource {
             this.results = results;
         }
         
-        /// <remarks/>
-        public ResourceDataSet Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((ResourceDataSet)(this.results[0]));
-            }
-        }
     }
     
     /// <remarks/>
@@ -148,13 +113,6 @@ namespace EltaVo.PSIResource {
             this.results = results;
         }
         
-        /// <remarks/>
-        public ResourceDataSet Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((ResourceDataSet)(this.results[0]));
-            }
-        }
     }
     
     /// <remarks/>
@@ -186,13 +144,6 @@ namespace EltaVo.PSIResource {
             this.results = results;
         }
         
-        /// <remarks/>
-        public ResourceDataSet Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((ResourceDataSet)(this.results[0]));
-            }
-        }
     }
     
     /// <remarks/>
@@ -212,13 +163,6 @@ namespace EltaVo.PSIResource {
             this.results = results;
         }
         
-        /// <remarks/>
-        public System.Guid Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((System.Guid)(this.results[0]));
-            }
-        }
     }
     
     /// <remarks/>
@@ -238,13 +182,6 @@ namespace EltaVo.PSIResource {
             this.results = results;
         }
         
-        /// <remarks/>
-        public ResourceAuthorizationDataSet Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((ResourceAuthorizationDataSet)(this.results[0]));
-            }
-        }
     }
     
     /// <remarks/>
@@ -264,13 +201,6 @@ namespace EltaVo.PSIResource {
             this.results = results;
         }
         
-        /// <remarks/>
-        public ResourceDataSet Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((ResourceDataSet)(this.results[0]));
-            }
-        }
     }
     
     /// <remarks/>

@@ -18,13 +18,6 @@ namespace EltaVo.PSIWinProj {
             this.results = results;
         }
         
-        /// <remarks/>
-        public int Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((int)(this.results[0]));
-            }
-        }
     }
     
     /// <remarks/>
@@ -48,13 +41,6 @@ namespace EltaVo.PSIWinProj {
             this.results = results;
         }
         
-        /// <remarks/>
-        public System.Data.DataSet Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((System.Data.DataSet)(this.results[0]));
-            }
-        }
     }
     
     /// <remarks/>
@@ -98,13 +84,6 @@ namespace EltaVo.PSIWinProj {
             this.results = results;
         }
         
-        /// <remarks/>
-        public string Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((string)(this.results[0]));
-            }
-        }
     }
     
     /// <remarks/>
@@ -124,13 +103,6 @@ namespace EltaVo.PSIWinProj {
             this.results = results;
         }
         
-        /// <remarks/>
-        public System.Data.DataSet Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((System.Data.DataSet)(this.results[0]));
-            }
-        }
     }
     
     /// <remarks/>
@@ -150,13 +122,6 @@ namespace EltaVo.PSIWinProj {
             this.results = results;
         }
         
-        /// <remarks/>
-        public System.Data.DataSet Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((System.Data.DataSet)(this.results[0]));
-            }
-        }
     }
     
     /// <remarks/>
@@ -176,13 +141,6 @@ namespace EltaVo.PSIWinProj {
             this.results = results;
         }
         
-        /// <remarks/>
-        public System.Data.DataSet Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((System.Data.DataSet)(this.results[0]));
-            }
-        }
     }
     
     /// <remarks/>
@@ -202,13 +160,6 @@ namespace EltaVo.PSIWinProj {
             this.results = results;
         }
         
-        /// <remarks/>
-        public int Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((int)(this.results[0]));
-            }
-        }
     }
     
     /// <remarks/>
@@ -232,13 +183,6 @@ namespace EltaVo.PSIWinProj {
             this.results = results;
         }
         
-        /// <remarks/>
-        public System.Guid Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((System.Guid)(this.results[0]));
-            }
-        }
     }
     
     /// <remarks/>
@@ -258,13 +202,6 @@ namespace EltaVo.PSIWinProj {
             this.results = results;
         }
         
-        /// <remarks/>
-        public System.Guid Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((System.Guid)(this.results[0]));
-            }
-        }
     }
     
     /// <remarks/>
@@ -284,13 +221,6 @@ namespace EltaVo.PSIWinProj {
             this.results = results;
         }
         
-        /// <remarks/>
-        public System.Guid Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((System.Guid)(this.results[0]));
-            }
-        }
     }
     
     /// <remarks/>
@@ -310,13 +240,6 @@ namespace EltaVo.PSIWinProj {
             this.results = results;
         }
         
-        /// <remarks/>
-        public int Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((int)(this.results[0]));
-            }
-        }
     }
     
     /// <remarks/>
@@ -336,13 +259,6 @@ namespace EltaVo.PSIWinProj {
             this.results = results;
         }
         
-        /// <remarks/>
-        public System.Data.DataSet Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((System.Data.DataSet)(this.results[0]));
-            }
-        }
     }
     
     /// <remarks/>
@@ -362,13 +278,6 @@ namespace EltaVo.PSIWinProj {
             this.results = results;
         }
         
-        /// <remarks/>
-        public ProjectRelationsDataSet Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((ProjectRelationsDataSet)(this.results[0]));
-            }
-        }
     }
     
     /// <remarks/>
@@ -388,13 +297,6 @@ namespace EltaVo.PSIWinProj {
             this.results = results;
         }
         
-        /// <remarks/>
-        public ProjectRelationsDataSet Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((ProjectRelationsDataSet)(this.results[0]));
-            }
-        }
     }
     
     /// <remarks/>
@@ -414,13 +316,6 @@ namespace EltaVo.PSIWinProj {
             this.results = results;
         }
         
-        /// <remarks/>
-        public int Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((int)(this.results[0]));
-            }
-        }
     }
     
     /// <remarks/>
@@ -440,13 +335,6 @@ namespace EltaVo.PSIWinProj {
             this.results = results;
         }
         
-        /// <remarks/>
-        public ResourceDataSet Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((ResourceDataSet)(this.results[0]));
-            }
-        }
     }
     
     /// <remarks/>
@@ -466,13 +354,6 @@ namespace EltaVo.PSIWinProj {
             this.results = results;
         }
         
-        /// <remarks/>
-        public System.Data.DataSet Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((System.Data.DataSet)(this.results[0]));
-            }
-        }
     }
     
     /// <remarks/>
@@ -492,13 +373,6 @@ namespace EltaVo.PSIWinProj {
             this.results = results;
         }
         
-        /// <remarks/>
-        public ResourceDataSet Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((ResourceDataSet)(this.results[0]));
-            }
-        }
     }
     
     /// <remarks/>
@@ -518,13 +392,6 @@ namespace EltaVo.PSIWinProj {
             this.results = results;
         }
         
-        /// <remarks/>
-        public System.Guid[] Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((System.Guid[])(this.results[0]));
-            }
-        }
     }
     
     /// <remarks/>
@@ -544,13 +411,6 @@ namespace EltaVo.PSIWinProj {
             this.results = results;
         }
         
-        /// <remarks/>
-        public bool Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((bool)(this.results[0]));
-            }
-        }
     }
     
     /// <remarks/>
@@ -582,13 +442,6 @@ namespace EltaVo.PSIWinProj {
             this.results = results;
         }
         
-        /// <remarks/>
-        public bool Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((bool)(this.results[0]));
-            }
-        }
     }
     
     /// <remarks/>
@@ -608,13 +461,6 @@ namespace EltaVo.PSIWinProj {
             this.results = results;
         }
         
-        /// <remarks/>
-        public bool Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((bool)(this.results[0]));
-            }
-        }
     }
     
     /// <remarks/>
@@ -634,13 +480,6 @@ namespace EltaVo.PSIWinProj {
             this.results = results;
         }
         
-        /// <remarks/>
-        public bool[] Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((bool[])(this.results[0]));
-            }
-        }
     }
     
     /// <remarks/>
@@ -660,13 +499,6 @@ namespace EltaVo.PSIWinProj {
             this.results = results;
         }
         
-        /// <remarks/>
-        public bool Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((bool)(this.results[0]));
-            }
-        }
     }
     
     /// <remarks/>
@@ -686,13 +518,6 @@ namespace EltaVo.PSIWinProj {
             this.results = results;
         }
         
-        /// <remarks/>
-        public bool Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((bool)(this.results[0]));
-            }
-        }
     }
     
     /// <remarks/>
@@ -720,13 +545,6 @@ namespace EltaVo.PSIWinProj {
             this.results = results;
         }
         
-        /// <remarks/>
-        public short[] Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((short[])(this.results[0]));
-            }
-        }
     }
     
     /// <remarks/>
@@ -746,13 +564,6 @@ namespace EltaVo.PSIWinProj {
             this.results = results;
         }
         
-        /// <remarks/>
-        public QueueStatusDataSet Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((QueueStatusDataSet)(this.results[0]));
-            }
-        }
     }
     
     /// <remarks/>
@@ -772,13 +583,6 @@ namespace EltaVo.PSIWinProj {
             this.results = results;
         }
         
-        /// <remarks/>
-        public System.Guid Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((System.Guid)(this.results[0]));
-            }
-        }
     }
     
     /// <remarks/>
@@ -798,13 +602,6 @@ namespace EltaVo.PSIWinProj {
             this.results = results;
         }
         
-        /// <remarks/>
-        public System.Data.DataSet Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((System.Data.DataSet)(this.results[0]));
-            }
-        }
     }
     
     /// <remarks/>
@@ -824,13 +621,6 @@ namespace EltaVo.PSIWinProj {
             this.results = results;
         }
         
-        /// <remarks/>
-        public WinProjProjectLookupTableValuesDataSet Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((WinProjProjectLookupTableValuesDataSet)(this.results[0]));
-            }
-        }
     }
     
     /// <remarks/>
@@ -850,13 +640,6 @@ namespace EltaVo.PSIWinProj {
             this.results = results;
         }
         
-        /// <remarks/>
-        public int Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((int)(this.results[0]));
-            }
-        }
     }
     
     /// <remarks/>
@@ -876,13 +659,6 @@ namespace EltaVo.PSIWinProj {
             this.results = results;
         }
         
-        /// <remarks/>
-        public ProjectDataSet Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((ProjectDataSet)(this.results[0]));
-            }
-        }
     }
     
     /// <remarks/>
@@ -902,13 +678,6 @@ namespace EltaVo.PSIWinProj {
             this.results = results;
         }
         
-        /// <remarks/>
-        public System.Guid Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((System.Guid)(this.results[0]));
-            }
-        }
     }
     
     /// <remarks/>
@@ -936,13 +705,6 @@ namespace EltaVo.PSIWinProj {
             this.results = results;
         }
         
-        /// <remarks/>
-        public System.Data.DataSet Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((System.Data.DataSet)(this.results[0]));
-            }
-        }
     }
     
     /// <remarks/>
@@ -962,13 +724,6 @@ namespace EltaVo.PSIWinProj {
             this.results = results;
         }
         
-        /// <remarks/>
-        public string Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((string)(this.results[0]));
-            }
-        }
     }
     
     /// <remarks/>
@@ -992,13 +747,6 @@ namespace EltaVo.PSIWinProj {
             this.results = results;
         }
         
-        /// <remarks/>
-        public byte[] Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((byte[])(this.results[0]));
-            }
-        }
     }
     
     /// <remarks/>
@@ -1018,13 +766,6 @@ namespace EltaVo.PSIWinProj {
             this.results = results;
         }
         
-        /// <remarks/>
-        public byte[] Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((byte[])(this.results[0]));
-            }
-        }
     }
     
     /// <remarks/>
@@ -1048,13 +789,6 @@ namespace EltaVo.PSIWinProj {
             this.results = results;
         }
         
-        /// <remarks/>
-        public byte[] Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((byte[])(this.results[0]));
-            }
-        }
     }
     
     /// <remarks/>
@@ -1074,13 +808,6 @@ namespace EltaVo.PSIWinProj {
             this.results = results;
         }
         
-        /// <remarks/>
-        public ResourceDataSet Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((ResourceDataSet)(this.results[0]));
-            }
-        }
     }
     
     /// <remarks/>
@@ -1104,13 +831,6 @@ namespace EltaVo.PSIWinProj {
             this.results = results;
         }
         
-        /// <remarks/>
-        public WinprojURLsDataSet Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((WinprojURLsDataSet)(this.results[0]));
-            }
-        }
     }
     
 }
