@@ -89,7 +89,7 @@ namespace EltaVo.Tests
             ResourceAssignment pack = file.GetAllAssignments().Single(a => a.Task.Name == "Pack");
             Assert.Equal("Ana", pack.Resource.Name);
             Assert.Equal(100m, pack.Units.Percent);
-            Assert.Equal(16m, pack.Work.Hours);
+            Assert.Equal("16 h", pack.Work.ToString());
             Assert.Equal("Standard", pack.Resource.BaseCalendar);
             Assert.Same(pack.Resource.ResourceCalendar, pack.Calendar);
             Assert.Equal(new DateTime(2024, 3, 4, 8, 0, 0), file.ProjectHeader.StartDate);

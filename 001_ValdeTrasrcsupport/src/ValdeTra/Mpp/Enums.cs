@@ -71,4 +71,17 @@ namespace ValdeTra.Mpp
         ResourceSheet,
         TEAM_PLANNER_VIEW,
     }
+
+    public enum MPPTaskModeEnum
+    {
+        ManualSchedule,
+        MANUAL = ManualSchedule,
+        AutoSchedule,
+    }
+
+    public enum MPPBudgetStatusTypeEnum
+    {
+        OnBudget,
+        OverBudget,
+    }
 }

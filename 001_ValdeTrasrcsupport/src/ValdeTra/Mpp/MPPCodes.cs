@@ -12,11 +12,12 @@ namespace ValdeTra.Mpp
 
     public enum MPPWorkContourEnum { Flat, BackLoaded, FrontLoaded, DoublePeak, EarlyPeak, LatePeak, Bell, Turtle, Contoured }
 
+    /// <summary>
+    /// Task constraints; the values are the ConstraintType codes of MS Project XML.
+    /// </summary>
     public enum ConstraintTypeEnum { AsSoonAsPossible, AsLateAsPossible, MustStartOn, MustFinishOn, StartNoEarlierThan, StartNoLaterThan, FinishNoEarlierThan, FinishNoLaterThan }
 
     public enum MPPEarnedValueMethodEnum { PercentComplete, PhysicalPercentComplete }
-
-    public enum MPPTaskModeEnum { AUTOMATIC, MANUAL }
 
     public class MPPAccrueAt
     {
@@ -75,13 +76,7 @@ namespace ValdeTra.Mpp
         public MPPConstraintType(MPPFile file, int value) { ParentFile = file; Type = (ConstraintTypeEnum)value; }
         public MPPFile ParentFile { get; }
         public ConstraintTypeEnum Type { get; set; }
-    }
-
-    public class MPPResourceType
-    {
-        public MPPResourceType(MPPFile file, int value) { ParentFile = file; ResourceType = (MPPResourceTypeEnum)value; }
-        public MPPFile ParentFile { get; }
-        public MPPResourceTypeEnum ResourceType { get; set; }
+        public override string ToString() => Type.ToString();
     }
 
     public class MPPEarnedValueMethod
@@ -92,10 +87,4 @@ namespace ValdeTra.Mpp
         public MPPEarnedValueMethodEnum Method { get; set; }
     }
 
-    public class MPPTaskMode
-    {
-        public MPPTaskMode(MPPFile file, MPPTaskModeEnum value) { ParentFile = file; TaskMode = value; }
-        public MPPFile ParentFile { get; }
-        public MPPTaskModeEnum TaskMode { get; set; }
-    }
 }

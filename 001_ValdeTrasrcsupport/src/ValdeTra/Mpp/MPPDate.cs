@@ -55,6 +55,16 @@ namespace ValdeTra.Mpp
 
         public static implicit operator DateTime(MPPDate value) => value.Date;
 
+        public long Ticks => Date.Ticks;
+
+        /// <summary>
+        /// The date in the file's default date format; "NA" when not set.
+        /// </summary>
+        public override string ToString()
+        {
+            return ToString((ParentFile?.OptionsViewDate ?? new OptionsViewDate()).Default);
+        }
+
         public bool correct;
 
         public bool inrange;

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Reflection;
 
 namespace ValdeTra.Mpp
@@ -71,6 +72,19 @@ namespace ValdeTra.Mpp
         public static void SetResourcePropertyValue(int propid, Resource resource, object value)
         {
             Property(propid, ClassType.Resource)?.SetValue(resource, value);
+        }
+
+        /// <summary>
+        /// The value of a task's custom field: an amount as MPPCost, other text as it is; null when
+        /// the task has no value for it.
+        /// </summary>
+        public static object GetTaskPropertyValue(int fieldId, Task task)
+        {
+            if (!task.CustomValues.TryGetValue(fieldId, out string text))
+            {
+                return null;
+            }
+            return decimal.TryParse(text, NumberStyles.Currency, CultureInfo.CurrentCulture, out decimal cost) ? new MPPCost(task.ParentFile, cost) : (object)text;
         }
     }
 }

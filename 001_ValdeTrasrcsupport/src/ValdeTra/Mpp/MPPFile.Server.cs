@@ -12,8 +12,6 @@ namespace ValdeTra.Mpp
     /// </summary>
     public partial class MPPFile
     {
-        private DefaultSettings defaultSettings;
-        private MPXCalendar projectCalendar;
 
         public event Action<int> LoadProgressChanged;
 
@@ -35,11 +33,7 @@ namespace ValdeTra.Mpp
 
         public SortedList SubProjectsInfo { get; } = new SortedList();
 
-        public ArrayList Calendars { get; } = new ArrayList();
-
         public DateTimeSettings DateTimeSettings { get; } = new DateTimeSettings();
-
-        public DefaultSettings DefaultSettings => defaultSettings ?? (defaultSettings = new DefaultSettings(this));
 
         public ResourcePoolInfo ResourcePool { get; } = new ResourcePoolInfo();
 
@@ -91,21 +85,6 @@ namespace ValdeTra.Mpp
         public MPXCalendar getBaseCalendarByUniqueID(int uniqueID)
         {
             return Calendars.Cast<MPXCalendar>().FirstOrDefault(c => c.UniqueID == uniqueID && c.BaseCalendar == null);
-        }
-
-        /// <summary>
-        /// The base calendar named in the project header, or the first base calendar, or the
-        /// standard calendar.
-        /// </summary>
-        public MPXCalendar GetProjectCalendar()
-        {
-            var bases = Calendars.Cast<MPXCalendar>().Where(c => c.BaseCalendar == null);
-            return bases.FirstOrDefault(c => c.Name == ProjectHeader.Calendar) ?? bases.FirstOrDefault() ?? projectCalendar ?? (projectCalendar = new MPXCalendar(this));
-        }
-
-        public Task getTaskByUniqueID(int uniqueID)
-        {
-            return m_allTasks.Cast<Task>().FirstOrDefault(t => t.UniqueID == uniqueID);
         }
 
         public Resource getResourceByUniqueID(int uniqueID)

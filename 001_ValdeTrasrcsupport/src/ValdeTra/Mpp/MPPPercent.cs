@@ -20,6 +20,11 @@ namespace ValdeTra.Mpp
 
         public decimal Percent { get; set; }
 
+        public static explicit operator int(MPPPercent value)
+        {
+            return (int)value.Percent;
+        }
+
         public override string ToString()
         {
             return Percent.ToString("0.##", System.Globalization.CultureInfo.CurrentCulture) + "%";

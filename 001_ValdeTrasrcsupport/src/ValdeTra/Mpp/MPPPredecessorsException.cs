@@ -9,11 +9,16 @@ namespace ValdeTra.Mpp
     }
 
     /// <summary>
-    /// A predecessor list that cannot be applied; the text shown comes from the language file
-    /// (key kMPPPredecessorsException_ and the type) when it has one.
+    /// Predecessors that cannot be set, such as a link that would make a task wait for itself.
+    /// The text shown comes from the language file (key kMPPPredecessorsException_ and the type)
+    /// when it has one.
     /// </summary>
     public class MPPPredecessorsException : Exception
     {
+        public MPPPredecessorsException(string message) : base(message)
+        {
+        }
+
         public MPPPredecessorsException(MPPPredecessorExceptionType type) : base(type.ToString())
         {
             Type = type;

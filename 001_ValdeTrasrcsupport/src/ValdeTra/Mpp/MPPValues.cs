@@ -4,50 +4,13 @@ using System.Globalization;
 namespace ValdeTra.Mpp
 {
     /// <summary>
-    /// A cost in the project's currency.
+    /// An amount of work, given as MS Project keeps it (in thousandths of a minute) and held in
+    /// hours.
     /// </summary>
-    public class MPPCost
+    public class MPPWork : MPPDuration
     {
-        public MPPCost(MPPFile file, decimal cost)
+        public MPPWork(MPPFile file, double work, Resource resource = null) : base(file, (decimal)work / 60000m, TimeUnitsEnum.Hours)
         {
-            ParentFile = file;
-            Cost = cost;
-        }
-
-        public MPPCost(MPPFile file, double cost) : this(file, (decimal)cost)
-        {
-        }
-
-        public MPPCost(MPPFile file, long cost) : this(file, (decimal)cost)
-        {
-        }
-
-        public MPPFile ParentFile { get; }
-
-        public decimal Cost { get; set; }
-
-        public static MPPCost operator -(MPPCost a, MPPCost b)
-        {
-            return new MPPCost(a.ParentFile, a.Cost - b.Cost);
-        }
-
-        public override string ToString()
-        {
-            CurrencySettings c = ParentFile?.CurrencySettings ?? new CurrencySettings();
-            string amount = Cost.ToString("N" + c.CurrencyDigits, CultureInfo.CurrentCulture);
-            return c.SymbolPosition == 0 ? c.CurrencySymbol + amount : amount + c.CurrencySymbol;
-        }
-    }
-
-    /// <summary>
-    /// An amount of work, kept as MS Project keeps it: in thousandths of a minute.
-    /// </summary>
-    public class MPPWork
-    {
-        public MPPWork(MPPFile file, double work, Resource resource = null)
-        {
-            ParentFile = file;
-            Work = (decimal)work;
             Resource = resource;
         }
 
@@ -55,22 +18,18 @@ namespace ValdeTra.Mpp
         {
         }
 
-        public MPPFile ParentFile { get; }
-
-        public decimal Work { get; set; }
-
         /// <summary>
         /// The resource whose work this is; a material resource counts units, not hours.
         /// </summary>
         public Resource Resource { get; }
 
-        public decimal Hours => Work / 60000m;
+        public decimal Work => Duration * 60000m;
+
+        public decimal Hours => Duration;
 
         public override string ToString()
         {
-            return Resource != null && !Resource.IsWork()
-                ? (Work / 60000m).ToString("0.##", CultureInfo.CurrentCulture) + " " + Resource.MaterialLabel
-                : Hours.ToString("0.##", CultureInfo.CurrentCulture) + " h";
+            return Resource != null && !Resource.IsWork() ? Duration.ToString("0.##", CultureInfo.CurrentCulture) + " " + Resource.MaterialLabel : base.ToString();
         }
     }
 
@@ -100,18 +59,12 @@ namespace ValdeTra.Mpp
     /// A pay rate: an amount per time unit (format 2 minute, 3 hour, 4 day, 5 week, 7 month,
     /// 8 year; other formats count per hour).
     /// </summary>
-    public class MPPRate
+    public class MPPRate : MPPCost
     {
-        public MPPRate(MPPFile file, double amount, int format = 3)
+        public MPPRate(MPPFile file, double amount, int format = 3) : base(file, amount)
         {
-            ParentFile = file;
-            Amount = (decimal)amount;
             Format = format;
         }
-
-        public MPPFile ParentFile { get; }
-
-        public decimal Amount { get; set; }
 
         public int Format { get; set; }
     }

@@ -43,9 +43,10 @@ namespace ValdeTra.Mpp
     }
 
     /// <summary>
-    /// A base or resource calendar: working week days (1 Sunday to 7 Saturday) with their hours,
-    /// and exceptions. Days not set follow the base calendar, or the standard week (Monday to
-    /// Friday, 8:00-12:00 and 13:00-17:00).
+    /// A calendar of the file: its name and working week. The file's own calendar works on the
+    /// file's working time; a base or resource calendar read from a project server has working
+    /// week days (1 Sunday to 7 Saturday) with their hours, and exceptions; days not set follow
+    /// the base calendar, or the standard week (Monday to Friday, 8:00-12:00 and 13:00-17:00).
     /// </summary>
     public class MPXCalendar
     {
@@ -53,11 +54,20 @@ namespace ValdeTra.Mpp
         private readonly Dictionary<int, MPXCalendarHours> hours = new Dictionary<int, MPXCalendarHours>();
         private readonly List<MPXCalendarException> exceptions = new List<MPXCalendarException>();
 
+        internal MPXCalendar(WorkCalendar calendar)
+        {
+            Calendar = calendar;
+        }
+
         public MPXCalendar(MPPFile file, MPXCalendar baseCalendar = null)
         {
             ParentFile = file;
             BaseCalendar = baseCalendar;
         }
+
+        internal WorkCalendar Calendar { get; }
+
+        public int ID { get; set; }
 
         public MPPFile ParentFile { get; }
 
@@ -98,6 +108,8 @@ namespace ValdeTra.Mpp
         /// </summary>
         private double WorkingHours(DateTime date, TimeSpan from, TimeSpan to)
         {
+            if (Calendar != null)
+                return (double)Calendar.WorkBetween(date + from, date + to) / 60;
             MPXCalendarException e = exceptions.FirstOrDefault(x => date >= x.FromDate.Date && date <= x.ToDate);
             if (e != null)
                 return e.IsWorking ? e.Hours(from, to) : 0;
@@ -119,6 +131,29 @@ namespace ValdeTra.Mpp
                 h.SetInterval(DateTime.MinValue.AddHours(13), DateTime.MinValue.AddHours(17), IntervalType.SecondInterval);
             }
             return h.Hours(from, to);
+        }
+
+        /// <summary>
+        /// 1 when the weekday works, 0 when it does not (day 1 is Sunday). A base calendar has no
+        /// day that defers (2) to another calendar.
+        /// </summary>
+        public int GetWorkingDay(int day)
+        {
+            return isWorkingDay(day) ? 1 : 0;
+        }
+
+        public bool isWorkingDay(int day)
+        {
+            DateTime sample = new DateTime(2000, 1, 2).AddDays(day - 1);
+            return GetIntervalDuration(sample, sample.AddDays(1)) > 0;
+        }
+
+        /// <summary>
+        /// The working hours of that date.
+        /// </summary>
+        public double getFullDayDuration(DateTime day)
+        {
+            return GetIntervalDuration(day.Date, day.Date.AddDays(1));
         }
 
         /// <summary>

@@ -15,8 +15,6 @@ namespace ValdeTra.Mpp
 
         public int Priority { get; set; }
         public bool StartSoon { get; set; }
-        public DateTime ActualStart { get; set; }
-        public DateTime ActualFinish { get; set; }
         public DateTime BaselineStart { get; set; }
         public DateTime BaselineFinish { get; set; }
     }

@@ -34,7 +34,6 @@ namespace ValdeTra.Mpp
         public MPPBool CanLevel { get; set; }
         public string Code { get; set; }
         public MPPBool Confirmed { get; set; }
-        public MPPCost Cost { get; set; }
         public MPPCost Cost1 { get; set; }
         public MPPCost Cost10 { get; set; }
         public MPPCost Cost2 { get; set; }
@@ -67,7 +66,6 @@ namespace ValdeTra.Mpp
         public MPPDuration Duration7 { get; set; }
         public MPPDuration Duration8 { get; set; }
         public MPPDuration Duration9 { get; set; }
-        public string EmailAddress { get; set; }
         public MPPBool EnterpriseBaseCalendar { get; set; }
         public MPPCost EnterpriseCost1 { get; set; }
         public MPPCost EnterpriseCost10 { get; set; }
@@ -339,7 +337,6 @@ namespace ValdeTra.Mpp
         public MPPWork RemainingWork { get; set; }
         public MPPBool ResponsePending { get; set; }
         public MPPCost SV { get; set; }
-        public MPPRate StandardRate { get; set; }
         public MPPDate Start { get; set; }
         public MPPDate Start1 { get; set; }
         public MPPDate Start10 { get; set; }
@@ -383,19 +380,16 @@ namespace ValdeTra.Mpp
         public string Text7 { get; set; }
         public string Text8 { get; set; }
         public string Text9 { get; set; }
-        public MPPResourceType Type { get; set; }
         public MPPBool UpdateNeeded { get; set; }
         public MPPCost VAC { get; set; }
         public string WindowsUserAccount { get; set; }
         public MPPWork Work { get; set; }
         public MPPWorkgroup Workgroup { get; set; }
 
-        public MPXCalendar ResourceCalendar { get; set; }
         public string BaseCalendar { get; set; }
         public int EnterpriseUniqueID { get; set; }
         public string Project { get; set; }
         public string NotesText { get; set; }
-        public ValdeTra.Support.Collections.ArrayList ResourceAssignments { get; } = new ValdeTra.Support.Collections.ArrayList();
 
         /// <summary>
         /// A work resource (the default when no type is set) works hours; material and cost
@@ -406,9 +400,13 @@ namespace ValdeTra.Mpp
             return Type == null || Type.ResourceType == MPPResourceTypeEnum.Work;
         }
 
+        /// <summary>
+        /// Records the assignment for the resource (it is kept with the file's assignments).
+        /// </summary>
         public void addResourceAssignment(ResourceAssignment assignment)
         {
-            ResourceAssignments.Add(assignment);
+            if (!ParentFile.GetAllAssignments().Contains(assignment))
+                ParentFile.GetAllAssignments().Add(assignment);
         }
 
         /// <summary>
@@ -422,6 +420,6 @@ namespace ValdeTra.Mpp
         /// <summary>
         /// How the resource's assignments stack in the team planner.
         /// </summary>
-        public RollupAssignments RollupAssignments => new RollupAssignments(ResourceAssignments.Count > 0 ? ResourceAssignments.Cast<ResourceAssignment>() : ParentFile.GetAllAssignments().Where(a => a.Resource == this));
+        public RollupAssignments RollupAssignments => new RollupAssignments(ResourceAssignments.Cast<ResourceAssignment>());
     }
 }

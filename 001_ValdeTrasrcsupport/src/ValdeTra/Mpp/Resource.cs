@@ -1,5 +1,7 @@
 using System.Collections.Generic;
 using System.Globalization;
+using System.Linq;
+using ValdeTra.Support.Collections;
 
 namespace ValdeTra.Mpp
 {
@@ -10,6 +12,7 @@ namespace ValdeTra.Mpp
             ParentFile = file;
             Overallocated = new MPPBool(file, false);
             MaxUnits = new MPPPercent(file, 100);
+            StandardRate = new MPPCost(file, 0m);
         }
 
         public MPPFile ParentFile { get; }
@@ -31,6 +34,30 @@ namespace ValdeTra.Mpp
         public MPPBool Overallocated { get; set; }
 
         public string Group { get; set; }
+
+        public string EmailAddress { get; set; }
+
+        public MPPResourceType Type { get; set; } = new MPPResourceType(MPPResourceTypeEnum.Work);
+
+        /// <summary>
+        /// The cost of an hour of work (of one unit, for a material).
+        /// </summary>
+        public MPPCost StandardRate { get; set; }
+
+        public MPPCost Cost { get => costSet ?? new MPPCost(ParentFile, ParentFile.GetAllAssignments().Where(a => a.Resource == this).Sum(a => a.Cost.Cost)); set => costSet = value; }
+
+        private MPPCost costSet;
+
+        public ArrayList ResourceAssignments => new ArrayList(ParentFile.GetAllAssignments().Where(a => a.Resource == this));
+
+        public ArrayList m_assignments => ResourceAssignments;
+
+        /// <summary>
+        /// Resources work on the project calendar.
+        /// </summary>
+        public MPXCalendar ResourceCalendar { get => resourceCalendar ?? ParentFile.GetProjectCalendar(); set => resourceCalendar = value; }
+
+        private MPXCalendar resourceCalendar;
 
         /// <summary>
         /// A group heading row of a grouped view; its Name is the group's title.

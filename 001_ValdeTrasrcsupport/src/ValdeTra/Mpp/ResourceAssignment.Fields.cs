@@ -15,25 +15,19 @@ namespace ValdeTra.Mpp
         public MPPDate BaselineFinish { get; set; }
         public MPPDate BaselineStart { get; set; }
         public MPPWork BaselineWork { get; set; }
-        public MPPCost Cost { get; set; }
         public MPPDate Created { get; set; }
         public MPPDuration Delay { get; set; }
         public int DrawFinish { get; set; }
         public int DrawHeight { get; set; }
         public int DrawStart { get; set; }
-        public MPPDate Finish { get; set; }
         public MPPBool LinkedFields { get; set; }
         public MPPWork OvertimeWork { get; set; }
-        public MPPDate Start { get; set; }
-        public MPPWork Work { get; set; }
         public MPPWorkContour WorkContour { get; set; }
         public DateTime resumeDate { get; set; }
 
         public MPPFile ParentFile => Task.ParentFile;
-        public ValdeTra.Support.Collections.ArrayList TPDList { get; } = new ValdeTra.Support.Collections.ArrayList();
         public MPPPoint DrawOffset { get; set; }
         public int AssignmentUniqueID { get; set; }
-        public decimal AssignmentPeakUnits { get; set; }
         public MPXCalendar Calendar { get; set; }
         public string NotesText { get; set; }
         public string Notes { get; set; }

@@ -8,14 +8,9 @@ namespace ValdeTra.Mpp
     public partial class Task
     {
         public MPPCost ACWP { get; set; }
-        public MPPCost ActualCost { get; set; }
-        public MPPDuration ActualDuration { get; set; }
-        public MPPDate ActualFinish { get; set; }
         public MPPCost ActualOvertimeCost { get; set; }
         public MPPWork ActualOvertimeWork { get; set; }
         public MPPWork ActualOvertimeWorkProtected { get; set; }
-        public MPPDate ActualStart { get; set; }
-        public MPPWork ActualWork { get; set; }
         public MPPWork ActualWorkProtected { get; set; }
         public MPPCost BCWP { get; set; }
         public MPPCost BCWS { get; set; }
@@ -69,21 +64,13 @@ namespace ValdeTra.Mpp
         public MPPDate Baseline9Finish { get; set; }
         public MPPDate Baseline9Start { get; set; }
         public MPPWork Baseline9Work { get; set; }
-        public MPPCost BaselineCost { get; set; }
-        public MPPDuration BaselineDuration { get; set; }
-        public MPPDate BaselineFinish { get; set; }
-        public MPPDate BaselineStart { get; set; }
-        public MPPWork BaselineWork { get; set; }
         public MPPBookingType BookingType { get; set; }
         public MPPNumber CPI { get; set; }
         public MPPCost CV { get; set; }
         public MPPPercent CVPercent { get; set; }
         public bool Collapsed { get; set; }
         public MPPBool Confirmed { get; set; }
-        public MPPDate ConstraintDate { get; set; }
-        public MPPConstraintType ConstraintType { get; set; }
         public string Contact { get; set; }
-        public MPPCost Cost { get; set; }
         public MPPCost Cost1 { get; set; }
         public MPPCost Cost10 { get; set; }
         public MPPCost Cost2 { get; set; }
@@ -105,7 +92,6 @@ namespace ValdeTra.Mpp
         public MPPDate Date7 { get; set; }
         public MPPDate Date8 { get; set; }
         public MPPDate Date9 { get; set; }
-        public MPPDate Deadline { get; set; }
         public MPPDuration Duration1 { get; set; }
         public MPPDuration Duration10 { get; set; }
         public MPPDuration Duration2 { get; set; }
@@ -134,7 +120,6 @@ namespace ValdeTra.Mpp
         public MPPDate Finish8 { get; set; }
         public MPPDate Finish9 { get; set; }
         public MPPDuration FinishSlack { get; set; }
-        public MPPCost FixedCost { get; set; }
         public MPPAccrueType FixedCostAccrual { get; set; }
         public MPPBool Flag1 { get; set; }
         public MPPBool Flag10 { get; set; }
@@ -191,21 +176,7 @@ namespace ValdeTra.Mpp
         public MPPNumber Number8 { get; set; }
         public MPPNumber Number9 { get; set; }
         public int Objects { get; set; }
-        public string OutlineCode1 { get; set; }
-        public string OutlineCode10 { get; set; }
-        public string OutlineCode2 { get; set; }
-        public string OutlineCode3 { get; set; }
-        public string OutlineCode4 { get; set; }
-        public string OutlineCode5 { get; set; }
-        public string OutlineCode6 { get; set; }
-        public string OutlineCode7 { get; set; }
-        public string OutlineCode8 { get; set; }
-        public string OutlineCode9 { get; set; }
         public string OutlineNumber { get; set; }
-        public MPPBool Overallocated { get; set; }
-        public MPPCost OvertimeCost { get; set; }
-        public MPPWork OvertimeWork { get; set; }
-        public MPPPercent PercentWorkComplete { get; set; }
         public MPPPercent PhysicalPercentComplete { get; set; }
         public MPPDate PreleveledFinish { get; set; }
         public MPPDate PreleveledStart { get; set; }
@@ -213,11 +184,8 @@ namespace ValdeTra.Mpp
         public string Project { get; set; }
         public MPPBool Recurring { get; set; }
         public MPPWork RegularWork { get; set; }
-        public MPPCost RemainingCost { get; set; }
-        public MPPDuration RemainingDuration { get; set; }
         public MPPCost RemainingOvertimeCost { get; set; }
         public MPPWork RemainingOvertimeWork { get; set; }
-        public MPPWork RemainingWork { get; set; }
         public MPPBool ResponsePending { get; set; }
         public MPPDate Resume { get; set; }
         public MPPBool Rollup { get; set; }
@@ -273,16 +241,13 @@ namespace ValdeTra.Mpp
         public MPPTaskType Type { get; set; }
         public MPPBool UpdateNeeded { get; set; }
         public MPPCost VAC { get; set; }
-        public MPPWork Work { get; set; }
 
-        public MPPTaskMode TaskMode { get; set; }
         public MPXCalendar TaskCalendar { get; set; }
         public string CustomWBS { get; set; }
         public MPPRelationList WBSPredecessors { get; set; }
         public MPPRelationList WBSSuccessors { get; set; }
         public int OldUniqueID { get; set; }
         public string HyperlinkHref { get; set; }
-        public string NotesText { get; set; }
 
         /// <summary>
         /// The task's own formats by view name (Format items).
@@ -293,7 +258,6 @@ namespace ValdeTra.Mpp
         public ResourceNameList ResourceInitials { get; } = new ResourceNameList();
         public ResourceNameList ResourceGroup { get; } = new ResourceNameList();
 
-        public System.Collections.Generic.List<ResourceAssignment> ResourceAssignments => ParentFile.GetAllAssignments().FindAll(a => a.Task == this);
 
         public ResourceAssignment addResourceAssignment(Resource resource = null)
         {

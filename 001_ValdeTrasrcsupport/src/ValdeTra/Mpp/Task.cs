@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using System.Text.RegularExpressions;
+using ValdeTra.Support.Collections;
 
 namespace ValdeTra.Mpp
 {
@@ -22,6 +23,13 @@ namespace ValdeTra.Mpp
             Critical = new MPPBool(file, false);
             Summary = new MPPBool(file, false);
             Active = new MPPBool(file, true);
+            Deadline = new MPPDate(file, DateTime.MinValue);
+            BaselineStart = new MPPDate(file, DateTime.MinValue);
+            BaselineFinish = new MPPDate(file, DateTime.MinValue);
+            BaselineDuration = new MPPDuration(file, 0, TimeUnitsEnum.Days);
+            BaselineWork = new MPPDuration(file, 0, TimeUnitsEnum.Hours);
+            BaselineCost = new MPPCost(file, 0m);
+            FixedCost = new MPPCost(file, 0m);
         }
 
         public MPPFile ParentFile { get; }
@@ -61,6 +69,189 @@ namespace ValdeTra.Mpp
         public MPPBool Active { get; set; }
 
         public bool IsSummary => Summary.Bool;
+
+        public string NotesText { get => notesTextSet ?? Notes; set => notesTextSet = value; }
+
+        private string notesTextSet;
+
+        public bool IsActive => Active.Bool;
+
+        /// <summary>
+        /// The schedule runs every task without a break.
+        /// </summary>
+        public bool HasSplit => false;
+
+        public MPPTaskMode TaskMode { get; set; } = new MPPTaskMode();
+
+        public MPPDate Deadline { get; set; }
+
+        public MPPDate ActualStart { get => actualStartSet ?? new MPPDate(ParentFile, PercentComplete.Percent > 0 ? Start.Date : DateTime.MinValue); set => actualStartSet = value; }
+
+        private MPPDate actualStartSet;
+
+        public MPPDate ActualFinish { get => actualFinishSet ?? new MPPDate(ParentFile, PercentComplete.Percent >= 100 ? Finish.Date : DateTime.MinValue); set => actualFinishSet = value; }
+
+        private MPPDate actualFinishSet;
+
+        public MPPConstraintType ConstraintType { get => constraintType ?? new MPPConstraintType(ParentFile, StartNoEarlierThan != DateTime.MinValue ? (int)ConstraintTypeEnum.StartNoEarlierThan : (int)ConstraintTypeEnum.AsSoonAsPossible); set => constraintType = value; }
+
+        private MPPConstraintType constraintType;
+
+        public MPPDate ConstraintDate { get => constraintDateSet ?? new MPPDate(ParentFile, StartNoEarlierThan); set => constraintDateSet = value; }
+
+        private MPPDate constraintDateSet;
+
+        public MPPDate BaselineStart { get; set; }
+
+        public MPPDate BaselineFinish { get; set; }
+
+        public MPPDuration BaselineDuration { get; set; }
+
+        public MPPDuration BaselineWork { get; set; }
+
+        public MPPCost BaselineCost { get; set; }
+
+        public MPPCost FixedCost { get; set; }
+
+        public ArrayList ResourceAssignments => new ArrayList(ParentFile.GetAllAssignments().Where(a => a.Task == this));
+
+        /// <summary>
+        /// Set when a resource of the task works beyond its maximum units during it.
+        /// </summary>
+        public MPPBool Overallocated { get => overallocatedSet ?? new MPPBool(ParentFile, ParentFile.GetAllAssignments().Any(a => a.Task == this && a.Overallocated.Bool)); set => overallocatedSet = value; }
+
+        private MPPBool overallocatedSet;
+
+        private IEnumerable<Task> Children => ParentFile.m_allTasks.Cast<Task>().Where(t => t.ParentTask == this && t != this);
+
+        /// <summary>
+        /// The work of the assignments; a summary adds up its children's.
+        /// </summary>
+        public MPPDuration Work { get => workSet ?? Hours(IsSummary ? Children.Sum(c => c.Work.Duration) : ResourceAssignments.Cast<ResourceAssignment>().Sum(a => a.Work.Duration)); set => workSet = value; }
+
+        private MPPDuration workSet;
+
+        public MPPDuration ActualWork { get => actualWorkSet ?? Hours(Work.Duration * PercentComplete.Percent / 100); set => actualWorkSet = value; }
+
+        private MPPDuration actualWorkSet;
+
+        public MPPDuration RemainingWork { get => remainingWorkSet ?? Hours(Work.Duration - ActualWork.Duration); set => remainingWorkSet = value; }
+
+        private MPPDuration remainingWorkSet;
+
+        public MPPDuration OvertimeWork { get => overtimeWorkSet ?? Hours(0); set => overtimeWorkSet = value; }
+
+        private MPPDuration overtimeWorkSet;
+
+        public MPPDuration WorkVariance => Hours(Work.Duration - BaselineWork.Minutes / 60);
+
+        public MPPPercent PercentWorkComplete { get => percentWorkCompleteSet ?? new MPPPercent(ParentFile, Work.Duration == 0 ? 0 : PercentComplete.Percent); set => percentWorkCompleteSet = value; }
+
+        private MPPPercent percentWorkCompleteSet;
+
+        public MPPDuration ScheduledDuration => Duration;
+
+        public MPPDuration ActualDuration { get => actualDurationSet ?? new MPPDuration(ParentFile, Duration.Duration * PercentComplete.Percent / 100, Duration.Type); set => actualDurationSet = value; }
+
+        private MPPDuration actualDurationSet;
+
+        public MPPDuration RemainingDuration { get => remainingDurationSet ?? new MPPDuration(ParentFile, Duration.Duration - ActualDuration.Duration, Duration.Type); set => remainingDurationSet = value; }
+
+        private MPPDuration remainingDurationSet;
+
+        public MPPDuration DurationVariance => new MPPDuration(ParentFile, (Duration.Minutes - BaselineDuration.Minutes) / MPPDuration.MinutesPer(ParentFile, Duration.Type), Duration.Type);
+
+        /// <summary>
+        /// Working days from the baseline start to the start; none without a baseline.
+        /// </summary>
+        public MPPDuration StartVariance => Variance(BaselineStart.Date, Start.Date);
+
+        public MPPDuration FinishVariance => Variance(BaselineFinish.Date, Finish.Date);
+
+        /// <summary>
+        /// The fixed cost and the cost of the assignments; a summary adds up its children's.
+        /// </summary>
+        public MPPCost Cost { get => costSet ?? new MPPCost(ParentFile, FixedCost.Cost + (IsSummary ? Children.Sum(c => c.Cost.Cost) : ParentFile.GetAllAssignments().Where(a => a.Task == this).Sum(a => a.Cost.Cost))); set => costSet = value; }
+
+        private MPPCost costSet;
+
+        public MPPCost ActualCost { get => actualCostSet ?? new MPPCost(ParentFile, Cost.Cost * PercentComplete.Percent / 100); set => actualCostSet = value; }
+
+        private MPPCost actualCostSet;
+
+        public MPPCost RemainingCost { get => remainingCostSet ?? new MPPCost(ParentFile, Cost.Cost - ActualCost.Cost); set => remainingCostSet = value; }
+
+        private MPPCost remainingCostSet;
+
+        public MPPCost OvertimeCost { get => overtimeCostSet ?? new MPPCost(ParentFile, 0m); set => overtimeCostSet = value; }
+
+        private MPPCost overtimeCostSet;
+
+        public MPPCost CostVariance => new MPPCost(ParentFile, Cost.Cost - BaselineCost.Cost);
+
+        public string OutlineCode1 { get => outlineCode1Set ?? OutlineCode(1); set => outlineCode1Set = value; }
+
+        private string outlineCode1Set;
+
+        public string OutlineCode2 { get => outlineCode2Set ?? OutlineCode(2); set => outlineCode2Set = value; }
+
+        private string outlineCode2Set;
+
+        public string OutlineCode3 { get => outlineCode3Set ?? OutlineCode(3); set => outlineCode3Set = value; }
+
+        private string outlineCode3Set;
+
+        public string OutlineCode4 { get => outlineCode4Set ?? OutlineCode(4); set => outlineCode4Set = value; }
+
+        private string outlineCode4Set;
+
+        public string OutlineCode5 { get => outlineCode5Set ?? OutlineCode(5); set => outlineCode5Set = value; }
+
+        private string outlineCode5Set;
+
+        public string OutlineCode6 { get => outlineCode6Set ?? OutlineCode(6); set => outlineCode6Set = value; }
+
+        private string outlineCode6Set;
+
+        public string OutlineCode7 { get => outlineCode7Set ?? OutlineCode(7); set => outlineCode7Set = value; }
+
+        private string outlineCode7Set;
+
+        public string OutlineCode8 { get => outlineCode8Set ?? OutlineCode(8); set => outlineCode8Set = value; }
+
+        private string outlineCode8Set;
+
+        public string OutlineCode9 { get => outlineCode9Set ?? OutlineCode(9); set => outlineCode9Set = value; }
+
+        private string outlineCode9Set;
+
+        public string OutlineCode10 { get => outlineCode10Set ?? OutlineCode(10); set => outlineCode10Set = value; }
+
+        private string outlineCode10Set;
+
+        /// <summary>
+        /// Outline codes 1 to 10 are the custom fields 416, 418 ... 434.
+        /// </summary>
+        private string OutlineCode(int number)
+        {
+            return CustomValues.TryGetValue(414 + 2 * number, out string value) ? value : null;
+        }
+
+        private MPPDuration Hours(decimal hours)
+        {
+            return new MPPDuration(ParentFile, hours, TimeUnitsEnum.Hours);
+        }
+
+        private MPPDuration Variance(DateTime baseline, DateTime actual)
+        {
+            decimal minutes = baseline == DateTime.MinValue ? 0 : ParentFile.Calendar.WorkBetween(baseline, actual);
+            return new MPPDuration(ParentFile, Math.Round(minutes / ParentFile.ProjectHeader.MinutesPerDay, 2), TimeUnitsEnum.Days);
+        }
+
+        public MPXCalendar GetCalendar()
+        {
+            return ParentFile.GetProjectCalendar();
+        }
 
         public MPPStatus Status { get; set; }
 
@@ -166,7 +357,7 @@ namespace ValdeTra.Mpp
 
         /// <summary>
         /// Sets a field from the text typed in its cell. The field IDs are MS Project's: 14 Name,
-        /// 29 Duration, 35 Start, 47 Predecessors, 49 Resource Names, 85 Outline Level, 94 Notes.
+        /// 29 Duration, 32 % Complete, 35 Start, 47 Predecessors, 49 Resource Names, 85 Outline Level, 94 Notes.
         /// guidItem marks the edits that belong together.
         /// </summary>
         public void SetField(int fieldId, string value, bool strictChecking = true, bool allowNull = false, Guid? guidItem = null, bool skipRecalculation = false, bool skipUndo = false)
@@ -179,6 +370,9 @@ namespace ValdeTra.Mpp
                 case 29:
                     Duration = MPPDuration.Parse(ParentFile, value);
                     Milestone.Bool = Duration.Duration == 0;
+                    break;
+                case 32:
+                    PercentComplete.Percent = Math.Max(0, Math.Min(100, decimal.Parse(value, NumberStyles.Float, CultureInfo.CurrentCulture)));
                     break;
                 case 35:
                     DateTime start = DateTime.Parse(value, CultureInfo.CurrentCulture);
