@@ -148,8 +148,6 @@ namespace ValdeTra.Mpp
         public string HyperlinkAddress { get; set; }
         public string HyperlinkSubAddress { get; set; }
         public MPPBool IgnoreResourceCalendar { get; set; }
-        public bool IsSubproject { get; set; }
-        public bool IsSubprojectLoaded { get; set; }
         public MPPBool LevelAssignments { get; set; }
         public MPPBool LevelingCanSplit { get; set; }
         public MPPDuration LevelingDelay { get; set; }

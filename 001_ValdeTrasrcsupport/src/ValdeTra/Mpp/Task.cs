@@ -276,6 +276,16 @@ namespace ValdeTra.Mpp
         public SubprojectInfo SubPrjInfo { get; set; }
 
         /// <summary>
+        /// The task stands for an inserted subproject.
+        /// </summary>
+        public bool IsSubproject { get; set; }
+
+        /// <summary>
+        /// The inserted subproject's file is open (SubPrjInfo.subFile holds it).
+        /// </summary>
+        public bool IsSubprojectLoaded { get; set; }
+
+        /// <summary>
         /// A "start no earlier than" date; MinValue when the task has none.
         /// </summary>
         internal DateTime StartNoEarlierThan { get; set; }
