@@ -112,6 +112,7 @@ namespace EltaVo
                 task.Milestone = new MPPBool(file, t.IsMilestone);
                 task.Summary = new MPPBool(file, t.IsSummary);
                 task.PercentComplete = new MPPPercent(file, (decimal)t.PercentComplete);
+                task.FreeSlack = task.StartSlack = task.FinishSlack = new MPPDuration(file, 0.0, -1);
                 if (file.ProjectHeader.StartDate.Year < 1980 || t.Start < file.ProjectHeader.StartDate)
                     file.ProjectHeader.StartDate = t.Start;
                 if (t.Finish > file.ProjectHeader.FinishDate)

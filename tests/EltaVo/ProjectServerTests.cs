@@ -107,7 +107,7 @@ namespace EltaVo.Tests
         }
 
         [Fact]
-        public void AddsAProject()
+        public void AddsAProjectAndLoadsThroughTheOnlineClient()
         {
             MPPCentral central = Connect();
             Assert.True(central.LogonToPS(server.Url, true, "OFFICE\\ana", "secret", out string error));
@@ -115,6 +115,11 @@ namespace EltaVo.Tests
             central.AddProject("Budget");
             Assert.True(File.Exists(Path.Combine(folder, "Budget.xml")));
             Assert.Equal(new[] { "Budget", "Office" }, central.GetProjects().Values.Cast<MPPCentral.Project>().Select(p => p.Name).OrderBy(n => n));
+
+            MPPFile file = NewFile();
+            central.LoadMSPCentral(file, central.GetProjects().Values.Cast<MPPCentral.Project>().Single(p => p.Name == "Office").ID);
+            Assert.Equal(new[] { "Office", "Pack", "Move", "Done" }, file.AllTasks.Cast<Task>().Select(t => t.Name));
+            Assert.Equal("Van", file.GetAllAssignments().Single(a => a.Task.Name == "Move").Resource.Name);
         }
     }
 }

@@ -219,7 +219,7 @@ namespace ProjectServer
         {
             XElement p = ProjectRow(ds, file, true);
             Guid proj = Uid(file);
-            Func<string, string, Guid> uid = (kind, id) => new Guid(MD5.Create().ComputeHash(Encoding.UTF8.GetBytes(proj + kind + id)));
+            Func<string, string, Guid> uid = (kind, id) => ItemUid(proj, kind, id);
             foreach (XElement r in p.Element(Msp + "Resources")?.Elements(Msp + "Resource") ?? Enumerable.Empty<XElement>())
             {
                 if (V(r, "UID") == "0") continue;
@@ -281,6 +281,37 @@ namespace ProjectServer
             }
         }
 
+        private static Guid ItemUid(Guid project, string kind, string id)
+        {
+            return new Guid(MD5.Create().ComputeHash(Encoding.UTF8.GetBytes(project + kind + id)));
+        }
+
+        /// <summary>
+        /// The items of a published project's collection (path Projects('uid')/Tasks,
+        /// ProjectResources or Assignments).
+        /// </summary>
+        private IEnumerable<XElement> ProjectItems(string path)
+        {
+            string[] parts = path.Split(new[] { "('", "')/" }, StringSplitOptions.None);
+            Guid proj = new Guid(parts[1]);
+            string file = Files().FirstOrDefault(f => Uid(f) == proj);
+            if (file == null)
+                yield break;
+            XElement p = XElement.Load(file);
+            Func<XElement, string, XAttribute> date = (e, name) => new XAttribute(name, XmlConvert.ToString(D(e, name), XmlDateTimeSerializationMode.Unspecified));
+            if (parts[2] == "Tasks")
+                foreach (XElement e in p.Element(Msp + "Tasks")?.Elements(Msp + "Task") ?? Enumerable.Empty<XElement>())
+                    yield return new XElement("Item", new XAttribute("Id", ItemUid(proj, "T", V(e, "UID"))), new XAttribute("Name", V(e, "Name") ?? ""), date(e, "Start"), date(e, "Finish"),
+                        new XAttribute("OutlineLevel", V(e, "OutlineLevel") ?? "1"), new XAttribute("IsMilestone", V(e, "Milestone") == "1"), new XAttribute("IsSummary", V(e, "Summary") == "1"),
+                        new XAttribute("PercentComplete", V(e, "PercentComplete") ?? "0"));
+            else if (parts[2] == "ProjectResources")
+                foreach (XElement e in p.Element(Msp + "Resources")?.Elements(Msp + "Resource").Where(r => V(r, "UID") != "0") ?? Enumerable.Empty<XElement>())
+                    yield return new XElement("Item", new XAttribute("Id", ItemUid(proj, "R", V(e, "UID"))), new XAttribute("Name", V(e, "Name") ?? ""));
+            else if (parts[2] == "Assignments")
+                foreach (XElement e in p.Element(Msp + "Assignments")?.Elements(Msp + "Assignment") ?? Enumerable.Empty<XElement>())
+                    yield return new XElement("Item", new XAttribute("TaskId", ItemUid(proj, "T", V(e, "TaskUID"))), new XAttribute("ResourceId", ItemUid(proj, "R", V(e, "ResourceUID"))), date(e, "Start"), date(e, "Finish"));
+        }
+
         private XElement ProcessQuery(XElement request)
         {
             var response = new XElement("Response", new XAttribute("Version", "12.0.0.0"));
@@ -302,6 +333,8 @@ namespace ProjectServer
                     foreach (string f in Files())
                         o.Add(new XElement("Item", new XAttribute("Id", Uid(f)), new XAttribute("Name", V(XElement.Load(f), "Name") ?? Path.GetFileNameWithoutExtension(f)),
                             new XAttribute("LastSavedDate", File.GetLastWriteTime(f))));
+                else if (path.StartsWith("Projects('"))
+                    o.Add(ProjectItems(path));
                 response.Add(o);
             }
             return response;
