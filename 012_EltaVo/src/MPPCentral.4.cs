@@ -8,7 +8,6 @@ using System.Data.Odbc;
 using System.Data;
 using ValdeTra;
 using ValdeTra.Mpp;
-using ValdeTra.Pub.Project;
 using ValdeTra.Support.Collections;
 using EltaVo.PSILoginForms;
 using EltaVo.PSILoginWindows;
@@ -20,6 +19,8 @@ using System.Text;
 using Microsoft.ProjectServer.Client;
 using Microsoft.SharePoint.Client;
 using Task = ValdeTra.Mpp.Task;
+using ProjectDataSet = EltaVo.PSIProject.ProjectDataSet;
+using DataStoreEnum = EltaVo.PSIProject.DataStoreEnum;
 
 namespace EltaVo
 {

@@ -9,9 +9,7 @@ using EltaVo.PSIProject;
 using EltaVo.PSIResource;
 using EltaVo.PSIWinProj;
 using ValdeTra.Mpp;
-using ValdeTra.Storage.Properties;
 using ValdeTra.Support.Collections;
-using ValdeTra.Support.PlaceHolders;
 
 namespace EltaVo
 {
@@ -59,10 +57,10 @@ namespace EltaVo
         /// \brief handle to the PDS webservice
         /// \property WSPDS
         private PDS WSPDS;
-        private Project WSProject;
+        private EltaVo.PSIProject.Project WSProject;
         private LoginForms WSLoginForms;
         private LoginWindows WSLoginWindows;
-        private Resource WSResource;
+        private EltaVo.PSIResource.Resource WSResource;
         private WinProj WSWinProj;
 
 

@@ -45,6 +45,7 @@ namespace ValdeTra.Mpp
     public enum MPPResourceTypeEnum
     {
         Material = 0,
+        Resource_Material = Material,
         Work = 1,
         Cost = 2,
     }
@@ -68,26 +69,13 @@ namespace ValdeTra.Mpp
     {
         Network,
         ResourceSheet,
-    }
-
-    /// <summary>
-    /// Task constraints; the values are the ConstraintType codes of MS Project XML.
-    /// </summary>
-    public enum MPPConstraintType
-    {
-        AsSoonAsPossible = 0,
-        AsLateAsPossible = 1,
-        MustStartOn = 2,
-        MustFinishOn = 3,
-        StartNoEarlierThan = 4,
-        StartNoLaterThan = 5,
-        FinishNoEarlierThan = 6,
-        FinishNoLaterThan = 7,
+        TEAM_PLANNER_VIEW,
     }
 
     public enum MPPTaskModeEnum
     {
         ManualSchedule,
+        MANUAL = ManualSchedule,
         AutoSchedule,
     }
 

@@ -45,12 +45,17 @@ namespace ValdeTra.Mpp
 
         public DateTime Date { get; set; }
 
-        public long Ticks => Date.Ticks;
-
-        public static explicit operator DateTime(MPPDate date)
+        /// <summary>
+        /// A date is set unless it is MinValue (MS Project's "NA").
+        /// </summary>
+        public bool IsValid()
         {
-            return date.Date;
+            return Date != DateTime.MinValue;
         }
+
+        public static implicit operator DateTime(MPPDate value) => value.Date;
+
+        public long Ticks => Date.Ticks;
 
         /// <summary>
         /// The date in the file's default date format; "NA" when not set.

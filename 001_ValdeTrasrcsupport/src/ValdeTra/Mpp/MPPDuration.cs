@@ -20,6 +20,18 @@ namespace ValdeTra.Mpp
         }
 
         /// <summary>
+        /// A duration as MS Project stores it: value in tenths of a minute, format the duration
+        /// format code (its unit; code + 32 marks an estimate, a code that is no unit counts days).
+        /// </summary>
+        public MPPDuration(MPPFile file, double value, int format, bool estimated = false)
+        {
+            ParentFile = file;
+            Type = MPPUtility.getDurationUnits(format);
+            Duration = (decimal)value / 10m / MinutesPer(file, Type);
+            Estimated = estimated || format > 32;
+        }
+
+        /// <summary>
         /// The span in the given unit; durations here are never marked estimated.
         /// </summary>
         public MPPDuration(MPPFile file, TimeSpan span, TimeUnitsEnum type, bool estimated)
@@ -28,6 +40,8 @@ namespace ValdeTra.Mpp
         }
 
         public MPPFile ParentFile { get; }
+
+        public bool Estimated { get; set; }
 
         public decimal Duration { get; set; }
 

@@ -60,7 +60,9 @@ namespace ValdeTra.Mpp
         /// </summary>
         public ArrayList Calendars { get; } = new ArrayList();
 
-        public DefaultSettings DefaultSettings => new DefaultSettings(ProjectHeader);
+        public DefaultSettings DefaultSettings => defaultSettings != null && defaultSettings.Header == ProjectHeader ? defaultSettings : (defaultSettings = new DefaultSettings(ProjectHeader));
+
+        private DefaultSettings defaultSettings;
 
         public RiskManagementSettings RiskManagement { get; } = new RiskManagementSettings();
 
@@ -313,7 +315,7 @@ namespace ValdeTra.Mpp
                             }
                             foreach (MPPRelation rel in t.Predecessors)
                             {
-                                DateTime bound = EarliestStart(task, rel);
+                                DateTime bound = EarliestStartAfter(task, rel);
                                 if (bound > start)
                                 {
                                     start = bound;
@@ -390,12 +392,12 @@ namespace ValdeTra.Mpp
                 };
             }
             var started = leaves.Where(t => t.PercentComplete.Percent > 0).ToList();
-            ProjectHeader.ActualStart = started.Count > 0 ? started.Min(t => t.Start.Date) : (DateTime?)null;
-            ProjectHeader.ActualFinish = leaves.Count > 0 && leaves.All(t => t.PercentComplete.Percent >= 100) ? project.Finish.Date : (DateTime?)null;
+            ProjectHeader.ActualStart = started.Count > 0 ? started.Min(t => t.Start.Date) : DateTime.MinValue;
+            ProjectHeader.ActualFinish = leaves.Count > 0 && leaves.All(t => t.PercentComplete.Percent >= 100) ? project.Finish.Date : DateTime.MinValue;
             UpdateOverallocation();
         }
 
-        private DateTime EarliestStart(Task task, MPPRelation rel)
+        private DateTime EarliestStartAfter(Task task, MPPRelation rel)
         {
             Task pred = rel.RelTask;
             switch (rel.Type)
@@ -476,14 +478,14 @@ namespace ValdeTra.Mpp
                 var assignments = m_allAssignments
                     .Where(a => a.Resource == resource && a.Task != null && !a.Task.IsSummary && a.Task.Finish.Date > a.Task.Start.Date).ToList();
                 var changes = assignments
-                    .SelectMany(a => new[] { (a.Task.Start.Date, a.Units), (a.Task.Finish.Date, -a.Units) })
+                    .SelectMany(a => new[] { (a.Task.Start.Date, a.Units.Percent / 100), (a.Task.Finish.Date, -a.Units.Percent / 100) })
                     .OrderBy(c => c.Item1).ThenBy(c => c.Item2);
                 decimal units = 0;
                 var overFrom = new List<DateTime>();
                 foreach (var change in changes)
                 {
                     units += change.Item2;
-                    if (units > resource.MaxUnits)
+                    if (units > resource.MaxUnits.Percent / 100)
                     {
                         overFrom.Add(change.Item1);
                     }

@@ -5,12 +5,13 @@ using ValdeTra.Support.Collections;
 
 namespace ValdeTra.Mpp
 {
-    public class Resource
+    public partial class Resource
     {
         public Resource(MPPFile file)
         {
             ParentFile = file;
             Overallocated = new MPPBool(file, false);
+            MaxUnits = new MPPPercent(file, 100);
             StandardRate = new MPPCost(file, 0m);
         }
 
@@ -25,7 +26,7 @@ namespace ValdeTra.Mpp
         /// <summary>
         /// The most the resource can work at once; 1 is 100%.
         /// </summary>
-        public decimal MaxUnits { get; set; } = 1;
+        public MPPPercent MaxUnits { get; set; }
 
         /// <summary>
         /// Set by CalculateProject when its assignments overlap by more than MaxUnits.
@@ -43,7 +44,9 @@ namespace ValdeTra.Mpp
         /// </summary>
         public MPPCost StandardRate { get; set; }
 
-        public MPPCost Cost => new MPPCost(ParentFile, ParentFile.GetAllAssignments().Where(a => a.Resource == this).Sum(a => a.Cost));
+        public MPPCost Cost { get => costSet ?? new MPPCost(ParentFile, ParentFile.GetAllAssignments().Where(a => a.Resource == this).Sum(a => a.Cost.Cost)); set => costSet = value; }
+
+        private MPPCost costSet;
 
         public ArrayList ResourceAssignments => new ArrayList(ParentFile.GetAllAssignments().Where(a => a.Resource == this));
 
@@ -52,7 +55,9 @@ namespace ValdeTra.Mpp
         /// <summary>
         /// Resources work on the project calendar.
         /// </summary>
-        public MPXCalendar ResourceCalendar => ParentFile.GetProjectCalendar();
+        public MPXCalendar ResourceCalendar { get => resourceCalendar ?? ParentFile.GetProjectCalendar(); set => resourceCalendar = value; }
+
+        private MPXCalendar resourceCalendar;
 
         /// <summary>
         /// A group heading row of a grouped view; its Name is the group's title.
@@ -78,7 +83,7 @@ namespace ValdeTra.Mpp
                 case 0: return ID.ToString(CultureInfo.CurrentCulture);
                 case 1: return Name;
                 case 3: return Group;
-                case 4: return (MaxUnits * 100).ToString("0.##", CultureInfo.CurrentCulture) + "%";
+                case 4: return MaxUnits.Percent.ToString("0.##", CultureInfo.CurrentCulture) + "%";
                 default: return CustomValues.TryGetValue(fieldId, out string value) ? value : null;
             }
         }
