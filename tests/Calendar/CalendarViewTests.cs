@@ -22,7 +22,12 @@ namespace GalraLix.Tests.Calendar
     {
         class Screen : IApplicationEnhancedCalendarDriver
         {
-            public MPPFile File = Open("Calendar/Data/calendar.xml", "calendar");
+            public MPPFile File = Model.ModelFiles.Open("Calendar/Data/calendar.xml", "calendar");
+            public Screen()
+            {
+                File.ActiveViewData.Fill(File, "Calendar");
+                File.ActiveViewData.AllTasks = File.ActiveViewData.AllItemsSorted;
+            }
             public List<string> Calls = new List<string>();
             public MPPFile GetProjectFile() => File;
             public string GetGlobalLanguage() => "en";
@@ -53,7 +58,7 @@ namespace GalraLix.Tests.Calendar
 
         CommandCall Last(string name, StandInPage on = null) => (on ?? page).Commands.LastOrDefault(c => c.Name == name + "Command");
 
-        List<string> Titles(string command) => Arg<List<EnhancedCalendarTask>>(Last(command), 0).Select(t => t.Title).ToList();
+        List<string> Titles(string command, int index = 0) => Arg<List<EnhancedCalendarTask>>(Last(command), index).Select(t => t.Title).ToList();
 
         [Fact]
         public void OpeningCreatesTheDefaultDefinitionAndInitializesThePage()
@@ -238,7 +243,7 @@ namespace GalraLix.Tests.Calendar
             styles[0] = new EnhancedCalendarTaskTextStyle { Type = EnhancedCalendarTextStyleTypeEnum.Normal, FieldsList = { 29, 14 } };
             controller.SetTaskStyles(styles);
 
-            Assert.Equal(new[] { "2 d, Specs", "Review", "3 d, Build", "Spare" }, Titles("SetTasksStyles"));
+            Assert.Equal(new[] { "2 d, Specs", "Review", "3 d, Build", "Spare" }, Titles("SetTasksStyles", 1));
             Assert.Same(styles, Definition.Styles);
         }
 

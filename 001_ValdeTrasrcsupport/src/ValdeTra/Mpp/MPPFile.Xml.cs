@@ -94,8 +94,9 @@ namespace ValdeTra.Mpp
         }
 
         /// <summary>
-        /// The working week of the project calendar (CalendarUID, else the first base calendar);
-        /// DayType 1 is Sunday. Exceptions are not read.
+        /// The calendars: first the project calendar (CalendarUID, else the first base calendar),
+        /// whose working week the schedule runs on (DayType 1 is Sunday), then the others; each
+        /// with its exceptions (the schedule does not use them).
         /// </summary>
         private void ReadCalendar(XElement root, XNamespace ns)
         {
@@ -117,6 +118,72 @@ namespace ValdeTra.Mpp
                     .Select(w => new[] { Minutes(Text(w, ns, "FromTime")), Minutes(Text(w, ns, "ToTime")) })
                     .Select(p => new[] { p[0], p[1] == 0 ? 1440 : p[1] });
                 Calendar.SetDay((DayOfWeek)(Int(day, ns, "DayType") - 1), Int(day, ns, "DayWorking") == 1 ? periods.ToList() : new List<int[]>());
+            }
+            ReadExceptions(GetProjectCalendar(), calendar, ns);
+            foreach (XElement other in calendars.Where(c => c != calendar))
+            {
+                var mpx = new MPXCalendar(this) { ID = Int(other, ns, "UID"), UniqueID = Int(other, ns, "UID"), Name = Text(other, ns, "Name") ?? string.Empty };
+                foreach (XElement day in Children(other, ns, "WeekDays", "WeekDay").Where(d => Int(d, ns, "DayType") >= 1 && Int(d, ns, "DayType") <= 7))
+                {
+                    mpx.SetWorkingDay(Int(day, ns, "DayType"), Int(day, ns, "DayWorking") == 1, false);
+                    ReadTimes(mpx.addCalendarHours(Int(day, ns, "DayType")), day, ns);
+                }
+                ReadExceptions(mpx, other, ns);
+                Calendars.Add(mpx);
+            }
+        }
+
+        /// <summary>
+        /// Type 1 is daily, 2 yearly on a date, 3 yearly on a week day, 4 monthly on a day, 5
+        /// monthly on a week day, 6 weekly (DaysOfWeek bit 0 is Sunday); Month counts from 0,
+        /// MonthItem 3 is Sunday, MonthPosition 4 the last.
+        /// </summary>
+        private static void ReadExceptions(MPXCalendar calendar, XElement element, XNamespace ns)
+        {
+            foreach (XElement e in Children(element, ns, "Exceptions", "Exception"))
+            {
+                MPXCalendarException exception = calendar.addCalendarException(-1);
+                XElement period = e.Element(ns + "TimePeriod") ?? e;
+                int month = Math.Max(1, Math.Min(12, Int(e, ns, "Month") + 1));
+                int day = Math.Max(1, Math.Min(DateTime.DaysInMonth(2000, month), Int(e, ns, "MonthDay", 1)));
+                exception.Name = Text(e, ns, "Name") ?? string.Empty;
+                exception.FromDate = Date(period, ns, "FromDate", DateTime.MinValue).Date;
+                exception.ToDate = Date(period, ns, "ToDate", exception.FromDate).Date;
+                exception.IsWorking = Int(e, ns, "DayWorking") == 1;
+                exception.Units = Recurrence(Int(e, ns, "Type", 1));
+                exception.WeekDays = (MPXCalendarException.RecurrenceDays)(Int(e, ns, "DaysOfWeek") << 1);
+                exception.MonthDay = new DateTime(2000, 1, Math.Max(1, Math.Min(31, Int(e, ns, "MonthDay", 1))));
+                exception.WeekDay = Int(e, ns, "MonthItem") - 2;
+                exception.MonthWeek = (MPXCalendarException.MonthWeekType)Math.Max(0, Math.Min(4, Int(e, ns, "MonthPosition")));
+                exception.YearDate = new DateTime(2000, month, day);
+                exception.YearMonth = month;
+                ReadTimes(exception, e, ns);
+            }
+        }
+
+        private static MPXCalendarException.RecurrenceType Recurrence(int type)
+        {
+            switch (type)
+            {
+                case 2: return MPXCalendarException.RecurrenceType.Yearly;
+                case 3: return MPXCalendarException.RecurrenceType.YearlyRelative;
+                case 4: return MPXCalendarException.RecurrenceType.Monthly;
+                case 5: return MPXCalendarException.RecurrenceType.MonthlyRelative;
+                case 6: return MPXCalendarException.RecurrenceType.Weekly;
+                default: return MPXCalendarException.RecurrenceType.Daily;
+            }
+        }
+
+        /// <summary>
+        /// Up to three working times; a ToTime of 0:00 is midnight at the end of the day.
+        /// </summary>
+        private static void ReadTimes(MPXCalendarHours hours, XElement element, XNamespace ns)
+        {
+            var times = Children(element, ns, "WorkingTimes", "WorkingTime").Take(3).ToList();
+            for (int i = 0; i < times.Count; i++)
+            {
+                int to = Minutes(Text(times[i], ns, "ToTime"));
+                hours.SetInterval(MPXCalendarHours.Day.AddMinutes(Minutes(Text(times[i], ns, "FromTime"))), MPXCalendarHours.Day.AddMinutes(to == 0 ? 1440 : to), (IntervalType)i);
             }
         }
 

@@ -24,6 +24,51 @@ namespace ValdeTra.Mpp
             Intervals[(int)interval] = Tuple.Create(from.TimeOfDay, end);
         }
 
+        /// <summary>
+        /// The length in minutes of each interval, 0 for an interval not set.
+        /// </summary>
+        public int Interval1 => Length(0);
+
+        public int Interval2 => Length(1);
+
+        public int Interval3 => Length(2);
+
+        /// <summary>
+        /// The start and end of each interval on 1 January 2000; an interval ending at midnight
+        /// ends at 0:00 of the next day.
+        /// </summary>
+        public DateTime FromTime1 => Time(0, true);
+
+        public DateTime FromTime2 => Time(1, true);
+
+        public DateTime FromTime3 => Time(2, true);
+
+        public DateTime ToTime1 => Time(0, false);
+
+        public DateTime ToTime2 => Time(1, false);
+
+        public DateTime ToTime3 => Time(2, false);
+
+        internal static readonly DateTime Day = new DateTime(2000, 1, 1);
+
+        private int Length(int i)
+        {
+            return Intervals[i] == null ? 0 : (int)(Intervals[i].Item2 - Intervals[i].Item1).TotalMinutes;
+        }
+
+        private DateTime Time(int i, bool from)
+        {
+            return Intervals[i] == null ? DateTime.MinValue : Day + (from ? Intervals[i].Item1 : Intervals[i].Item2);
+        }
+
+        internal static MPXCalendarHours Standard()
+        {
+            var h = new MPXCalendarHours();
+            h.SetInterval(Day.AddHours(8), Day.AddHours(12), IntervalType.FirstInterval);
+            h.SetInterval(Day.AddHours(13), Day.AddHours(17), IntervalType.SecondInterval);
+            return h;
+        }
+
         internal double Hours(TimeSpan from, TimeSpan to)
         {
             return Intervals.Where(i => i != null).Sum(i => Math.Max(0, (Math.Min(i.Item2.Ticks, to.Ticks) - Math.Max(i.Item1.Ticks, from.Ticks)) / (double)TimeSpan.TicksPerHour));
@@ -31,15 +76,73 @@ namespace ValdeTra.Mpp
     }
 
     /// <summary>
-    /// Days from FromDate to ToDate that are worked (with their own intervals) or not.
+    /// Days from FromDate to ToDate that are worked (with their own intervals) or not. Within
+    /// those dates the days repeat as Units says: every day; on WeekDays; on the day of MonthDay
+    /// each month; on the MonthWeek-th WeekDay (1 is Sunday) each month; on YearDate's day and
+    /// month; or on the MonthWeek-th WeekDay of month YearMonth.
     /// </summary>
     public class MPXCalendarException : MPXCalendarHours
     {
+        public enum RecurrenceType
+        {
+            Daily,
+            Weekly,
+            Monthly,
+            MonthlyRelative,
+            Yearly,
+            YearlyRelative,
+        }
+
+        /// <summary>
+        /// Bit n is day n, 1 being Sunday.
+        /// </summary>
+        [Flags]
+        public enum RecurrenceDays
+        {
+            Sunday = 2,
+            Monday = 4,
+            Tuesday = 8,
+            Wednesday = 16,
+            Thursday = 32,
+            Friday = 64,
+            Saturday = 128,
+        }
+
+        public enum MonthWeekType
+        {
+            First,
+            Second,
+            Third,
+            Fourth,
+            Last,
+        }
+
+        /// <summary>
+        /// The exception's place among its calendar's exceptions.
+        /// </summary>
+        public int Index { get; set; }
+
+        public string Name { get; set; }
+
         public DateTime FromDate { get; set; }
 
         public DateTime ToDate { get; set; }
 
         public bool IsWorking { get; set; }
+
+        public RecurrenceType Units { get; set; }
+
+        public RecurrenceDays WeekDays { get; set; }
+
+        public DateTime MonthDay { get; set; }
+
+        public int WeekDay { get; set; }
+
+        public MonthWeekType MonthWeek { get; set; }
+
+        public DateTime YearDate { get; set; }
+
+        public int YearMonth { get; set; }
     }
 
     /// <summary>
@@ -98,9 +201,40 @@ namespace ValdeTra.Mpp
 
         public MPXCalendarException addCalendarException(int uid)
         {
-            var e = new MPXCalendarException();
+            var e = new MPXCalendarException { Index = exceptions.Count };
             exceptions.Add(e);
             return e;
+        }
+
+        public List<MPXCalendarException> Exceptions => exceptions;
+
+        public bool HasExceptions()
+        {
+            return exceptions.Count > 0;
+        }
+
+        /// <summary>
+        /// The working hours of each week day, Sunday first (those of a day off are not used).
+        /// </summary>
+        public MPXCalendarHours[] Hours => Enumerable.Range(1, 7).Select(DayHours).ToArray();
+
+        private MPXCalendarHours DayHours(int day)
+        {
+            if (Calendar != null)
+            {
+                var h = new MPXCalendarHours();
+                int i = 0;
+                foreach (int[] p in Calendar.Day((DayOfWeek)(day - 1)).Take(3))
+                {
+                    h.SetInterval(MPXCalendarHours.Day.AddMinutes(p[0]), MPXCalendarHours.Day.AddMinutes(p[1]), (IntervalType)i++);
+                }
+                return h;
+            }
+            if (hours.TryGetValue(day, out MPXCalendarHours own))
+            {
+                return own;
+            }
+            return !workingDays.ContainsKey(day) && BaseCalendar != null ? BaseCalendar.DayHours(day) : MPXCalendarHours.Standard();
         }
 
         /// <summary>
@@ -126,9 +260,7 @@ namespace ValdeTra.Mpp
             MPXCalendarHours h;
             if (!hours.TryGetValue(day, out h))
             {
-                h = new MPXCalendarHours();
-                h.SetInterval(DateTime.MinValue.AddHours(8), DateTime.MinValue.AddHours(12), IntervalType.FirstInterval);
-                h.SetInterval(DateTime.MinValue.AddHours(13), DateTime.MinValue.AddHours(17), IntervalType.SecondInterval);
+                h = MPXCalendarHours.Standard();
             }
             return h.Hours(from, to);
         }

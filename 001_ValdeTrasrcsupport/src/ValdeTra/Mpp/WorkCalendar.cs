@@ -41,6 +41,14 @@ namespace ValdeTra.Mpp
             }
         }
 
+        /// <summary>
+        /// The working periods of a weekday, in minutes from midnight.
+        /// </summary>
+        internal IEnumerable<int[]> Day(DayOfWeek day)
+        {
+            return days[(int)day];
+        }
+
         private IEnumerable<(DateTime from, DateTime to)> Periods(DateTime day)
         {
             return days[(int)day.DayOfWeek].Select(p => (day.AddMinutes(p[0]), day.AddMinutes(p[1])));
