@@ -110,7 +110,7 @@ namespace ValdeTra.Mpp
             {
                 return;
             }
-            GetProjectCalendar().ID = Int(calendar, ns, "UID");
+            GetProjectCalendar().ID = GetProjectCalendar().UniqueID = Int(calendar, ns, "UID");
             GetProjectCalendar().Name = Text(calendar, ns, "Name") ?? string.Empty;
             foreach (XElement day in Children(calendar, ns, "WeekDays", "WeekDay").Where(d => Int(d, ns, "DayType") >= 1 && Int(d, ns, "DayType") <= 7))
             {
