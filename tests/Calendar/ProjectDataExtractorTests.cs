@@ -31,7 +31,7 @@ namespace GalraLix.Tests.Calendar
             Assert.Equal(new[]
             {
                 "0 New Year 2027-01-01 2027-01-02 Daily   ",
-                "1 Team days 2027-02-01 2027-02-25 Weekly 1,3  ",
+                "1 Team days 2027-02-01 2027-02-25 Weekly 1,3,6  ",
                 "2 Payday 2027-01-15 2027-12-16 Monthly 15  ",
                 "3 Last Monday 2027-01-25 2027-12-28 MonthlyRelative 1 -1 ",
                 "4 Independence Day 2027-07-04 2029-07-05 Yearly 4  7",

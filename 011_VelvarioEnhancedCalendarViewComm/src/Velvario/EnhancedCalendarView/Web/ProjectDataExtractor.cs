@@ -248,9 +248,9 @@ namespace Velvario.EnhancedCalendarView.Web
         {
             var result = new List<int>();
 
-            for (int i = 0; i < 7; i++)
+            for (int i = 1; i <= 7; i++)
             {
-                // i stays below 7, so the shift never reaches zero.
+                // i stays at most 7, so the shift never reaches zero.
                 int dayBit = 1 << i;
                 if (dayBit == 0 || (recurrenceDays & (MPXCalendarException.RecurrenceDays)dayBit) != (MPXCalendarException.RecurrenceDays)dayBit)
                 {
