@@ -87,10 +87,10 @@ namespace Velvario.GalraLix.Controls.GridPanel
             var goalTask = (Task)mFile.AllTasks.Find(t => ((Task)t).UniqueID == p.TaskUniqueId);
             this[2] = string.Concat(goalTask.ID.ToString(), ". ", goalTask.Name);
             // A DEADLINE goal shows kEnds_Before. Every other criterion shows kCosts_Less_Than.
-            this[3] = mFile.Lang.FENVEVEXDictionary[p.Criteria.Equals(ProjectGoalCriteriaType.DEADLINE) ? "kEnds_Before"
+            this[3] = mFile.Lang.FENVEVEXDictionary[p.Criteria.Equals(ProjectGoalCriteriaType.Deadline) ? "kEnds_Before"
                 : "kCosts_Less_Than"].ToString();
             // A cloned copy of the file's currency format is used.
-            this[4] = p.Criteria.Equals(ProjectGoalCriteriaType.COST) ?
+            this[4] = p.Criteria.Equals(ProjectGoalCriteriaType.Cost) ?
                 p.CostCriteriaValue.ToString("C", (mFile.CurrencyFormat.Clone() as NumberFormatInfo))
                 : new MPPDate(mFile, p.DeadlineCriteriaValue.ToString(), false).ToString(Global.app.AppSettings.DateFormat);
             this[5] = "";
