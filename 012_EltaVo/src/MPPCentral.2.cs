@@ -485,7 +485,7 @@ namespace EltaVo
                         resource.Confirmed = new MPPBool(file, false);
                         resource.Cost = new MPPCost(file, GetDouble(myReader, "RES_COST"));
                         resource.CostPerUse = new MPPCost(file, GetDouble(myReader, "RES_COST_PER_USE"));
-                        resource.CostRateTable = new MPPCostRateTable(file, MPPCostRateTableEnum.Table_A);
+                        resource.CostRateTable = new MPPCostRateTable(file, MPPCostRateTableEnum.TableA);
                         resource.Cost1 = new MPPCost(file, 0m);
                         resource.Cost2 = new MPPCost(file, 0m);
                         resource.Cost3 = new MPPCost(file, 0m);
@@ -1931,7 +1931,7 @@ namespace EltaVo
                                 // Only a material resource uses its own calendar here. Work
                                 // resources and assignments with no resource use the project
                                 // calendar.
-                                if (resource.Type.ResourceType == MPPResourceTypeEnum.Resource_Material)
+                                if (resource.Type.ResourceType == MPPResourceTypeEnum.Material)
                                     calendar = resource.ResourceCalendar;
                                 else calendar = file.GetProjectCalendar();
                             }

@@ -45,7 +45,6 @@ namespace ValdeTra.Mpp
     public enum MPPResourceTypeEnum
     {
         Material = 0,
-        Resource_Material = Material,
         Work = 1,
         Cost = 2,
     }
@@ -74,8 +73,7 @@ namespace ValdeTra.Mpp
 
     public enum MPPTaskModeEnum
     {
-        ManualSchedule,
-        MANUAL = ManualSchedule,
+        MANUAL,
         AutoSchedule,
     }
 

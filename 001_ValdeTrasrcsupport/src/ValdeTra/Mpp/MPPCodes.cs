@@ -4,7 +4,7 @@ namespace ValdeTra.Mpp
 
     public enum MPPBookingTypeEnum { Committed = 0, Proposed = 1 }
 
-    public enum MPPCostRateTableEnum { TableA, TableB, TableC, TableD, TableE, Table_A = TableA }
+    public enum MPPCostRateTableEnum { TableA, TableB, TableC, TableD, TableE }
 
     public enum MPPWorkgroupEnum { Default, None, Email, Web }
 
