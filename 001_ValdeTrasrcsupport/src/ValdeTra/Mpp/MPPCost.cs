@@ -18,9 +18,18 @@ namespace ValdeTra.Mpp
         {
         }
 
+        public MPPCost(MPPFile file, long cost) : this(file, (decimal)cost)
+        {
+        }
+
         public MPPFile ParentFile { get; }
 
         public decimal Cost { get; set; }
+
+        public static MPPCost operator -(MPPCost a, MPPCost b)
+        {
+            return new MPPCost(a.ParentFile, a.Cost - b.Cost);
+        }
 
         public override string ToString()
         {

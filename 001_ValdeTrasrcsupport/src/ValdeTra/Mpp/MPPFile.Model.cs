@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using ValdeTra.Support.Collections;
+using Velvario.EnhancedCalendar.SharedModels.Models;
 
 namespace ValdeTra.Mpp
 {
@@ -64,7 +65,9 @@ namespace ValdeTra.Mpp
         /// </summary>
         public ArrayList Calendars { get; } = new ArrayList();
 
-        public DefaultSettings DefaultSettings => new DefaultSettings(ProjectHeader);
+        public DefaultSettings DefaultSettings => defaultSettings != null && defaultSettings.Header == ProjectHeader ? defaultSettings : (defaultSettings = new DefaultSettings(ProjectHeader));
+
+        private DefaultSettings defaultSettings;
 
         public RiskManagementSettings RiskManagement { get; } = new RiskManagementSettings();
 
@@ -116,6 +119,11 @@ namespace ValdeTra.Mpp
         /// The task this file is inserted at when it is open as a subproject; null otherwise.
         /// </summary>
         public Task ParentTask { get; set; }
+
+        /// <summary>
+        /// The calendar view's settings kept with the project; null until that view first opens.
+        /// </summary>
+        public EnhancedCalendarDefinition EnhancedCalendarDefinition { get; set; }
 
         public ArrayList GetAllTasks()
         {
@@ -171,6 +179,41 @@ namespace ValdeTra.Mpp
             m_allTasks.Insert(index, task);
             UpdateHierarchy();
             return task;
+        }
+
+        /// <summary>
+        /// Removes the task at position index of m_allTasks with its subtasks, their links and
+        /// assignments, and reschedules.
+        /// </summary>
+        internal void DeleteTaskAt(int index)
+        {
+            if (index < 1 || index >= m_allTasks.Count)
+            {
+                throw new ArgumentOutOfRangeException(nameof(index));
+            }
+            int level = ((Task)m_allTasks[index]).OutlineLevel;
+            int end = index + 1;
+            while (end < m_allTasks.Count && ((Task)m_allTasks[end]).OutlineLevel > level)
+            {
+                end++;
+            }
+            var removed = m_allTasks.GetRange(index, end - index).Cast<Task>().ToList();
+            m_allTasks.RemoveRange(index, end - index);
+            foreach (Task task in removed)
+            {
+                task.Predecessors.ForEach(rel => rel.RelTask.Successors.RemoveAll(r => r.RelTask == task));
+                task.Successors.ForEach(rel => rel.RelTask.Predecessors.RemoveAll(r => r.RelTask == task));
+            }
+            m_allAssignments.RemoveAll(a => removed.Contains(a.Task));
+            CalculateProject();
+        }
+
+        /// <summary>
+        /// The task with the given ID (row number), null when there is none.
+        /// </summary>
+        public Task GetTaskById(int id)
+        {
+            return m_allTasks.Cast<Task>().FirstOrDefault(t => t.ID == id);
         }
 
         /// <summary>
@@ -277,7 +320,7 @@ namespace ValdeTra.Mpp
                             }
                             foreach (MPPRelation rel in t.Predecessors)
                             {
-                                DateTime bound = EarliestStart(task, rel);
+                                DateTime bound = EarliestStartAfter(task, rel);
                                 if (bound > start)
                                 {
                                     start = bound;
@@ -354,12 +397,12 @@ namespace ValdeTra.Mpp
                 };
             }
             var started = leaves.Where(t => t.PercentComplete.Percent > 0).ToList();
-            ProjectHeader.ActualStart = started.Count > 0 ? started.Min(t => t.Start.Date) : (DateTime?)null;
-            ProjectHeader.ActualFinish = leaves.Count > 0 && leaves.All(t => t.PercentComplete.Percent >= 100) ? project.Finish.Date : (DateTime?)null;
+            ProjectHeader.ActualStart = started.Count > 0 ? started.Min(t => t.Start.Date) : DateTime.MinValue;
+            ProjectHeader.ActualFinish = leaves.Count > 0 && leaves.All(t => t.PercentComplete.Percent >= 100) ? project.Finish.Date : DateTime.MinValue;
             UpdateOverallocation();
         }
 
-        private DateTime EarliestStart(Task task, MPPRelation rel)
+        private DateTime EarliestStartAfter(Task task, MPPRelation rel)
         {
             Task pred = rel.RelTask;
             switch (rel.Type)
@@ -440,14 +483,14 @@ namespace ValdeTra.Mpp
                 var assignments = m_allAssignments
                     .Where(a => a.Resource == resource && a.Task != null && !a.Task.IsSummary && a.Task.Finish.Date > a.Task.Start.Date).ToList();
                 var changes = assignments
-                    .SelectMany(a => new[] { (a.Task.Start.Date, a.Units), (a.Task.Finish.Date, -a.Units) })
+                    .SelectMany(a => new[] { (a.Task.Start.Date, a.Units.Percent / 100), (a.Task.Finish.Date, -a.Units.Percent / 100) })
                     .OrderBy(c => c.Item1).ThenBy(c => c.Item2);
                 decimal units = 0;
                 var overFrom = new List<DateTime>();
                 foreach (var change in changes)
                 {
                     units += change.Item2;
-                    if (units > resource.MaxUnits)
+                    if (units > resource.MaxUnits.Percent / 100)
                     {
                         overFrom.Add(change.Item1);
                     }

@@ -8,6 +8,14 @@ namespace ValdeTra.Mpp
             Percent = percent;
         }
 
+        public MPPPercent(MPPFile file, double percent) : this(file, (decimal)percent)
+        {
+        }
+
+        public MPPPercent(MPPFile file, int percent) : this(file, (decimal)percent)
+        {
+        }
+
         public MPPFile ParentFile { get; }
 
         public decimal Percent { get; set; }

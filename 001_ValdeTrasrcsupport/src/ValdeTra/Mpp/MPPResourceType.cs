@@ -7,6 +7,10 @@ namespace ValdeTra.Mpp
             ResourceType = resourceType;
         }
 
+        public MPPResourceType(MPPFile file, int resourceType) : this((MPPResourceTypeEnum)resourceType)
+        {
+        }
+
         public MPPResourceTypeEnum ResourceType { get; set; }
     }
 }

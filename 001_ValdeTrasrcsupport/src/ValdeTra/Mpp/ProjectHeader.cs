@@ -5,7 +5,7 @@ namespace ValdeTra.Mpp
     /// <summary>
     /// Project-wide settings: title, dates and the working-time lengths of the project calendar.
     /// </summary>
-    public class ProjectHeader
+    public partial class ProjectHeader
     {
         public string ProjectTab { get; set; } = string.Empty;
 
@@ -14,14 +14,14 @@ namespace ValdeTra.Mpp
         public DateTime FinishDate { get; set; }
 
         /// <summary>
-        /// When work on the project started; null before any task has progress.
+        /// When work on the project started; MinValue before any task has progress.
         /// </summary>
-        public DateTime? ActualStart { get; set; }
+        public DateTime ActualStart { get; set; }
 
         /// <summary>
-        /// When the project was finished; null until every task is complete.
+        /// When the project was finished; MinValue until every task is complete.
         /// </summary>
-        public DateTime? ActualFinish { get; set; }
+        public DateTime ActualFinish { get; set; }
 
         /// <summary>
         /// The date progress is measured at; MinValue means today.

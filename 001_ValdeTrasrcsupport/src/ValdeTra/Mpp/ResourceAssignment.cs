@@ -1,15 +1,15 @@
 namespace ValdeTra.Mpp
 {
     /// <summary>
-    /// A resource working on a task; Units of 1 is full time.
+    /// A resource working on a task; Units of 100 (percent) is full time.
     /// </summary>
-    public class ResourceAssignment
+    public partial class ResourceAssignment
     {
         public ResourceAssignment(Task task, Resource resource, decimal units)
         {
             Task = task;
             Resource = resource;
-            Units = units;
+            Units = new MPPPercent(task?.ParentFile, units * 100);
             Overallocated = new MPPBool(task?.ParentFile, false);
             TPDList = new TimephasedDataList(this);
         }
@@ -18,30 +18,45 @@ namespace ValdeTra.Mpp
 
         public Resource Resource { get; }
 
-        public decimal Units { get; }
+        public MPPPercent Units { get; set; }
 
         public int ResourceID => Resource?.ID ?? -1;
 
         /// <summary>
         /// The highest units the resource works on the task at once.
         /// </summary>
-        public decimal AssignmentPeakUnits => Units;
+        public decimal AssignmentPeakUnits { get => peakUnits ?? Units.Percent / 100; set => peakUnits = value; }
 
-        public MPPDate Start => Task.Start;
+        private decimal? peakUnits;
 
-        public MPPDate Finish => Task.Finish;
+        /// <summary>
+        /// The task's dates unless a load sets the assignment's own.
+        /// </summary>
+        public MPPDate Start { get => start ?? Task.Start; set => start = value; }
+
+        private MPPDate start;
+
+        public MPPDate Finish { get => finish ?? Task.Finish; set => finish = value; }
+
+        private MPPDate finish;
 
         /// <summary>
         /// The task's working hours times the units, for a work resource; nothing for others.
         /// </summary>
-        public MPPDuration Work => new MPPDuration(Task.ParentFile,
-            Resource?.Type.ResourceType == MPPResourceTypeEnum.Work ? Task.ParentFile.Calendar.WorkBetween(Task.Start.Date, Task.Finish.Date) * Units / 60 : 0,
-            TimeUnitsEnum.Hours);
+        public MPPDuration Work { get => work ?? new MPPDuration(Task.ParentFile,
+            Resource?.Type.ResourceType == MPPResourceTypeEnum.Work ? Task.ParentFile.Calendar.WorkBetween(Task.Start.Date, Task.Finish.Date) * Units.Percent / 100 / 60 : 0,
+            TimeUnitsEnum.Hours); set => work = value; }
+
+        private MPPDuration work;
 
         /// <summary>
         /// The work at the standard rate for a work resource, the units at the rate for a material.
         /// </summary>
-        internal decimal Cost
+        public MPPCost Cost { get => cost ?? new MPPCost(Task.ParentFile, CostAmount); set => cost = value; }
+
+        private MPPCost cost;
+
+        private decimal CostAmount
         {
             get
             {
@@ -52,7 +67,7 @@ namespace ValdeTra.Mpp
                 switch (Resource.Type.ResourceType)
                 {
                     case MPPResourceTypeEnum.Work: return Work.Duration * Resource.StandardRate.Cost;
-                    case MPPResourceTypeEnum.Material: return Units * Resource.StandardRate.Cost;
+                    case MPPResourceTypeEnum.Material: return Units.Percent / 100 * Resource.StandardRate.Cost;
                     default: return 0;
                 }
             }

@@ -7,7 +7,7 @@ using ValdeTra.Support.Collections;
 
 namespace ValdeTra.Mpp
 {
-    public class Task
+    public partial class Task
     {
         private static readonly Regex predecessorPattern = new Regex(@"^\s*(\d+)\s*(FS|SS|FF|SF)?\s*([+-].+)?$", RegexOptions.IgnoreCase);
 
@@ -77,7 +77,9 @@ namespace ValdeTra.Mpp
 
         public bool IsSummary => Summary.Bool;
 
-        public string NotesText => Notes;
+        public string NotesText { get => notesTextSet ?? Notes; set => notesTextSet = value; }
+
+        private string notesTextSet;
 
         public bool IsActive => Active.Bool;
 
@@ -86,17 +88,25 @@ namespace ValdeTra.Mpp
         /// </summary>
         public bool HasSplit => false;
 
-        public MPPTaskMode TaskMode { get; } = new MPPTaskMode();
+        public MPPTaskMode TaskMode { get; set; } = new MPPTaskMode();
 
         public MPPDate Deadline { get; set; }
 
-        public MPPDate ActualStart => new MPPDate(ParentFile, PercentComplete.Percent > 0 ? Start.Date : DateTime.MinValue);
+        public MPPDate ActualStart { get => actualStartSet ?? new MPPDate(ParentFile, PercentComplete.Percent > 0 ? Start.Date : DateTime.MinValue); set => actualStartSet = value; }
 
-        public MPPDate ActualFinish => new MPPDate(ParentFile, PercentComplete.Percent >= 100 ? Finish.Date : DateTime.MinValue);
+        private MPPDate actualStartSet;
 
-        public MPPConstraintType ConstraintType => StartNoEarlierThan != DateTime.MinValue ? MPPConstraintType.StartNoEarlierThan : MPPConstraintType.AsSoonAsPossible;
+        public MPPDate ActualFinish { get => actualFinishSet ?? new MPPDate(ParentFile, PercentComplete.Percent >= 100 ? Finish.Date : DateTime.MinValue); set => actualFinishSet = value; }
 
-        public MPPDate ConstraintDate => new MPPDate(ParentFile, StartNoEarlierThan);
+        private MPPDate actualFinishSet;
+
+        public MPPConstraintType ConstraintType { get => constraintType ?? new MPPConstraintType(ParentFile, StartNoEarlierThan != DateTime.MinValue ? (int)ConstraintTypeEnum.StartNoEarlierThan : (int)ConstraintTypeEnum.AsSoonAsPossible); set => constraintType = value; }
+
+        private MPPConstraintType constraintType;
+
+        public MPPDate ConstraintDate { get => constraintDateSet ?? new MPPDate(ParentFile, StartNoEarlierThan); set => constraintDateSet = value; }
+
+        private MPPDate constraintDateSet;
 
         public MPPDate BaselineStart { get; set; }
 
@@ -115,30 +125,46 @@ namespace ValdeTra.Mpp
         /// <summary>
         /// Set when a resource of the task works beyond its maximum units during it.
         /// </summary>
-        public MPPBool Overallocated => new MPPBool(ParentFile, ParentFile.GetAllAssignments().Any(a => a.Task == this && a.Overallocated.Bool));
+        public MPPBool Overallocated { get => overallocatedSet ?? new MPPBool(ParentFile, ParentFile.GetAllAssignments().Any(a => a.Task == this && a.Overallocated.Bool)); set => overallocatedSet = value; }
+
+        private MPPBool overallocatedSet;
 
         private IEnumerable<Task> Children => ParentFile.m_allTasks.Cast<Task>().Where(t => t.ParentTask == this && t != this);
 
         /// <summary>
         /// The work of the assignments; a summary adds up its children's.
         /// </summary>
-        public MPPDuration Work => Hours(IsSummary ? Children.Sum(c => c.Work.Duration) : ResourceAssignments.Cast<ResourceAssignment>().Sum(a => a.Work.Duration));
+        public MPPDuration Work { get => workSet ?? Hours(IsSummary ? Children.Sum(c => c.Work.Duration) : ResourceAssignments.Cast<ResourceAssignment>().Sum(a => a.Work.Duration)); set => workSet = value; }
 
-        public MPPDuration ActualWork => Hours(Work.Duration * PercentComplete.Percent / 100);
+        private MPPDuration workSet;
 
-        public MPPDuration RemainingWork => Hours(Work.Duration - ActualWork.Duration);
+        public MPPDuration ActualWork { get => actualWorkSet ?? Hours(Work.Duration * PercentComplete.Percent / 100); set => actualWorkSet = value; }
 
-        public MPPDuration OvertimeWork => Hours(0);
+        private MPPDuration actualWorkSet;
+
+        public MPPDuration RemainingWork { get => remainingWorkSet ?? Hours(Work.Duration - ActualWork.Duration); set => remainingWorkSet = value; }
+
+        private MPPDuration remainingWorkSet;
+
+        public MPPDuration OvertimeWork { get => overtimeWorkSet ?? Hours(0); set => overtimeWorkSet = value; }
+
+        private MPPDuration overtimeWorkSet;
 
         public MPPDuration WorkVariance => Hours(Work.Duration - BaselineWork.Minutes / 60);
 
-        public MPPPercent PercentWorkComplete => new MPPPercent(ParentFile, Work.Duration == 0 ? 0 : PercentComplete.Percent);
+        public MPPPercent PercentWorkComplete { get => percentWorkCompleteSet ?? new MPPPercent(ParentFile, Work.Duration == 0 ? 0 : PercentComplete.Percent); set => percentWorkCompleteSet = value; }
+
+        private MPPPercent percentWorkCompleteSet;
 
         public MPPDuration ScheduledDuration => Duration;
 
-        public MPPDuration ActualDuration => new MPPDuration(ParentFile, Duration.Duration * PercentComplete.Percent / 100, Duration.Type);
+        public MPPDuration ActualDuration { get => actualDurationSet ?? new MPPDuration(ParentFile, Duration.Duration * PercentComplete.Percent / 100, Duration.Type); set => actualDurationSet = value; }
 
-        public MPPDuration RemainingDuration => new MPPDuration(ParentFile, Duration.Duration - ActualDuration.Duration, Duration.Type);
+        private MPPDuration actualDurationSet;
+
+        public MPPDuration RemainingDuration { get => remainingDurationSet ?? new MPPDuration(ParentFile, Duration.Duration - ActualDuration.Duration, Duration.Type); set => remainingDurationSet = value; }
+
+        private MPPDuration remainingDurationSet;
 
         public MPPDuration DurationVariance => new MPPDuration(ParentFile, (Duration.Minutes - BaselineDuration.Minutes) / MPPDuration.MinutesPer(ParentFile, Duration.Type), Duration.Type);
 
@@ -152,35 +178,63 @@ namespace ValdeTra.Mpp
         /// <summary>
         /// The fixed cost and the cost of the assignments; a summary adds up its children's.
         /// </summary>
-        public MPPCost Cost => new MPPCost(ParentFile, FixedCost.Cost + (IsSummary ? Children.Sum(c => c.Cost.Cost) : ParentFile.GetAllAssignments().Where(a => a.Task == this).Sum(a => a.Cost)));
+        public MPPCost Cost { get => costSet ?? new MPPCost(ParentFile, FixedCost.Cost + (IsSummary ? Children.Sum(c => c.Cost.Cost) : ParentFile.GetAllAssignments().Where(a => a.Task == this).Sum(a => a.Cost.Cost))); set => costSet = value; }
 
-        public MPPCost ActualCost => new MPPCost(ParentFile, Cost.Cost * PercentComplete.Percent / 100);
+        private MPPCost costSet;
 
-        public MPPCost RemainingCost => new MPPCost(ParentFile, Cost.Cost - ActualCost.Cost);
+        public MPPCost ActualCost { get => actualCostSet ?? new MPPCost(ParentFile, Cost.Cost * PercentComplete.Percent / 100); set => actualCostSet = value; }
 
-        public MPPCost OvertimeCost => new MPPCost(ParentFile, 0m);
+        private MPPCost actualCostSet;
+
+        public MPPCost RemainingCost { get => remainingCostSet ?? new MPPCost(ParentFile, Cost.Cost - ActualCost.Cost); set => remainingCostSet = value; }
+
+        private MPPCost remainingCostSet;
+
+        public MPPCost OvertimeCost { get => overtimeCostSet ?? new MPPCost(ParentFile, 0m); set => overtimeCostSet = value; }
+
+        private MPPCost overtimeCostSet;
 
         public MPPCost CostVariance => new MPPCost(ParentFile, Cost.Cost - BaselineCost.Cost);
 
-        public string OutlineCode1 => OutlineCode(1);
+        public string OutlineCode1 { get => outlineCode1Set ?? OutlineCode(1); set => outlineCode1Set = value; }
 
-        public string OutlineCode2 => OutlineCode(2);
+        private string outlineCode1Set;
 
-        public string OutlineCode3 => OutlineCode(3);
+        public string OutlineCode2 { get => outlineCode2Set ?? OutlineCode(2); set => outlineCode2Set = value; }
 
-        public string OutlineCode4 => OutlineCode(4);
+        private string outlineCode2Set;
 
-        public string OutlineCode5 => OutlineCode(5);
+        public string OutlineCode3 { get => outlineCode3Set ?? OutlineCode(3); set => outlineCode3Set = value; }
 
-        public string OutlineCode6 => OutlineCode(6);
+        private string outlineCode3Set;
 
-        public string OutlineCode7 => OutlineCode(7);
+        public string OutlineCode4 { get => outlineCode4Set ?? OutlineCode(4); set => outlineCode4Set = value; }
 
-        public string OutlineCode8 => OutlineCode(8);
+        private string outlineCode4Set;
 
-        public string OutlineCode9 => OutlineCode(9);
+        public string OutlineCode5 { get => outlineCode5Set ?? OutlineCode(5); set => outlineCode5Set = value; }
 
-        public string OutlineCode10 => OutlineCode(10);
+        private string outlineCode5Set;
+
+        public string OutlineCode6 { get => outlineCode6Set ?? OutlineCode(6); set => outlineCode6Set = value; }
+
+        private string outlineCode6Set;
+
+        public string OutlineCode7 { get => outlineCode7Set ?? OutlineCode(7); set => outlineCode7Set = value; }
+
+        private string outlineCode7Set;
+
+        public string OutlineCode8 { get => outlineCode8Set ?? OutlineCode(8); set => outlineCode8Set = value; }
+
+        private string outlineCode8Set;
+
+        public string OutlineCode9 { get => outlineCode9Set ?? OutlineCode(9); set => outlineCode9Set = value; }
+
+        private string outlineCode9Set;
+
+        public string OutlineCode10 { get => outlineCode10Set ?? OutlineCode(10); set => outlineCode10Set = value; }
+
+        private string outlineCode10Set;
 
         /// <summary>
         /// Outline codes 1 to 10 are the custom fields 416, 418 ... 434.
@@ -208,9 +262,9 @@ namespace ValdeTra.Mpp
 
         public MPPStatus Status { get; set; }
 
-        public MPPRelationList Predecessors { get; } = new MPPRelationList();
+        public MPPRelationList Predecessors { get; set; } = new MPPRelationList();
 
-        public MPPRelationList Successors { get; } = new MPPRelationList();
+        public MPPRelationList Successors { get; set; } = new MPPRelationList();
 
         public MPPRelationList UniqueIDPredecessors { get; set; }
 
@@ -260,7 +314,9 @@ namespace ValdeTra.Mpp
         /// <summary>
         /// The outline level in the file, whatever row the task is shown on.
         /// </summary>
-        public int OutlineLevelOriginal => OutlineLevel;
+        public int OutlineLevelOriginal { get => outlineLevelOriginal ?? OutlineLevel; set => outlineLevelOriginal = value; }
+
+        private int? outlineLevelOriginal;
 
         /// <summary>
         /// Values of the custom fields, by field ID.
@@ -318,8 +374,10 @@ namespace ValdeTra.Mpp
 
         /// <summary>
         /// Sets a field from the text typed in its cell. The field IDs are MS Project's: 14 Name,
-        /// 29 Duration, 32 % Complete, 35 Start, 47 Predecessors, 49 Resource Names, 85 Outline Level, 94 Notes.
-        /// guidItem marks the edits that belong together.
+        /// 29 Duration, 32 % Complete, 35 Start, 36 Finish, 47 Predecessors, 49 Resource Names, 85 Outline Level, 94 Notes.
+        /// A new start keeps the duration; a new finish makes the duration the working time from
+        /// the start. guidItem marks the edits that belong together; the project is rescheduled
+        /// after a date change unless skipRecalculation.
         /// </summary>
         public void SetField(int fieldId, string value, bool strictChecking = true, bool allowNull = false, Guid? guidItem = null, bool skipRecalculation = false, bool skipUndo = false)
         {
@@ -338,6 +396,16 @@ namespace ValdeTra.Mpp
                 case 35:
                     DateTime start = DateTime.Parse(value, CultureInfo.CurrentCulture);
                     Start.Date = StartNoEarlierThan = start;
+                    Finish.Date = Duration.Duration == 0 ? start : ParentFile.Calendar.Add(start, Duration.Minutes);
+                    break;
+                case 36:
+                    DateTime finish = DateTime.Parse(value, CultureInfo.CurrentCulture);
+                    if (finish < Start.Date)
+                    {
+                        throw new ArgumentOutOfRangeException(nameof(value));
+                    }
+                    Duration = new MPPDuration(ParentFile, Math.Round(ParentFile.Calendar.WorkBetween(Start.Date, finish) / MPPDuration.MinutesPer(ParentFile, Duration.Type), 2), Duration.Type);
+                    Finish.Date = finish;
                     break;
                 case 47:
                     SetPredecessors(value);
@@ -354,6 +422,10 @@ namespace ValdeTra.Mpp
                     break;
                 default:
                     throw new ArgumentOutOfRangeException(nameof(fieldId));
+            }
+            if (!skipRecalculation && (fieldId == 35 || fieldId == 36))
+            {
+                ParentFile.CalculateProject();
             }
             ParentFile.TaskSetFieldAction?.Invoke(this, fieldId, value);
         }

@@ -5,7 +5,7 @@ namespace ValdeTra.Mpp
     /// <summary>
     /// The work of an assignment spread over its task's working time.
     /// </summary>
-    public class TimephasedDataList
+    public class TimephasedDataList : ValdeTra.Support.Collections.ArrayList
     {
         private readonly ResourceAssignment assignment;
 

@@ -33,6 +33,15 @@ namespace ValdeTra.Mpp
 
         public ScreenTypes ScreenType { get; set; }
 
+        /// <summary>
+        /// The view's bar styles (for the team planner, BarStyleTeamPlanner items).
+        /// </summary>
+        public ArrayList BarStyles { get; set; } = new ArrayList();
+
+        public int MinRowHeight { get; set; } = 17;
+
+        public Timescale Timescale { get; } = new Timescale();
+
         public ViewSort Sort { get; } = new ViewSort();
 
         /// <summary>
@@ -141,6 +150,15 @@ namespace ValdeTra.Mpp
                 result.AddRange(group);
             }
             return result;
+        }
+
+        /// <summary>
+        /// Deletes the task on row index of AllTasks, with its subtasks, from the file and the view.
+        /// </summary>
+        public void DeleteTask(int index)
+        {
+            ParentFile.DeleteTaskAt(ParentFile.m_allTasks.IndexOf(AllTasks[index]));
+            AllTasks.RemoveAll(t => !ParentFile.m_allTasks.Contains(t));
         }
 
         public object GetItemByUid(int uid)

@@ -1,0 +1,90 @@
+namespace ValdeTra.Mpp
+{
+    public enum MPPAccrueAtEnum { Start = 1, End = 2, Prorated = 3 }
+
+    public enum MPPBookingTypeEnum { Committed = 0, Proposed = 1 }
+
+    public enum MPPCostRateTableEnum { TableA, TableB, TableC, TableD, TableE }
+
+    public enum MPPWorkgroupEnum { Default, None, Email, Web }
+
+    public enum MPPTaskTypeEnum { FixedUnits, FixedDuration, FixedWork }
+
+    public enum MPPWorkContourEnum { Flat, BackLoaded, FrontLoaded, DoublePeak, EarlyPeak, LatePeak, Bell, Turtle, Contoured }
+
+    /// <summary>
+    /// Task constraints; the values are the ConstraintType codes of MS Project XML.
+    /// </summary>
+    public enum ConstraintTypeEnum { AsSoonAsPossible, AsLateAsPossible, MustStartOn, MustFinishOn, StartNoEarlierThan, StartNoLaterThan, FinishNoEarlierThan, FinishNoLaterThan }
+
+    public enum MPPEarnedValueMethodEnum { PercentComplete, PhysicalPercentComplete }
+
+    public class MPPAccrueAt
+    {
+        public MPPAccrueAt(MPPFile file, int value) { ParentFile = file; AccrueAt = (MPPAccrueAtEnum)value; }
+        public MPPFile ParentFile { get; }
+        public MPPAccrueAtEnum AccrueAt { get; set; }
+    }
+
+    /// <summary>
+    /// How a task's fixed cost accrues (the MS Project codes, as MPPAccrueAt).
+    /// </summary>
+    public class MPPAccrueType
+    {
+        public MPPAccrueType(int value) { AccrueAt = (MPPAccrueAtEnum)value; }
+        public MPPAccrueAtEnum AccrueAt { get; set; }
+    }
+
+    public class MPPBookingType
+    {
+        public MPPBookingType(MPPFile file, MPPBookingTypeEnum value) { ParentFile = file; BookingType = value; }
+        public MPPBookingType(MPPFile file, int value) : this(file, (MPPBookingTypeEnum)value) { }
+        public MPPFile ParentFile { get; }
+        public MPPBookingTypeEnum BookingType { get; set; }
+    }
+
+    public class MPPCostRateTable
+    {
+        public MPPCostRateTable(MPPFile file, MPPCostRateTableEnum value) { ParentFile = file; Table = value; }
+        public MPPFile ParentFile { get; }
+        public MPPCostRateTableEnum Table { get; set; }
+    }
+
+    public class MPPWorkgroup
+    {
+        public MPPWorkgroup(MPPFile file, MPPWorkgroupEnum value) { ParentFile = file; Workgroup = value; }
+        public MPPFile ParentFile { get; }
+        public MPPWorkgroupEnum Workgroup { get; set; }
+    }
+
+    public class MPPTaskType
+    {
+        public MPPTaskType(MPPFile file, int value) { ParentFile = file; TaskType = (MPPTaskTypeEnum)value; }
+        public MPPFile ParentFile { get; }
+        public MPPTaskTypeEnum TaskType { get; set; }
+    }
+
+    public class MPPWorkContour
+    {
+        public MPPWorkContour(MPPFile file, int value = 0) { ParentFile = file; WorkContour = (MPPWorkContourEnum)value; }
+        public MPPFile ParentFile { get; }
+        public MPPWorkContourEnum WorkContour { get; set; }
+    }
+
+    public class MPPConstraintType
+    {
+        public MPPConstraintType(MPPFile file, int value) { ParentFile = file; Type = (ConstraintTypeEnum)value; }
+        public MPPFile ParentFile { get; }
+        public ConstraintTypeEnum Type { get; set; }
+        public override string ToString() => Type.ToString();
+    }
+
+    public class MPPEarnedValueMethod
+    {
+        public MPPEarnedValueMethod(MPPFile file, MPPEarnedValueMethodEnum value) { ParentFile = file; Method = value; }
+        public MPPEarnedValueMethod(MPPFile file, int value) : this(file, (MPPEarnedValueMethodEnum)value) { }
+        public MPPFile ParentFile { get; }
+        public MPPEarnedValueMethodEnum Method { get; set; }
+    }
+
+}
