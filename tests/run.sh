@@ -6,18 +6,20 @@ cd "$(dirname "$0")/.."
 export MONO_IOMAP=all
 bash stubs/build-native.sh || { echo "0 passed, 1 failed"; exit 1; }
 dotnet build Backend.sln -c Debug -nologo -v q || { echo "0 passed, 1 failed"; exit 1; }
-runner=$(ls ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe)
+runner="$(dotnet nuget locals global-packages -l | sed "s/^global-packages: //")xunit.runner.console/2.9.3/tools/net48/xunit.console.exe"
 cmd=(mono "$runner" tests/bin/Debug/net48/GalraLix.Tests.dll -parallel none -noappdomain -xml tests/bin/results.xml)
 if [ -z "${DISPLAY:-}" ]; then cmd=(xvfb-run -a -s "-screen 0 1280x1024x24" "${cmd[@]}"); fi
+rm -f tests/bin/results.xml
 "${cmd[@]}"
-rc=$?
-python3 - "$rc" <<'PY'
+# The verdict comes from the results file: Mono's WinForms may crash in a finalizer as the runner exits.
+python3 - <<'PY'
 import sys, xml.etree.ElementTree as ET
 try:
     a = ET.parse("tests/bin/results.xml").getroot().find("assembly")
     total, failed = int(a.get("total")), int(a.get("failed")) + int(a.get("errors", 0))
     print(f"{total - failed - int(a.get('skipped'))} passed, {failed} failed")
+    sys.exit(1 if failed or total == 0 else 0)
 except Exception:
     print("0 passed, 1 failed")
+    sys.exit(1)
 PY
-exit $rc
