@@ -808,9 +808,7 @@ namespace EltaVo.PSIProject {
         public partial class ProjectResourceCustomFieldsDataTable : global::System.Data.DataTable, global::System.Collections.IEnumerable {
             
             private global::System.Data.DataColumn columnPROJ_UID;
-            private global::System.Data.DataColumn columnCUSTOM_FIELD_UID;
             private global::System.Data.DataColumn columnRES_UID;
-            private global::System.Data.DataColumn columnMD_PROP_UID;
             private global::System.Data.DataColumn columnMD_PROP_ID;
             private global::System.Data.DataColumn columnDATE_VALUE;
             private global::System.Data.DataColumn columnDUR_VALUE;
@@ -860,9 +858,7 @@ namespace EltaVo.PSIProject {
             [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "17.0.0.0")]
             internal void InitVars() {
                 this.columnPROJ_UID = base.Columns["PROJ_UID"];
-                this.columnCUSTOM_FIELD_UID = base.Columns["CUSTOM_FIELD_UID"];
                 this.columnRES_UID = base.Columns["RES_UID"];
-                this.columnMD_PROP_UID = base.Columns["MD_PROP_UID"];
                 this.columnMD_PROP_ID = base.Columns["MD_PROP_ID"];
                 this.columnDATE_VALUE = base.Columns["DATE_VALUE"];
                 this.columnDUR_VALUE = base.Columns["DUR_VALUE"];
@@ -877,12 +873,8 @@ namespace EltaVo.PSIProject {
             private void InitClass() {
                 this.columnPROJ_UID = new global::System.Data.DataColumn("PROJ_UID", typeof(global::System.Guid), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnPROJ_UID);
-                this.columnCUSTOM_FIELD_UID = new global::System.Data.DataColumn("CUSTOM_FIELD_UID", typeof(global::System.Guid), null, global::System.Data.MappingType.Element);
-                base.Columns.Add(this.columnCUSTOM_FIELD_UID);
                 this.columnRES_UID = new global::System.Data.DataColumn("RES_UID", typeof(global::System.Guid), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnRES_UID);
-                this.columnMD_PROP_UID = new global::System.Data.DataColumn("MD_PROP_UID", typeof(global::System.Guid), null, global::System.Data.MappingType.Element);
-                base.Columns.Add(this.columnMD_PROP_UID);
                 this.columnMD_PROP_ID = new global::System.Data.DataColumn("MD_PROP_ID", typeof(int), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnMD_PROP_ID);
                 this.columnDATE_VALUE = new global::System.Data.DataColumn("DATE_VALUE", typeof(global::System.DateTime), null, global::System.Data.MappingType.Element);
@@ -1502,9 +1494,7 @@ namespace EltaVo.PSIProject {
         public partial class TaskCustomFieldsDataTable : global::System.Data.DataTable, global::System.Collections.IEnumerable {
             
             private global::System.Data.DataColumn columnPROJ_UID;
-            private global::System.Data.DataColumn columnCUSTOM_FIELD_UID;
             private global::System.Data.DataColumn columnTASK_UID;
-            private global::System.Data.DataColumn columnMD_PROP_UID;
             private global::System.Data.DataColumn columnMD_PROP_ID;
             private global::System.Data.DataColumn columnDATE_VALUE;
             private global::System.Data.DataColumn columnDUR_VALUE;
@@ -1554,9 +1544,7 @@ namespace EltaVo.PSIProject {
             [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "17.0.0.0")]
             internal void InitVars() {
                 this.columnPROJ_UID = base.Columns["PROJ_UID"];
-                this.columnCUSTOM_FIELD_UID = base.Columns["CUSTOM_FIELD_UID"];
                 this.columnTASK_UID = base.Columns["TASK_UID"];
-                this.columnMD_PROP_UID = base.Columns["MD_PROP_UID"];
                 this.columnMD_PROP_ID = base.Columns["MD_PROP_ID"];
                 this.columnDATE_VALUE = base.Columns["DATE_VALUE"];
                 this.columnDUR_VALUE = base.Columns["DUR_VALUE"];
@@ -1571,12 +1559,8 @@ namespace EltaVo.PSIProject {
             private void InitClass() {
                 this.columnPROJ_UID = new global::System.Data.DataColumn("PROJ_UID", typeof(global::System.Guid), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnPROJ_UID);
-                this.columnCUSTOM_FIELD_UID = new global::System.Data.DataColumn("CUSTOM_FIELD_UID", typeof(global::System.Guid), null, global::System.Data.MappingType.Element);
-                base.Columns.Add(this.columnCUSTOM_FIELD_UID);
                 this.columnTASK_UID = new global::System.Data.DataColumn("TASK_UID", typeof(global::System.Guid), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnTASK_UID);
-                this.columnMD_PROP_UID = new global::System.Data.DataColumn("MD_PROP_UID", typeof(global::System.Guid), null, global::System.Data.MappingType.Element);
-                base.Columns.Add(this.columnMD_PROP_UID);
                 this.columnMD_PROP_ID = new global::System.Data.DataColumn("MD_PROP_ID", typeof(int), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnMD_PROP_ID);
                 this.columnDATE_VALUE = new global::System.Data.DataColumn("DATE_VALUE", typeof(global::System.DateTime), null, global::System.Data.MappingType.Element);
@@ -2337,15 +2321,9 @@ namespace EltaVo.PSIProject {
         [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "17.0.0.0")]
         public class ProjectResourceRowChangeEvent : global::System.EventArgs {
             
-            private ProjectResourceRow eventRow;
-            
-            private global::System.Data.DataRowAction eventAction;
-            
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "17.0.0.0")]
             public ProjectResourceRowChangeEvent(ProjectResourceRow row, global::System.Data.DataRowAction action) {
-                this.eventRow = row;
-                this.eventAction = action;
             }
         }
     }
