@@ -327,8 +327,7 @@ namespace ProjectServer
             foreach (string path in request.Elements("Load").Select(l => (string)l.Attribute("Path")))
             {
                 var o = new XElement("Object", new XAttribute("Path", path));
-                if (path == "Web") o.Add(new XAttribute("Title", "Project Web Access"));
-                else if (path == "EnterpriseProjectTypes") o.Add(new XElement("Item", new XAttribute("Id", EnterpriseProjectType), new XAttribute("Name", "Enterprise Project")));
+                if (path == "EnterpriseProjectTypes") o.Add(new XElement("Item", new XAttribute("Id", EnterpriseProjectType), new XAttribute("Name", "Enterprise Project")));
                 else if (path == "Projects")
                     foreach (string f in Files())
                         o.Add(new XElement("Item", new XAttribute("Id", Uid(f)), new XAttribute("Name", V(XElement.Load(f), "Name") ?? Path.GetFileNameWithoutExtension(f)),

@@ -9,12 +9,7 @@ using Microsoft.SharePoint.Client;
 
 namespace Microsoft.ProjectServer.Client
 {
-    public enum JobState { Unknown, Success, Failed }
-
-    public class QueueJob : ClientObject
-    {
-        public Guid Id { get; internal set; }
-    }
+    public class QueueJob : ClientObject { }
 
     public class EnterpriseProjectType : ClientObject
     {
@@ -100,12 +95,7 @@ namespace Microsoft.ProjectServer.Client
             return new PublishedProject { Context = Context, Id = parameters.Id, Name = parameters.Name };
         }
 
-        public QueueJob Update()
-        {
-            var job = new QueueJob { Context = Context, Id = Guid.NewGuid() };
-            Context.Actions.Add(new XElement("Update", new XAttribute("Job", job.Id)));
-            return job;
-        }
+        public QueueJob Update() { return new QueueJob { Context = Context }; }
     }
 
     public class ProjectContext : ClientContext
@@ -122,11 +112,7 @@ namespace Microsoft.ProjectServer.Client
             get { return types ?? (types = new ClientObjectCollection<EnterpriseProjectType>(this, "EnterpriseProjectTypes", x => new EnterpriseProjectType { Id = (Guid)x.Attribute("Id"), Name = (string)x.Attribute("Name") })); }
         }
 
-        /// <summary>Sends the pending changes (the queued job) and reports how the job ended.</summary>
-        public JobState WaitForQueue(QueueJob job, int timeoutSeconds)
-        {
-            ExecuteQuery();
-            return JobState.Success;
-        }
+        /// <summary>Sends the pending changes (the queued job).</summary>
+        public void WaitForQueue(QueueJob job, int timeoutSeconds) { ExecuteQuery(); }
     }
 }

@@ -6,7 +6,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Linq.Expressions;
 using System.Net;
 using System.Xml.Linq;
 
@@ -21,9 +20,7 @@ namespace Microsoft.SharePoint.Client
 
     public class Web : ClientObject
     {
-        public string Title { get; private set; }
         internal override string Path { get { return "Web"; } }
-        internal override void Fill(XElement e) { Title = (string)e.Attribute("Title"); }
     }
 
     public class ClientObjectCollection<T> : ClientObject, IEnumerable<T> where T : ClientObject
@@ -40,7 +37,6 @@ namespace Microsoft.SharePoint.Client
         }
 
         internal override string Path { get { return path; } }
-        public int Count { get { return Items.Count; } }
 
         internal override void Fill(XElement e)
         {
@@ -79,7 +75,7 @@ namespace Microsoft.SharePoint.Client
         public WebRequestExecutor WebRequestExecutor { get; private set; }
     }
 
-    public class ClientRuntimeContext : IDisposable
+    public class ClientRuntimeContext
     {
         private readonly List<ClientObject> toLoad = new List<ClientObject>();
         internal readonly List<XElement> Actions = new List<XElement>();
@@ -90,7 +86,7 @@ namespace Microsoft.SharePoint.Client
         public Version ServerVersion { get; private set; }
         public event EventHandler<WebRequestEventArgs> ExecutingWebRequest;
 
-        public void Load<T>(T clientObject, params Expression<Func<T, object>>[] retrievals) where T : ClientObject
+        public void Load<T>(T clientObject) where T : ClientObject
         {
             clientObject.Context = this;
             toLoad.Add(clientObject);
@@ -98,8 +94,7 @@ namespace Microsoft.SharePoint.Client
 
         public IEnumerable<T> LoadQuery<T>(IEnumerable<T> clientObjects) where T : ClientObject
         {
-            if (clientObjects is ClientObjectCollection<T>.Query query) Load(query.Source);
-            else if (clientObjects is ClientObject o) Load(o);
+            Load(((ClientObjectCollection<T>.Query)clientObjects).Source);
             return clientObjects;
         }
 
@@ -125,8 +120,6 @@ namespace Microsoft.SharePoint.Client
             toLoad.Clear();
             Actions.Clear();
         }
-
-        public void Dispose() { }
     }
 
     public class ClientContext : ClientRuntimeContext
