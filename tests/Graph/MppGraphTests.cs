@@ -43,18 +43,14 @@ namespace GalraLix.Tests.Graph
         }
 
         [Fact]
-        public void VersionQuery()
-        {
-            Assert.Equal("1.0.0", Run("{ version }")["version"]);
-        }
-
-        [Fact]
-        public void ProjectQueryGivesDatesWorkCostStatusTasksResourcesCalendarsAndGoals()
+        public void VersionAndProjectQueryGiveDatesWorkCostStatusTasksResourcesCalendarsAndGoals()
         {
             AddGoals();
-            var p = Run(@"{ project { projectName start finish totalWork cost costString isOnBudget tasksCount status
+            var data = Run(@"{ version project { projectName start finish totalWork cost costString isOnBudget tasksCount status
                 tasks { name startDate finishDate workFinishedDate work isLateTask predecessors { id } resourceAssignments { resource { name } } }
-                resourcesCount resources { name email standardRate isOverallocated } calendars { name } goals { goalName late completed } } }")["project"];
+                resourcesCount resources { name email standardRate isOverallocated } calendars { name } goals { goalName late completed } } }");
+            var p = data["project"];
+            Assert.Equal("1.0.0", data["version"]);
 
             Assert.Equal("Graph test", At(p, "projectName"));
             Assert.Equal(new DateTime(2024, 3, 4, 8, 0, 0), Date(At(p, "start")));
