@@ -31,11 +31,8 @@ namespace EltaVo.PSIProject {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class CreateProjectFromTemplateCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         
-        private object[] results;
-        
         internal CreateProjectFromTemplateCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
                 base(exception, cancelled, userState) {
-            this.results = results;
         }
         
     }
@@ -58,11 +55,8 @@ namespace EltaVo.PSIProject {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class ReadProjectCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         
-        private object[] results;
-        
         internal ReadProjectCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
                 base(exception, cancelled, userState) {
-            this.results = results;
         }
         
     }
@@ -77,11 +71,8 @@ namespace EltaVo.PSIProject {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class ReadProjectEntitiesCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         
-        private object[] results;
-        
         internal ReadProjectEntitiesCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
                 base(exception, cancelled, userState) {
-            this.results = results;
         }
         
     }
@@ -104,11 +95,8 @@ namespace EltaVo.PSIProject {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class ReadProjectTeamCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         
-        private object[] results;
-        
         internal ReadProjectTeamCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
                 base(exception, cancelled, userState) {
-            this.results = results;
         }
         
     }
@@ -127,11 +115,8 @@ namespace EltaVo.PSIProject {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class ReadSchedulingContextCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         
-        private object[] results;
-        
         internal ReadSchedulingContextCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
                 base(exception, cancelled, userState) {
-            this.results = results;
         }
         
     }
@@ -146,11 +131,8 @@ namespace EltaVo.PSIProject {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class GetProjectNameFromProjectUidCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         
-        private object[] results;
-        
         internal GetProjectNameFromProjectUidCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
                 base(exception, cancelled, userState) {
-            this.results = results;
         }
         
     }
@@ -165,11 +147,8 @@ namespace EltaVo.PSIProject {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class ReadServerListSeparatorCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         
-        private object[] results;
-        
         internal ReadServerListSeparatorCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
                 base(exception, cancelled, userState) {
-            this.results = results;
         }
         
     }
@@ -184,11 +163,8 @@ namespace EltaVo.PSIProject {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class ReadProjectStatusCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         
-        private object[] results;
-        
         internal ReadProjectStatusCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
                 base(exception, cancelled, userState) {
-            this.results = results;
         }
         
     }
@@ -203,11 +179,8 @@ namespace EltaVo.PSIProject {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class QueuePublishCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         
-        private object[] results;
-        
         internal QueuePublishCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
                 base(exception, cancelled, userState) {
-            this.results = results;
         }
         
     }
@@ -230,11 +203,8 @@ namespace EltaVo.PSIProject {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class CreateOperationsWorkFromWssListCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         
-        private object[] results;
-        
         internal CreateOperationsWorkFromWssListCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
                 base(exception, cancelled, userState) {
-            this.results = results;
         }
         
     }
@@ -253,11 +223,8 @@ namespace EltaVo.PSIProject {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class ReadProjectListCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         
-        private object[] results;
-        
         internal ReadProjectListCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
                 base(exception, cancelled, userState) {
-            this.results = results;
         }
         
     }

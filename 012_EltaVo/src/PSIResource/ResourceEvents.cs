@@ -11,11 +11,8 @@ namespace EltaVo.PSIResource {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class ReadResourcesCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         
-        private object[] results;
-        
         internal ReadResourcesCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
                 base(exception, cancelled, userState) {
-            this.results = results;
         }
         
     }
@@ -30,11 +27,8 @@ namespace EltaVo.PSIResource {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class ReadResourceAvailabilityForGridCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         
-        private object[] results;
-        
         internal ReadResourceAvailabilityForGridCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
                 base(exception, cancelled, userState) {
-            this.results = results;
         }
         
     }
@@ -49,11 +43,8 @@ namespace EltaVo.PSIResource {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class ReadResourceAssignmentsCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         
-        private object[] results;
-        
         internal ReadResourceAssignmentsCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
                 base(exception, cancelled, userState) {
-            this.results = results;
         }
         
     }
@@ -68,11 +59,8 @@ namespace EltaVo.PSIResource {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class GetResourceUidsCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         
-        private object[] results;
-        
         internal GetResourceUidsCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
                 base(exception, cancelled, userState) {
-            this.results = results;
         }
         
     }
@@ -87,11 +75,8 @@ namespace EltaVo.PSIResource {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class CreateResourcesCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         
-        private object[] results;
-        
         internal CreateResourcesCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
                 base(exception, cancelled, userState) {
-            this.results = results;
         }
         
     }
@@ -106,11 +91,8 @@ namespace EltaVo.PSIResource {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class UpdateResourcesCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         
-        private object[] results;
-        
         internal UpdateResourcesCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
                 base(exception, cancelled, userState) {
-            this.results = results;
         }
         
     }
@@ -137,11 +119,8 @@ namespace EltaVo.PSIResource {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class ReadUserListCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         
-        private object[] results;
-        
         internal ReadUserListCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
                 base(exception, cancelled, userState) {
-            this.results = results;
         }
         
     }
@@ -156,11 +135,8 @@ namespace EltaVo.PSIResource {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class GetCurrentUserUidCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         
-        private object[] results;
-        
         internal GetCurrentUserUidCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
                 base(exception, cancelled, userState) {
-            this.results = results;
         }
         
     }
@@ -175,11 +151,8 @@ namespace EltaVo.PSIResource {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class ReadResourceAuthorizationCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         
-        private object[] results;
-        
         internal ReadResourceAuthorizationCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
                 base(exception, cancelled, userState) {
-            this.results = results;
         }
         
     }
@@ -194,11 +167,8 @@ namespace EltaVo.PSIResource {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class ReadResourceCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         
-        private object[] results;
-        
         internal ReadResourceCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
                 base(exception, cancelled, userState) {
-            this.results = results;
         }
         
     }

@@ -9,12 +9,6 @@ namespace EltaVo.PSIResource {
         
         /// <remarks/>
         All,
-        
-        /// <remarks/>
-        Active,
-        
-        /// <remarks/>
-        Inactive,
     }
     
     /// <summary>

@@ -11,11 +11,8 @@ namespace EltaVo.PSIWinProj {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class ValidateProjectWorkspacePathCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         
-        private object[] results;
-        
         internal ValidateProjectWorkspacePathCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
                 base(exception, cancelled, userState) {
-            this.results = results;
         }
         
     }
@@ -34,11 +31,8 @@ namespace EltaVo.PSIWinProj {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class ReadCalendarCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         
-        private object[] results;
-        
         internal ReadCalendarCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
                 base(exception, cancelled, userState) {
-            this.results = results;
         }
         
     }
@@ -77,11 +71,8 @@ namespace EltaVo.PSIWinProj {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class GetCommitmentProjectsCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         
-        private object[] results;
-        
         internal GetCommitmentProjectsCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
                 base(exception, cancelled, userState) {
-            this.results = results;
         }
         
     }
@@ -96,11 +87,8 @@ namespace EltaVo.PSIWinProj {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class ReadDeliverableCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         
-        private object[] results;
-        
         internal ReadDeliverableCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
                 base(exception, cancelled, userState) {
-            this.results = results;
         }
         
     }
@@ -115,11 +103,8 @@ namespace EltaVo.PSIWinProj {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class ReadProjectDeliverableSettingsCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         
-        private object[] results;
-        
         internal ReadProjectDeliverableSettingsCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
                 base(exception, cancelled, userState) {
-            this.results = results;
         }
         
     }
@@ -134,11 +119,8 @@ namespace EltaVo.PSIWinProj {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class ReadAllDeliverablesCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         
-        private object[] results;
-        
         internal ReadAllDeliverablesCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
                 base(exception, cancelled, userState) {
-            this.results = results;
         }
         
     }
@@ -153,11 +135,8 @@ namespace EltaVo.PSIWinProj {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class DeleteWebObjectLinkCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         
-        private object[] results;
-        
         internal DeleteWebObjectLinkCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
                 base(exception, cancelled, userState) {
-            this.results = results;
         }
         
     }
@@ -176,11 +155,8 @@ namespace EltaVo.PSIWinProj {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class UnlinkCommitmentFromProjectCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         
-        private object[] results;
-        
         internal UnlinkCommitmentFromProjectCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
                 base(exception, cancelled, userState) {
-            this.results = results;
         }
         
     }
@@ -195,11 +171,8 @@ namespace EltaVo.PSIWinProj {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class LinkWebObjectToProjectOrTaskCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         
-        private object[] results;
-        
         internal LinkWebObjectToProjectOrTaskCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
                 base(exception, cancelled, userState) {
-            this.results = results;
         }
         
     }
@@ -214,11 +187,8 @@ namespace EltaVo.PSIWinProj {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class LinkCommitmentToProjectOrTaskCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         
-        private object[] results;
-        
         internal LinkCommitmentToProjectOrTaskCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
                 base(exception, cancelled, userState) {
-            this.results = results;
         }
         
     }
@@ -233,11 +203,8 @@ namespace EltaVo.PSIWinProj {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class GetServerTrackingMethodInfoCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         
-        private object[] results;
-        
         internal GetServerTrackingMethodInfoCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
                 base(exception, cancelled, userState) {
-            this.results = results;
         }
         
     }
@@ -252,11 +219,8 @@ namespace EltaVo.PSIWinProj {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class ReadProjectsWSSDataCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         
-        private object[] results;
-        
         internal ReadProjectsWSSDataCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
                 base(exception, cancelled, userState) {
-            this.results = results;
         }
         
     }
@@ -271,11 +235,8 @@ namespace EltaVo.PSIWinProj {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class CheckMasterCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         
-        private object[] results;
-        
         internal CheckMasterCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
                 base(exception, cancelled, userState) {
-            this.results = results;
         }
         
     }
@@ -290,11 +251,8 @@ namespace EltaVo.PSIWinProj {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class QueuePublishCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         
-        private object[] results;
-        
         internal QueuePublishCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
                 base(exception, cancelled, userState) {
-            this.results = results;
         }
         
     }
@@ -309,11 +267,8 @@ namespace EltaVo.PSIWinProj {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class GetTotalUnprocessedJobsInQueueCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         
-        private object[] results;
-        
         internal GetTotalUnprocessedJobsInQueueCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
                 base(exception, cancelled, userState) {
-            this.results = results;
         }
         
     }
@@ -328,11 +283,8 @@ namespace EltaVo.PSIWinProj {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class ListUserAssignableResourcesCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         
-        private object[] results;
-        
         internal ListUserAssignableResourcesCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
                 base(exception, cancelled, userState) {
-            this.results = results;
         }
         
     }
@@ -347,11 +299,8 @@ namespace EltaVo.PSIWinProj {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class GetMatchingResourcesCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         
-        private object[] results;
-        
         internal GetMatchingResourcesCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
                 base(exception, cancelled, userState) {
-            this.results = results;
         }
         
     }
@@ -366,11 +315,8 @@ namespace EltaVo.PSIWinProj {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class GetTeamBuilderEntResourcesAndAvailabilityCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         
-        private object[] results;
-        
         internal GetTeamBuilderEntResourcesAndAvailabilityCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
                 base(exception, cancelled, userState) {
-            this.results = results;
         }
         
     }
@@ -385,11 +331,8 @@ namespace EltaVo.PSIWinProj {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class GetResourceUidsCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         
-        private object[] results;
-        
         internal GetResourceUidsCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
                 base(exception, cancelled, userState) {
-            this.results = results;
         }
         
     }
@@ -404,11 +347,8 @@ namespace EltaVo.PSIWinProj {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class IsMemberOfGroupCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         
-        private object[] results;
-        
         internal IsMemberOfGroupCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
                 base(exception, cancelled, userState) {
-            this.results = results;
         }
         
     }
@@ -435,11 +375,8 @@ namespace EltaVo.PSIWinProj {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class CheckUserGlobalPermissionCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         
-        private object[] results;
-        
         internal CheckUserGlobalPermissionCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
                 base(exception, cancelled, userState) {
-            this.results = results;
         }
         
     }
@@ -454,11 +391,8 @@ namespace EltaVo.PSIWinProj {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class IsGlobalPermissionDeniedOnUserCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         
-        private object[] results;
-        
         internal IsGlobalPermissionDeniedOnUserCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
                 base(exception, cancelled, userState) {
-            this.results = results;
         }
         
     }
@@ -473,11 +407,8 @@ namespace EltaVo.PSIWinProj {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class CheckUserProjectPermissionsCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         
-        private object[] results;
-        
         internal CheckUserProjectPermissionsCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
                 base(exception, cancelled, userState) {
-            this.results = results;
         }
         
     }
@@ -492,11 +423,8 @@ namespace EltaVo.PSIWinProj {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class CheckSubmittedStatusApprovalsCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         
-        private object[] results;
-        
         internal CheckSubmittedStatusApprovalsCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
                 base(exception, cancelled, userState) {
-            this.results = results;
         }
         
     }
@@ -511,11 +439,8 @@ namespace EltaVo.PSIWinProj {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class RequestProgressInformationCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         
-        private object[] results;
-        
         internal RequestProgressInformationCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
                 base(exception, cancelled, userState) {
-            this.results = results;
         }
         
     }
@@ -538,11 +463,8 @@ namespace EltaVo.PSIWinProj {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class GetSupportedDataFormatVersionsCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         
-        private object[] results;
-        
         internal GetSupportedDataFormatVersionsCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
                 base(exception, cancelled, userState) {
-            this.results = results;
         }
         
     }
@@ -557,11 +479,8 @@ namespace EltaVo.PSIWinProj {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class GetQueuedJobStatusCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         
-        private object[] results;
-        
         internal GetQueuedJobStatusCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
                 base(exception, cancelled, userState) {
-            this.results = results;
         }
         
     }
@@ -576,11 +495,8 @@ namespace EltaVo.PSIWinProj {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class GetEGlobalProjectGuidCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         
-        private object[] results;
-        
         internal GetEGlobalProjectGuidCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
                 base(exception, cancelled, userState) {
-            this.results = results;
         }
         
     }
@@ -595,11 +511,8 @@ namespace EltaVo.PSIWinProj {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class GetWinProjInitializationDataCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         
-        private object[] results;
-        
         internal GetWinProjInitializationDataCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
                 base(exception, cancelled, userState) {
-            this.results = results;
         }
         
     }
@@ -614,11 +527,8 @@ namespace EltaVo.PSIWinProj {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class GetProjectLookupTableValuesCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         
-        private object[] results;
-        
         internal GetProjectLookupTableValuesCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
                 base(exception, cancelled, userState) {
-            this.results = results;
         }
         
     }
@@ -633,11 +543,8 @@ namespace EltaVo.PSIWinProj {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class GetProposedJobWaitTimeCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         
-        private object[] results;
-        
         internal GetProposedJobWaitTimeCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
                 base(exception, cancelled, userState) {
-            this.results = results;
         }
         
     }
@@ -652,11 +559,8 @@ namespace EltaVo.PSIWinProj {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class GetAllProjectsCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         
-        private object[] results;
-        
         internal GetAllProjectsCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
                 base(exception, cancelled, userState) {
-            this.results = results;
         }
         
     }
@@ -671,11 +575,8 @@ namespace EltaVo.PSIWinProj {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class PreSaveProjectCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         
-        private object[] results;
-        
         internal PreSaveProjectCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
                 base(exception, cancelled, userState) {
-            this.results = results;
         }
         
     }
@@ -698,11 +599,8 @@ namespace EltaVo.PSIWinProj {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class GetProjectServerSettingsCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         
-        private object[] results;
-        
         internal GetProjectServerSettingsCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
                 base(exception, cancelled, userState) {
-            this.results = results;
         }
         
     }
@@ -717,11 +615,8 @@ namespace EltaVo.PSIWinProj {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class PreReadProjectCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         
-        private object[] results;
-        
         internal PreReadProjectCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
                 base(exception, cancelled, userState) {
-            this.results = results;
         }
         
     }
@@ -740,11 +635,8 @@ namespace EltaVo.PSIWinProj {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class ReadProjectCoreDataCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         
-        private object[] results;
-        
         internal ReadProjectCoreDataCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
                 base(exception, cancelled, userState) {
-            this.results = results;
         }
         
     }
@@ -759,11 +651,8 @@ namespace EltaVo.PSIWinProj {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class ReadProjectNonCoreDataCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         
-        private object[] results;
-        
         internal ReadProjectNonCoreDataCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
                 base(exception, cancelled, userState) {
-            this.results = results;
         }
         
     }
@@ -782,11 +671,8 @@ namespace EltaVo.PSIWinProj {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class ReadEnterpriseResourceAndSRADataCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         
-        private object[] results;
-        
         internal ReadEnterpriseResourceAndSRADataCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
                 base(exception, cancelled, userState) {
-            this.results = results;
         }
         
     }
@@ -801,11 +687,8 @@ namespace EltaVo.PSIWinProj {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class UpdateResourcesCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         
-        private object[] results;
-        
         internal UpdateResourcesCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
                 base(exception, cancelled, userState) {
-            this.results = results;
         }
         
     }
@@ -824,11 +707,8 @@ namespace EltaVo.PSIWinProj {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class GetWinprojURLsCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         
-        private object[] results;
-        
         internal GetWinprojURLsCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
                 base(exception, cancelled, userState) {
-            this.results = results;
         }
         
     }

@@ -19,9 +19,6 @@ namespace EltaVo.PSIWinProj {
         
         /// <remarks/>
         ProjectQueue,
-        
-        /// <remarks/>
-        TimesheetQueue,
     }
     
     /// <remarks/>
