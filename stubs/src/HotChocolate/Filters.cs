@@ -109,8 +109,6 @@ namespace HotChocolate.Data.Filters.Expressions
     /// <summary>Turns a parsed <c>where</c> argument into a predicate and applies it with Queryable.Where.</summary>
     internal sealed class QueryableFilter
     {
-        private sealed class OperationField : IFilterOperationField { }
-
         internal static readonly Dictionary<string, int> Operations = new Dictionary<string, int>
         {
             ["eq"] = DefaultFilterOperations.Equals, ["neq"] = DefaultFilterOperations.NotEquals,
@@ -203,7 +201,7 @@ namespace HotChocolate.Data.Filters.Expressions
             var operation = Operations[name];
             var handler = type == typeof(string) ? _handlers.FirstOrDefault(h => h.OperationId == operation) : null;
             if (handler != null)
-                return handler.HandleOperation(context, new OperationField(), new ValueNode(value), value);
+                return handler.HandleOperation(context, null, null, value);
 
             var member = context.GetInstance();
             switch (operation)

@@ -196,7 +196,7 @@ namespace HotChocolate.Types
             if (type == typeof(string)) return Cached("String", () => new StringGraphType());
             if (type == typeof(bool)) return Cached("Boolean", () => new BooleanGraphType());
             if (type == typeof(int)) return Cached("Int", () => new IntGraphType());
-            if (type == typeof(double) || type == typeof(float)) return Cached("Float", () => new FloatGraphType());
+            if (type == typeof(double)) return Cached("Float", () => new FloatGraphType());
             if (type == typeof(decimal)) return Cached("Decimal", () => new DecimalGraphType());
             if (type == typeof(DateTime)) return Cached("DateTime", () => new DateTimeType());
             if (type == typeof(TimeSpan)) return Cached("TimeSpan", () => new TimeSpanType());
@@ -248,10 +248,7 @@ namespace HotChocolate.Types
             {
                 var list = (IList)Activator.CreateInstance(typeof(List<>).MakeGenericType(element));
                 foreach (var item in items) list.Add(InputValue(item, element));
-                if (!type.IsArray) return list;
-                var array = Array.CreateInstance(element, list.Count);
-                list.CopyTo(array, 0);
-                return array;
+                return list;
             }
             return Convert.ChangeType(value, type, CultureInfo.InvariantCulture);
         }

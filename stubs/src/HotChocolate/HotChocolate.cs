@@ -97,11 +97,7 @@ namespace HotChocolate
 
         public SchemaBuilder AddMutationType<T>() { _mutationType = typeof(T); return this; }
 
-        public ISchema Create()
-        {
-            if (_queryType == null) throw new InvalidOperationException("A schema needs a query type.");
-            return new Schema(new Types.GraphTypeFactory(this).Build(_queryType, _mutationType));
-        }
+        public ISchema Create() => new Schema(new Types.GraphTypeFactory(this).Build(_queryType, _mutationType));
     }
 
     public static class SchemaExtensions
@@ -114,7 +110,7 @@ namespace HotChocolate
         public static DocumentNode SerializeSchema(ISchema schema, bool descriptions = true, bool inlineComments = true)
         {
             var document = GraphQL.SchemaExtensions.ToAST(((Schema)schema).Graph);
-            return new DocumentNode(new Language.Location(document.Location),
+            return new DocumentNode(new Language.Location(),
                 document.Definitions.Select(d => (IDefinitionNode)new DefinitionNode(d, descriptions)).ToList());
         }
     }

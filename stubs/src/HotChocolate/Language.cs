@@ -19,16 +19,9 @@ namespace HotChocolate.Language
     /// <summary>Marks a literal handed to a filter operation handler.</summary>
     public interface IValueNode { }
 
-    internal sealed class ValueNode : IValueNode
-    {
-        internal ValueNode(object value) { Value = value; }
-        internal object Value { get; }
-    }
-
     public sealed class Location
     {
-        internal Location(GraphQLLocation value) { Value = value; }
-        internal GraphQLLocation Value { get; }
+        internal Location() { }
     }
 
     public interface IDefinitionNode
