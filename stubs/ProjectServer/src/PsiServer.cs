@@ -169,7 +169,7 @@ namespace ProjectServer
         private static Guid Uid(string file)
         {
             string guid = (string)XElement.Load(file).Element(Msp + "GUID");
-            return guid != null ? new Guid(guid) : new Guid(MD5.Create().ComputeHash(Encoding.UTF8.GetBytes(Path.GetFileName(file))));
+            return guid != null ? new Guid(guid) : ItemUid(Guid.Empty, "", Path.GetFileName(file));
         }
 
         private static void Set(DataRow row, string column, object value)
