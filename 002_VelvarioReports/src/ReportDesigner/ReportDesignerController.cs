@@ -20,12 +20,9 @@ namespace Velvario.Reports.ReportDesigner
     /// </summary>
     public class ReportDesignerController
     {
-        public static string WebAppProtocol = "https";
-
         #region Properties
 
-        public static string WebAppUrl => $"{WebAppProtocol}://pp365-report-designer";
-        public IApplicationDriver ApplicationDriver => _ApplicationDriver;
+        public static string WebAppUrl => "https://pp365-report-designer";
         public ReportDefinition ReportDefinition { get; set; }
         public ReportData ReportData { get; private set; } = new ReportData();
         public double PageWidth { get; private set; }
