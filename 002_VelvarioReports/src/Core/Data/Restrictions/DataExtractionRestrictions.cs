@@ -37,17 +37,7 @@ namespace Velvario.Reports.src.Core.Data.Restrictions
 		/// </summary>
 		public static bool PassesTableRestrictions(TableVisualElement tableDef, MPPFile projectFile, out string errorMessage)
 		{
-			errorMessage = null;
-			foreach (int field in tableDef.Fields.Fields)
-			{
-				if (!IsKnownField(tableDef.Fields.ItemType, field))
-				{
-					errorMessage = $"Field {field} cannot be shown in a {tableDef.Fields.ItemType.ToString().ToLower()} table.";
-					return false;
-				}
-			}
-
-			return true;
+			return PassesFieldRestrictions(tableDef.Fields, $"a {tableDef.Fields.ItemType.ToString().ToLower()} table", out errorMessage);
 		}
 
 		/// <summary>
@@ -70,11 +60,17 @@ namespace Velvario.Reports.src.Core.Data.Restrictions
 				return false;
 			}
 
-			foreach (int field in chartDef.Fields.Fields)
+			return PassesFieldRestrictions(chartDef.Fields, "a chart", out errorMessage);
+		}
+
+		private static bool PassesFieldRestrictions(FieldsList fields, string shownIn, out string errorMessage)
+		{
+			errorMessage = null;
+			foreach (int field in fields.Fields)
 			{
-				if (!IsKnownField(itemType, field))
+				if (!IsKnownField(fields.ItemType, field))
 				{
-					errorMessage = $"Field {field} cannot be shown in a chart.";
+					errorMessage = $"Field {field} cannot be shown in {shownIn}.";
 					return false;
 				}
 			}
