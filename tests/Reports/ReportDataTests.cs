@@ -6,7 +6,6 @@ using ValdeTra.src.support.ProjectGoals;
 using Velvario.Reports.Core.Data;
 using Velvario.Reports.Presets.Reports;
 using Velvario.Reports.Presets.Tables;
-using Velvario.Reports.ReportDesigner.Models;
 using Velvario.Reports.SharedModels.Models.ReportDefinition;
 using Velvario.Reports.SharedModels.Models.ReportDefinition.Fields;
 using Velvario.Reports.SharedModels.Models.ReportDefinition.Sort;
@@ -146,19 +145,6 @@ namespace GalraLix.Tests.Reports
             Assert.Equal(FieldTypes.Text, table.Fields.ItemType);
             Assert.Equal(table.Width, table.ColumnWidths.Sum());
             Assert.Equal(table.Fields.Fields.Length, table.ColumnWidths.Length);
-        }
-
-        [Fact]
-        public void TheDesignerConfigTakesTheProjectsLanguageUnitLabelsAndCurrency()
-        {
-            project.Options.Edit.TimeUnits_Hours = 2;
-
-            var config = new ReportDesignerConfig(project);
-
-            Assert.Equal("en", config.LanguageShortCode);
-            Assert.Equal("hours", config.LabelFormatWork);
-            Assert.Equal("days", config.LabelFormatDuration);
-            Assert.Equal(new object[] { "€", 0, 1 }, new object[] { config.CurrencySymbol, config.CurrencyDecimals, config.CurrencyPlacement });
         }
     }
 }

@@ -65,11 +65,15 @@ namespace GalraLix.Tests.Reports
             controller.OnOpenReportDesignerScreen();
             Assert.StartsWith("https://pp365-report-designer/ReportDesigner.html", page.NavigatedUrls.Single());
 
+            driver.Project.Options.Edit.TimeUnits_Hours = 2;
             page.Send("ReportDesignerHtmlLoaded");
             var init = page.Commands.Last();
             Assert.Equal("InitializeReportDesignerCommand", init.Name);
             Assert.Equal("Status", ((JObject)init.Args[0])["Title"]);
-            Assert.True((bool)((JObject)init.Args[2])["IsEditable"]);
+            var config = (JObject)init.Args[2];
+            Assert.True((bool)config["IsEditable"]);
+            Assert.Equal(new object[] { "en", "hours", "days", "€", 0, 1 }, new object[] { (string)config["LanguageShortCode"],
+                (string)config["LabelFormatWork"], (string)config["LabelFormatDuration"], (string)config["CurrencySymbol"], (int)config["CurrencyDecimals"], (int)config["CurrencyPlacement"] });
 
             var table = TaskTable();
             controller.InsertTable(table);
