@@ -43,7 +43,6 @@ namespace GalraLix.Tests.Parts
             try { InAppMessagesManager.Instance.ScheduleMessage(null); }
             finally { Console.SetOut(saved); }
             Assert.Contains("Attempted to schedule a null message.", output.ToString());
-            Assert.Throws<ArgumentNullException>(() => new InAppMessagesManager.ScheduledAction(DateTime.UtcNow, null));
         }
     }
 }

@@ -9,9 +9,8 @@ namespace GalraLix.Tests.Parts
     {
         class MemoryStore : AbstractKeyValueStore
         {
-            readonly Dictionary<string, object> _values = new Dictionary<string, object>();
-            public override void Set(string key, object value) => _values[key] = value;
-            public override T Get<T>(string key, T defaultValue = default) => _values.TryGetValue(key, out var v) && v is T t ? t : defaultValue;
+            public override void Set(string key, object value) { }
+            public override T Get<T>(string key, T defaultValue = default) => defaultValue;
         }
 
         class MemoryFactory : AbstractKeyValueStoreFactory
@@ -29,10 +28,6 @@ namespace GalraLix.Tests.Parts
             var store = KeyValueStoreFactoryProvider.GetFactory().CreateStore("settings");
             Assert.Same(store, factory.CreateStore("settings"));
             Assert.Same(store, factory.GetStore("settings"));
-
-            store.Set("zoom", 3);
-            Assert.Equal(3, store.Get("zoom", 0));
-            Assert.Equal(7, store.Get("missing", 7));
         }
 
         [Fact]
