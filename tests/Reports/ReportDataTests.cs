@@ -1,6 +1,5 @@
-using System;
-using System.IO;
 using System.Linq;
+using GalraLix.Tests.Model;
 using ValdeTra.Mpp;
 using ValdeTra.src.support.ProjectGoals;
 using Velvario.Reports.Core.Data;
@@ -14,23 +13,9 @@ using Xunit;
 
 namespace GalraLix.Tests.Reports
 {
-    internal static class Projects
-    {
-        static string Path(string name) => System.IO.Path.Combine(System.IO.Path.GetDirectoryName(typeof(Projects).Assembly.Location), name);
-
-        /// <summary>The report test project, opened as "Launch plan.mpp".</summary>
-        internal static MPPFile Load()
-        {
-            var file = new MPPFile("Launch plan.mpp", 0, new Lang(Path("Languages/English.xml")));
-            using (var stream = File.OpenRead(Path("Reports/Data/report.xml")))
-                file.Reprocess(stream);
-            return file;
-        }
-    }
-
     public class ReportDataTests
     {
-        readonly MPPFile project = Projects.Load();
+        readonly MPPFile project = ModelFiles.Open("Reports/Data/report.xml", "Launch plan.mpp");
 
         static TableVisualElement Table(FieldTypes type, params int[] fields) =>
             new TableVisualElement { Fields = new FieldsList { ItemType = type, Fields = fields }, OutlineLevel = -1 };

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using GalraLix.Tests.Model;
 using Newtonsoft.Json.Linq;
 using TestHost;
 using ValdeTra.Mpp;
@@ -18,7 +19,7 @@ namespace GalraLix.Tests.Reports
         /// <summary>The host's side, as the report designer screen implements it.</summary>
         class Driver : IApplicationDriver
         {
-            public MPPFile Project = Projects.Load();
+            public MPPFile Project = ModelFiles.Open("Reports/Data/report.xml", "Launch plan.mpp");
             public List<string> Calls = new List<string>();
             public bool FieldsPanelVisible;
 
