@@ -3,9 +3,6 @@ using Velvario.WebViewCommunication.WebView;
 
 namespace Velvario.WebViewCommunication.Commands
 {
-    /// <summary>
-    /// Base of the commands sent to a page.
-    /// </summary>
     public abstract class AbstractCommand
     {
         protected readonly CommandCall CommandCall;

@@ -3,9 +3,6 @@ using System.Windows.Forms;
 
 namespace TalvaDor.Unify.List
 {
-	/// <summary>
-	/// One item row of a ListControl.
-	/// </summary>
 	public abstract class AbstractRow : UserControl
 	{
 	}
