@@ -30,14 +30,9 @@ namespace Velvario.WebViewCommunication.Communication
         /// </summary>
         public void RegisterInteropMessageHandler(string commandName, Action<string> handler)
         {
-            if (commandName == null)
-            {
-                throw new ArgumentNullException(nameof(commandName));
-            }
-
             lock (_handlers)
             {
-                _handlers[commandName] = handler ?? throw new ArgumentNullException(nameof(handler));
+                _handlers[commandName] = handler;
             }
         }
 
@@ -45,11 +40,6 @@ namespace Velvario.WebViewCommunication.Communication
         {
             if (onResultReceived != null)
             {
-                if (commandCall.Id == null)
-                {
-                    throw new InvalidOperationException($"{commandCall.Name} has no Id to match a reply.");
-                }
-
                 lock (_pendingResults)
                 {
                     _pendingResults[commandCall.Id] = onResultReceived;
