@@ -121,20 +121,16 @@ namespace Velvario.Reports.ReportDesigner
         public void InsertTable(TableVisualElement table)
         {
             ReportDefinition.Insert(table);
-            var data = TableDataExtractor.ExtractData(GetProjectFile(), table);
-            ReportData.TablesData[table.Guid] = data;
 
-            InsertTableCommand.SetArguments(table, data)
+            InsertTableCommand.SetArguments(table, ExtractData(table))
                 .Call(_WebViewManager);
         }
 
         public void InsertChart(ChartVisualElement chart)
         {
             ReportDefinition.Insert(chart);
-            var data = ChartDataExtractor.ExtractData(GetProjectFile(), chart);
-            ReportData.ChartsData[chart.Guid] = data;
 
-            InsertChartCommand.SetArguments(chart, data)
+            InsertChartCommand.SetArguments(chart, ExtractData(chart))
                 .Call(_WebViewManager);
         }
 
@@ -170,19 +166,14 @@ namespace Velvario.Reports.ReportDesigner
         public void UpdateVisualElement(ReportVisualElement element)
         {
             ReplaceElement(element);
-            MPPFile mpp = GetProjectFile();
 
             switch (element)
             {
                 case TableVisualElement table:
-                    var tableData = TableDataExtractor.ExtractData(mpp, table);
-                    ReportData.TablesData[table.Guid] = tableData;
-                    UpdateVisualElementCommand.SetArguments(table, tableData).Call(_WebViewManager);
+                    UpdateVisualElementCommand.SetArguments(table, ExtractData(table)).Call(_WebViewManager);
                     break;
                 case ChartVisualElement chart:
-                    var chartData = ChartDataExtractor.ExtractData(mpp, chart);
-                    ReportData.ChartsData[chart.Guid] = chartData;
-                    UpdateVisualElementCommand.SetArguments(chart, chartData).Call(_WebViewManager);
+                    UpdateVisualElementCommand.SetArguments(chart, ExtractData(chart)).Call(_WebViewManager);
                     break;
                 default:
                     UpdateVisualElementCommand.SetArguments(element).Call(_WebViewManager);
@@ -318,6 +309,12 @@ namespace Velvario.Reports.ReportDesigner
 
             return mpp;
         }
+
+        private TableDataSet ExtractData(TableVisualElement table) =>
+            ReportData.TablesData[table.Guid] = TableDataExtractor.ExtractData(GetProjectFile(), table);
+
+        private ChartData ExtractData(ChartVisualElement chart) =>
+            ReportData.ChartsData[chart.Guid] = ChartDataExtractor.ExtractData(GetProjectFile(), chart);
 
         private ReportVisualElement GetElement(Guid guid) =>
             ReportDefinition?.Find(guid) ?? throw new ArgumentException($"No visual element {guid} in the report.", nameof(guid));
