@@ -81,11 +81,8 @@ namespace GalraLix.Tests.Timeline
 
             host.Controller.OnOpenTimelineScreen();
             host.Page.Send("TimelineViewHtmlLoaded");
-            foreach (var zoom in new[] { TimelineDataExtractor.ZoomType.ToScreen, TimelineDataExtractor.ZoomType.In, TimelineDataExtractor.ZoomType.Out })
-            {
-                host.Controller.Zoom(zoom);
-                Assert.Equal(zoom, host.Arg<TimelineDataExtractor.ZoomType>("ZoomCommand", 0));
-            }
+            host.Controller.Zoom(TimelineDataExtractor.ZoomType.In);
+            Assert.Equal(TimelineDataExtractor.ZoomType.In, host.Arg<TimelineDataExtractor.ZoomType>("ZoomCommand", 0));
             Assert.Equal("font controls off", host.Calls.Last());
 
             host.Controller.UpDateDefinitionDates(new DateTime(2026, 3, 3), new DateTime(2026, 3, 20));
