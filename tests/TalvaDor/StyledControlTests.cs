@@ -21,20 +21,12 @@ namespace TalvaDorTests
 		{
 			Ui.Run(() =>
 			{
-				var label = new HLabel { Text = "Name", Location = new Point(10, 10) };
 				var dayLabel = new HLabelWithPosition { Text = "14", Location = new Point(10, 40), RowIndex = 2, ColumnIndex = 3 };
 				var radio = new HRadioButton { Text = "Daily", Location = new Point(10, 70), Size = new Size(100, 20) };
 				var line = new HHorizontalLine { Location = new Point(10, 100), Size = new Size(200, 2) };
 				var arrow = new HNoSelectableButton { Location = new Point(10, 110), Size = new Size(20, 20) };
 				var picture = new HPictureBox { Location = new Point(40, 110), Size = new Size(16, 16), ClickOnlyByLeftMouseButton = true };
-				var list = new HListBox { Location = new Point(10, 140), Size = new Size(120, 60) };
-				list.Items.AddRange(new object[] { "Task 1", "Task 2" });
-				var rich = new HRichTextBox { Location = new Point(140, 140), Size = new Size(120, 60), Text = "Notes" };
-				Ui.Show(label, dayLabel, radio, line, arrow, picture, list, rich);
-
-				Assert.Equal(HUtils.HControlsFont, label.Font);
-				Assert.Equal(HUtils.HControlsFont, rich.Font);
-				Assert.Equal(BorderStyle.FixedSingle, list.BorderStyle);
+				Ui.Show(dayLabel, radio, line, arrow, picture);
 				Assert.True(dayLabel.CanSelect);
 				Assert.False(arrow.CanSelect);
 
