@@ -1,12 +1,10 @@
-using System;
-using System.IO;
 using System.Linq;
+using GalraLix.Tests.Model;
 using ValdeTra.Mpp;
 using ValdeTra.src.support.ProjectGoals;
 using Velvario.Reports.Core.Data;
 using Velvario.Reports.Presets.Reports;
 using Velvario.Reports.Presets.Tables;
-using Velvario.Reports.ReportDesigner.Models;
 using Velvario.Reports.SharedModels.Models.ReportDefinition;
 using Velvario.Reports.SharedModels.Models.ReportDefinition.Fields;
 using Velvario.Reports.SharedModels.Models.ReportDefinition.Sort;
@@ -15,23 +13,9 @@ using Xunit;
 
 namespace GalraLix.Tests.Reports
 {
-    internal static class Projects
-    {
-        static string Path(string name) => System.IO.Path.Combine(System.IO.Path.GetDirectoryName(typeof(Projects).Assembly.Location), name);
-
-        /// <summary>The report test project, opened as "Launch plan.mpp".</summary>
-        internal static MPPFile Load()
-        {
-            var file = new MPPFile("Launch plan.mpp", 0, new Lang(Path("Languages/English.xml")));
-            using (var stream = File.OpenRead(Path("Reports/Data/report.xml")))
-                file.Reprocess(stream);
-            return file;
-        }
-    }
-
     public class ReportDataTests
     {
-        readonly MPPFile project = Projects.Load();
+        readonly MPPFile project = ModelFiles.Open("Reports/Data/report.xml", "Launch plan.mpp");
 
         static TableVisualElement Table(FieldTypes type, params int[] fields) =>
             new TableVisualElement { Fields = new FieldsList { ItemType = type, Fields = fields }, OutlineLevel = -1 };
@@ -146,19 +130,6 @@ namespace GalraLix.Tests.Reports
             Assert.Equal(FieldTypes.Text, table.Fields.ItemType);
             Assert.Equal(table.Width, table.ColumnWidths.Sum());
             Assert.Equal(table.Fields.Fields.Length, table.ColumnWidths.Length);
-        }
-
-        [Fact]
-        public void TheDesignerConfigTakesTheProjectsLanguageUnitLabelsAndCurrency()
-        {
-            project.Options.Edit.TimeUnits_Hours = 2;
-
-            var config = new ReportDesignerConfig(project);
-
-            Assert.Equal("en", config.LanguageShortCode);
-            Assert.Equal("hours", config.LabelFormatWork);
-            Assert.Equal("days", config.LabelFormatDuration);
-            Assert.Equal(new object[] { "€", 0, 1 }, new object[] { config.CurrencySymbol, config.CurrencyDecimals, config.CurrencyPlacement });
         }
     }
 }

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using GalraLix.Tests.Model;
 using Newtonsoft.Json.Linq;
 using TestHost;
 using ValdeTra.Mpp;
@@ -18,7 +19,7 @@ namespace GalraLix.Tests.Reports
         /// <summary>The host's side, as the report designer screen implements it.</summary>
         class Driver : IApplicationDriver
         {
-            public MPPFile Project = Projects.Load();
+            public MPPFile Project = ModelFiles.Open("Reports/Data/report.xml", "Launch plan.mpp");
             public List<string> Calls = new List<string>();
             public bool FieldsPanelVisible;
 
@@ -65,11 +66,15 @@ namespace GalraLix.Tests.Reports
             controller.OnOpenReportDesignerScreen();
             Assert.StartsWith("https://pp365-report-designer/ReportDesigner.html", page.NavigatedUrls.Single());
 
+            driver.Project.Options.Edit.TimeUnits_Hours = 2;
             page.Send("ReportDesignerHtmlLoaded");
             var init = page.Commands.Last();
             Assert.Equal("InitializeReportDesignerCommand", init.Name);
             Assert.Equal("Status", ((JObject)init.Args[0])["Title"]);
-            Assert.True((bool)((JObject)init.Args[2])["IsEditable"]);
+            var config = (JObject)init.Args[2];
+            Assert.True((bool)config["IsEditable"]);
+            Assert.Equal(new object[] { "en", "hours", "days", "€", 0, 1 }, new object[] { (string)config["LanguageShortCode"],
+                (string)config["LabelFormatWork"], (string)config["LabelFormatDuration"], (string)config["CurrencySymbol"], (int)config["CurrencyDecimals"], (int)config["CurrencyPlacement"] });
 
             var table = TaskTable();
             controller.InsertTable(table);
