@@ -56,7 +56,7 @@ namespace Microsoft.ProjectServer.Client
     {
         internal static PublishedProject From(ClientRuntimeContext context, XElement e)
         {
-            var p = new PublishedProject { Context = context, Id = (Guid)e.Attribute("Id"), Name = (string)e.Attribute("Name") };
+            var p = new PublishedProject { Id = (Guid)e.Attribute("Id"), Name = (string)e.Attribute("Name") };
             p.LastSavedDate = (DateTime?)e.Attribute("LastSavedDate") ?? DateTime.MinValue;
             p.IsCheckedOut = (bool?)e.Attribute("IsCheckedOut") ?? false;
             string path = "Projects('" + p.Id + "')/";
@@ -92,10 +92,10 @@ namespace Microsoft.ProjectServer.Client
             Context.Actions.Add(new XElement("AddProject", new XAttribute("Id", parameters.Id), new XAttribute("Name", parameters.Name),
                 new XAttribute("Description", parameters.Description ?? ""), new XAttribute("Start", XmlConvert.ToString(parameters.Start, XmlDateTimeSerializationMode.Unspecified)),
                 new XAttribute("EnterpriseProjectTypeId", parameters.EnterpriseProjectTypeId)));
-            return new PublishedProject { Context = Context, Id = parameters.Id, Name = parameters.Name };
+            return new PublishedProject { Id = parameters.Id, Name = parameters.Name };
         }
 
-        public QueueJob Update() { return new QueueJob { Context = Context }; }
+        public QueueJob Update() { return new QueueJob(); }
     }
 
     public class ProjectContext : ClientContext

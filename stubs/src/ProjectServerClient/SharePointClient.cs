@@ -13,7 +13,6 @@ namespace Microsoft.SharePoint.Client
 {
     public class ClientObject
     {
-        internal ClientRuntimeContext Context;
         internal virtual string Path { get { return null; } }
         internal virtual void Fill(XElement e) { }
     }
@@ -25,6 +24,7 @@ namespace Microsoft.SharePoint.Client
 
     public class ClientObjectCollection<T> : ClientObject, IEnumerable<T> where T : ClientObject
     {
+        internal readonly ClientRuntimeContext Context;
         internal readonly List<T> Items = new List<T>();
         private readonly string path;
         private readonly Func<XElement, T> make;
@@ -88,7 +88,6 @@ namespace Microsoft.SharePoint.Client
 
         public void Load<T>(T clientObject) where T : ClientObject
         {
-            clientObject.Context = this;
             toLoad.Add(clientObject);
         }
 
@@ -126,6 +125,6 @@ namespace Microsoft.SharePoint.Client
     {
         private Web web;
         public ClientContext(string webFullUrl) : base(webFullUrl) { }
-        public Web Web { get { return web ?? (web = new Web { Context = this }); } }
+        public Web Web { get { return web ?? (web = new Web()); } }
     }
 }
