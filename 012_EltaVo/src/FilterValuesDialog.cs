@@ -11,17 +11,13 @@ namespace EltaVo
     /// </summary>
     public class FilterValuesDialog : Form
     {
-        private readonly FilterValues values;
-        private readonly TextBox[] boxes;
-
         public FilterValuesDialog(FilterValues fv)
         {
-            values = fv;
             Text = fv.Filter.Name;
             FormBorderStyle = FormBorderStyle.FixedDialog;
             StartPosition = FormStartPosition.CenterParent;
             MaximizeBox = MinimizeBox = false;
-            boxes = new TextBox[fv.Values.Count];
+            var boxes = new TextBox[fv.Values.Count];
             int y = 12;
             for (int i = 0; i < boxes.Length; i++)
             {
@@ -33,7 +29,7 @@ namespace EltaVo
             }
             var ok = new HButton { Text = "OK", DialogResult = DialogResult.OK, Location = new Point(116, y), Size = new Size(75, 23) };
             var cancel = new HButton { Text = "Cancel", DialogResult = DialogResult.Cancel, Location = new Point(197, y), Size = new Size(75, 23) };
-            ok.Click += (s, e) => { for (int i = 0; i < boxes.Length; i++) ((FilterValue)values.Values[i]).Value = boxes[i].Text; };
+            ok.Click += (s, e) => { for (int i = 0; i < boxes.Length; i++) ((FilterValue)fv.Values[i]).Value = boxes[i].Text; };
             Controls.Add(ok);
             Controls.Add(cancel);
             AcceptButton = ok;
