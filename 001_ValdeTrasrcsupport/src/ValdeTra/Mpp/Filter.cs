@@ -13,7 +13,6 @@ namespace ValdeTra.Mpp
         GreaterThan,
         LessThan,
         Contains,
-        IsWithin,
     }
 
     /// <summary>
@@ -60,9 +59,6 @@ namespace ValdeTra.Mpp
 
             public FilterTest Test { get; set; }
 
-            /// <summary>
-            /// One value, or two (from, to) for IsWithin.
-            /// </summary>
             public ArrayList Values { get; set; } = new ArrayList();
 
             internal bool Passes(string text)
@@ -75,8 +71,7 @@ namespace ValdeTra.Mpp
                     case FilterTest.NotEquals: return Compare(text, values[0]) != 0;
                     case FilterTest.GreaterThan: return Compare(text, values[0]) > 0;
                     case FilterTest.LessThan: return Compare(text, values[0]) < 0;
-                    case FilterTest.Contains: return text.IndexOf(values[0], StringComparison.CurrentCultureIgnoreCase) >= 0;
-                    default: return Compare(text, values[0]) >= 0 && Compare(text, values[1]) <= 0;
+                    default: return text.IndexOf(values[0], StringComparison.CurrentCultureIgnoreCase) >= 0;
                 }
             }
         }

@@ -15,10 +15,6 @@ namespace ValdeTra.Mpp
     /// </summary>
     public class MPPPredecessorsException : Exception
     {
-        public MPPPredecessorsException(string message) : base(message)
-        {
-        }
-
         public MPPPredecessorsException(MPPPredecessorExceptionType type) : base(type.ToString())
         {
             Type = type;

@@ -25,8 +25,6 @@ namespace ValdeTra.Mpp
 
         public decimal Work => Duration * 60000m;
 
-        public decimal Hours => Duration;
-
         public override string ToString()
         {
             return Resource != null && !Resource.IsWork() ? Duration.ToString("0.##", CultureInfo.CurrentCulture) + " " + Resource.MaterialLabel : base.ToString();

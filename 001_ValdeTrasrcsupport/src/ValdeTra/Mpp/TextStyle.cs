@@ -1,8 +1,8 @@
 namespace ValdeTra.Mpp
 {
     /// <summary>
-    /// How one kind of text is drawn: font, size, text and background colours (0xBBGGRR),
-    /// alignment and effects.
+    /// How one kind of text is drawn: font, size, text and background colours (0xBBGGRR)
+    /// and effects.
     /// </summary>
     public class TextStyle
     {
@@ -10,12 +10,10 @@ namespace ValdeTra.Mpp
         public float FontSize;
         public int color;
         public int backColor;
-        public int Justification;
         public bool Bold;
         public bool Italic;
         public bool Underline;
         public bool Strike;
-        public bool Subscript;
 
         public TextStyle(string fontName, float fontSize, int color, int backColor, int justification, bool bold, bool italic, bool underline, bool strike, bool subscript)
         {
@@ -23,12 +21,10 @@ namespace ValdeTra.Mpp
             FontSize = fontSize;
             this.color = color;
             this.backColor = backColor;
-            Justification = justification;
             Bold = bold;
             Italic = italic;
             Underline = underline;
             Strike = strike;
-            Subscript = subscript;
         }
     }
 }

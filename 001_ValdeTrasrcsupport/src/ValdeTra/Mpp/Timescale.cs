@@ -5,15 +5,10 @@ namespace ValdeTra.Mpp
     /// </summary>
     public enum TimescaleUnits
     {
-        MINUTES,
         HOURS,
         DAYS,
         WEEKS,
-        THIRDS_OF_MONTHS,
         MONTHS,
-        QUARTERS,
-        HALF_YEARS,
-        YEARS,
     }
 
     public class TimescaleTier
@@ -26,8 +21,6 @@ namespace ValdeTra.Mpp
     /// </summary>
     public class Timescale
     {
-        public TimescaleTier TopTier { get; } = new TimescaleTier { Units = TimescaleUnits.MONTHS };
-
         public TimescaleTier MiddleTier { get; } = new TimescaleTier { Units = TimescaleUnits.WEEKS };
 
         public TimescaleTier BottomTier { get; } = new TimescaleTier { Units = TimescaleUnits.DAYS };
