@@ -11,13 +11,10 @@ namespace ValdeTra.Mpp
         public FilterValues(Filter filter, MPPFile file)
         {
             Filter = filter;
-            ParentFile = file;
             Values = new ArrayList(filter.Rows.Cast<Filter.Row>().SelectMany(r => r.Values.Cast<FilterValue>()).Where(v => !string.IsNullOrEmpty(v.Prompt)));
         }
 
         public Filter Filter { get; }
-
-        public MPPFile ParentFile { get; }
 
         public ArrayList Values { get; }
     }

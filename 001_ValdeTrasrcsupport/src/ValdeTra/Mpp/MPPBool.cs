@@ -4,11 +4,8 @@ namespace ValdeTra.Mpp
     {
         public MPPBool(MPPFile file, bool value)
         {
-            ParentFile = file;
             Bool = value;
         }
-
-        public MPPFile ParentFile { get; }
 
         public bool Bool { get; set; }
 

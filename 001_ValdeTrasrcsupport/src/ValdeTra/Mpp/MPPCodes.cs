@@ -4,9 +4,9 @@ namespace ValdeTra.Mpp
 
     public enum MPPBookingTypeEnum { Committed = 0, Proposed = 1 }
 
-    public enum MPPCostRateTableEnum { TableA, TableB, TableC, TableD, TableE }
+    public enum MPPCostRateTableEnum { TableA }
 
-    public enum MPPWorkgroupEnum { Default, None, Email, Web }
+    public enum MPPWorkgroupEnum { Default, None }
 
     public enum MPPTaskTypeEnum { FixedUnits, FixedDuration, FixedWork }
 
@@ -21,8 +21,7 @@ namespace ValdeTra.Mpp
 
     public class MPPAccrueAt
     {
-        public MPPAccrueAt(MPPFile file, int value) { ParentFile = file; AccrueAt = (MPPAccrueAtEnum)value; }
-        public MPPFile ParentFile { get; }
+        public MPPAccrueAt(MPPFile file, int value) { AccrueAt = (MPPAccrueAtEnum)value; }
         public MPPAccrueAtEnum AccrueAt { get; set; }
     }
 
@@ -37,53 +36,46 @@ namespace ValdeTra.Mpp
 
     public class MPPBookingType
     {
-        public MPPBookingType(MPPFile file, MPPBookingTypeEnum value) { ParentFile = file; BookingType = value; }
+        public MPPBookingType(MPPFile file, MPPBookingTypeEnum value) { BookingType = value; }
         public MPPBookingType(MPPFile file, int value) : this(file, (MPPBookingTypeEnum)value) { }
-        public MPPFile ParentFile { get; }
         public MPPBookingTypeEnum BookingType { get; set; }
     }
 
     public class MPPCostRateTable
     {
-        public MPPCostRateTable(MPPFile file, MPPCostRateTableEnum value) { ParentFile = file; Table = value; }
-        public MPPFile ParentFile { get; }
+        public MPPCostRateTable(MPPFile file, MPPCostRateTableEnum value) { Table = value; }
         public MPPCostRateTableEnum Table { get; set; }
     }
 
     public class MPPWorkgroup
     {
-        public MPPWorkgroup(MPPFile file, MPPWorkgroupEnum value) { ParentFile = file; Workgroup = value; }
-        public MPPFile ParentFile { get; }
+        public MPPWorkgroup(MPPFile file, MPPWorkgroupEnum value) { Workgroup = value; }
         public MPPWorkgroupEnum Workgroup { get; set; }
     }
 
     public class MPPTaskType
     {
-        public MPPTaskType(MPPFile file, int value) { ParentFile = file; TaskType = (MPPTaskTypeEnum)value; }
-        public MPPFile ParentFile { get; }
+        public MPPTaskType(MPPFile file, int value) { TaskType = (MPPTaskTypeEnum)value; }
         public MPPTaskTypeEnum TaskType { get; set; }
     }
 
     public class MPPWorkContour
     {
-        public MPPWorkContour(MPPFile file, int value = 0) { ParentFile = file; WorkContour = (MPPWorkContourEnum)value; }
-        public MPPFile ParentFile { get; }
+        public MPPWorkContour(MPPFile file, int value = 0) { WorkContour = (MPPWorkContourEnum)value; }
         public MPPWorkContourEnum WorkContour { get; set; }
     }
 
     public class MPPConstraintType
     {
-        public MPPConstraintType(MPPFile file, int value) { ParentFile = file; Type = (ConstraintTypeEnum)value; }
-        public MPPFile ParentFile { get; }
+        public MPPConstraintType(MPPFile file, int value) { Type = (ConstraintTypeEnum)value; }
         public ConstraintTypeEnum Type { get; set; }
         public override string ToString() => Type.ToString();
     }
 
     public class MPPEarnedValueMethod
     {
-        public MPPEarnedValueMethod(MPPFile file, MPPEarnedValueMethodEnum value) { ParentFile = file; Method = value; }
+        public MPPEarnedValueMethod(MPPFile file, MPPEarnedValueMethodEnum value) { Method = value; }
         public MPPEarnedValueMethod(MPPFile file, int value) : this(file, (MPPEarnedValueMethodEnum)value) { }
-        public MPPFile ParentFile { get; }
         public MPPEarnedValueMethodEnum Method { get; set; }
     }
 

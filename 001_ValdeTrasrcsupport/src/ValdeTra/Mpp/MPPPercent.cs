@@ -4,7 +4,6 @@ namespace ValdeTra.Mpp
     {
         public MPPPercent(MPPFile file, decimal percent)
         {
-            ParentFile = file;
             Percent = percent;
         }
 
@@ -15,8 +14,6 @@ namespace ValdeTra.Mpp
         public MPPPercent(MPPFile file, int percent) : this(file, (decimal)percent)
         {
         }
-
-        public MPPFile ParentFile { get; }
 
         public decimal Percent { get; set; }
 

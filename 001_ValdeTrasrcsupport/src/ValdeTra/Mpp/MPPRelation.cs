@@ -9,12 +9,9 @@ namespace ValdeTra.Mpp
     {
         public MPPRelation(MPPFile file)
         {
-            ParentFile = file;
             Type = RelationEnum.FinishToStart;
             Duration = new MPPDuration(file, 0, TimeUnitsEnum.Days);
         }
-
-        public MPPFile ParentFile { get; }
 
         public RelationEnum Type { get; set; }
 

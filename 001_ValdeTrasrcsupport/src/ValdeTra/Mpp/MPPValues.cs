@@ -35,15 +35,12 @@ namespace ValdeTra.Mpp
     {
         public MPPNumber(MPPFile file, decimal number)
         {
-            ParentFile = file;
             Number = number;
         }
 
         public MPPNumber(MPPFile file, double number) : this(file, (decimal)number)
         {
         }
-
-        public MPPFile ParentFile { get; }
 
         public decimal Number { get; set; }
 

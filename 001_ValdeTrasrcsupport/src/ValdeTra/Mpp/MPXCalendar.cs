@@ -164,15 +164,12 @@ namespace ValdeTra.Mpp
 
         public MPXCalendar(MPPFile file, MPXCalendar baseCalendar = null)
         {
-            ParentFile = file;
             BaseCalendar = baseCalendar;
         }
 
         internal WorkCalendar Calendar { get; }
 
         public int ID { get; set; }
-
-        public MPPFile ParentFile { get; }
 
         public MPXCalendar BaseCalendar { get; set; }
 
