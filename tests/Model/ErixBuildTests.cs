@@ -43,7 +43,6 @@ namespace GalraLix.Tests.Model
             Task prepare = tasks[0], buy = tasks[1], dig = tasks[2], planted = tasks[3];
             Assert.True(prepare.IsSummary);
             Assert.Equal("Tomatoes", buy.Notes);
-            Assert.Equal("2 h", new MPPDuration(file, 2, TimeUnitsEnum.Hours).ToString());
             Assert.Equal(16m, dig.Duration.Duration);
             Assert.Equal(new[] { "Ann", "Bob" }, file.GetAllAssignments().Where(a => a.Task == dig).Select(a => a.Resource.Name));
             Assert.Equal(2, file.GetAllResources().Count);

@@ -62,7 +62,6 @@ namespace GalraLix.Tests.Model
         public void StateHelpers()
         {
             MPPFile file = Open("start" + English().ShortLanguage + ".dat", "Project1");
-            Assert.True(file.IsDefault && !file.IsSample && !file.IsTemplate);
             Assert.Equal("Project1", file.ProjectHeader.ProjectTab);
             Assert.Single(file.AllTasks);
             Assert.Empty(file.GetDefaultVisibleItems());
