@@ -6,7 +6,7 @@ namespace ValdeTra.src.support.UndoSystem.EditActions.Timeline
 {
     /// <summary>
     /// A timeline edit made in the timeline page, which keeps the edit in its own history under
-    /// UndoStepId. Undoing or redoing it in the project's history raises the event the page is
+    /// its step id. Undoing or redoing it in the project's history raises the event the page is
     /// told through, so both histories move together.
     /// </summary>
     public class UpdateTimelineDefinitionFromWebEditAction : UndoRedoAction
@@ -15,11 +15,8 @@ namespace ValdeTra.src.support.UndoSystem.EditActions.Timeline
 
         public event EventHandler RedoPerformed;
 
-        public long UndoStepId { get; }
-
-        private UpdateTimelineDefinitionFromWebEditAction(long undoStepId)
+        private UpdateTimelineDefinitionFromWebEditAction()
         {
-            UndoStepId = undoStepId;
         }
 
         /// <summary>
@@ -27,7 +24,7 @@ namespace ValdeTra.src.support.UndoSystem.EditActions.Timeline
         /// </summary>
         public static UpdateTimelineDefinitionFromWebEditAction Register(long undoStepId, MPPFile file)
         {
-            var action = new UpdateTimelineDefinitionFromWebEditAction(undoStepId);
+            var action = new UpdateTimelineDefinitionFromWebEditAction();
             file.undoManager.RegisterAction(action, addToUndo: true);
             return action;
         }
