@@ -61,7 +61,7 @@ namespace ValdeTra.Mpp
 
     public class MPPWorkContour
     {
-        public MPPWorkContour(MPPFile file, int value = 0) { WorkContour = (MPPWorkContourEnum)value; }
+        public MPPWorkContour(MPPFile file, int value) { WorkContour = (MPPWorkContourEnum)value; }
         public MPPWorkContourEnum WorkContour { get; set; }
     }
 
