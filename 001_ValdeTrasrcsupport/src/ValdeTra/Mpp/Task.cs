@@ -448,8 +448,8 @@ namespace ValdeTra.Mpp
                 {
                     continue;
                 }
-                Task pred = ParentFile.m_allTasks.Cast<Task>().FirstOrDefault(t => t.ID == int.Parse(m.Groups[1].Value) && t.ID != 0);
-                if (pred == null || pred == this)
+                Task pred = ParentFile.GetTaskById(int.Parse(m.Groups[1].Value));
+                if (pred == null || pred == this || pred.ID == 0)
                 {
                     continue;
                 }
