@@ -25,8 +25,6 @@ namespace ValdeTra.Mpp
 
         public decimal Work => Duration * 60000m;
 
-        public decimal Hours => Duration;
-
         public override string ToString()
         {
             return Resource != null && !Resource.IsWork() ? Duration.ToString("0.##", CultureInfo.CurrentCulture) + " " + Resource.MaterialLabel : base.ToString();
@@ -37,15 +35,12 @@ namespace ValdeTra.Mpp
     {
         public MPPNumber(MPPFile file, decimal number)
         {
-            ParentFile = file;
             Number = number;
         }
 
         public MPPNumber(MPPFile file, double number) : this(file, (decimal)number)
         {
         }
-
-        public MPPFile ParentFile { get; }
 
         public decimal Number { get; set; }
 
