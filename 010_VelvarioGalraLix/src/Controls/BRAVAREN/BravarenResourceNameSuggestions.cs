@@ -1,7 +1,5 @@
-using C1.Win.C1TouchToolKit;
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Controls;
-using DevComponents.DotNetBar.Primitives;
 using Velvario.GalraLix.Properties;
 using Velvario.GalraLix.Sources;
 using Velvario.GalraLix.Sources.Controls.ComboBox;

@@ -1,4 +1,3 @@
-using C1.Win.C1TouchToolKit;
 using TalvaDor;
 
 namespace Velvario.GalraLix.src.Forms.Baseline

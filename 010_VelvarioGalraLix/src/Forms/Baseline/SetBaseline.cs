@@ -1,4 +1,3 @@
-using C1.Win.C1TouchToolKit;
 using Velvario.GalraLix.src.Utils;
 using ValdeTra.Mpp;
 using ValdeTra.src.schedule.MultipleBaselines;

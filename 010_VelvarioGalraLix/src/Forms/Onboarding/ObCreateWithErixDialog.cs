@@ -1,4 +1,3 @@
-using C1.Util.Licensing;
 using Exceptionless.Models.Data;
 using Velvario.GalraLix.Controls.WebView;
 using Velvario.GalraLix.Controls.WebView.EventArguments;

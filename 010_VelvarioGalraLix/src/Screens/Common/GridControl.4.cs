@@ -8,7 +8,6 @@ using System.Linq;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using Velvario.GalraLix.Save.BackgroundSaver;
-using C1.Win.C1TouchToolKit.Controls;
 using CollaborationService.Shared.Models;
 using EltaVo.FloatingPropertyDialog;
 using EltaVo.PropertyDialog.WizardDrawing.Projects.Items;

@@ -1,6 +1,4 @@
-using C1.Win.C1TouchToolKit.Extensions;
 using DevComponents.DotNetBar;
-using DevComponents.DotNetBar.Primitives;
 using Velvario.GalraLix.Controls.WorkSchedule;
 using Velvario.GalraLix.Properties;
 using Velvario.GalraLix.Screens.Common;
