@@ -5,9 +5,6 @@ using HammerAPI.Plans.ProjectPlans;
 using HammerAPI.Plans;
 
 using DevComponents.DotNetBar;
-using Velvario.GalraLix.Utility;
-using Velvario.Screens.TimelineIntegration;
-using Velvario.TeamScheduling;
 using HammerAPI.GenericUtilities;
 using System.Web.UI.WebControls;
 using Microsoft.AppCenter.Crashes;

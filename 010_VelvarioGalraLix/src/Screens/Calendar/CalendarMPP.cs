@@ -2,6 +2,7 @@ using Velvario.GalraLix.Forms;
 using Velvario.GalraLix.Sources.Forms;
 using ValdeTra.Mpp;
 using ValdeTra.Support.Collections;
+using Mpp = ValdeTra.Mpp;
 using System;
 using System.Collections;
 using System.Drawing;
@@ -643,7 +644,7 @@ namespace Velvario.GalraLix.Screens.Calendar
             SolidBrush sb;
             if (Global.app.upperView.View.BarStyles != null && Global.app.upperView.View.BarStyles.Count > 0)
             {
-                sb = new SolidBrush(Velvario.EltaVo.DrawShape.ScreenGantt.GetColor(((Mpp.BarStyleCalendar)Global.app.upperView.View.BarStyles[5]).Color));
+                sb = new SolidBrush(EltaVo.DrawShape.ScreenGantt.GetColor(((Mpp.BarStyleCalendar)Global.app.upperView.View.BarStyles[5]).Color));
             }
             else
             {
@@ -655,7 +656,7 @@ namespace Velvario.GalraLix.Screens.Calendar
                 (Global.app.upperView.View.TextStyles.Length != 0) &&
                 (Global.app.upperView.View.TextStyles[0] != null))
             {
-                sBrush = new SolidBrush(Velvario.EltaVo.DrawShape.ScreenGantt.GetColor(Global.app.upperView.View.TextStyles[0].color));
+                sBrush = new SolidBrush(EltaVo.DrawShape.ScreenGantt.GetColor(Global.app.upperView.View.TextStyles[0].color));
             }
             else
             {

@@ -432,7 +432,7 @@ namespace Velvario.GalraLix.Screens.Calendar
 				}
 				else if(MPPCalendar.SelectedTask.Duration.Type == TimeUnitsEnum.Days)
 				{
-					duration = MPPCalendar.SelectedTask.Duration.Duration;
+					duration = (double)MPPCalendar.SelectedTask.Duration.Duration;
 				}
 				else //if it is still in the default hour format
 				{

@@ -9,7 +9,7 @@ using Velvario.GalraLix.Screens.Common;
 using Velvario.GalraLix.src.Forms.Password;
 using Velvario.GalraLix.src.Screens.Collaborative_Gantt_Chart;
 using ValdeTra.Mpp;
-using ValdeTra.Mpp.Filter;
+using static ValdeTra.Mpp.Filter;
 using ValdeTra.support.CopyPasteCutDelete;
 using ValdeTra.support.SharedMPPFieldTypes;
 using Microsoft.AspNet.SignalR.Client;

@@ -3,7 +3,6 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using Velvario.Views.GraphBase.Interfaces.Interaction;
 
 #endregion Imports
 

@@ -1,6 +1,4 @@
-using Velvario.GalraLix.Sources.Common.Resources;
 using Velvario.GalraLix.Sources.Screens.Common.Forms;
-using Velvario.HResources.Classes.MPP.Api;
 using System;
 using System.Drawing;
 using System.Windows.Forms;

@@ -429,7 +429,7 @@ namespace Velvario.GalraLix.Sources.Screens.Task_Details_Form
 				List<MPPTaskType> taskTypes = new List<MPPTaskType>();
 				foreach (MPPTaskTypeEnum myType in Enum.GetValues(typeof(MPPTaskTypeEnum)))
 				{
-					MPPTaskType myTaskType = new MPPTaskType(View.mFile, myType);
+					MPPTaskType myTaskType = new MPPTaskType(View.mFile, (int)myType);
 					 taskTypes.Add(myTaskType);
 				}
 				cmbTaskType.DataSource = taskTypes;
@@ -440,7 +440,7 @@ namespace Velvario.GalraLix.Sources.Screens.Task_Details_Form
 				foreach (ConstraintTypeEnum myType in Enum.GetValues(typeof(ConstraintTypeEnum)))
 				{
 
-					MPPConstraintType myConstType = new MPPConstraintType(Global.app.mFile, myType);
+					MPPConstraintType myConstType = new MPPConstraintType(Global.app.mFile, (int)myType);
 					constList.Add(myConstType);
 				}
 				cmbConstraint.DataSource = constList;
