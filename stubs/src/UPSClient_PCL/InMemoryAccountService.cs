@@ -1,0 +1,194 @@
+// Stand-in for the maker's account and subscription server, kept in memory: no account exists and
+// nothing is bought until a test's own call registers an account or sets its subscription. The
+// clients of this stand-in (AccountClient, the AI plan client, the cloud drives) ask it instead of
+// the network.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using UPSClient_PCL.Models;
+
+namespace UPSClient_PCL
+{
+    public static class InMemoryAccountService
+    {
+        private class Account
+        {
+            public string Email;
+            public string Token;
+            public SubscriptionResponse Subscription;
+            public List<DivisionInformation> Divisions = new List<DivisionInformation>();
+            public string FirstAction;
+        }
+
+        private static readonly object _lock = new object();
+        private static readonly Dictionary<string, Account> _accounts = new Dictionary<string, Account>(StringComparer.OrdinalIgnoreCase);
+        private static readonly HashSet<string> _signInTokens = new HashSet<string>();
+        private static string _signedInEmail;
+
+        /// <summary>
+        /// Days a new trial lasts, as the server would announce them; null until a test sets it.
+        /// </summary>
+        public static int? TrialDays { get; set; }
+
+        /// <summary>
+        /// Registers an account (test call) and gives the token its sign-in hands to the program.
+        /// </summary>
+        public static string RegisterAccount(string email)
+        {
+            lock (_lock)
+            {
+                var account = new Account { Email = email, Token = Guid.NewGuid().ToString("N") };
+                _accounts[email] = account;
+                return account.Token;
+            }
+        }
+
+        /// <summary>
+        /// Sets the subscription of a registered account (test call); null takes it away.
+        /// </summary>
+        public static void SetSubscription(string email, SubscriptionResponse subscription)
+        {
+            lock (_lock)
+            {
+                Find(email).Subscription = subscription;
+            }
+        }
+
+        /// <summary>
+        /// Forgets every account and session (test call).
+        /// </summary>
+        public static void Reset()
+        {
+            lock (_lock)
+            {
+                _accounts.Clear();
+                _signInTokens.Clear();
+                _signedInEmail = null;
+                TrialDays = null;
+            }
+        }
+
+        /// <summary>
+        /// The account whose session is open, or null.
+        /// </summary>
+        public static string SignedInEmail
+        {
+            get { lock (_lock) return _signedInEmail; }
+        }
+
+        public static bool IsValidToken(string email, string token)
+        {
+            lock (_lock)
+            {
+                return email != null && token != null && _accounts.TryGetValue(email, out var account) && account.Token == token;
+            }
+        }
+
+        internal static SubscriptionResponse OpenSession(string email, string token)
+        {
+            lock (_lock)
+            {
+                if (!IsValidToken(email, token))
+                {
+                    return null;
+                }
+                _signedInEmail = _accounts[email].Email;
+                // An account that has bought nothing is answered with an empty plan.
+                return _accounts[email].Subscription ?? new SubscriptionResponse { Email = _signedInEmail };
+            }
+        }
+
+        internal static void CloseSession(string email)
+        {
+            lock (_lock)
+            {
+                if (string.Equals(_signedInEmail, email, StringComparison.OrdinalIgnoreCase))
+                {
+                    _signedInEmail = null;
+                }
+            }
+        }
+
+        internal static string NewSignInToken(string email, string token)
+        {
+            lock (_lock)
+            {
+                if (!IsValidToken(email, token))
+                {
+                    return null;
+                }
+                var signInToken = Guid.NewGuid().ToString("N");
+                _signInTokens.Add(signInToken);
+                return signInToken;
+            }
+        }
+
+        internal static void SaveFirstAction(string email, string token, string action)
+        {
+            lock (_lock)
+            {
+                if (IsValidToken(email, token) && _accounts[email].FirstAction == null)
+                {
+                    _accounts[email].FirstAction = action;
+                }
+            }
+        }
+
+        internal static SubscriptionResponse.TeamMember[] TeamOf(string email, string token)
+        {
+            lock (_lock)
+            {
+                return IsValidToken(email, token) ? _accounts[email].Subscription?.TeamMembers : null;
+            }
+        }
+
+        internal static List<DivisionInformation> DivisionsOf(string email, string token)
+        {
+            lock (_lock)
+            {
+                return IsValidToken(email, token) ? _accounts[email].Divisions.ToList() : null;
+            }
+        }
+
+        internal static bool RemoveTeamMember(string email, string token, string memberEmail)
+        {
+            lock (_lock)
+            {
+                var subscription = IsValidToken(email, token) ? _accounts[email].Subscription : null;
+                if (subscription?.TeamMembers == null || !subscription.TeamMembers.Any(m => SameEmail(m.Email, memberEmail)))
+                {
+                    return false;
+                }
+                subscription.TeamMembers = subscription.TeamMembers.Where(m => !SameEmail(m.Email, memberEmail)).ToArray();
+                subscription.QtyAssigned = Math.Max(0, subscription.QtyAssigned - 1);
+                return true;
+            }
+        }
+
+        /// <summary>
+        /// True when the address belongs to the team of an account other than the asking one.
+        /// </summary>
+        internal static bool IsInAnotherTeam(string email, string token, string memberEmail)
+        {
+            lock (_lock)
+            {
+                return IsValidToken(email, token) && _accounts.Values.Any(a => !SameEmail(a.Email, email)
+                    && a.Subscription?.TeamMembers != null && a.Subscription.TeamMembers.Any(m => SameEmail(m.Email, memberEmail)));
+            }
+        }
+
+        private static Account Find(string email)
+        {
+            if (email == null || !_accounts.TryGetValue(email, out var account))
+            {
+                throw new InvalidOperationException("No account " + email + " is registered.");
+            }
+            return account;
+        }
+
+        private static bool SameEmail(string a, string b)
+        {
+            return string.Equals(a, b, StringComparison.OrdinalIgnoreCase);
+        }
+    }
+}
