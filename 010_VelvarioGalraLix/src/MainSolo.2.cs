@@ -1,5 +1,4 @@
 using DevComponents.DotNetBar;
-using Exceptionless;
 using EltaVo;
 using EltaVo.Models;
 using Velvario.FENVEVEXCommand_Solo;

@@ -3,7 +3,6 @@ using ValdeTra.Mpp.Painting;
 using ValdeTra.src.DrawingService.ExportCloudStorage;
 using EltaVo;
 using Velvario.Views.Timeline;
-using PdfSharp.Charting;
 using System.Windows.Controls;
 using System;
 using System.Collections.Generic;

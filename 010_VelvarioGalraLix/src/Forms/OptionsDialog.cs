@@ -16,7 +16,6 @@ using Velvario.GalraLix.src.Common;
 using ValdeTra.Support.Collections;
 using ValdeTra.Support.Collections.Generic;
 using Velvario.GalraLix.src.Common.Telemetry;
-using Graph.ControlsExt;
 using EltaVo;
 using Velvario.GalraLix.src.UPS;
 using Velvario.Analytics;

@@ -5,7 +5,7 @@ using ValdeTra.src.support.Tracking;
 using System;
 using System.Linq;
 using System.Windows.Forms;
-using UPSClient_PCL.SubscriptionResponse;
+using static UPSClient_PCL.SubscriptionResponse;
 
 namespace Velvario.GalraLix.src.Forms
 {

@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Drawing.Text;
 using System.Windows.Forms;
-using Clifton.AppReference;
 using DevComponents.DotNetBar;
 using Velvario.GalraLix.Screens.Common;
 using Velvario.GalraLix.Screens.Common.HView;

@@ -1,17 +1,11 @@
 using System;
 
-using HammerAPI.Plans.Resources;
-using HammerAPI.Plans.ProjectPlans;
-using HammerAPI.Plans;
 
 using DevComponents.DotNetBar;
 using Velvario.GalraLix.Utility;
 using Velvario.Screens.TimelineIntegration;
 using Velvario.TeamScheduling;
-using HammerAPI.GenericUtilities;
 using System.Web.UI.WebControls;
-using Microsoft.AppCenter.Crashes;
-using Microsoft.AppCenter.Analytics;
 using System.Security.Policy;
 using System.Windows.Media.Animation;
 using Velvario.EnhancedCalendar;

@@ -7,7 +7,6 @@ using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using ValdeTra.src.support.Tracking;
 using Newtonsoft.Json;
-using UPSClient;
 
 namespace Velvario.GalraLix.src.UPS
 {

@@ -5,7 +5,10 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using PrinoZa;
 using UPSClient_PCL.Models;
+using UPSClient_PCL.src.Models;
+using UPSClient_PCL.src.Models.Subprojects;
 using static UPSClient_PCL.Models.GetTeamMembersInfoResponse;
 
 namespace UPSClient_PCL
@@ -92,6 +95,24 @@ namespace UPSClient_PCL
         public bool IsUserInAnotherTeam(string email, string token, string memberEmail)
         {
             return InMemoryAccountService.IsInAnotherTeam(email, token, memberEmail);
+        }
+
+        /// <summary>
+        /// Whether each Drive365 file changed since the time given; null when signed out.
+        /// </summary>
+        public List<SubprojectsRefresh> GetSubprojectsRefresh(string email, string token, List<string> cloudFileIds, DateTime since)
+        {
+            if (!InMemoryAccountService.IsValidToken(email, token))
+            {
+                return null;
+            }
+            var drive = new Drive365Consumer();
+            return cloudFileIds.Select(id => new SubprojectsRefresh { SubprojectGuid = id, ShouldBeRefreshed = drive.ChangedSince(id, since) }).ToList();
+        }
+
+        public CampaignBannerInfo GetCampaignBanner(string email, string token)
+        {
+            return InMemoryAccountService.IsValidToken(email, token) ? InMemoryAccountService.CampaignBanner : null;
         }
 
         private static Roles ParseRole(string role)

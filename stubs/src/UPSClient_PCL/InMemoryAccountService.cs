@@ -31,6 +31,11 @@ namespace UPSClient_PCL
         public static int? TrialDays { get; set; }
 
         /// <summary>
+        /// The campaign the server shows signed-in users; null until a test sets one.
+        /// </summary>
+        public static UPSClient_PCL.src.Models.CampaignBannerInfo CampaignBanner { get; set; }
+
+        /// <summary>
         /// Registers an account (test call) and gives the token its sign-in hands to the program.
         /// </summary>
         public static string RegisterAccount(string email)
@@ -65,6 +70,7 @@ namespace UPSClient_PCL
                 _signInTokens.Clear();
                 _signedInEmail = null;
                 TrialDays = null;
+                CampaignBanner = null;
             }
         }
 

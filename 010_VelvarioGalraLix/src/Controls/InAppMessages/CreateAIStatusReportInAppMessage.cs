@@ -11,7 +11,6 @@ using UPSClient_PCL.src.Models;
 using UPSClient_PCL.src.Models.Onboarding;
 
 
-using UI;
 using static ValdeTra.src.support.Tracking.Tracking;
 
 namespace Velvario.GalraLix.src.Controls.InAppMessages

@@ -11,7 +11,6 @@ using Velvario.GalraLix.src.Utils;
 using Velvario.InAppMessages.Core;
 using ValdeTra.src.support.Tracking;
 using TalvaDor;
-using UI;
 
 namespace Velvario.GalraLix.src.Controls.InAppMessages
 {

@@ -6,7 +6,6 @@ using DevComponents.DotNetBar;
 
 using ValdeTra.src.util;
 
-using client;
 using Velvario.GalraLix.Properties;
 using Velvario.GalraLix.Utils;
 

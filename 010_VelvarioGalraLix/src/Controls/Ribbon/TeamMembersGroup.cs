@@ -8,7 +8,6 @@ using DevComponents.DotNetBar;
 using ValdeTra.src.util;
 using Velvario.ResourceManagement;
 
-using client;
 using Velvario.GalraLix.Properties;
 using Velvario.GalraLix.Utils;
 

@@ -7,7 +7,6 @@ using DevComponents.DotNetBar;
 
 using ValdeTra.src.util;
 
-using client;
 using Velvario.GalraLix.Utils;
 
 namespace Velvario.GalraLix.src.Controls.Ribbon

@@ -6,7 +6,6 @@ using DevComponents.DotNetBar;
 
 using ValdeTra.src.util;
 
-using client;
 using Velvario.GalraLix.Properties;
 using Velvario.GalraLix.src.Controls.Ribbon.Timeline;
 using Velvario.GalraLix.Utils;

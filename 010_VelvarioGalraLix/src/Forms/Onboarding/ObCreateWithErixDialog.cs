@@ -1,5 +1,4 @@
 using C1.Util.Licensing;
-using Exceptionless.Models.Data;
 using Velvario.GalraLix.Controls.WebView;
 using Velvario.GalraLix.Controls.WebView.EventArguments;
 using Velvario.GalraLix.Properties;
@@ -21,7 +20,6 @@ using System.Windows.Forms;
 using UPSClient_PCL.src;
 using UPSClient_PCL.src.Models.API;
 using UPSClient_PCL.src.Models.Onboarding;
-using UPSClient_PCL.src.Models.UpgradePlan;
 
 namespace Velvario.GalraLix.src.Forms.Onboarding
 {

@@ -9,14 +9,11 @@ using UPSClient_PCL.src;
 using Velvario.GalraLix.Controls.WebView.BrowserWindows;
 using Velvario.GalraLix.Controls.WebView.EventArguments;
 using Velvario.GalraLix.ides;
-using MPPEngine.PCL.LE.LETable;
 using Newtonsoft.Json;
 using System.Drawing;
 using Velvario.GalraLix.Controls.WebView;
-using MPPEngine.PCL.Xml;
 using System.Windows.Forms;
 using EltaVo.src.support.web;
-using Microsoft.AppCenter.Crashes;
 
 namespace Velvario.GalraLix.src.Forms.TimeEntries
 {

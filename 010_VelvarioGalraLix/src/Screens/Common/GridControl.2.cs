@@ -34,7 +34,6 @@ using ValdeTra.src.support.Validators;
 using ValdeTra.Support.Collections;
 using ValdeTra.Support.Validation;
 using TalvaDor;
-using Microsoft.AppCenter.Analytics;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;

@@ -8,7 +8,7 @@ namespace UPSClient_PCL.src.Models.Onboarding
         CreateWithErix,
         CreateProjectWithErix,
         CloseOpenNewProjectDialog,
-        Save,
-        Share,
+        Save_Project,
+        Share_Project,
     }
 }
