@@ -1,5 +1,4 @@
 using Velvario.GalraLix.Forms;
-using Velvario.GalraLix.License;
 using Velvario.GalraLix.src.Forms;
 using Velvario.GalraLix.src.UPS;
 using ValdeTra.src.support.Tracking;
