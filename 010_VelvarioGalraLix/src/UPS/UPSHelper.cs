@@ -120,14 +120,14 @@ namespace Velvario.GalraLix.src.UPS
 
         /// <summary>
         /// Signs in with the email and token the portal gave; when the service refuses them the
-        /// user stays signed out.
+        /// user stays signed out. showDialogs: the refusal message and the enforcement dialog.
         /// </summary>
-        public void SignInAndRefreshSubscription(string email, string token, bool showEnforcementDialog = true)
+        public void SignInAndRefreshSubscription(string email, string token, bool showDialogs = true)
         {
             Email = email;
             Token = token;
             IsSignOut = false;
-            if (!RefreshSubscriptionFromServer(showEnforcementDialog, true, true).RefreshWasSuccessful)
+            if (!RefreshSubscriptionFromServer(showDialogs, true, showDialogs).RefreshWasSuccessful)
             {
                 Email = null;
                 Token = null;
