@@ -1,14 +1,8 @@
 using System;
 
-using HammerAPI.Plans.Resources;
-using HammerAPI.Plans.ProjectPlans;
-using HammerAPI.Plans;
 
 using DevComponents.DotNetBar;
-using HammerAPI.GenericUtilities;
 using System.Web.UI.WebControls;
-using Microsoft.AppCenter.Crashes;
-using Microsoft.AppCenter.Analytics;
 using System.Security.Policy;
 using System.Windows.Media.Animation;
 using Velvario.EnhancedCalendar;

@@ -1,4 +1,3 @@
-using Exceptionless.Models.Data;
 using Velvario.GalraLix.Controls.WebView;
 using Velvario.GalraLix.Controls.WebView.EventArguments;
 using Velvario.GalraLix.Properties;
@@ -20,7 +19,6 @@ using System.Windows.Forms;
 using UPSClient_PCL.src;
 using UPSClient_PCL.src.Models.API;
 using UPSClient_PCL.src.Models.Onboarding;
-using UPSClient_PCL.src.Models.UpgradePlan;
 
 namespace Velvario.GalraLix.src.Forms.Onboarding
 {
