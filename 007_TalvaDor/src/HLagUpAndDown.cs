@@ -15,7 +15,7 @@ namespace TalvaDor
 			m_Validator = new LagValidator(new DurationValidator(file));
 		}
 
-		private class LagValidator : IValidator
+		public class LagValidator : IValidator
 		{
 			private readonly DurationValidator m_DurationValidator;
 

@@ -22,12 +22,12 @@ namespace Velvario.GalraLix.src.Forms
             this.mppFile = mppFile;
             SetLanguage();
 
-            // Any stored value other than SCRUM or KANBAN is shown as None.
-            if (mppFile.AgileMethodology == MPPFile.AgileMethodologies.SCRUM)
+            // Any stored value other than Scrum or Kanban is shown as None.
+            if (mppFile.AgileMethodology == MPPFile.AgileMethodologies.Scrum)
             {
                 scrumRadioBtn.Checked = true;
             }
-            else if (mppFile.AgileMethodology == MPPFile.AgileMethodologies.KANBAN)
+            else if (mppFile.AgileMethodology == MPPFile.AgileMethodologies.Kanban)
             {
                 kanbanRadioBtn.Checked = true;
             }
@@ -58,15 +58,15 @@ namespace Velvario.GalraLix.src.Forms
             DialogResult = DialogResult.OK;
             if (scrumRadioBtn.Checked)
             {
-                mppFile.AgileMethodology = MPPFile.AgileMethodologies.SCRUM;
+                mppFile.AgileMethodology = MPPFile.AgileMethodologies.Scrum;
             }
             else if (kanbanRadioBtn.Checked)
             {
-                mppFile.AgileMethodology = MPPFile.AgileMethodologies.KANBAN;
+                mppFile.AgileMethodology = MPPFile.AgileMethodologies.Kanban;
             }
             else
             {
-                mppFile.AgileMethodology = MPPFile.AgileMethodologies.NONE;
+                mppFile.AgileMethodology = MPPFile.AgileMethodologies.Other;
             }
         }
 

@@ -9,7 +9,7 @@ namespace ValdeTra.Mpp
 {
     public partial class Task
     {
-        private static readonly Regex predecessorPattern = new Regex(@"^\s*(\d+)\s*(FS|SS|FF|SF)?\s*([+-].+)?$", RegexOptions.IgnoreCase);
+        internal static readonly Regex predecessorPattern = new Regex(@"^\s*(\d+)\s*(FS|SS|FF|SF)?\s*([+-].+)?$", RegexOptions.IgnoreCase);
 
         public Task(MPPFile file)
         {

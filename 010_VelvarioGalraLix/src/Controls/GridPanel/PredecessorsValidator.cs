@@ -109,7 +109,7 @@ namespace Velvario.GalraLix.Controls.GridPanel
             try
             {
                 // Only whether parsing throws matters here; the parsed lag is discarded.
-                new LagValidator(Global.app.mFile).GetValidatedUserInput(value);
+                new TalvaDor.HLagUpAndDown.LagValidator(new DurationValidator(Global.app.mFile)).GetValidatedUserInput(value);
             }
             catch
             {

@@ -177,7 +177,7 @@ namespace Velvario.GalraLix.src.Controls.InAppMessages
         {
             //Reset hooks so that it shows again
             Global.app.UpdateAIStatusReportHookAndReload(AIStatusReportHookType.Onboarding, AIStatusReportHookStatus.RemindLater);
-            Tracking.Track_AiStatusReportAction(STATUS_REPORT_ON_BOARDING_POPUP_IS_CLOSED);
+            Tracking.Track_AiStatusReportAction(AiStatusReportActions.STATUS_REPORT_ON_BOARDING_POPUP_IS_CLOSED);
         }
     }
 }

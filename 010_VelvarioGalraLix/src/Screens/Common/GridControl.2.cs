@@ -30,7 +30,7 @@ using Velvario.GalraLix.Sources.Forms.LowResolution;
 using Velvario.GalraLix.Sources.Forms.Reports;
 using Velvario.GalraLix.UICommon;
 using ValdeTra.Mpp;
-using ValdeTra.src.support.Validators;
+using ValdeTra.support.Validators;
 using ValdeTra.Support.Collections;
 using ValdeTra.Support.Validation;
 using TalvaDor;

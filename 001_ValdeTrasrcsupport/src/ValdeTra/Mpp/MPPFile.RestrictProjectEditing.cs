@@ -1,0 +1,9 @@
+using ValdeTra.support.RestrictProjectEditing;
+
+namespace ValdeTra.Mpp
+{
+    public partial class MPPFile
+    {
+        public RestrictionManager RestrictionManager { get; } = new RestrictionManager();
+    }
+}
