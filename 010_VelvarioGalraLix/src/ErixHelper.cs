@@ -506,7 +506,7 @@ namespace Velvario.GalraLix
                         {{
                             action: 'SetCurrentPlatform',
                             data: {{
-                                CurrentPlatform: {JsonConvert.SerializeObject(PlatformType.WINDOWS.ToString())}
+                                CurrentPlatform: {JsonConvert.SerializeObject(PlatformType.Windows.ToString())}
                             }}
                         }}, '*');
                     ";
@@ -550,7 +550,7 @@ namespace Velvario.GalraLix
             {
                 AppName = $"{Global.ProductName} ({appEdition})",
                 AppVersion = Global.ProductVersion,
-                AppPlatform = PlatformType.WINDOWS.ToString()
+                AppPlatform = PlatformType.Windows.ToString()
             };
         }
 
@@ -654,7 +654,7 @@ namespace Velvario.GalraLix
                         }
 
                         Global.app.HideErixView();
-                        Global.app.FileNew(MPPPCL.Mpp.MPPFile.AgileMethodologies.simpleTask);
+                        Global.app.FileNew(ValdeTra.Mpp.MPPFile.AgileMethodologies.simpleTask);
                     }));
                     return new { success = false, notifyErixBrowserAction = true };
                 }

@@ -4,7 +4,7 @@ using System.Windows.Forms;
 using Velvario.GalraLix.Forms;
 using Velvario.GalraLix.Screens;
 using ValdeTra.Mpp;
-using ValdeTra.util;
+using ValdeTra.src.util;
 using System.IO;
 using Velvario.GalraLix.Utils;
 
@@ -311,7 +311,7 @@ namespace Velvario.GalraLix
                 summary.Project = summary.Name;
                 summary.Recurring = new MPPBool(newFile, false);
                 summary.IsSubproject = false;
-                summary.Type.TaskType = MPPTaskTypeEnum.FixDurNoUnitsDur;
+                summary.Type.TaskType = MPPTaskTypeEnum.FixedDuration;
                 summary.Baseline1Cost = new MPPCost(newFile, 0);
                 summary.Baseline2Cost = new MPPCost(newFile, 0);
                 summary.Baseline3Cost = new MPPCost(newFile, 0);

@@ -19,19 +19,19 @@ namespace Velvario.GalraLix
 		/// by upper screen type or item type and lower item type. Returns null when no pairing
 		/// matches.
 		/// </summary>
-		private MPPPCL.Support.Collections.ArrayList CreateItemsListForLowerView()
+		private ValdeTra.Support.Collections.ArrayList CreateItemsListForLowerView()
 		{
-			MPPPCL.Support.Collections.ArrayList lowerItems = this.upperView.GetSelectedItems();
-			MPPPCL.Support.Collections.ArrayList result = null;
+			ValdeTra.Support.Collections.ArrayList lowerItems = this.upperView.GetSelectedItems();
+			ValdeTra.Support.Collections.ArrayList result = null;
 
 			// Rows made by a group style are dropped before mapping, so group header rows never
 			// reach the lower pane.
 			lowerItems = this.RemoveGroupSpecificItems(lowerItems);
 
-			if (this.upperView.View.ScreenType == ScreenTypes.ResourceManagementTablesUtilization && this.lowerView.View.ItemsType == ClassType.Resource)
+			if (this.upperView.View.ScreenType == ScreenTypes.ResourceUsage && this.lowerView.View.ItemsType == ClassType.Resource)
 			{
 				lowerItems = ((Velvario.GalraLix.Screens.Resource_Usage.SResourceUsage)this.upperView).GetSelectedResources();
-				result = new MPPPCL.Support.Collections.ArrayList();
+				result = new ValdeTra.Support.Collections.ArrayList();
 				foreach (object item in lowerItems)
 				{
 					if (!(item is Resource))
@@ -42,9 +42,9 @@ namespace Velvario.GalraLix
 				result.Sort(new LowerViewComparer(this.lowerView.View.AllItems));
 				return result;
 			}
-			else if (this.upperView.View.ScreenType == ScreenTypes.ResourceManagementTablesUtilization && this.lowerView.View.ItemsType == ClassType.Task)
+			else if (this.upperView.View.ScreenType == ScreenTypes.ResourceUsage && this.lowerView.View.ItemsType == ClassType.Task)
 			{
-				result = new MPPPCL.Support.Collections.ArrayList();
+				result = new ValdeTra.Support.Collections.ArrayList();
 				foreach (object item in lowerItems)
 				{
 					if (item is Resource)
@@ -89,7 +89,7 @@ namespace Velvario.GalraLix
 			else if (this.upperView.View.ScreenType == ScreenTypes.ResourceManagementTablesWorksheet && this.lowerView.View.ItemsType == ClassType.Task)
 			{
 				lowerItems = ((Velvario.GalraLix.Screens.Task_Usage.STaskUsage)this.upperView).GetSelectedTasks();
-				result = new MPPPCL.Support.Collections.ArrayList();
+				result = new ValdeTra.Support.Collections.ArrayList();
 				// GetSelectedTasks replaces the list filtered above, so group rows must be removed
 				// again here.
 				lowerItems = RemoveGroupSpecificItems(lowerItems);
@@ -105,7 +105,7 @@ namespace Velvario.GalraLix
 			}
 			else if (this.upperView.View.ScreenType == ScreenTypes.ResourceManagementTablesWorksheet && this.lowerView.View.ItemsType == ClassType.Resource)
 			{
-				result = new MPPPCL.Support.Collections.ArrayList();
+				result = new ValdeTra.Support.Collections.ArrayList();
 				foreach (object item in lowerItems)
 				{
 					if (item is Task)
@@ -137,7 +137,7 @@ namespace Velvario.GalraLix
 			}
 			else if (this.upperView.View.ItemsType == ClassType.Task && this.lowerView.View.ItemsType == ClassType.Resource)
 			{
-				result = new MPPPCL.Support.Collections.ArrayList();
+				result = new ValdeTra.Support.Collections.ArrayList();
 				foreach (object item in lowerItems)
 				{
 					if (!(item is Task))
@@ -149,7 +149,7 @@ namespace Velvario.GalraLix
 			}
 			else if (this.upperView.View.ItemsType == ClassType.Resource && this.lowerView.View.ItemsType == ClassType.Task)
 			{
-				result = new MPPPCL.Support.Collections.ArrayList();
+				result = new ValdeTra.Support.Collections.ArrayList();
 				foreach (object item in lowerItems)
 				{
 					if (!(item is Resource))
@@ -162,9 +162,9 @@ namespace Velvario.GalraLix
 			return result;
 		}
 
-		private MPPPCL.Support.Collections.ArrayList RemoveGroupSpecificItems(MPPPCL.Support.Collections.ArrayList list)
+		private ValdeTra.Support.Collections.ArrayList RemoveGroupSpecificItems(ValdeTra.Support.Collections.ArrayList list)
 		{
-			MPPPCL.Support.Collections.ArrayList result = new MPPPCL.Support.Collections.ArrayList();
+			ValdeTra.Support.Collections.ArrayList result = new ValdeTra.Support.Collections.ArrayList();
 			if (list != null)
 			{
 				foreach (object item in list)
@@ -186,7 +186,7 @@ namespace Velvario.GalraLix
 		/// <summary>
 		/// Adds each assigned task once, keeping any items already in the list.
 		/// </summary>
-		private void AddAllAssignedTasks(Resource res, MPPPCL.Support.Collections.ArrayList list)
+		private void AddAllAssignedTasks(Resource res, ValdeTra.Support.Collections.ArrayList list)
 		{
 			res = Util.GetResource(res);
 			if (res.ResourceAssignments != null && res.ResourceAssignments.Count > 0)
@@ -198,7 +198,7 @@ namespace Velvario.GalraLix
 				}
 			}
 		}
-		private void AddAllAssignedResources(Task mTask, MPPPCL.Support.Collections.ArrayList list)
+		private void AddAllAssignedResources(Task mTask, ValdeTra.Support.Collections.ArrayList list)
 		{
 			if (mTask.ResourceAssignments != null && mTask.ResourceAssignments.Count > 0)
 			{
@@ -219,7 +219,7 @@ namespace Velvario.GalraLix
 		{
 			private List<string> order;
 
-			public LowerViewComparer(MPPPCL.Support.Collections.ArrayList order)
+			public LowerViewComparer(ValdeTra.Support.Collections.ArrayList order)
 			{
 				this.order = new List<string>();
 				foreach (object item in order)
@@ -331,7 +331,7 @@ namespace Velvario.GalraLix
 		{
 			// Registered before the filter changes, as in SwitchToTable. The undo callback
 			// re-enters this method with the name and highlight flag it is given.
-			mFile.undoManager.RegisterAction(MPPPCL.Mpp.UndoRedo.ActionType.ApplyFilter, new Action<string, bool>((filterName, filterHighlight) => SwitchToFilter(filterName, filterHighlight)), ClassType.None);
+			mFile.undoManager.RegisterAction(ValdeTra.Mpp.UndoRedo.ActionType.ApplyFilter, new Action<string, bool>((filterName, filterHighlight) => SwitchToFilter(filterName, filterHighlight)), ClassType.None);
 			foreach (Filter mFilter in mFile.Filters)
 			{
 				// Names can repeat across task and resource filters, so the type must match the
@@ -395,7 +395,7 @@ namespace Velvario.GalraLix
 						{
 							if (!string.IsNullOrEmpty(mFilter.EnglishName))
 							{
-								MPPPCL.src.support.Tracking.Tracking.Track_SwitchFilter(mFilter.EnglishName, (mFilter.Type == MPPPCL.Mpp.ClassType.Resource));
+								ValdeTra.src.support.Tracking.Tracking.Track_SwitchFilter(mFilter.EnglishName, (mFilter.Type == ValdeTra.Mpp.ClassType.Resource));
 							}
 						}
 
@@ -485,7 +485,7 @@ namespace Velvario.GalraLix
 					}
 					// Grouping by assignments is only allowed on usage screens. Elsewhere a
 					// warning is shown and the group is not applied.
-					if (mGroup.GroupAssignments && activeView.View.ScreenType != ScreenTypes.ResourceManagementTablesUtilization && activeView.View.ScreenType != ScreenTypes.ResourceManagementTablesWorksheet)
+					if (mGroup.GroupAssignments && activeView.View.ScreenType != ScreenTypes.ResourceUsage && activeView.View.ScreenType != ScreenTypes.ResourceManagementTablesWorksheet)
 					{
 						TalvaDor.HMessageBox.Show(this, msgGroup, Global.ProductName, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Warning);
 						break;
@@ -541,7 +541,7 @@ namespace Velvario.GalraLix
 					{
 						if (!string.IsNullOrEmpty(mGroup.EnglishName))
 						{
-							MPPPCL.src.support.Tracking.Tracking.Track_SwitchGroup(mGroup.EnglishName, (mGroup.Type == MPPPCL.Mpp.ClassType.Resource));
+							ValdeTra.src.support.Tracking.Tracking.Track_SwitchGroup(mGroup.EnglishName, (mGroup.Type == ValdeTra.Mpp.ClassType.Resource));
 						}
 					}
 
@@ -593,7 +593,7 @@ namespace Velvario.GalraLix
 		public void SwitchToTable(string name, bool requestedByUser = false)
 		{
 			// register the current set table before switching table 
-			mFile.undoManager.RegisterAction(MPPPCL.Mpp.UndoRedo.ActionType.ApplyTable, new Action<string>((tableName) => SwitchToTable(tableName)), ClassType.None);
+			mFile.undoManager.RegisterAction(ValdeTra.Mpp.UndoRedo.ActionType.ApplyTable, new Action<string>((tableName) => SwitchToTable(tableName)), ClassType.None);
 			ValdeTra.Mpp.Table mTable = null;
 			foreach (ValdeTra.Mpp.Table tp in mFile.Tables)
 			{
@@ -639,7 +639,7 @@ namespace Velvario.GalraLix
 				{
 					if (!string.IsNullOrEmpty((mTable.EnglishName)))
 					{
-						MPPPCL.src.support.Tracking.Tracking.Track_SwitchTable(mTable.EnglishName, mTable.ResourceFlag);
+						ValdeTra.src.support.Tracking.Tracking.Track_SwitchTable(mTable.EnglishName, mTable.ResourceFlag);
 					}
 				}
 

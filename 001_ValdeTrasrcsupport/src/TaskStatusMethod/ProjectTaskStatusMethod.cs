@@ -5,5 +5,10 @@ namespace ValdeTra.src.support.TaskStatusMethod
     /// </summary>
     public enum ProjectTaskStatusMethod
     {
+        Default,
+        /// <summary>
+        /// Status from a cost field holding each task's highest allowed cost.
+        /// </summary>
+        Custom,
     }
 }

@@ -86,12 +86,12 @@ namespace Velvario.GalraLix.Forms
             }
             mpp.LoadProgressChanged += new ValdeTra.Mpp.MPPFile.LoadProgressChangedDelegate(mpp_LoadProgressChanged);
 
-            MPPPCL.Mpp.SubprojectInfo mSPInfo = null;
+            ValdeTra.Mpp.SubprojectInfo mSPInfo = null;
             // Picks the entry with the task's old unique ID whose path contains the label text. If
             // none matches, mSPInfo is left as the last entry, or null when the list is empty.
             for (int i = 0; i < mpp.SubProjectsInfo.Count; i++)
             {
-                mSPInfo = (MPPPCL.Mpp.SubprojectInfo)mpp.SubProjectsInfo.GetByIndex(i);
+                mSPInfo = (ValdeTra.Mpp.SubprojectInfo)mpp.SubProjectsInfo.GetByIndex(i);
 
                 if ((mSPInfo.TaskUniqueId == mOldTaskUniqueID) && (mSPInfo.SubProjectPath.IndexOf(lblSP.Text) >= 0))
                 {                    
@@ -149,7 +149,7 @@ namespace Velvario.GalraLix.Forms
         /// Returns false on any exception. An invalid-password error prompts for a password and
         /// retries with the decrypted stream, so each retry raises progress 65 again.
         /// </summary>
-        private bool LoadSub(MPPPCL.Mpp.SubprojectInfo mSPInfo, System.IO.Stream stream)
+        private bool LoadSub(ValdeTra.Mpp.SubprojectInfo mSPInfo, System.IO.Stream stream)
         {
             bool loaded = true;
 
@@ -176,7 +176,7 @@ namespace Velvario.GalraLix.Forms
                 #endregion
                 mpp.updateStructure();
             }
-            catch (MPPPCL.Mpp.MPPPasswordException ex)
+            catch (ValdeTra.Mpp.MPPPasswordException ex)
             {
                 loaded = false;
                 this.Cursor = Cursors.Default;

@@ -89,7 +89,7 @@ namespace Velvario.GalraLix.src.Forms
 			{
 				// Compares against the current names of the task or resource custom fields with an
 				// exact, case-sensitive match.
-				flag4 = this.CheckTextAlreadyUsed(this.textBoxNewName.Text, (this.currentClassType == ClassType.Tasks) ? Global.app.mFile.Task_Custom_Fields : Global.app.mFile.Resource_Custom_Fields);
+				flag4 = this.CheckTextAlreadyUsed(this.textBoxNewName.Text, (this.currentClassType == ClassType.Task) ? Global.app.mFile.Task_Custom_Fields : Global.app.mFile.Resource_Custom_Fields);
 				if (flag4)
 				{
 					flag2 = false;

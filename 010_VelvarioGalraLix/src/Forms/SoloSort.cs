@@ -31,7 +31,7 @@ namespace Velvario.GalraLix.Forms
                 throw new Exception("Active view cannot be null.");
             }
             this.classType = _ClassType;
-            if (this.classType != ClassType.TASK)
+            if (this.classType != ClassType.Task)
             {
                 // Keep-outline is a task-only option. For tasks, the checkbox's enabled state is
                 // set again below from the view's grouping.
@@ -43,10 +43,10 @@ namespace Velvario.GalraLix.Forms
             this.ComboBoxTouch_SortBy.Items.Clear();
             this.ComboBoxTouch_ThenBy1.Items.Clear();
             this.ComboBoxTouch_ThenBy2.Items.Clear();
-            this._TempCustom = new MPPPCL.Support.Collections.SortedList();
+            this._TempCustom = new ValdeTra.Support.Collections.SortedList();
             switch (this.classType)
             {
-                case ClassType.TASK:
+                case ClassType.Task:
                 {
                     // The global list is cloned so that removing "Status Indicator" hides it from
                     // this dialog without changing Global.TaskFields.
@@ -94,7 +94,7 @@ namespace Velvario.GalraLix.Forms
                     this.checkBoxKeepOutlineStructure.Enabled = this.CView.HasNoGroup;
                     break;
                 }
-                case ClassType.RESOURCE:
+                case ClassType.Resource:
                 {
                     this.Fields = (ArrayList) Global.ResourceFields.Clone();
                     if (ColumnTitles.RESOURCE_COLUMNS_KEYS[0] != null)
@@ -379,7 +379,7 @@ namespace Velvario.GalraLix.Forms
         private void button_Sort_Click(object sender, EventArgs e)
         {
             string keyString = "";
-            if (this.classType == ClassType.TASK)
+            if (this.classType == ClassType.Task)
             {
                 // Keep-outline is stored only when the view has no grouping. This matches the
                 // constructor, which disables the checkbox in that case. Otherwise the view's
@@ -576,7 +576,7 @@ namespace Velvario.GalraLix.Forms
         /// Maps a column title to its shown "Title (custom name)" text. It is empty when no file is
         /// open or no custom field has a name, and then the combos show plain titles.
         /// </summary>
-        private MPPPCL.Support.Collections.SortedList _TempCustom;
+        private ValdeTra.Support.Collections.SortedList _TempCustom;
         private GroupBox groupBox1;
         private TalvaDor.HComboBox ComboBoxTouch_SortBy;
         private TalvaDor.HRadioButton radioButton_SortBy_Ascending;

@@ -85,7 +85,7 @@ namespace Velvario.GalraLix.src.Forms
 			btnOk.Click += new EventHandler(BtnOk_Click);
 			btnCancel.Click += new EventHandler(BtnCancel_Click);
 
-			m_UndoRedoEditAction.Initialize(Global.app.mFile.undoManager, null, ClassType.NotSet, -1, Guid.NewGuid());
+			m_UndoRedoEditAction.Initialize(Global.app.mFile.undoManager, null, ClassType.None, -1, Guid.NewGuid());
 		}
 
 		private void PlannerControl_SelectedAssignmentChanged(object sender, EventArgs e)

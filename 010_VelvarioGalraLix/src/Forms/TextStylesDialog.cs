@@ -446,7 +446,7 @@ namespace Velvario.GalraLix.Forms
         private void SaveStyles()
         {
             // Undo/redo
-            m_View.mFile.undoManager.RegisterAction(ActionType.kModify, null, ClassType.kNone, (ushort)65535, default(Guid?));
+            m_View.mFile.undoManager.RegisterAction(ActionType.kModify, null, ClassType.None, (ushort)65535, default(Guid?));
 
             // Undo is registered before the view styles are overwritten. Non-All entries go back
             // by position, so m_View.TextStyles[n] receives the nth entry added in InitStylesList.
@@ -678,10 +678,10 @@ namespace Velvario.GalraLix.Forms
             {
                 // The index is cast into the screen's enum. A screen type not listed gives an
                 // empty name.
-                case ScreenTypes.kGanttChartView: name = ((TextGanttChart)index).ToString(); break;
-                case ScreenTypes.kTaskSheetView: name = ((TextTaskSheet)index).ToString(); break;
-                case ScreenTypes.kResourceSheetView: name = ((TextResourceSheet)index).ToString(); break;
-                case ScreenTypes.ktimeline: name = "kView_Timeline"; break;
+                case ScreenTypes.Gantt: name = ((TextGanttChart)index).ToString(); break;
+                case ScreenTypes.TaskSheet: name = ((TextTaskSheet)index).ToString(); break;
+                case ScreenTypes.ResourceSheet: name = ((TextResourceSheet)index).ToString(); break;
+                case ScreenTypes.Timeline: name = "kView_Timeline"; break;
 
             }
             return EnumName(name, true);

@@ -65,7 +65,7 @@ namespace Velvario.GalraLix.Forms
 		private void SetGridItems()
 		{
 			InfoItems infoItems = new InfoItems();
-			foreach (MPPPCL.support.UserActivity.UserActivityViewModel model in Global.app.mFile.UserActivityHistory.GetViewModel().UserActivities)
+			foreach (ValdeTra.support.UserActivity.UserActivityViewModel model in Global.app.mFile.UserActivityHistory.GetViewModel().UserActivities)
 			{
 				infoItems.Add(new InfoItem(new string[]
 				{

@@ -54,12 +54,12 @@ namespace Velvario.GalraLix.src.Forms {
 						select t.Name).ToArray();
 
 			m_Groups = (from   g in m_File.Groups.Cast<Group>()
-						where  g.Type == ClassType.kView
+						where  g.Type == ClassType.Task
 						orderby g.Name
 						select g.Name).ToArray();
 
 			m_Filters = (from   f in m_File.Filters.Cast<Filter>()
-						 where  f.Type == ClassType.kView
+						 where  f.Type == ClassType.Task
 						 orderby f.Name
 						 select f.Name).ToArray();
 

@@ -78,19 +78,19 @@ namespace Velvario.GalraLix.Forms
 					lblDate.Enabled = false;
 					dtpDate.Enabled = false;
 					break;
-				case ScreenTypes.Usage:
+				case ScreenTypes.ResourceUsage:
 					break;
 				case ScreenTypes.ResourceSheet:
 					break;
 				case ScreenTypes.TaskSheet:
 					break;
-				case ScreenTypes.Unknown:
+				case ScreenTypes.None:
 					break;
 				case ScreenTypes.ActivityList:
 					break;
-				case ScreenTypes.TimeLine:
+				case ScreenTypes.Timeline:
 					break;
-				case ScreenTypes.TeamPlanner:
+				case ScreenTypes.TEAM_PLANNER_VIEW:
 					break;
 				case ScreenTypes.TaskSummary:
 					break;
@@ -184,7 +184,7 @@ namespace Velvario.GalraLix.Forms
                 case ScreenTypes.Statistics:
                     this.GoTo(sID, null);
                     break;
-                case ScreenTypes.TimeLine:
+                case ScreenTypes.Timeline:
                     this.GoTo(sID, oDate);
                     break;
                 // •	FENVEVEX-428: TaskSummary - View Icon, Go To feature does not exist.
@@ -286,7 +286,7 @@ namespace Velvario.GalraLix.Forms
 				case ScreenTypes.Gantt:
 				case ScreenTypes.LogicolChart:
 				case ScreenTypes.Calendar:
-				case ScreenTypes.TimeLine:
+				case ScreenTypes.Timeline:
                 case ScreenTypes.TaskSummary:
 					mRetorno = GetTaskID(mID);
 					break;

@@ -62,13 +62,41 @@ namespace ValdeTra.Mpp
     {
         Task,
         Resource,
+        None,
+        /// <summary>
+        /// A dashboard's rows: one summary row per project it holds.
+        /// </summary>
+        ProjectSummaries,
     }
 
+    /// <summary>
+    /// The screen a view is shown on.
+    /// </summary>
     public enum ScreenTypes
     {
+        None,
+        Gantt,
         Network,
+        LogicolChart,
+        WBSCHART,
+        Calendar,
+        TaskSheet,
+        TaskSummary,
+        ActivityList,
+        Timeline,
+        Statistics,
         ResourceSheet,
+        ResourceGraph,
+        ResourceUsage,
+        /// <summary>
+        /// The task usage screen: tasks with their assignments.
+        /// </summary>
+        ResourceManagementTablesWorksheet,
+        Workload,
         TEAM_PLANNER_VIEW,
+        ReportDesigner,
+        Views,
+        Print,
     }
 
     public enum MPPTaskModeEnum

@@ -25,6 +25,51 @@ namespace ValdeTra.Mpp
 
         public string Name { get; set; }
 
+        /// <summary>
+        /// A negative ID marks a filter not numbered yet.
+        /// </summary>
+        public int ID { get; set; } = -1;
+
+        /// <summary>
+        /// The name of a built-in filter in English, whatever the language.
+        /// </summary>
+        public string EnglishName { get; set; } = string.Empty;
+
+        /// <summary>
+        /// A filter with no rows passes every item.
+        /// </summary>
+        public bool IsNoFilter => Rows.Count == 0;
+
+        /// <summary>
+        /// A filter some of whose values are asked for when it is applied.
+        /// </summary>
+        public bool IsInteractive => Rows.Cast<Row>().Any(r => r.Values.Cast<FilterValue>().Any(v => v.ValueType == FilterValue.ValueTypes.Interactive));
+
+        /// <summary>
+        /// The tasks the filter passes, in their order (with the summary tasks above them when
+        /// the filter shows summary rows, or every task when highlight, as highlighting marks
+        /// rows instead of hiding them).
+        /// </summary>
+        public ArrayList FilterList(ArrayList tasks, bool highlight, string viewName)
+        {
+            if (highlight || IsNoFilter)
+            {
+                return new ArrayList(tasks);
+            }
+            var passed = new System.Collections.Generic.HashSet<Task>(tasks.OfType<Task>().Where(t => !t.IsGroup && Passes(f => t.GetTaskFieldText(f, t.ParentFile.OptionsViewDate.Default, t.ParentFile.Lang))));
+            if (ShowSummaryRows)
+            {
+                foreach (Task task in passed.ToList())
+                {
+                    for (Task parent = task.ParentTask; parent != null; parent = parent.ParentTask)
+                    {
+                        passed.Add(parent);
+                    }
+                }
+            }
+            return new ArrayList(tasks.OfType<Task>().Where(passed.Contains));
+        }
+
         public ClassType Type { get; set; }
 
         public bool RequestValues { get; set; }
@@ -43,7 +88,7 @@ namespace ValdeTra.Mpp
             {
                 Field = r.Field,
                 Test = r.Test,
-                Values = new ArrayList(r.Values.Cast<FilterValue>().Select(v => new FilterValue { Value = v.Value, Prompt = v.Prompt })),
+                Values = new ArrayList(r.Values.Cast<FilterValue>().Select(v => new FilterValue { Value = v.Value, Prompt = v.Prompt, ValueType = v.ValueType })),
             }));
             return clone;
         }
@@ -106,6 +151,17 @@ namespace ValdeTra.Mpp
     /// </summary>
     public class FilterValue
     {
+        /// <summary>
+        /// A constant value, or one asked for (Prompt) when the filter is applied.
+        /// </summary>
+        public enum ValueTypes
+        {
+            Constant,
+            Interactive,
+        }
+
+        public ValueTypes ValueType { get; set; }
+
         public string Value { get; set; }
 
         public string Prompt { get; set; }

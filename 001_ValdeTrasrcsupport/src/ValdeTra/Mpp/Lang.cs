@@ -17,6 +17,7 @@ namespace ValdeTra.Mpp
             XmlDocument doc = new XmlDocument { XmlResolver = null };
             doc.Load(fileName);
             ShortLanguage = doc.SelectSingleNode("/Root/Info/SLangName")?.InnerText;
+            Language = doc.SelectSingleNode("/Root/Info/LangName")?.InnerText;
             foreach (XmlElement text in doc.SelectNodes("/Root/Texts/Text"))
             {
                 texts[text.GetAttribute("Key")] = text.InnerText;
@@ -27,6 +28,11 @@ namespace ValdeTra.Mpp
         /// The language's short name (SLangName), e.g. "en"; the starter template is start{ShortLanguage}.dat.
         /// </summary>
         public string ShortLanguage { get; }
+
+        /// <summary>
+        /// The language's name (LangName), e.g. "English".
+        /// </summary>
+        public string Language { get; }
 
         /// <summary>
         /// The culture of the language, from its short name.
@@ -48,6 +54,8 @@ namespace ValdeTra.Mpp
             }
 
             public string this[string key] => lang.ValueForKey(key);
+
+            public bool ContainsKey(string key) => lang.HasKey(key);
         }
 
         public bool HasKey(string key)

@@ -56,6 +56,7 @@ namespace ValdeTra.Mpp
     public class MPPTaskType
     {
         public MPPTaskType(MPPFile file, int value) { TaskType = (MPPTaskTypeEnum)value; }
+        public MPPTaskType(MPPFile file, MPPTaskTypeEnum value) { TaskType = value; }
         public MPPTaskTypeEnum TaskType { get; set; }
     }
 
@@ -68,6 +69,7 @@ namespace ValdeTra.Mpp
     public class MPPConstraintType
     {
         public MPPConstraintType(MPPFile file, int value) { Type = (ConstraintTypeEnum)value; }
+        public MPPConstraintType(MPPFile file, ConstraintTypeEnum value) { Type = value; }
         public ConstraintTypeEnum Type { get; set; }
         public override string ToString() => Type.ToString();
     }

@@ -16,6 +16,14 @@ namespace ValdeTra.Mpp
         }
 
         /// <summary>
+        /// The date in the culture's short date form; empty for no date.
+        /// </summary>
+        public string ToShortDateString()
+        {
+            return Date == DateTime.MinValue ? string.Empty : Date.ToShortDateString();
+        }
+
+        /// <summary>
         /// Reads a typed date: first in the file's default format, then in its other formats,
         /// then as the current culture reads dates. Empty text or "NA" is no date, which is
         /// correct only when allowEmpty; inrange tells whether the date lies in the dates a

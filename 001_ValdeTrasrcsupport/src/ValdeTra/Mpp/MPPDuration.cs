@@ -66,6 +66,28 @@ namespace ValdeTra.Mpp
 
         internal bool IsElapsed => ((int)Type % 2) == 0;
 
+        /// <summary>
+        /// Makes the duration count calendar time (elapsed) or working time, in the same unit.
+        /// </summary>
+        public void SetElapsed(bool elapsed)
+        {
+            if (elapsed != IsElapsed)
+            {
+                Type = (TimeUnitsEnum)((int)Type + (elapsed ? 1 : -1));
+            }
+        }
+
+        /// <summary>
+        /// Expresses the same time in the project's duration unit (or its elapsed form).
+        /// </summary>
+        public void SetStandardUnits()
+        {
+            decimal minutes = Minutes;
+            TimeUnitsEnum unit = ParentFile?.Options.Schedule.DurationTypeUnits ?? TimeUnitsEnum.Days;
+            Type = IsElapsed && (int)unit % 2 == 1 ? (TimeUnitsEnum)((int)unit + 1) : unit;
+            Duration = Math.Round(minutes / MinutesPer(ParentFile, Type), 2);
+        }
+
         internal static decimal MinutesPer(MPPFile file, TimeUnitsEnum type)
         {
             ProjectHeader header = file?.ProjectHeader ?? new ProjectHeader();

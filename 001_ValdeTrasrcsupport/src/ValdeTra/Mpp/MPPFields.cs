@@ -11,6 +11,19 @@ namespace ValdeTra.Mpp
     /// </summary>
     public static class MPPFields
     {
+        /// <summary>
+        /// The first field ID of the enterprise custom fields a project server defines.
+        /// </summary>
+        public const int EnterpriseFieldBase = 0x8000;
+
+        /// <summary>
+        /// Whether the field is an enterprise custom field.
+        /// </summary>
+        public static bool IsECF(int fieldId)
+        {
+            return fieldId >= EnterpriseFieldBase;
+        }
+
         private static readonly Dictionary<int, string> taskFields = new Dictionary<int, string>
         {
             { 51, "Text1" }, { 52, "Start1" }, { 53, "Finish1" }, { 54, "Text2" }, { 55, "Start2" },

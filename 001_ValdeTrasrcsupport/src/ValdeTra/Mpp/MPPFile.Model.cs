@@ -17,7 +17,10 @@ namespace ValdeTra.Mpp
 
         private readonly List<ResourceAssignment> m_allAssignments = new List<ResourceAssignment>();
 
-        private readonly string mFileName;
+        /// <summary>
+        /// The name the file was opened or made under ("Project1" for a new project).
+        /// </summary>
+        public string mFileName;
 
         private readonly ViewData defaultView;
 
@@ -33,10 +36,35 @@ namespace ValdeTra.Mpp
         {
             mFileName = fileName;
             Lang = lang;
+            undoManager = new UndoRedo(this);
             ProjectHeader = new ProjectHeader { StartDate = DateTime.Today.AddHours(8) };
             m_allTasks.Add(new Task(this));
-            defaultView = ActiveViewData = new ViewData { ParentFile = this, Name = DefaultViewName };
             Calendars.Add(new MPXCalendar(Calendar) { ID = 1, Name = "Standard" });
+            CreateDefinitions();
+            defaultView = ActiveViewData = Views[DefaultViewName];
+        }
+
+        /// <summary>
+        /// A new file that takes the filters of the global file (the program's template).
+        /// </summary>
+        public MPPFile(string fileName, int fileType, Lang lang, MPPFile global) : this(fileName, fileType, lang)
+        {
+            TakeGlobal(global);
+        }
+
+        /// <summary>
+        /// A file read from a stream of MS Project XML.
+        /// </summary>
+        public MPPFile(System.IO.Stream stream, string fileName, Lang lang, bool isSubproject, MPPFile global) : this(fileName, 0, lang, global)
+        {
+            Reprocess(stream);
+        }
+
+        /// <summary>
+        /// An empty file (a dashboard's parts are added to it).
+        /// </summary>
+        public MPPFile() : this(string.Empty, 0, null)
+        {
         }
 
         /// <summary>
@@ -51,14 +79,10 @@ namespace ValdeTra.Mpp
         /// <summary>
         /// The project's undo history.
         /// </summary>
-        public UndoRedo undoManager { get; } = new UndoRedo();
+        public UndoRedo undoManager { get; }
 
         public ArrayList AllResources => m_allResources;
 
-        /// <summary>
-        /// The project summary task (row 0).
-        /// </summary>
-        public Task ProjectTask => (Task)m_allTasks[0];
 
         /// <summary>
         /// The calendars of the file; the first is the project calendar.

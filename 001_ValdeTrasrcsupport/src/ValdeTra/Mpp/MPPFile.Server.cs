@@ -13,7 +13,9 @@ namespace ValdeTra.Mpp
     public partial class MPPFile
     {
 
-        public event Action<int> LoadProgressChanged;
+        public delegate void LoadProgressChangedDelegate(int newValue);
+
+        public event LoadProgressChangedDelegate LoadProgressChanged;
 
         /// <summary>
         /// Where the file is kept (empty for a plan read from a server).

@@ -1,3 +1,5 @@
+using System;
+
 namespace ValdeTra.Mpp
 {
     public class MPPPercent
@@ -16,6 +18,11 @@ namespace ValdeTra.Mpp
         }
 
         public decimal Percent { get; set; }
+
+        /// <summary>
+        /// Whether the value shows as 100% (it rounds to 100 or more).
+        /// </summary>
+        public bool CanShow100Percent => Math.Round(Percent) >= 100;
 
         public static explicit operator int(MPPPercent value)
         {

@@ -16,6 +16,14 @@ namespace ValdeTra.Mpp
         }
 
         /// <summary>
+        /// A menu text without its access-key marks: "&amp;OK" gives "OK", "&amp;&amp;" gives "&amp;".
+        /// </summary>
+        public static string RemoveAmp(string text)
+        {
+            return text == null ? null : text.Replace("&&", "\0").Replace("&", string.Empty).Replace("\0", "&");
+        }
+
+        /// <summary>
         /// Text stored as bytes in the server's database, up to the first zero.
         /// </summary>
         public static string getString(byte[] data)

@@ -189,6 +189,22 @@ namespace ValdeTra.Mpp
                 workingDays[day] = working;
         }
 
+        /// <summary>
+        /// The first working day at or after the date (the date itself when it is one, or when
+        /// no day of the week is working).
+        /// </summary>
+        public DateTime getNextWorkingDate(DateTime date)
+        {
+            for (int i = 0; i < 7; i++)
+            {
+                if (isWorkingDay((int)date.AddDays(i).DayOfWeek + 1))
+                {
+                    return date.AddDays(i);
+                }
+            }
+            return date;
+        }
+
         public MPXCalendarHours addCalendarHours(int day)
         {
             var h = new MPXCalendarHours();

@@ -1,3 +1,7 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+
 namespace ValdeTra.Mpp
 {
     public class Options
@@ -48,6 +52,44 @@ namespace ValdeTra.Mpp
 
     public class CurrencySettings
     {
+        private static readonly (string code, string symbol)[] currencies =
+        {
+            ("USD", "$"), ("EUR", "\u20ac"), ("GBP", "\u00a3"), ("JPY", "\u00a5"), ("CHF", "CHF"), ("CAD", "$"), ("AUD", "$"),
+            ("CNY", "\u00a5"), ("INR", "\u20b9"), ("BRL", "R$"), ("MXN", "$"), ("SEK", "kr"), ("NOK", "kr"), ("DKK", "kr"), ("PLN", "z\u0142"),
+        };
+
+        /// <summary>
+        /// The currencies a project may be in, by ISO code.
+        /// </summary>
+        public static readonly string[] CURRENCIES = currencies.Select(c => c.code).ToArray();
+
+        /// <summary>
+        /// The currencies' symbols by code, in the order of CURRENCIES.
+        /// </summary>
+        public static Dictionary<string, string> GetCurrenciesDictionary()
+        {
+            return currencies.ToDictionary(c => c.code, c => c.symbol);
+        }
+
+        /// <summary>
+        /// The index of the project's currency in CURRENCIES.
+        /// </summary>
+        public int CurrencyName { get; set; }
+
+        /// <summary>
+        /// Makes the currency with that code the project's, with its symbol; an unknown code
+        /// changes nothing.
+        /// </summary>
+        public void setCurrencyName(string code)
+        {
+            int index = Array.IndexOf(CURRENCIES, code);
+            if (index >= 0)
+            {
+                CurrencyName = index;
+                CurrencySymbol = currencies[index].symbol;
+            }
+        }
+
         public string CurrencySymbol { get; set; } = "$";
 
         public int CurrencyDigits { get; set; } = 2;

@@ -83,6 +83,14 @@ namespace ValdeTra.Mpp
         }
 
         /// <summary>
+        /// The date written in the default format in the file's language.
+        /// </summary>
+        public string GetDefaultDate(DateTime date, MPPFile file)
+        {
+            return GetDate(date, Patterns.ContainsKey(Default) ? Default : 1, file);
+        }
+
+        /// <summary>
         /// The date written with pattern id in the file's language.
         /// </summary>
         public string GetDate(DateTime date, int id, MPPFile file)

@@ -50,5 +50,9 @@ namespace ValdeTra.Mpp
         /// Shows the project summary task (row 0) in the views.
         /// </summary>
         public bool ShowProjectSummaryTask { get; set; }
+
+        public bool ShowOutlineSymbol { get; set; } = true;
+
+        public bool ShowSummaryTasks { get; set; } = true;
     }
 }

@@ -15,7 +15,7 @@ namespace ValdeTra.Mpp
             StandardRate = new MPPCost(file, 0m);
         }
 
-        public MPPFile ParentFile { get; }
+        public MPPFile ParentFile { get; set; }
 
         public int ID { get; set; }
 
@@ -67,7 +67,7 @@ namespace ValdeTra.Mpp
         /// <summary>
         /// Values of the custom fields, by field ID.
         /// </summary>
-        public Dictionary<int, string> CustomValues { get; } = new Dictionary<int, string>();
+        public Dictionary<int, string> CustomValues { get; private set; } = new Dictionary<int, string>();
 
         /// <summary>
         /// The text of a field as its cell shows it; null for a field the resource has not.
@@ -84,6 +84,7 @@ namespace ValdeTra.Mpp
                 case 1: return Name;
                 case 3: return Group;
                 case 4: return MaxUnits.Percent.ToString("0.##", CultureInfo.CurrentCulture) + "%";
+                case 13: return new MPPDuration(ParentFile, ResourceAssignments.Cast<ResourceAssignment>().Sum(a => a.Work.Duration), TimeUnitsEnum.Hours).ToString();
                 default: return CustomValues.TryGetValue(fieldId, out string value) ? value : null;
             }
         }

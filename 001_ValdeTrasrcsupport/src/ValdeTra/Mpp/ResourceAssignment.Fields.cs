@@ -25,7 +25,9 @@ namespace ValdeTra.Mpp
         public MPPWorkContour WorkContour { get; set; }
         public DateTime resumeDate { get; set; }
 
-        public MPPFile ParentFile => Task.ParentFile;
+        public MPPFile ParentFile { get => parentFile ?? Task.ParentFile; set => parentFile = value; }
+
+        private MPPFile parentFile;
         public MPPPoint DrawOffset { get; set; }
         public int AssignmentUniqueID { get; set; }
         public MPXCalendar Calendar { get; set; }

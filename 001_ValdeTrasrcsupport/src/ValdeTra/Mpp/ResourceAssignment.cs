@@ -16,11 +16,29 @@ namespace ValdeTra.Mpp
 
         public Task Task { get; }
 
-        public Resource Resource { get; }
+        public Resource Resource { get; private set; }
+
+        /// <summary>
+        /// The resource of the assignment, when another takes over its work.
+        /// </summary>
+        public Resource m_ParentResource { get => Resource; set => Resource = value; }
+
+        public string ResourceName => Resource?.Name ?? string.Empty;
+
+        public int ResourceUniqueID { get => resourceUniqueId ?? Resource?.UniqueID ?? -1; set => resourceUniqueId = value; }
+
+        private int? resourceUniqueId;
+
+        /// <summary>
+        /// A manually scheduled task with no dates yet.
+        /// </summary>
+        public bool IsUnscheduled => Task.Start == null || Task.Start.Date == System.DateTime.MinValue;
 
         public MPPPercent Units { get; set; }
 
-        public int ResourceID => Resource?.ID ?? -1;
+        public int ResourceID { get => resourceId ?? Resource?.ID ?? -1; set => resourceId = value; }
+
+        private int? resourceId;
 
         /// <summary>
         /// The highest units the resource works on the task at once.

@@ -26,5 +26,27 @@ namespace ValdeTra.Mpp
         public string SubProjectLocalPath { get => subProjectLocalPath ?? (fileExists ? mPath : mLocalPath); set => subProjectLocalPath = value; }
 
         private string subProjectLocalPath;
+
+        /// <summary>
+        /// The path as the project shows it ("Drive365://..." for a subproject in the cloud drive).
+        /// </summary>
+        public string VisiblePath => SubProjectPath ?? mPath;
+
+        public bool IsFromCloud => VisiblePath != null && VisiblePath.StartsWith("Drive365://", StringComparison.OrdinalIgnoreCase);
+
+        /// <summary>
+        /// The cloud drive's ID of the subproject file.
+        /// </summary>
+        public string CloudFileId { get; set; }
+
+        /// <summary>
+        /// The path a file dialog opens on.
+        /// </summary>
+        public string BrowsePath => SubProjectLocalPath;
+
+        /// <summary>
+        /// The subproject's full local path.
+        /// </summary>
+        public string LongPathAbs => string.IsNullOrEmpty(SubProjectLocalPath) || IsFromCloud ? SubProjectLocalPath : System.IO.Path.GetFullPath(SubProjectLocalPath);
     }
 }

@@ -9,8 +9,6 @@ namespace ValdeTra.Mpp
 {
     public partial class Task
     {
-        private static readonly Regex predecessorPattern = new Regex(@"^\s*(\d+)\s*(FS|SS|FF|SF)?\s*([+-].+)?$", RegexOptions.IgnoreCase);
-
         public Task(MPPFile file)
         {
             ParentFile = file;
@@ -32,7 +30,7 @@ namespace ValdeTra.Mpp
             FixedCost = new MPPCost(file, 0m);
         }
 
-        public MPPFile ParentFile { get; }
+        public MPPFile ParentFile { get; set; }
 
         /// <summary>
         /// The row number in the file; the project summary task is 0.
@@ -336,6 +334,7 @@ namespace ValdeTra.Mpp
             }
             switch (fieldId)
             {
+                case 0: return Work.ToString();
                 case 14: return Name;
                 case 22: return UniqueID.ToString(CultureInfo.CurrentCulture);
                 case 23: return ID.ToString(CultureInfo.CurrentCulture);
@@ -343,6 +342,7 @@ namespace ValdeTra.Mpp
                 case 32: return PercentComplete.Percent.ToString("0.##", CultureInfo.CurrentCulture) + "%";
                 case 35: return ParentFile.FormatDate(Start.Date, dateFormat);
                 case 36: return ParentFile.FormatDate(Finish.Date, dateFormat);
+                case 47: return string.Join(",", Predecessors.Select(r => r.RelTask.ID + (r.Type == RelationEnum.FinishToStart ? string.Empty : r.TypeString) + (r.Duration.Duration == 0 ? string.Empty : (r.Duration.Duration > 0 ? "+" : string.Empty) + r.Duration)));
                 case 49: return string.Join(", ", ParentFile.GetAllAssignments().Where(a => a.Task == this && a.Resource != null).Select(a => a.Resource.Name));
                 case 84: return ParentFile.FileName;
                 case 85: return OutlineLevel.ToString(CultureInfo.CurrentCulture);
@@ -441,27 +441,12 @@ namespace ValdeTra.Mpp
                 rel.RelTask.Successors.RemoveAll(r => r.RelTask == this);
             }
             Predecessors.Clear();
-            foreach (string item in (value ?? string.Empty).Split(','))
+            foreach (MPPRelation rel in new MPPRelationList(ParentFile, value))
             {
-                Match m = predecessorPattern.Match(item);
-                if (!m.Success)
+                if (rel.RelTask != this)
                 {
-                    continue;
+                    ParentFile.AddLink(rel.RelTask, this, rel.Type, rel.Duration);
                 }
-                Task pred = ParentFile.GetTaskById(int.Parse(m.Groups[1].Value));
-                if (pred == null || pred == this || pred.ID == 0)
-                {
-                    continue;
-                }
-                RelationEnum type = RelationEnum.FinishToStart;
-                switch (m.Groups[2].Value.ToUpperInvariant())
-                {
-                    case "SS": type = RelationEnum.StartToStart; break;
-                    case "FF": type = RelationEnum.FinishToFinish; break;
-                    case "SF": type = RelationEnum.StartToFinish; break;
-                }
-                MPPDuration lag = m.Groups[3].Success ? MPPDuration.Parse(ParentFile, m.Groups[3].Value.Replace("+", "")) : new MPPDuration(ParentFile, 0, TimeUnitsEnum.Days);
-                ParentFile.AddLink(pred, this, type, lag);
             }
         }
     }

@@ -15,6 +15,16 @@ namespace ValdeTra.Mpp
         public bool Underline;
         public bool Strike;
 
+        /// <summary>
+        /// Whether color and backColor are 0xBBGGRR values rather than colour indexes.
+        /// </summary>
+        public bool colorRGB;
+
+        /// <summary>
+        /// Neither bold nor italic.
+        /// </summary>
+        public bool Regular { get => !Bold && !Italic; set { if (value) { Bold = Italic = false; } } }
+
         public TextStyle(string fontName, float fontSize, int color, int backColor, int justification, bool bold, bool italic, bool underline, bool strike, bool subscript)
         {
             FontName = fontName;

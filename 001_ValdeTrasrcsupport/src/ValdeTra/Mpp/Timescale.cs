@@ -21,6 +21,11 @@ namespace ValdeTra.Mpp
     /// </summary>
     public class Timescale
     {
+        /// <summary>
+        /// The height of the timescale (the chart's column headers) in pixels.
+        /// </summary>
+        public int Height { get; set; } = 36;
+
         public TimescaleTier MiddleTier { get; } = new TimescaleTier { Units = TimescaleUnits.WEEKS };
 
         public TimescaleTier BottomTier { get; } = new TimescaleTier { Units = TimescaleUnits.DAYS };

@@ -10,7 +10,7 @@ namespace ValdeTra.Mpp
     /// so row 0 is the first task. Filled, a view lists the items its filter passes, sorted by
     /// up to three fields and grouped by the field GroupName titles.
     /// </summary>
-    public class ViewData : IDisposable
+    public partial class ViewData : IDisposable
     {
         public MPPFile ParentFile { get; set; }
 

@@ -19,7 +19,7 @@ namespace Velvario.GalraLix.src.Forms.ExportToExcelWizard
     {
         private ExportToExcelMappingType _mappingType;
 
-        private MPPPCL.Mpp.MPPFile _file;
+        private ValdeTra.Mpp.MPPFile _file;
 
         private List<string> _columnNames;
         List<KeyValuePair<int, string>> _columnsByIdAndName;
@@ -44,7 +44,7 @@ namespace Velvario.GalraLix.src.Forms.ExportToExcelWizard
         /// RefreshMappingControl rebuilds the preview grids and needs their headers, which start
         /// out null.
         /// </summary>
-        public ExportToExcelMappingControl(MPPPCL.Mpp.MPPFile file, ExportToExcelMappingType mappingType, VelvarioExportToExcelSharedProject.ExportToExcelModel exportModel)
+        public ExportToExcelMappingControl(ValdeTra.Mpp.MPPFile file, ExportToExcelMappingType mappingType, VelvarioExportToExcelSharedProject.ExportToExcelModel exportModel)
         {
             _file = file;
             _mappingType = mappingType;
@@ -99,11 +99,11 @@ namespace Velvario.GalraLix.src.Forms.ExportToExcelWizard
             // Only task and resource filters are stored; the model keeps one of each.
             if (_mappingType == ExportToExcelMappingType.Tasks)
             {
-                _exportModel.TaskFilter = (MPPPCL.Mpp.Filter)filterComboBox.SelectedItem;
+                _exportModel.TaskFilter = (ValdeTra.Mpp.Filter)filterComboBox.SelectedItem;
             }
             else if (_mappingType == ExportToExcelMappingType.Resources)
             {
-                _exportModel.ResourceFilter = (MPPPCL.Mpp.Filter)filterComboBox.SelectedItem;
+                _exportModel.ResourceFilter = (ValdeTra.Mpp.Filter)filterComboBox.SelectedItem;
             }
         }
 
@@ -206,7 +206,7 @@ namespace Velvario.GalraLix.src.Forms.ExportToExcelWizard
             // The flag is true only for tasks. The button is disabled for assignments, so false
             // means resources.
             ExportBasedOnTableDialog basedOnTableDialog = new ExportBasedOnTableDialog(_file,_mappingType == ExportToExcelMappingType.Tasks);
-            basedOnTableDialog.OkWasPressed += delegate(MPPPCL.Mpp.Table selectedTable) {
+            basedOnTableDialog.OkWasPressed += delegate(ValdeTra.Mpp.Table selectedTable) {
                 // A null table leaves the grid unchanged; any other table replaces every row.
                 if (selectedTable != null)
                 {
@@ -216,11 +216,11 @@ namespace Velvario.GalraLix.src.Forms.ExportToExcelWizard
             basedOnTableDialog.ShowDialog();
         }
 
-        private void PopulateGrid(MPPPCL.Mpp.Table table)
+        private void PopulateGrid(ValdeTra.Mpp.Table table)
         {
             mappingGridPanel.RemoveEditControl();
             mappingGridPanel.Items = new InfoItems();
-            foreach (MPPPCL.Mpp.Column column in table.Columns)
+            foreach (ValdeTra.Mpp.Column column in table.Columns)
             {
                 // Table columns whose field type is absent from the file's task or resource
                 // columns are dropped without notice.
@@ -262,12 +262,12 @@ namespace Velvario.GalraLix.src.Forms.ExportToExcelWizard
             {
                 filterComboBox.Items.Clear();
 
-                foreach (MPPPCL.Mpp.Filter filter in _file.Filters)
+                foreach (ValdeTra.Mpp.Filter filter in _file.Filters)
                 {
                     // && binds tighter than ||, so each half pairs a filter type with its mapping
                     // type.
-                    if (filter.Type == MPPPCL.Mpp.ClassType.Task && _mappingType == ExportToExcelMappingType.Tasks
-                         || filter.Type == MPPPCL.Mpp.ClassType.Resource && _mappingType == ExportToExcelMappingType.Resources)
+                    if (filter.Type == ValdeTra.Mpp.ClassType.Task && _mappingType == ExportToExcelMappingType.Tasks
+                         || filter.Type == ValdeTra.Mpp.ClassType.Resource && _mappingType == ExportToExcelMappingType.Resources)
                     {
                         filterComboBox.Items.Add(filter);
                     }
@@ -516,19 +516,19 @@ namespace Velvario.GalraLix.src.Forms.ExportToExcelWizard
             // Sample values come from the first task, the first resource, and the first assignment
             // found on any task. AllTasks must hold at least one entry. With no resource or
             // assignment, the value cell is empty.
-            MPPPCL.Mpp.Task task = (MPPPCL.Mpp.Task)_file.AllTasks[0];
-            MPPPCL.Mpp.Resource resource = null;
+            ValdeTra.Mpp.Task task = (ValdeTra.Mpp.Task)_file.AllTasks[0];
+            ValdeTra.Mpp.Resource resource = null;
             if (_file.AllResources.Count > 0)
             {
-                resource = (MPPPCL.Mpp.Resource)_file.AllResources[0];
+                resource = (ValdeTra.Mpp.Resource)_file.AllResources[0];
             }
-            MPPPCL.Mpp.ResourceAssignment assignment = null;
+            ValdeTra.Mpp.ResourceAssignment assignment = null;
             if (_mappingType == ExportToExcelMappingType.Assignments)
             {
-                MPPPCL.Mpp.Task assignmentTask = (MPPPCL.Mpp.Task)_file.AllTasks.Find(taskItem => ((MPPPCL.Mpp.Task)taskItem).ResourceAssignments.Count > 0);
+                ValdeTra.Mpp.Task assignmentTask = (ValdeTra.Mpp.Task)_file.AllTasks.Find(taskItem => ((ValdeTra.Mpp.Task)taskItem).ResourceAssignments.Count > 0);
                 if(assignmentTask != null)
                 {
-                    assignment = (MPPPCL.Mpp.ResourceAssignment)assignmentTask.ResourceAssignments[0];
+                    assignment = (ValdeTra.Mpp.ResourceAssignment)assignmentTask.ResourceAssignments[0];
                 }       
             }
             for (int i = 0; i < mappingGridPanel.Items.Count; i++)

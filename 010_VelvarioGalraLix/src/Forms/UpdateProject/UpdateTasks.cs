@@ -41,31 +41,31 @@ namespace Velvario.GalraLix.src.Forms.UpdateProject
             m_SelectedTasks = GetSelectedTasks();
         }
 
-        private readonly MPPPCL.Mpp.Task[] m_SelectedTasks = new MPPPCL.Mpp.Task[0];
+        private readonly ValdeTra.Mpp.Task[] m_SelectedTasks = new ValdeTra.Mpp.Task[0];
 
         /// <summary>
         /// Returns currently selected task(s) form the active view.
         /// Returns an empty array if no tasks are currently selected
         /// </summary>
         /// <returns>The selected tasks</returns>
-        public MPPPCL.Mpp.Task[] GetSelectedTasks()
+        public ValdeTra.Mpp.Task[] GetSelectedTasks()
         {
-            List<MPPPCL.Mpp.Task> selectedTasksList = new List<MPPPCL.Mpp.Task>();
+            List<ValdeTra.Mpp.Task> selectedTasksList = new List<ValdeTra.Mpp.Task>();
             // The `as` cast yields null when the view returns anything other than this ArrayList
             // type. That case gives an empty result.
-            MPPPCL.Support.Collections.ArrayList selectedItems = Global.app.activeView.GetSelectedItems() as MPPPCL.Support.Collections.ArrayList;
+            ValdeTra.Support.Collections.ArrayList selectedItems = Global.app.activeView.GetSelectedItems() as ValdeTra.Support.Collections.ArrayList;
 
             if (selectedItems is null)
             {
-                return new MPPPCL.Mpp.Task[0];
+                return new ValdeTra.Mpp.Task[0];
             }
 
             foreach (object selectedItem in (List<object>)selectedItems)
             {
                 // Items that are not tasks, and tasks flagged IsNull, are left out.
-                if (selectedItem is MPPPCL.Mpp.Task task && !task.IsNull)
+                if (selectedItem is ValdeTra.Mpp.Task task && !task.IsNull)
                 {
-                    selectedTasksList.Add((MPPPCL.Mpp.Task)selectedItem);
+                    selectedTasksList.Add((ValdeTra.Mpp.Task)selectedItem);
                 }
             }
 
@@ -77,7 +77,7 @@ namespace Velvario.GalraLix.src.Forms.UpdateProject
             Track_DialogOpened(GetType().Name);
             SetLanguage();
 
-            MPPPCL.Mpp.MPPFile mFile = Global.app.mFile;
+            ValdeTra.Mpp.MPPFile mFile = Global.app.mFile;
 
             dpActualStart.MppFile = mFile;
             dpActualStart.SelectionLength = 0;
@@ -89,7 +89,7 @@ namespace Velvario.GalraLix.src.Forms.UpdateProject
             dpActualStart.CloseToolStripOnClick = false;
             // Both pickers use the project's default date pattern. The FirstDayOfWeek cast assumes
             // WeekStartDay is numbered the same way as DayOfWeek.
-            dpActualStart.Format = ((MPPPCL.Mpp.DateFormat)mFile.OptionsViewDate.Patterns[mFile.OptionsViewDate.Default]).ToString();
+            dpActualStart.Format = ((ValdeTra.Mpp.DateFormat)mFile.OptionsViewDate.Patterns[mFile.OptionsViewDate.Default]).ToString();
             dpActualStart.FirstDayOfWeek = (DayOfWeek)mFile.ProjectHeader.WeekStartDay;
             dpActualStart.IsForProjectStartDate = false;
 
@@ -101,7 +101,7 @@ namespace Velvario.GalraLix.src.Forms.UpdateProject
             dpActualFinish.IsDateTimeSet = true;
             dpActualFinish.IsTimeEditorAllowed = true;
             dpActualFinish.CloseToolStripOnClick = false;
-            dpActualFinish.Format = ((MPPPCL.Mpp.DateFormat)mFile.OptionsViewDate.Patterns[mFile.OptionsViewDate.Default]).ToString();
+            dpActualFinish.Format = ((ValdeTra.Mpp.DateFormat)mFile.OptionsViewDate.Patterns[mFile.OptionsViewDate.Default]).ToString();
             dpActualFinish.FirstDayOfWeek = (DayOfWeek)mFile.ProjectHeader.WeekStartDay;
             dpActualFinish.IsForProjectStartDate = false;
             // Only the finish picker is flagged as a finish date; the designer sets this to false
@@ -116,7 +116,7 @@ namespace Velvario.GalraLix.src.Forms.UpdateProject
             // blank, and whatever is entered is applied to every selected task.
             if (m_SelectedTasks.Length == 1)
             {
-                MPPPCL.Mpp.Task selectedTask = m_SelectedTasks[0];
+                ValdeTra.Mpp.Task selectedTask = m_SelectedTasks[0];
                 tbName.Text = selectedTask.Name;
                 tbDuration.Text = selectedTask.Duration.ToString();
                 SetPercentCompleteValue(selectedTask.PercentComplete.ToString());
@@ -180,7 +180,7 @@ namespace Velvario.GalraLix.src.Forms.UpdateProject
 
         private void SetLanguage()
         {
-            MPPPCL.Mpp.Lang lang = Global.app.Lang;
+            ValdeTra.Mpp.Lang lang = Global.app.Lang;
             Text = lang.ValueForKey("kUpdateTasks_Title");
             lbName.Text = lang.ValueForKey("kFRMTaskInfo_Name");
             lbDuration.Text = lang.ValueForKey("kFRMTaskInfo_Duration");
@@ -293,7 +293,7 @@ namespace Velvario.GalraLix.src.Forms.UpdateProject
         {
             // The validator returns "" for input it rejects. The field is then blanked and Amount
             // keeps its previous value.
-            string validatedValueStr = new MPPPCL.support.Validators.CompleteValidator(Global.app.Lang).GetValidatedUserInput(percentCompleteStr);
+            string validatedValueStr = new ValdeTra.support.Validators.CompleteValidator(Global.app.Lang).GetValidatedUserInput(percentCompleteStr);
             if (validatedValueStr != "")
             {
                 percentComplete.Amount = float.Parse(validatedValueStr);
@@ -314,7 +314,7 @@ namespace Velvario.GalraLix.src.Forms.UpdateProject
                 // If the text cannot be validated, the catch block uses the duration the validator
                 // yields for a blank MPPDuration. Amount and unit are therefore always set, even
                 // for "" or invalid text.
-                MPPPCL.support.Validators.Duration duration = new MPPPCL.support.Validators.DurationValidator(Global.app.mFile).GetValidatedUserInput(text);
+                ValdeTra.support.Validators.Duration duration = new ValdeTra.support.Validators.DurationValidator(Global.app.mFile).GetValidatedUserInput(text);
                 control.Amount = duration.Time;
                 // Keeps the control's current unit when the parsed unit has no singular or plural
                 // name.
@@ -325,8 +325,8 @@ namespace Velvario.GalraLix.src.Forms.UpdateProject
             }
             catch
             {
-                MPPPCL.Mpp.MPPDuration mppDuration = new MPPPCL.Mpp.MPPDuration(Global.app.mFile, "", false);
-                MPPPCL.support.Validators.Duration duration = new MPPPCL.support.Validators.DurationValidator(Global.app.mFile).GetValidatedUserInput(mppDuration.ToString());
+                ValdeTra.Mpp.MPPDuration mppDuration = new ValdeTra.Mpp.MPPDuration(Global.app.mFile, "", false);
+                ValdeTra.support.Validators.Duration duration = new ValdeTra.support.Validators.DurationValidator(Global.app.mFile).GetValidatedUserInput(mppDuration.ToString());
                 control.Amount = duration.Time;
                 control.CurrentDurationUnit = duration.TimeUnit;
             }

@@ -39,11 +39,11 @@ namespace Velvario.GalraLix.Screens.Calendar
         /// <summary>
         /// A list holding the selected task, or an empty list when nothing is selected.
         /// </summary>
-        public MPPPCL.Support.Collections.ArrayList selectedTask
+        public ValdeTra.Support.Collections.ArrayList selectedTask
         {
             get
             {
-                var tasks = new MPPPCL.Support.Collections.ArrayList();
+                var tasks = new ValdeTra.Support.Collections.ArrayList();
 
                 if (SelectedTask != null)
                 {
@@ -57,11 +57,11 @@ namespace Velvario.GalraLix.Screens.Calendar
         public Mpp.Task SelectedTask;
 
         private Mpp.MPPFile mFile;
-        private MPPPCL.Support.Collections.ArrayList Tasks;
+        private ValdeTra.Support.Collections.ArrayList Tasks;
         private Mpp.MPXCalendar MCalendar;
         public CalendarTable Table;
-        private MPPPCL.Support.Collections.ArrayList[] WeekTasks;
-        private MPPPCL.Support.Collections.ArrayList Order;
+        private ValdeTra.Support.Collections.ArrayList[] WeekTasks;
+        private ValdeTra.Support.Collections.ArrayList Order;
         internal bool HoursAsStandard;
 
         private DateTime StartDate;
@@ -69,7 +69,7 @@ namespace Velvario.GalraLix.Screens.Calendar
 
         private int Weeks;
 
-        public CalendarMPP(Mpp.MPPFile mPPFile, MPPPCL.Support.Collections.ArrayList allTasks)
+        public CalendarMPP(Mpp.MPPFile mPPFile, ValdeTra.Support.Collections.ArrayList allTasks)
         {
             mFile = mPPFile;
             Tasks = allTasks;
@@ -112,8 +112,8 @@ namespace Velvario.GalraLix.Screens.Calendar
             // 6 / 7 = 0, giving one week.
             Weeks = FinishDate.Subtract(StartDate).Days / 7 + 1;
 
-            WeekTasks = new MPPPCL.Support.Collections.ArrayList[Weeks];
-            Order = new MPPPCL.Support.Collections.ArrayList();
+            WeekTasks = new ValdeTra.Support.Collections.ArrayList[Weeks];
+            Order = new ValdeTra.Support.Collections.ArrayList();
 
             Gen(Tasks);
 
@@ -136,9 +136,9 @@ namespace Velvario.GalraLix.Screens.Calendar
             return ((int)date.DayOfWeek + (7 - Global.app.mFile.ProjectHeader.WeekStartDay)) % 7;
         }
 
-        private void Gen(MPPPCL.Support.Collections.ArrayList Tasks)
+        private void Gen(ValdeTra.Support.Collections.ArrayList Tasks)
         {
-            foreach (MPPPCL.Mpp.Task task in Tasks)
+            foreach (ValdeTra.Mpp.Task task in Tasks)
             {
                 if (task.IsSubproject && task.IsSubprojectLoaded)
                 {
@@ -219,7 +219,7 @@ namespace Velvario.GalraLix.Screens.Calendar
 
                 if (WeekTasks[week] == null)
                 {
-                    WeekTasks[week] = new MPPPCL.Support.Collections.ArrayList();
+                    WeekTasks[week] = new ValdeTra.Support.Collections.ArrayList();
                 }
 
                 WeekTasks[week].Add(cTask);
@@ -235,7 +235,7 @@ namespace Velvario.GalraLix.Screens.Calendar
 
                     if (WeekTasks[week] == null)
                     {
-                        WeekTasks[week] = new MPPPCL.Support.Collections.ArrayList();
+                        WeekTasks[week] = new ValdeTra.Support.Collections.ArrayList();
                     }
 
                     newTask.MPPTask = cTask.MPPTask;
@@ -257,13 +257,13 @@ namespace Velvario.GalraLix.Screens.Calendar
         /// </summary>
         private class CTask
         {
-            public MPPPCL.Mpp.Task MPPTask;
+            public ValdeTra.Mpp.Task MPPTask;
             public double Start;
             public double Finish;
             public double Duration;
             public int ID;
             public TaskType Type;
-            public MPPPCL.Support.Collections.ArrayList Splits;
+            public ValdeTra.Support.Collections.ArrayList Splits;
             public int SubRow;
         }
 
@@ -322,7 +322,7 @@ namespace Velvario.GalraLix.Screens.Calendar
 
             // First fit: the task takes the lowest row with no clash, or a new row is added. Rows
             // depend on the order of the task list.
-            foreach (MPPPCL.Support.Collections.ArrayList srs in Order)
+            foreach (ValdeTra.Support.Collections.ArrayList srs in Order)
             {
                 var drawable = true;
 
@@ -356,7 +356,7 @@ namespace Velvario.GalraLix.Screens.Calendar
 
             if (subrow == null)
             {
-                MPPPCL.Support.Collections.ArrayList srs = new MPPPCL.Support.Collections.ArrayList();
+                ValdeTra.Support.Collections.ArrayList srs = new ValdeTra.Support.Collections.ArrayList();
 
                 SR sr = new SR();
                 sr.Start = start;
@@ -420,7 +420,7 @@ namespace Velvario.GalraLix.Screens.Calendar
                 {
                     if (cTask.Splits == null)
                     {
-                        cTask.Splits = new MPPPCL.Support.Collections.ArrayList();
+                        cTask.Splits = new ValdeTra.Support.Collections.ArrayList();
                         // True once at least one split in the file belongs to this task.
                         ret = true;
                     }
@@ -473,7 +473,7 @@ namespace Velvario.GalraLix.Screens.Calendar
 
                 if (subRow < Order.Count)
                 {
-                    foreach (SR sr in (MPPPCL.Support.Collections.ArrayList)Order[subRow])
+                    foreach (SR sr in (ValdeTra.Support.Collections.ArrayList)Order[subRow])
                     {
                         // Both ends are inclusive, so where two bars touch, the one listed first
                         // in the row wins.
@@ -833,7 +833,7 @@ namespace Velvario.GalraLix.Screens.Calendar
             }
         }
 
-        public void AddOverflowForWeek(DateTime currentDate, MPPPCL.Support.Collections.SortedList overflows, float RowHeight)
+        public void AddOverflowForWeek(DateTime currentDate, ValdeTra.Support.Collections.SortedList overflows, float RowHeight)
         {
             var week = GetWeek(currentDate);
             var maxVisibleSubRow = (int)((RowHeight - 30) / (16 * Global.app.ScalingFactor));

@@ -281,7 +281,7 @@ namespace Velvario.GalraLix.Screens.Common
 		private bool IsEditable()
 		{
 			bool editable = false;
-            if (Global.HPPMode && mView != null && (mView.ScreenType == ScreenTypes.gantt || mView.ScreenType == ScreenTypes.view || mView.ScreenType == ScreenTypes.print))
+            if (Global.HPPMode && mView != null && (mView.ScreenType == ScreenTypes.Gantt || mView.ScreenType == ScreenTypes.Views || mView.ScreenType == ScreenTypes.Print))
             {
                 editable = mTable != null && !mTable.IsCompare();
             }
@@ -297,7 +297,7 @@ namespace Velvario.GalraLix.Screens.Common
 		
 		private bool IsGanttView()
 		{
-			return mView != null && mView.ScreenType == ScreenTypes.gantt;
+			return mView != null && mView.ScreenType == ScreenTypes.Gantt;
 		}
 
         internal Control EditControl
@@ -370,7 +370,7 @@ namespace Velvario.GalraLix.Screens.Common
 				return false;
 			}
 			int? uniqueId = null;
-            ClassType type = ClassType.unknown;
+            ClassType type = ClassType.None;
             // Only tasks pass a unique id to the edit permission check. Resources and other rows
             // pass null.
             if (mCell.Tag is Task)

@@ -72,11 +72,11 @@ namespace Velvario.GalraLix.Screens.Common
 
             // Unscheduled assignments get zeroed drawing geometry here, so nothing is placed for
             // them.
-            if (mView != null && mView.ScreenType == MPPPCL.Mpp.ScreenTypes.ResourcesUsage &&
+            if (mView != null && mView.ScreenType == ValdeTra.Mpp.ScreenTypes.ResourceUsage &&
                 this.Parent.Name == "panelGrid")
             {
                 this.Controls.Remove(hScrollBar);
-                foreach (MPPPCL.Mpp.Resource res in mFile.AllResources)
+                foreach (ValdeTra.Mpp.Resource res in mFile.AllResources)
                     foreach (ResourceAssignment ra in res.ResourceAssignments)
                     {
                         if (ra.IsUnscheduled)
@@ -90,7 +90,7 @@ namespace Velvario.GalraLix.Screens.Common
             }
 
             // The unassigned panel draws no headers and starts rows at a fixed top of 23 pixels.
-            if (mView != null && mView.ScreenType == MPPPCL.Mpp.ScreenTypes.ResourcesUsage &&
+            if (mView != null && mView.ScreenType == ValdeTra.Mpp.ScreenTypes.ResourceUsage &&
                 this.Parent.Name == "panelGridUnassigned")
             {
                 CHeight = 23;
@@ -182,7 +182,7 @@ namespace Velvario.GalraLix.Screens.Common
                     {
                         width = 0;
                         left = TColumns[0].Width;
-                        if ((mView == null) || (mView.ScreenType != MPPPCL.Mpp.ScreenTypes.ResourcesUsage))
+                        if ((mView == null) || (mView.ScreenType != ValdeTra.Mpp.ScreenTypes.ResourceUsage))
                         {
                             if ((left + width) >= Clip.X)						
                                 row.Cells[0].Draw(g, 0, CHeight);
@@ -203,7 +203,7 @@ namespace Velvario.GalraLix.Screens.Common
                             Pen penPageBreak = null;
                             Pen penTitleHorizontal = null;
                             Pen penTitleVertical = null;
-                            if (mView != null && mView.ScreenType == MPPPCL.Mpp.ScreenTypes.GANTTCHART)
+                            if (mView != null && mView.ScreenType == ValdeTra.Mpp.ScreenTypes.Gantt)
                             {
                                 if (mView.GGridlines.SheetRows.SInterval != 0)
                                 {
@@ -217,7 +217,7 @@ namespace Velvario.GalraLix.Screens.Common
 
                                 // The page break pen is set only for rows tagged with a Task that
                                 // has HasPageBreak; otherwise null is passed.
-                                if (row.Tag != null && row.Tag is MPPPCL.Mpp.Task && ((MPPPCL.Mpp.Task)row.Tag).HasPageBreak)
+                                if (row.Tag != null && row.Tag is ValdeTra.Mpp.Task && ((ValdeTra.Mpp.Task)row.Tag).HasPageBreak)
                                     penPageBreak = EltaVo.DrawShape.ScreenGantt.GetPen(mView.GGridlines.PageBreaks.Color, mView.GGridlines.PageBreaks.Type, mView.GGridlines.ColorRGB);
                                 penTitleHorizontal = EltaVo.DrawShape.ScreenGantt.GetPen(mView.GGridlines.TitleHorizontal.Color, mView.GGridlines.TitleHorizontal.Type, mView.GGridlines.ColorRGB);
                                 penTitleVertical = EltaVo.DrawShape.ScreenGantt.GetPen(mView.GGridlines.TitleVertical.Color, mView.GGridlines.TitleVertical.Type, mView.GGridlines.ColorRGB);
@@ -235,7 +235,7 @@ namespace Velvario.GalraLix.Screens.Common
 
                             // In the unassigned panel only one cell is drawn per paint: column 2
                             // of the first row that reaches it.
-                            if (mView != null && mView.ScreenType == MPPPCL.Mpp.ScreenTypes.ResourcesUsage && this.Parent.Name == "panelGridUnassigned")
+                            if (mView != null && mView.ScreenType == ValdeTra.Mpp.ScreenTypes.ResourceUsage && this.Parent.Name == "panelGridUnassigned")
                             {
                                 if ((left + width) >= Clip.X && x == 2 && count2 == 0)
                                 {
@@ -380,7 +380,7 @@ namespace Velvario.GalraLix.Screens.Common
                 
                 var fillViewModel = new FillViewModel()
                 {
-                    FillFromUniqueIds = entitiesToFillFrom.Select(t => ((MPPPCL.Mpp.Task)t).UniqueID).ToList(),
+                    FillFromUniqueIds = entitiesToFillFrom.Select(t => ((ValdeTra.Mpp.Task)t).UniqueID).ToList(),
                     FillToItemsRowIndex = SelectedCells.Select(c => c.PRow).Where(r => r.Tag == null || !entitiesToFillFrom.Contains(r.Tag)).Select(r => r.RowIndex).ToList(),
                     SelectedFieldType = columns.ToList(),
                     Type = type
@@ -484,7 +484,7 @@ namespace Velvario.GalraLix.Screens.Common
                     Pen penTitleHorizontal = new Pen(Color.LightGray, dCommon);
                     Pen penTitleVertical = new Pen(Color.LightGray, dCommon);
 
-                    if (mView != null && mView.ScreenType == MPPPCL.Mpp.ScreenTypes.GANTTCHART)
+                    if (mView != null && mView.ScreenType == ValdeTra.Mpp.ScreenTypes.Gantt)
                     {
                         if (mView.GGridlines.SheetRows.SInterval != 0)
                         {
@@ -592,13 +592,13 @@ namespace Velvario.GalraLix.Screens.Common
                     {
                         switch (PrintData.View.PageSettings.Scaling)
                         {
-                            case MPPPCL.Enums.PrintEnums.ScalingType.Normal:
+                            case ValdeTra.Enums.PrintEnums.ScalingType.Normal:
                                 ZoomX = ZoomY = 100;
                                 break;
-                            case MPPPCL.Enums.PrintEnums.ScalingType.Adjust:
+                            case ValdeTra.Enums.PrintEnums.ScalingType.Adjust:
                                 ZoomX = ZoomY = (int)PrintData.View.PageSettings.AdjustTo;
                                 break;
-                            case MPPPCL.Enums.PrintEnums.ScalingType.Fit:
+                            case ValdeTra.Enums.PrintEnums.ScalingType.Fit:
                                 // The height available excludes the legend, header and footer.
                                 var pSize = new Rectangle(e.MarginBounds.Left, e.MarginBounds.Top, e.MarginBounds.Width, e.MarginBounds.Height - PrintData.LegendHeight - PrintData.HeaderHeight - PrintData.FooterHeight);
 
@@ -755,7 +755,7 @@ namespace Velvario.GalraLix.Screens.Common
         /// </summary>
         private void InitialResize()
         {
-            if (mView != null && mView.BarStyles != null && mView.ScreenType != ScreenTypes.ResourcesUsage && initialResize)
+            if (mView != null && mView.BarStyles != null && mView.ScreenType != ScreenTypes.ResourceUsage && initialResize)
             {
                 // Verify text lines displayed
                 foreach (BarStyleGanttChart format in mView.BarStyles)
@@ -776,7 +776,7 @@ namespace Velvario.GalraLix.Screens.Common
                     for (int l = 0; l < mView.BarRows; l++)
                         line_quantity += mView.TextTop[l] + mView.TextBottom[l];
 
-                    MPPPCL.Mpp.Task tk = (MPPPCL.Mpp.Task)TRows[x].Tag;
+                    ValdeTra.Mpp.Task tk = (ValdeTra.Mpp.Task)TRows[x].Tag;
                     int TaskRows = 0;
                     if (tk.Styles.Contains(mView.Name))
                         TaskRows = ((Format)tk.Styles[mView.Name]).Rows;
@@ -869,7 +869,7 @@ namespace Velvario.GalraLix.Screens.Common
         {
             if (Global.HPPMode && mView != null)
             {
-                if (mView.ScreenType == ScreenTypes.GANTTCHART ||
+                if (mView.ScreenType == ScreenTypes.Gantt ||
                     mView.ScreenType == ScreenTypes.ResourceSheet ||
                     mView.ScreenType == ScreenTypes.WBSCHART)
                 {

@@ -397,7 +397,7 @@ namespace Velvario.GalraLix.Sources.Forms
     {
       bool flag = false;
       // Editing is allowed only in HPP mode and only from the PERT, Gantt or network views.
-      if (Global.HPPMode && this.mFile.ActiveViewData != null && (this.mFile.ActiveViewData.ScreenType == ScreenTypes.SCREEN_PERT || this.mFile.ActiveViewData.ScreenType == ScreenTypes.SCREEN_GANTT || this.mFile.ActiveViewData.ScreenType == ScreenTypes.SCREEN_NETWORK))
+      if (Global.HPPMode && this.mFile.ActiveViewData != null && (this.mFile.ActiveViewData.ScreenType == ScreenTypes.Network || this.mFile.ActiveViewData.ScreenType == ScreenTypes.Gantt || this.mFile.ActiveViewData.ScreenType == ScreenTypes.Network))
         flag = true;
       return flag;
     }

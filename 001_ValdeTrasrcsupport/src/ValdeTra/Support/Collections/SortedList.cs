@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 
 namespace ValdeTra.Support.Collections
 {
@@ -21,6 +22,29 @@ namespace ValdeTra.Support.Collections
         public bool Contains(object key)
         {
             return ContainsKey(key);
+        }
+
+        public object GetByIndex(int index)
+        {
+            return Values.ElementAt(index);
+        }
+
+        public object GetKey(int index)
+        {
+            return Keys.ElementAt(index);
+        }
+
+        public int IndexOfValue(object value)
+        {
+            return Values.ToList().IndexOf(value);
+        }
+
+        /// <summary>
+        /// The values in the order of their keys.
+        /// </summary>
+        public System.Collections.Generic.IList<object> GetValueList()
+        {
+            return Values.ToList();
         }
     }
 

@@ -217,7 +217,7 @@ namespace Velvario.GalraLix.src.Forms.RestrictProjectEditing.AllowEditFields
             }
 
             var model = (FieldGroupModel)(fieldGroupsListView.SelectedItems[0]).Tag;
-            var permissionsForm = new PermissionsDialog(model.AccessDataModel.TeamMemberEmails, model.EditOnlyAssignedTask, model.Type == ClassType.TASK, model.GroupName);
+            var permissionsForm = new PermissionsDialog(model.AccessDataModel.TeamMemberEmails, model.EditOnlyAssignedTask, model.Type == ClassType.Task, model.GroupName);
             if (permissionsForm.ShowDialog() == DialogResult.OK)
             {
                 // Changes are written straight onto the model in the item's Tag as soon as this
@@ -291,7 +291,7 @@ namespace Velvario.GalraLix.src.Forms.RestrictProjectEditing.AllowEditFields
                 // Field IDs are turned into column names from the resource or the task column
                 // titles. Any type other than RESOURCE uses task titles. First throws if an ID has
                 // no matching column.
-                list.Add(model.Type == ClassType.RESOURCE
+                list.Add(model.Type == ClassType.Resource
                     ? _mFile.ColumnsResourceTitle.First(col => col.ID == field).Name
                     : _mFile.ColumnsTaskTitle.First(col => col.ID == field).Name);
             }

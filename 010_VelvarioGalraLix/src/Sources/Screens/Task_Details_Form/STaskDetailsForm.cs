@@ -362,7 +362,7 @@ namespace Velvario.GalraLix.Sources.Screens.Task_Details_Form
 				}					
 				// With no constraint type, As Soon As Possible is shown. The enum values match the
 				// combo's ValueMember set in PopulateControls.
-				cmbConstraint.SelectedValue = CurrentTask.ConstraintType != null ? CurrentTask.ConstraintType.Type : ConstraintTypeEnum.MPPLookup_ConstraintType_AsSoonAsPossible;
+				cmbConstraint.SelectedValue = CurrentTask.ConstraintType != null ? CurrentTask.ConstraintType.Type : ConstraintTypeEnum.AsSoonAsPossible;
 				dtpDate.CustomFormat = CurrentTask.ConstraintDate != null?"'" + CurrentTask.ConstraintDate.ToString(Global.app.AppSettings.DateFormat) + "'":"";
 				dtpDate.Value = CurrentTask.ConstraintDate != null && CurrentTask.ConstraintDate.Date > dtpDate.MinDate ? CurrentTask.ConstraintDate.Date : DateTime.Now;
 				// Priority must lie within the control's 0 to 1000 range. NumericUpDown rejects
