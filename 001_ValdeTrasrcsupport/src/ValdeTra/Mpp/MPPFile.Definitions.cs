@@ -174,6 +174,44 @@ namespace ValdeTra.Mpp
         }
 
         /// <summary>
+        /// The name of the table the task status method shows its fields in.
+        /// </summary>
+        public string GetStatusTableName()
+        {
+            return Text("kTable_Status", "Status");
+        }
+
+        /// <summary>
+        /// Makes the task table of that name show the ID, name, cost and % complete with the
+        /// field holding the highest allowed cost, creating it when missing (and rebuilding its
+        /// columns when it is there only if replace); it becomes the status table.
+        /// </summary>
+        public Table InitStatusTable(string name, bool replace)
+        {
+            Table table = Tables.Cast<Table>().FirstOrDefault(t => t.Name == name && !t.ResourceFlag);
+            if (table == null)
+            {
+                table = new Table(name, false, Lang) { ID = Tables.Cast<Table>().Select(t => t.ID).DefaultIfEmpty(0).Max() + 1 };
+                Tables.Add(table);
+                replace = true;
+            }
+            if (replace)
+            {
+                table.Columns.Clear();
+                foreach (int field in new[] { 23, 14, 32 })
+                {
+                    table.addColumn(new Column(table, field, field == 14 ? 30 : 10, 1, field == 14 ? 1 : 2, string.Empty, true, false));
+                }
+                if (ProjectTaskStatusMethod.MaxCostCustomFieldId > 0)
+                {
+                    table.addColumn(new Column(table, ProjectTaskStatusMethod.MaxCostCustomFieldId, 12, 1, 3, string.Empty, true, false));
+                }
+            }
+            ProjectTaskStatusMethod.StatusTableId = table.ID;
+            return table;
+        }
+
+        /// <summary>
         /// Adds a task view the user defined, or replaces the one of that name, and returns it.
         /// </summary>
         public ViewData AddNewView(string name, string tableName, string groupName, string filterName, bool showInMenu, bool highlightFilter)

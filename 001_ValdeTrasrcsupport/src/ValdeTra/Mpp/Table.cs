@@ -68,6 +68,11 @@ namespace ValdeTra.Mpp
         /// </summary>
         public bool AutoAdjust { get; set; }
 
+        /// <summary>
+        /// The lines of text a row shows.
+        /// </summary>
+        public int RowHeight { get; set; } = 1;
+
         public ArrayList Columns { get; private set; } = new ArrayList();
 
         public void addColumn(Column column)
