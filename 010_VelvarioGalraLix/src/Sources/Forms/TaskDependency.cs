@@ -118,7 +118,7 @@ namespace Velvario.GalraLix.Sources.Forms
   /// </summary>
   private HLagUpAndDown InitLagUpAndDown()
     {
-      HLagUpAndDown hlagUpAndDown = new HLagUpAndDown((MPPFileBase) Global.app.mFile);
+      HLagUpAndDown hlagUpAndDown = new HLagUpAndDown((MPPFile) Global.app.mFile);
       ((Control) hlagUpAndDown).Location = new Point(((Control) this.lagTextBox).Location.X, ((Control) this.lagTextBox).Location.Y);
       ((Control) hlagUpAndDown).Size = new Size(((Control) this.lagTextBox).Width, ((Control) this.lagTextBox).Height);
       ((Control) hlagUpAndDown).TabIndex = 10;
@@ -267,7 +267,7 @@ namespace Velvario.GalraLix.Sources.Forms
       else
       {
         string empty = string.Empty;
-        MPPRelation mppRelation1 = new MPPRelation((MPPFileBase) Global.app.mFile);
+        MPPRelation mppRelation1 = new MPPRelation((MPPFile) Global.app.mFile);
         mppRelation1.RelTask = this.rel.RelTask;
         MPPRelation mppRelation2 = mppRelation1;
         mppRelation2.Type = this.rel.Type;
