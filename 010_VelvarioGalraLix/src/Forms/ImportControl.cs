@@ -4,8 +4,8 @@ using System.Windows.Forms;
 namespace Velvario.GalraLix.Forms
 {
     /// <summary>
-    /// Base panel for an import step; hosts subscribe to ValidityChanged to react when the step's
-    /// input becomes usable or unusable.
+    /// Base panel for a step of the import and export wizards; hosts subscribe to ValidityChanged
+    /// to react when the step's input becomes usable or unusable.
     /// </summary>
     public class ImportControl : UserControl
     {

@@ -14,7 +14,7 @@ namespace Velvario.GalraLix.Forms
 	/// one-row preview of the column names. For CSV input it adds delimiter and encoding pickers
 	/// and swaps the task and resource check boxes for radio buttons.
 	/// </summary>
-	public class ImportOptionsControl : WizardControl
+	public class ImportOptionsControl : ImportControl
 	{
 		public override string ControlTitle { get; set; } = "Import Options";
 

@@ -19,12 +19,12 @@ namespace Velvario.GalraLix.src.Forms.ExportToExcelWizard
         /// Upcoming pages, with the next one on top. Back pushes the current page here so that Next
         /// returns to it.
         /// </summary>
-        private Stack<WizardControl> _viewsStackForNext = new Stack<WizardControl>();
+        private Stack<ImportControl> _viewsStackForNext = new Stack<ImportControl>();
         /// <summary>
         /// Pages already visited, with the most recent on top. Back is enabled only while this is
         /// non-empty.
         /// </summary>
-        private Stack<WizardControl> _viewsStackForBack = new Stack<WizardControl>();
+        private Stack<ImportControl> _viewsStackForBack = new Stack<ImportControl>();
 
         private ExportToExcelDataControl _exportDataControl;
         private ExportToExcelOptionsControl _exportOptionsControl;
@@ -139,10 +139,10 @@ namespace Velvario.GalraLix.src.Forms.ExportToExcelWizard
         {
             // The panel only ever holds one page, because every page change clears it before
             // adding, so index 0 is the current page.
-            WizardControl currentControl = (WizardControl)this.controlsPanel.Controls[0];
+            ImportControl currentControl = (ImportControl)this.controlsPanel.Controls[0];
             _viewsStackForNext.Push(currentControl);
             this.controlsPanel.Controls.Clear();
-            WizardControl backControl = _viewsStackForBack.Pop();
+            ImportControl backControl = _viewsStackForBack.Pop();
             this.AddControlToControlPanel(backControl);
 
             if (_viewsStackForBack.Count == 0)
@@ -169,7 +169,7 @@ namespace Velvario.GalraLix.src.Forms.ExportToExcelWizard
                 return;
             }
 
-            WizardControl currentControl = (WizardControl)this.controlsPanel.Controls[0];
+            ImportControl currentControl = (ImportControl)this.controlsPanel.Controls[0];
 
 
             // Rebuilt on every pass through the options page, so going back and changing the data
@@ -181,7 +181,7 @@ namespace Velvario.GalraLix.src.Forms.ExportToExcelWizard
 
             _viewsStackForBack.Push(currentControl);
             this.controlsPanel.Controls.Clear();
-            WizardControl newControl = _viewsStackForNext.Pop();
+            ImportControl newControl = _viewsStackForNext.Pop();
             this.AddControlToControlPanel(newControl);
 
             if (_viewsStackForBack.Count != 0)
@@ -285,7 +285,7 @@ namespace Velvario.GalraLix.src.Forms.ExportToExcelWizard
             return false;
         }
 
-        private void AddControlToControlPanel(WizardControl control)
+        private void AddControlToControlPanel(ImportControl control)
         {
             this.controlsPanel.Controls.Add(control);
             // Replaces the designer's "{0}" placeholder title with the title of the page now

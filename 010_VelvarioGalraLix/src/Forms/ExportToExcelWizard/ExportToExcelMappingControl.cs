@@ -6,6 +6,7 @@ using System.Linq;
 using System.Windows.Forms;
 
 using Velvario.GalraLix.Controls.GridPanel;
+using GridItem = Velvario.GalraLix.Controls.GridPanel.GridItem;
 using Velvario.GalraLix.Properties;
 
 namespace Velvario.GalraLix.src.Forms.ExportToExcelWizard
@@ -15,7 +16,7 @@ namespace Velvario.GalraLix.src.Forms.ExportToExcelWizard
     /// worksheet columns. Its results reach the shared export model through
     /// FilterComboBox_SelectedIndexChanged and GetColumnNamesFromGrid.
     /// </summary>
-    public class ExportToExcelMappingControl : Velvario.GalraLix.Forms.WizardControl
+    public class ExportToExcelMappingControl : Velvario.GalraLix.Forms.ImportControl
     {
         private ExportToExcelMappingType _mappingType;
 
@@ -1017,10 +1018,10 @@ namespace Velvario.GalraLix.src.Forms.ExportToExcelWizard
         private TalvaDor.HButton basedOnTableButton;
         private TalvaDor.HLabel previewLabel;
         private GridPanelExportToExcel mappingGridPanel;
-        private Controls.GridPanel.GridPanel previewGridPanelFirstRow;
+        private Velvario.GalraLix.Controls.GridPanel.GridPanel previewGridPanelFirstRow;
         private System.Windows.Forms.Panel previewPanel;
-        private Controls.GridPanel.GridPanel previewGridPanelSecondRow;
-        private Controls.GridPanel.GridPanel previewGridPanelThirdRow;
+        private Velvario.GalraLix.Controls.GridPanel.GridPanel previewGridPanelSecondRow;
+        private Velvario.GalraLix.Controls.GridPanel.GridPanel previewGridPanelThirdRow;
         private System.Windows.Forms.FlowLayoutPanel smallPreviewPanel;
         private TalvaDor.HLabel previewGridThirdRowLabel;
         private TalvaDor.HLabel previewGridSecondRowLabel;
