@@ -231,7 +231,7 @@ namespace Velvario.GalraLix
         private WindowsForms.Panel focusPanel2;
         private WindowsForms.Panel upperViewPanel;
         private WindowsForms.Panel lowerViewPanel;
-        private Velvario.GalraLix.Controls.DoubleBufferedPanel panelChatWithErixRibbonExpanded;
+        private TalvaDor.HPanelDoubleBuffer panelChatWithErixRibbonExpanded;
         private WindowsForms.PictureBox pictureBoxErix;
         private WindowsForms.Label labelErix1;
         private WindowsForms.Label labelErix2;

@@ -1,4 +1,4 @@
-using ValdeTra.src.util.RibbonButtonItemsManager;
+using static ValdeTra.src.util.RibbonButtonItemsManager;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
@@ -11,7 +11,7 @@ namespace Velvario.GalraLix.src.Controls
     /// </summary>
     public class FontControllerButton : Button
     {
-        RibbonButtonItem _buttonProperties;
+        ValdeTra.src.util.RibbonButtonItemsManager.RibbonButtonItem _buttonProperties;
         RibbonButtonItemType _buttonTypeProperty;
         public bool IsTimelineTabButton;
         private string _langKeyTitle;
@@ -38,7 +38,7 @@ namespace Velvario.GalraLix.src.Controls
                 }
             }
         }
-        public RibbonButtonItem ButtonProperties
+        public ValdeTra.src.util.RibbonButtonItemsManager.RibbonButtonItem ButtonProperties
         {
             get
             {

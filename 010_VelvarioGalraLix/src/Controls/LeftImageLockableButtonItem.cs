@@ -1,6 +1,6 @@
 using Velvario.GalraLix.Properties;
 using Velvario.GalraLix.src.Controls.ButtonTooltips;
-using ValdeTra.src.util.RibbonButtonItemsManager;
+using static ValdeTra.src.util.RibbonButtonItemsManager;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
@@ -20,7 +20,7 @@ namespace Velvario.GalraLix.src.Controls
     /// </summary>
     public class LeftImageLockableButtonItem : Button
     {
-        private RibbonButtonItem _buttonProperties;
+        private ValdeTra.src.util.RibbonButtonItemsManager.RibbonButtonItem _buttonProperties;
         private RibbonButtonItemType _buttonTypeProperty;
         private ScalingHelper.DisplayScaling _displayScaling;
         public bool IsPopoverButton;
@@ -85,7 +85,7 @@ namespace Velvario.GalraLix.src.Controls
                 }
             }
         }
-        public RibbonButtonItem ButtonProperties
+        public ValdeTra.src.util.RibbonButtonItemsManager.RibbonButtonItem ButtonProperties
         {
             get
             {

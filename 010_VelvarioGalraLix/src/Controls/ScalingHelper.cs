@@ -1,4 +1,3 @@
-using ValdeTra.src.util.RibbonButtonItemsManager;
 using System.Drawing;
 using System.Windows.Forms;
 

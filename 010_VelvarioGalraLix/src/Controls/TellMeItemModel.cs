@@ -1,4 +1,4 @@
-using ValdeTra.src.util.RibbonButtonItemsManager;
+using static ValdeTra.src.util.RibbonButtonItemsManager;
 using System.Drawing;
 using System.Windows.Forms;
 
@@ -19,7 +19,7 @@ namespace Velvario.GalraLix.src.Controls
         public Image Image { get; set; }
         public string Title { get; set; }
         public bool HasSpecificBehaviour { get; set; }
-        public RibbonButtonItem ButtonProperties { get; set; }
+        public ValdeTra.src.util.RibbonButtonItemsManager.RibbonButtonItem ButtonProperties { get; set; }
         public bool IsEnabled { get; set; } = true;
     }
 }

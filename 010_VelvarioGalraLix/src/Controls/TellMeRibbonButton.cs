@@ -1,5 +1,4 @@
 using Velvario.GalraLix.Properties;
-using ValdeTra.src.util.RibbonButtonItemsManager;
 using System.Drawing;
 using System.Windows.Forms;
 

@@ -7,7 +7,7 @@ using Velvario.GalraLix.Sources;
 using Velvario.GalraLix.Sources.Controls.ComboBox;
 using Velvario.GalraLix.src.Controls.ResourcePicker;
 using ValdeTra.Mpp;
-using UPSClient_PCL.SubscriptionResponse;
+using static UPSClient_PCL.SubscriptionResponse;
 
 namespace Velvario.GalraLix.src.Controls.BRAVAREN
 {

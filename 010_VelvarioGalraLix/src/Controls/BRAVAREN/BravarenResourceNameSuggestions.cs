@@ -11,7 +11,7 @@ using ValdeTra.src.support.Tracking;
 using System;
 using System.Linq;
 using System.Windows.Forms;
-using UPSClient_PCL.SubscriptionResponse;
+using static UPSClient_PCL.SubscriptionResponse;
 using static ValdeTra.src.support.Tracking.Tracking;
 
 namespace Velvario.GalraLix.src.Controls.BRAVAREN

@@ -3,7 +3,7 @@ using ValdeTra.Mpp;
 using System;
 using System.Linq;
 using System.Windows.Forms;
-using UPSClient_PCL.SubscriptionResponse;
+using static UPSClient_PCL.SubscriptionResponse;
 
 namespace Velvario.GalraLix.src.Controls.BRAVAREN
 {

@@ -61,7 +61,7 @@ namespace Velvario.GalraLix.Controls.CloudSignInControlOverlays
             return null;
         }
 
-        private static string Base64UrlEncodeNoPadding(byte[] buffer)
+        internal static string Base64UrlEncodeNoPadding(byte[] buffer)
         {
             // Converts a byte array to a Base64 Url encoded string without padding.
             // https://tools.ietf.org/html/rfc4648#section-5
@@ -77,7 +77,7 @@ namespace Velvario.GalraLix.Controls.CloudSignInControlOverlays
         /// 32 bytes encode to 43 characters once the one "=" is stripped. That is the minimum PKCE
         /// verifier length.
         /// </summary>
-        private static string RandomDataBase64Url(uint length)
+        internal static string RandomDataBase64Url(uint length)
         {
             var rng = new RNGCryptoServiceProvider();
             var bytes = new byte[length];
@@ -211,7 +211,7 @@ namespace Velvario.GalraLix.Controls.CloudSignInControlOverlays
         /// A wrong resource name yields a null stream, which makes the StreamReader constructor
         /// throw.
         /// </summary>
-        protected static string ReadHtmlFromProject(string file)
+        internal static string ReadHtmlFromProject(string file)
         {
             string result;
             using (Stream stream = typeof(UPSClient_PCL.AccountClient).GetTypeInfo().Assembly.GetManifestResourceStream($"UPSClient_PCL.src.LocalDialogs.SignInWithGoogle.{file}"))

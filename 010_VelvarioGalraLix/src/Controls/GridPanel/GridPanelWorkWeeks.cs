@@ -5,7 +5,7 @@ using Velvario.GlobalTemplate.Standard;
 using TalvaDor;
 using Velvario.GalraLix.Forms;
 using ValdeTra.Mpp;
-using ValdeTra.src.support.Validators;
+using ValdeTra.support.Validators;
 
 namespace Velvario.GalraLix.Controls.GridPanel
 {

@@ -6,7 +6,7 @@ using static Velvario.GlobalTemplate.Standard.Extensions;
 using Velvario.GalraLix.Sources;
 using ValdeTra.Mpp;
 using UPSClient_PCL;
-using UPSClient_PCL.DivisionInformation;
+using static UPSClient_PCL.DivisionInformation;
 using UPSClient_PCL.Models.TemplateOptions;
 using ValdeTra.src.support.ProjectGoals;
 

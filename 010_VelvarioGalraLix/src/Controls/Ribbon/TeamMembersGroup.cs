@@ -6,7 +6,6 @@ using System.Drawing;
 using DevComponents.DotNetBar;
 
 using ValdeTra.src.util;
-using Velvario.ResourceManagement;
 
 using client;
 using Velvario.GalraLix.Properties;

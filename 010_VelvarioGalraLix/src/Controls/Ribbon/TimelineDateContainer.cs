@@ -8,7 +8,6 @@ using ValdeTra.src.util;
 
 using client;
 using Velvario.GalraLix.Properties;
-using Velvario.GalraLix.src.Controls.Ribbon.Timeline;
 using Velvario.GalraLix.Utils;
 
 namespace Velvario.GalraLix.src.Controls.Ribbon

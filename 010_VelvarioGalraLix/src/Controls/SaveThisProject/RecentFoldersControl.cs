@@ -6,7 +6,6 @@ using System.Drawing;
 using DevComponents.DotNetBar;
 using Velvario.GalraLix.Utils;
 
-using Velvario.GalraLix.src.Utils.HTrack;
 using static ValdeTra.src.support.Tracking.Tracking;
 using Velvario.GalraLix.src.Utils.SaveThisProject;
 

@@ -6,7 +6,7 @@ namespace Velvario.GalraLix.src.Controls.TasksPicker
 	using Velvario.HReports;
 	using Velvario.GalraLix.src._ExceptionHandling;
 	using ValdeTra.Mpp;
-	using ValdeTra.src.support.Validators;
+	using ValdeTra.support.Validators;
 	using Velvario.GPJ_File;
 	using Velvario.GalraLix.Sources.Controls;
 	using System;

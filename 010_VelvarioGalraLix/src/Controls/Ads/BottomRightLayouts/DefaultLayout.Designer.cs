@@ -40,13 +40,13 @@ namespace Velvario.GalraLix.src.Controls.Ads.BottomRightLayouts
         /// </summary>
         private void InitializeComponent()
         {
-            this.internalPanel = new Velvario.GalraLix.Controls.DoubleBufferedPanel();
+            this.internalPanel = new TalvaDor.HPanelDoubleBuffer();
             this.featuresLabelLine1 = new DevComponents.DotNetBar.LabelX();
             this.featuresLabelLine2 = new DevComponents.DotNetBar.LabelX();
             this.featuresLabelLine3 = new DevComponents.DotNetBar.LabelX();
             this.featuresLabelLine4 = new DevComponents.DotNetBar.LabelX();
             this.featuresLabelLine5 = new DevComponents.DotNetBar.LabelX();
-            this.callToActionPanel = new Velvario.GalraLix.Controls.DoubleBufferedPanel();
+            this.callToActionPanel = new TalvaDor.HPanelDoubleBuffer();
             this.callToActionLabelLine1 = new DevComponents.DotNetBar.LabelX();
             this.callToActionLabelLine1Highlight = new DevComponents.DotNetBar.LabelX();
             this.callToActionLabelLine2 = new DevComponents.DotNetBar.LabelX();
@@ -231,8 +231,8 @@ namespace Velvario.GalraLix.src.Controls.Ads.BottomRightLayouts
 
         }
         #endregion
-        private DoubleBufferedPanel internalPanel;
-        internal DoubleBufferedPanel callToActionPanel;
+        private HPanelDoubleBuffer internalPanel;
+        internal HPanelDoubleBuffer callToActionPanel;
         internal DevComponents.DotNetBar.LabelX featuresLabelLine1;
         internal DevComponents.DotNetBar.LabelX featuresLabelLine2;
         internal DevComponents.DotNetBar.LabelX featuresLabelLine3;

@@ -9,7 +9,7 @@ using Velvario.GalraLix.src.Controls.Unify.SchedulePanel;
 using Velvario.GalraLix.src.Forms.Unify;
 using Velvario.GalraLix.src.Managers;
 using Velvario.GalraLix.src.UPS;
-using UPSClient_PCL.Models.GetTeamMembersInfoResponse;
+using static UPSClient_PCL.Models.GetTeamMembersInfoResponse;
 
 namespace Velvario.GalraLix.src.Controls.Unify.TeamMemberInfoPanel
 {

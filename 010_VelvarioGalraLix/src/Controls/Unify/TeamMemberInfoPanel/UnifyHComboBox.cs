@@ -1,7 +1,7 @@
 using System.ComponentModel;
 using System.Windows.Forms;
 using Velvario.GalraLix.src.UPS;
-using Velvario.GalraLix.src.Utils.HTrack;
+using Velvario.GalraLix.src.Utils;
 using EltaVo;
 using TalvaDor;
 
@@ -28,7 +28,7 @@ namespace Velvario.GalraLix.src.Controls.Unify.TeamMemberInfoPanel
                     if (UPSHelper.Instance.ShouldShowTrialDialogs())
                         return;
 
-                    if (UPSHelper.Instance.ShowBusinessPlanUpgrade(Events.HPP_WhyUpgrade_Schedule_ComboBox))
+                    if (UPSHelper.Instance.ShowBusinessPlanUpgrade(HTrack.Events.HPP_WhyUpgrade_Schedule_ComboBox))
                         return;
 
                     base.WndProc(ref m);
