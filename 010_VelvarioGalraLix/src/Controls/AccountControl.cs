@@ -6,7 +6,6 @@ using Velvario.GalraLix.Forms;
 using Velvario.GalraLix.src.UPS;
 using ValdeTra.Mpp;
 using ValdeTra.src.support.Tracking;
-using Velvario.UPS;
 
 namespace Velvario.GalraLix.src.Controls
 {

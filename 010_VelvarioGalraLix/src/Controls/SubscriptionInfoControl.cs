@@ -5,8 +5,6 @@ using System.Windows.Forms;
 using DevComponents.DotNetBar;
 using Velvario.GalraLix.src.Forms.BRAVAREN;
 using Velvario.GalraLix.src.UPS;
-using Velvario.MPP.Globals;
-using Velvario.WinExt.CustomControls;
 using ValdeTra.src.support.Tracking;
 
 namespace Velvario.GalraLix.src.Controls

@@ -1,5 +1,5 @@
 using ValdeTra.src.mpp.Agile;
-using Velvario.GalraLix.Forms;
+using Velvario.GalraLix.src.Forms;
 
 namespace Velvario.GalraLix.Controls.GridPanel
 {

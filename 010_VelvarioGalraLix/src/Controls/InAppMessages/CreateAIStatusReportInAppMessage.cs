@@ -5,8 +5,6 @@ using System.Windows.Forms;
 using Velvario.GalraLix.src.UPS;
 using Velvario.InAppMessages.Core;
 using ValdeTra.src.support.Tracking;
-using Velvario.Templates.Standard.UI;
-using Velvario.Utils;
 using UPSClient_PCL.src.Models;
 using UPSClient_PCL.src.Models.Onboarding;
 
@@ -177,7 +175,7 @@ namespace Velvario.GalraLix.src.Controls.InAppMessages
         {
             //Reset hooks so that it shows again
             Global.app.UpdateAIStatusReportHookAndReload(AIStatusReportHookType.Onboarding, AIStatusReportHookStatus.RemindLater);
-            Tracking.Track_AiStatusReportAction(STATUS_REPORT_ON_BOARDING_POPUP_IS_CLOSED);
+            Tracking.Track_AiStatusReportAction(Tracking.AiStatusReportActions.STATUS_REPORT_ON_BOARDING_POPUP_IS_CLOSED);
         }
     }
 }

@@ -4,7 +4,6 @@ using System.Drawing;
 using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
-using Velvario.Dialogs;
 using Velvario.GalraLix.Controls;
 using Velvario.GalraLix.src.Controls;
 using Velvario.GalraLix.src.Utils;

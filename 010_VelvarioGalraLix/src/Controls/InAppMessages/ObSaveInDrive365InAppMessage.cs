@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using Velvario.GalraLix.src.UPS;
 using Velvario.InAppMessages.Core;
-using Velvario.Utils;
 using UPSClient_PCL.src.Models.Onboarding;
 
 namespace Velvario.GalraLix.src.Controls.InAppMessages

@@ -4,9 +4,7 @@ using System.IO;
 using System.Windows.Forms;
 using Velvario.GalraLix.src.UPS;
 using Velvario.InAppMessages.Core;
-using Velvario.Utils;
 using UPSClient_PCL.src.Models.Onboarding;
-using Global = Velvario.GalraLix.src.Utils.Global;
 
 namespace Velvario.GalraLix.src.Controls.InAppMessages
 {

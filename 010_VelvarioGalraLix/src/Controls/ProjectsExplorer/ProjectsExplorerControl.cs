@@ -66,12 +66,38 @@ namespace Velvario.GalraLix.src.Controls.ProjectsExplorer
             navBarPanel.Visible = false;
         }
 
-        protected override void OnHandleCreated(EventArgs e)
+        /// <summary>
+        /// The name of the folder shown; empty for the drive's root.
+        /// </summary>
+        public string FolderName
         {
-            base.OnHandleCreated(e);
-            if (_folders.Count == 0 && _consumer != null)
+            get
             {
-                EnterFolder(_consumer.getRootFolderId());
+                if (_folders.Count == 0)
+                {
+                    return string.Empty;
+                }
+                string folderId = _folders.Peek().TrimEnd('/');
+                return folderId.Substring(folderId.LastIndexOf('/') + 1);
+            }
+        }
+
+        /// <summary>
+        /// Lists the current folder again, the drive's root the first time. In save mode an empty
+        /// file name box gets the dialog's preferred name.
+        /// </summary>
+        public void DisplayNewContentsAndSetStates()
+        {
+            if (_folders.Count == 0)
+            {
+                _folders.Push(_consumer.getRootFolderId());
+            }
+            LoadFolder();
+
+            Velvario.GalraLix.src.Forms.ProjectsExplorer dialog = FindForm() as Velvario.GalraLix.src.Forms.ProjectsExplorer;
+            if (_saveMode && textBoxFileName.Text.Length == 0 && dialog != null)
+            {
+                textBoxFileName.Text = dialog.PreferredName;
             }
         }
 
@@ -100,8 +126,10 @@ namespace Velvario.GalraLix.src.Controls.ProjectsExplorer
             labelFolder.Text = folderId;
             buttonBack.Enabled = _folders.Count > 1;
 
-            ContentLoaded?.Invoke(this, new ContentLoadedArgs { IsFirstTime = !_contentLoadedOnce });
+            // Marked before the event, so a handler that enters a folder gets IsFirstTime false.
+            bool isFirstTime = !_contentLoadedOnce;
             _contentLoadedOnce = true;
+            ContentLoaded?.Invoke(this, new ContentLoadedArgs { IsFirstTime = isFirstTime });
         }
 
         private CloudItem GetSelectedItem()

@@ -3,11 +3,8 @@ namespace Velvario.GalraLix.src.Controls.TasksPicker
 	#region Using Directives
 
 	using TalvaDor;
-	using Velvario.HReports;
-	using Velvario.GalraLix.src._ExceptionHandling;
 	using ValdeTra.Mpp;
 	using ValdeTra.support.Validators;
-	using Velvario.GPJ_File;
 	using Velvario.GalraLix.Sources.Controls;
 	using System;
 	using System.Drawing;
