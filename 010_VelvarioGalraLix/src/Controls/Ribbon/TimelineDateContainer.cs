@@ -7,7 +7,6 @@ using DevComponents.DotNetBar;
 using ValdeTra.src.util;
 
 using Velvario.GalraLix.Properties;
-using Velvario.GalraLix.src.Controls.Ribbon.Timeline;
 using Velvario.GalraLix.Utils;
 
 namespace Velvario.GalraLix.src.Controls.Ribbon
