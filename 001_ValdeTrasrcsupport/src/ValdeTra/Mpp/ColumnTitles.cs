@@ -1,10 +1,13 @@
+using System.Collections.Generic;
+using System.Linq;
+
 namespace ValdeTra.Mpp
 {
     /// <summary>
     /// The language keys of the column titles, by field ID (MS Project's field numbers); null
-    /// where the program has no such column.
+    /// where the program has no such column. An instance holds the titles in one language.
     /// </summary>
-    public static class ColumnTitles
+    public class ColumnTitles
     {
         public static readonly string[] TASK_COLUMNS_KEYS = Keys(95,
             (14, "kColumn_Name"), (22, "kColumn_UniqueID"), (23, "kColumn_ID"), (29, "kColumn_Duration"),
@@ -13,6 +16,19 @@ namespace ValdeTra.Mpp
 
         public static readonly string[] RESOURCE_COLUMNS_KEYS = Keys(37,
             (0, "kColumn_ID"), (1, "kColumn_Name"), (3, "kColumn_Group"), (4, "kColumn_MaxUnits"), (36, "kColumn_Text1"));
+
+        public ColumnTitles(Lang lang)
+        {
+            TASK_COLUMNS = TASK_COLUMNS_KEYS.Select(key => key == null ? null : lang.ValueForKey(key)).ToList();
+            RESOURCE_COLUMNS = RESOURCE_COLUMNS_KEYS.Select(key => key == null ? null : lang.ValueForKey(key)).ToList();
+        }
+
+        /// <summary>
+        /// The task column titles by field ID; null where the program has no such column.
+        /// </summary>
+        public List<string> TASK_COLUMNS { get; }
+
+        public List<string> RESOURCE_COLUMNS { get; }
 
         private static string[] Keys(int length, params (int field, string key)[] keys)
         {

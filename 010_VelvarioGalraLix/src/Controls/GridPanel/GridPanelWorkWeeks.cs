@@ -283,7 +283,7 @@ namespace Velvario.GalraLix.Controls.GridPanel
             try
             {
                 var dateFormat = mFile.OptionsViewDate.Patterns[mFile.OptionsViewDate.Default].ToString();
-                if (EditControl is Sources.Controls.DatePicker.DatePicker)
+                if (EditControl is TalvaDor.HDatePicker)
                 {
                     parsed_date = DateTime.ParseExact(value, dateFormat, System.Globalization.CultureInfo.CurrentCulture);
                 }

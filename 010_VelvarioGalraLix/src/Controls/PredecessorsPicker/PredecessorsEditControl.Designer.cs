@@ -35,7 +35,7 @@ namespace Velvario.GalraLix.src.Controls.PredecessorsPicker
         /// </summary>
         private void InitializeComponent()
         {
-            this.dropButton = new NoSelectableButton();
+            this.dropButton = new TalvaDor.HNoSelectableButton();
             this.textBox = new TextBoxX();
             this.SuspendLayout();
             // 

@@ -22,7 +22,7 @@ namespace Velvario.GalraLix.src.Controls.PredecessorsPicker
         private const int BottomMarginButton = 1;
         private static readonly Point LocationTextBox = new Point(0, 0);
 
-        protected NoSelectableButton dropButton;
+        protected TalvaDor.HNoSelectableButton dropButton;
         protected TextBoxX textBox;
         public bool ToShowToolStrip;
 

@@ -32,7 +32,7 @@ namespace Velvario.GalraLix.src.Controls.TasksPicker
         /// </summary>
         private void InitializeComponent()
         {
-            dropButton = new NoSelectableButton();
+            dropButton = new TalvaDor.HNoSelectableButton();
             textBox = new DevComponents.DotNetBar.Controls.TextBoxX();
             SuspendLayout();
             // 
@@ -87,7 +87,7 @@ namespace Velvario.GalraLix.src.Controls.TasksPicker
 
         #endregion
 
-        protected NoSelectableButton dropButton;
+        protected TalvaDor.HNoSelectableButton dropButton;
         protected DevComponents.DotNetBar.Controls.TextBoxX textBox;
     }
 }

@@ -1,38 +1,14 @@
 using DevComponents.DotNetBar.Controls;
-using Velvario.GalraLix.Classes;
 using Velvario.GalraLix.Screens;
-using Velvario.GalraLix.Screens.Common.Dialogs;
-using Velvario.GalraLix.Screens.Gantt;
-using Velvario.GalraLix.Screens.Gantt.MouseEvents;
-using Velvario.GalraLix.Screens.Gantt.Popups;
-using Velvario.GalraLix.Screens.ProjectSummaryPanel;
-using Velvario.GalraLix.Screens.Resources;
-using Velvario.GalraLix.screens.Tasks;
-using Velvario.GalraLix.Screens.Timeline.Legend.Persist;
-using Velvario.GalraLix.Screens.Timeline.Legend.Persist.TimelineStyles;
-using Velvario.GalraLix.Screens.Timeline.SupportComponents;
-using Velvario.GalraLix.Services.Collaboration.Commands.Cells;
-using Velvario.GalraLix.Services.Collaboration.Commands.Columns;
-using Velvario.GalraLix.Services.Collaboration.Commands.Rows;
-using Velvario.GalraLix.Services.Collaboration.External.Receive;
-using Velvario.GalraLix.Services.Collaboration.Shared.Receive;
-using Velvario.GalraLix.Services.ProjectOptions;
-using Velvario.GalraLix.SharedComponents.Entities;
 using Velvario.GalraLix.src;
 using Velvario.GalraLix.src.Controls;
 using Velvario.GalraLix.src.Controls.TasksPicker;
-using Velvario.GalraLix.src.Screens__Phases_;
 using Velvario.GalraLix.Sources.Controls;
 using Velvario.GalraLix.Sources.Controls.ComboBox;
 using Velvario.GalraLix.Sources.Controls.DatePicker;
-using Velvario.GalraLix.Sources.Controls.UpAndDown;
-using Velvario.GalraLix.Sources.Forms.LowResolution;
-using Velvario.GalraLix.Sources.Forms.Reports;
-using Velvario.GalraLix.UICommon;
 using ValdeTra.Mpp;
-using ValdeTra.src.support.Validators;
+using ValdeTra.support.Validators;
 using ValdeTra.Support.Collections;
-using ValdeTra.Support.Validation;
 using TalvaDor;
 using Microsoft.AppCenter.Analytics;
 using Newtonsoft.Json;
@@ -43,8 +19,6 @@ using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Text;
 using System.Windows.Forms;
-
-using static Velvario.GalraLix.Screens.Gantt.Popups.MilestoneOrReminder;
 
 
 namespace Velvario.GalraLix.Screens.Common
@@ -133,9 +107,9 @@ namespace Velvario.GalraLix.Screens.Common
                     else if (EditControl is WpfTextBox)
                         ((WpfTextBox)control).m_TextBox.SelectAll();
                     else if (
-                        EditControl is UpAndDown ||
+                        EditControl is HUpAndDown ||
                         EditControl is ComboBoxWithListBox ||
-                        EditControl is DatePicker)
+                        EditControl is HDatePicker)
                     {
                         control.SelectionStart = 0;
                         control.SelectionLength = control.Text.Length;
@@ -496,9 +470,9 @@ namespace Velvario.GalraLix.Screens.Common
                 // is invalid. A false return keeps the edit open and blocks navigation.
                 this.Controls.Remove(EditControl);
 
-                if (EditControl is UpAndDown)
+                if (EditControl is HUpAndDown)
                 {
-                    if (!((UpAndDown)EditControl).IsValueValid)
+                    if (!((HUpAndDown)EditControl).IsValueValid)
                     {
                         this.Controls.Add(EditControl);
                         EditControl.Focus();
@@ -516,11 +490,11 @@ namespace Velvario.GalraLix.Screens.Common
                         return false;
                     }
                 }
-                else if(EditControl is DatePicker)
+                else if(EditControl is HDatePicker)
                 {
                     try
                     {
-                        var dp = (DatePicker)EditControl;
+                        var dp = (HDatePicker)EditControl;
                         // An out-of-range date raises an exception. Its message is shown and the
                         // editor stays open.
                         new DateValidator(Global.app.Lang).DateIsInRange(EditControl.Text, Global.app.mFile, false, dp.IsManual);
@@ -565,9 +539,9 @@ namespace Velvario.GalraLix.Screens.Common
                     }
                 }
 
-                if (EditControl is DatePicker)
+                if (EditControl is HDatePicker)
                 {
-                    var datePicker = ((DatePicker)EditControl);
+                    var datePicker = ((HDatePicker)EditControl);
                     if (!datePicker.IsDisposed)
                     {
                         datePicker.Dispose();
@@ -928,9 +902,9 @@ namespace Velvario.GalraLix.Screens.Common
 		{
 			var mCell = FocusedCell;
             // The editor is flagged as escaped before it is removed.
-            if (EditControl is UpAndDown)
+            if (EditControl is HUpAndDown)
             {
-                ((UpAndDown)EditControl).IsEscapePressed = true;
+                ((HUpAndDown)EditControl).IsEscapePressed = true;
             }
             else if (EditControl is TasksPickerEditControl)
             {

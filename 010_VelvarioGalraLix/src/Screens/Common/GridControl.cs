@@ -3,7 +3,6 @@ using DevComponents.DotNetBar.ScrollBar;
 using Velvario.GalraLix.Screens.Collaborative_Gantt_Chart;
 using Velvario.GalraLix.Sources.Controls.ComboBox;
 using Velvario.GalraLix.Sources.Controls.PlaceHolderButtons;
-using Velvario.GalraLix.Sources.Controls.UpAndDown;
 using Velvario.GalraLix.src.Controls;
 using Velvario.GalraLix.src.Controls.TasksPicker;
 using Velvario.GalraLix.src.Screens.Common;
@@ -11,6 +10,8 @@ using Velvario.GalraLix.Utils.MenuImageLib;
 using ValdeTra;
 using ValdeTra.Mpp;
 using ValdeTra.support.Validators;
+using ValdeTra.support.CopyPasteCutDelete;
+using TalvaDor;
 using System;
 using System.ComponentModel;
 using System.ComponentModel.Design;
@@ -22,7 +23,6 @@ namespace Velvario.GalraLix.Screens.Common
 	using Control = System.Windows.Forms.Control;
 	using Point = System.Drawing.Point;
 	using ArrayList = ValdeTra.Support.Collections.ArrayList;
-	using DatePicker = Velvario.GalraLix.Sources.Controls.DatePicker.DatePicker;
 	using PlaceHolderComboBox = Velvario.GalraLix.src.Controls.ComboBox.ComboBox;
 
 	[Designer("System.Windows.Forms.Design.ParentControlDesigner, System.Design", typeof(IDesigner))]
@@ -47,8 +47,8 @@ namespace Velvario.GalraLix.Screens.Common
 		public ArrayList SelectedResources;
 		public ArrayList SelectedTasks;
 		private TCell _FocusedCell;
-		private DurationUpAndDown m_DurationUpAndDown;
-		private CompleteUpAndDown m_CompleteUpAndDown;
+		private HDurationUpAndDown m_DurationUpAndDown;
+		private HCompleteUpAndDown m_CompleteUpAndDown;
 		private bool m_IsMouseDownFired;
 		private bool Resizing;
 		private bool ResizingRows;
@@ -657,7 +657,7 @@ namespace Velvario.GalraLix.Screens.Common
 			bool isValid = true;
 			// This returns false when the cell text fails duration validation. The amount then
 			// falls back to 1, and callers redraw the text instead of starting the repeat timer.
-			m_DurationUpAndDown = (DurationUpAndDown)EditControl;
+			m_DurationUpAndDown = (HDurationUpAndDown)EditControl;
 			try
 			{
 				Duration duration = new DurationValidator(FocusedCell.PColumn.ParentGrid.mFile).GetValidatedUserInput(FocusedCell.Text);
@@ -680,7 +680,7 @@ namespace Velvario.GalraLix.Screens.Common
 
 		private void InitCompleteUpAndDown()
 		{
-			m_CompleteUpAndDown = (CompleteUpAndDown)EditControl;
+			m_CompleteUpAndDown = (HCompleteUpAndDown)EditControl;
 			// The maximum is truncated to an int for validation. Empty validated input leaves the
 			// current amount unchanged.
 			string validatedInput = new CompleteValidator(Global.app.Lang).GetValidatedUserInput(FocusedCell.Text, (int)m_CompleteUpAndDown.MaximumAmount);
@@ -711,7 +711,7 @@ namespace Velvario.GalraLix.Screens.Common
 				SelectCell(FocusedCell, true);
 				// The timer keeps stepping the value while the button is held. The matching
 				// MouseUp stops it.
-				if (EditControl is DurationUpAndDown)
+				if (EditControl is HDurationUpAndDown)
 				{
 					if (InitDurationUpAndDown())
 					{
@@ -723,7 +723,7 @@ namespace Velvario.GalraLix.Screens.Common
 					return;
 				}
 
-				if (EditControl is CompleteUpAndDown)
+				if (EditControl is HCompleteUpAndDown)
 				{
 					InitCompleteUpAndDown();
 					m_CompleteUpAndDown.StartTimerDown();
@@ -737,12 +737,12 @@ namespace Velvario.GalraLix.Screens.Common
 			{
 				// Releasing the button stops the timer and removes the placeholder. Other edit
 				// controls keep their placeholder.
-				if (EditControl is DurationUpAndDown)
+				if (EditControl is HDurationUpAndDown)
 				{
 					m_DurationUpAndDown.StopTimerDown();
 					RemovePlaceHolder();
 				}
-				else if (EditControl is CompleteUpAndDown)
+				else if (EditControl is HCompleteUpAndDown)
 				{
 					m_CompleteUpAndDown.StopTimerDown();
 					RemovePlaceHolder();
@@ -774,7 +774,7 @@ namespace Velvario.GalraLix.Screens.Common
 				}
 
 				SelectCell(FocusedCell, true);
-				if (EditControl is DurationUpAndDown)
+				if (EditControl is HDurationUpAndDown)
 				{
 					if (InitDurationUpAndDown())
 					{
@@ -786,7 +786,7 @@ namespace Velvario.GalraLix.Screens.Common
 					return;
 				}
 
-				if (EditControl is CompleteUpAndDown)
+				if (EditControl is HCompleteUpAndDown)
 				{
 					InitCompleteUpAndDown();
 					m_CompleteUpAndDown.StartTimerUp();
@@ -798,12 +798,12 @@ namespace Velvario.GalraLix.Screens.Common
 		{
 			if (e.Button == MouseButtons.Left && EditControl != null)
 			{
-				if (EditControl is DurationUpAndDown)
+				if (EditControl is HDurationUpAndDown)
 				{
 					m_DurationUpAndDown.StopTimerUp();
 					RemovePlaceHolder();
 				}
-				else if (EditControl is CompleteUpAndDown)
+				else if (EditControl is HCompleteUpAndDown)
 				{
 					m_CompleteUpAndDown.StopTimerUp();
 					RemovePlaceHolder();
@@ -861,7 +861,7 @@ namespace Velvario.GalraLix.Screens.Common
 			SelectCell(FocusedCell, true);
 			// Each edit-control type opens its own drop-down. The first type that matches handles
 			// the click and returns.
-			if (EditControl is DatePicker datePicker)
+			if (EditControl is HDatePicker datePicker)
 			{
 				datePicker.ToShowToolStrip = true;
 				datePicker.ShowToolStrip();

@@ -8,8 +8,8 @@ using VelvarioDrawing_PCL.PseudoDrawing;
 using Velvario.Windows.DrawingPcl;
 using Velvario.Libraries;
 using Velvario.GalraLix.Forms;
+using Velvario.GalraLix.Screens;
 using Velvario.GalraLix.Screens.Common;
-using VelvarioDrawing_PCL.Screens;
 using Velvario.GalraLix.src.Utils;
 using VelvarioDrawing_PCL.PMO.TeamMembersPlanner;
 using UserControl = System.Windows.Forms.UserControl;
@@ -20,6 +20,8 @@ using Cursors = System.Windows.Forms.Cursors;
 
 namespace Velvario.GalraLix.src.Screens.GridControlPcl
 {
+    using GridControl = VelvarioDrawing_PCL.GridControl.GridControl;
+
     /// <summary>
     /// Hosts a GridControl from the portable drawing library in a WinForms control. It forwards
     /// paint, mouse, key and resize events to the grid, and routes the grid's invalidate, focus,
@@ -181,9 +183,9 @@ namespace Velvario.GalraLix.src.Screens.GridControlPcl
 
         protected override bool ProcessDialogKey(Keys keyData)
         {
-            // On a STeamMembersPlanner screen, Tab is swallowed here. Returning true keeps it from
+            // On a team members planner screen, Tab is swallowed here. Returning true keeps it from
             // both the grid and WinForms focus navigation.
-            if ((ParentScreenControl is STeamMembersPlanner) && (keyData == Keys.Tab))
+            if ((ParentScreenControl is Velvario.GalraLix.src.Screens.Team_Members_Planner.TeamMembersPlannerControl.TeamMembersPlannerControl) && (keyData == Keys.Tab))
                 return true;
 
             // Keys the grid handles are consumed, and all others go to normal dialog-key

@@ -667,7 +667,6 @@ namespace Velvario.GalraLix.Sources.Controls.ComboBox
         #endregion
     }
 
-    public delegate void CheckStateChanged(ListBoxItemsWithEvents item);
     /// <summary>
     /// A list item that raises CheckStateChanged with itself as the argument, so handlers read its
     /// CheckState directly.

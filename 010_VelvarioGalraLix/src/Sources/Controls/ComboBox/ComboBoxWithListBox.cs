@@ -44,7 +44,7 @@ namespace Velvario.GalraLix.Sources.Controls.ComboBox
         protected bool m_RefreshTeamMembersClicked = false;
 
         private IContainer components;
-        protected NoSelectableButton dropButton;
+        protected TalvaDor.HNoSelectableButton dropButton;
         protected ListBoxAdv listBox;
         protected DevComponents.DotNetBar.Controls.TextBoxX textBox;
 
@@ -456,7 +456,7 @@ namespace Velvario.GalraLix.Sources.Controls.ComboBox
 
         private void InitializeComponent()
         {
-            this.dropButton = new NoSelectableButton();
+            this.dropButton = new TalvaDor.HNoSelectableButton();
             this.textBox = new DevComponents.DotNetBar.Controls.TextBoxX();
             this.listBox = new DevComponents.DotNetBar.ListBoxAdv();
             this.SuspendLayout();

@@ -5,7 +5,6 @@ using System.Linq;
 using System.Windows.Forms;
 using DevComponents.DotNetBar;
 using Velvario.GalraLix.src.Controls.GridPanel;
-using ValdeTra.src.Cloud;
 
 namespace Velvario.GalraLix.Sources.Controls.ComboBox
 {

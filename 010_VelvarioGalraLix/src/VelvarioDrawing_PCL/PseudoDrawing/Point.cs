@@ -1,0 +1,15 @@
+namespace VelvarioDrawing_PCL.PseudoDrawing
+{
+    public struct Point
+    {
+        public Point(int x, int y)
+        {
+            X = x;
+            Y = y;
+        }
+
+        public int X { get; set; }
+
+        public int Y { get; set; }
+    }
+}
