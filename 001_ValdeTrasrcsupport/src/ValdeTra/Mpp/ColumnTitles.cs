@@ -4,7 +4,7 @@ namespace ValdeTra.Mpp
 {
     /// <summary>
     /// The language keys of the column titles, by field ID (MS Project's field numbers); null
-    /// where the program has no such column.
+    /// where the program has no such column. An instance holds the titles in one language.
     /// </summary>
     public class ColumnTitles
     {
