@@ -15,6 +15,15 @@ namespace Velvario.GalraLix.src.Utils
     public static class HTrack
     {
         /// <summary>
+        /// The window messages of the mouse clicks that controls check before acting on them.
+        /// </summary>
+        public static class WM
+        {
+            public const int WM_LBUTTONDOWN = 0x0201;
+            public const int WM_LBUTTONDBLCLK = 0x0203;
+        }
+
+        /// <summary>
         /// Serialized by Json.NET as the POST body. The public field names become the JSON keys
         /// Name, Timestamp and Url, so renaming a field changes what the endpoint receives.
         /// </summary>

@@ -6,7 +6,7 @@ using Velvario.GalraLix.src.UPS;
 using Velvario.InAppMessages.Core;
 using Velvario.Utils;
 using UPSClient_PCL.src.Models.Onboarding;
-using Global = Velvario.GalraLix.src.Utils.Global;
+using Global = Velvario.GalraLix.Global;
 
 namespace Velvario.GalraLix.src.Controls.InAppMessages
 {
