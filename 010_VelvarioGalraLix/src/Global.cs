@@ -4,7 +4,6 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Threading;
-using System.Threading.Tasks;
 using System.Windows.Forms;
 using ValdeTra.Mpp;
 using ValdeTra.Support.License;
@@ -14,14 +13,15 @@ using Velvario.GalraLix.Utils;
 using Velvario.TeamScheduling;
 using UPSClient_PCL.src;
 using UPSClient_PCL.Models.TemplateOptions;
+using Task = System.Threading.Tasks.Task;
 
 namespace Velvario.GalraLix
 {
     /// <summary>
     /// What the whole program shares: the running main window, the language, the edition of this
-    /// build and the licence in force. The start fills app, lang, Language, rootSemaphore and
-    /// license before any form is built; the licence flags are read from the licence layer and
-    /// the account (UPSHelper) each time, so they follow a sign-in or a new key at once.
+    /// build and the licence in force. The start fills app, lang, Language and rootSemaphore before
+    /// any form is built; the licence flags are read from the licence (License) and the account
+    /// (UPSHelper) each time, so they follow a sign-in or a new key at once.
     /// </summary>
     public static class Global
     {
@@ -79,9 +79,9 @@ namespace Velvario.GalraLix
         /// <summary>
         /// The titles of the task fields the sort dialog offers (the fields that have a column).
         /// </summary>
-        public static ArrayList TaskFields => new ArrayList(Column_Titles.TASK_COLUMNS.Where((title, field) => ColumnTitles.TASK_COLUMNS_KEYS[field] != null).ToList());
+        public static ArrayList TaskFields => new ArrayList(Column_Titles.TASK_COLUMNS.Where((title, id) => ColumnTitles.TASK_COLUMNS_KEYS[id] != null).ToList());
 
-        public static ArrayList ResourceFields => new ArrayList(Column_Titles.RESOURCE_COLUMNS.Where((title, field) => ColumnTitles.RESOURCE_COLUMNS_KEYS[field] != null).ToList());
+        public static ArrayList ResourceFields => new ArrayList(Column_Titles.RESOURCE_COLUMNS.Where((title, id) => ColumnTitles.RESOURCE_COLUMNS_KEYS[id] != null).ToList());
         #endregion
 
         #region Edition
@@ -114,16 +114,19 @@ namespace Velvario.GalraLix
         public static SubscriptionEngine SubscriptionEngine;
 
         /// <summary>
-        /// The licence in force (mode, source, organization).
+        /// The licence in force (mode, source, organization), for this product.
         /// </summary>
-        public static LicenseModel License = new LicenseModel();
+        public static LicenseModel License = new LicenseModel { currentProduct = ProductName };
 
         /// <summary>
-        /// The licence logic over the key saved on this machine, for this product; the start sets it.
+        /// The same licence, under the name Register reads the product from.
         /// </summary>
-        public static LicenseLogic license;
+        public static LicenseModel license => License;
 
-        public static bool HasValidLicense => license != null && license.IsValid();
+        /// <summary>
+        /// A key accepted by the licence logic is in force.
+        /// </summary>
+        public static bool HasValidLicense => License.Source == LicenseModel.SourceEnum.STR;
 
         /// <summary>
         /// Editing is on in the planner modes of the licence.
@@ -159,7 +162,7 @@ namespace Velvario.GalraLix
         public static string ProductMode => License.Mode.ToString();
 
         /// <summary>
-        /// The licence key saved on this machine ("" without one).
+        /// The licence key in force ("" without one).
         /// </summary>
         public static string LicenseKey = string.Empty;
 
@@ -181,15 +184,18 @@ namespace Velvario.GalraLix
         }
 
         /// <summary>
-        /// Takes the key saved on this machine into force (after Register saved one): a key the
-        /// licence logic accepts for this product turns on the planner mode.
+        /// Takes the key saved on this machine into force (after Register saved one) when the
+        /// licence logic accepts it for this product: the planner mode, from the key.
         /// </summary>
         public static void SetLicense()
         {
-            LicenseKey = LicenseSettings.ReadKey();
-            license = new LicenseLogic(LicenseKey.ToLowerInvariant(), license.currentProduct, 0);
-            if (HasValidLicense)
-                License.Mode = LicenseModel.ModeEnum.Planner;
+            string key = File.Exists(LicenseSettings.KeyFile) ? File.ReadAllText(LicenseSettings.KeyFile).Trim() : string.Empty;
+            if (!new LicenseLogic(key.ToLowerInvariant(), License.currentProduct, 0).IsValid())
+                return;
+
+            LicenseKey = key;
+            License.Source = LicenseModel.SourceEnum.STR;
+            License.Mode = LicenseModel.ModeEnum.Planner;
         }
 
         /// <summary>

@@ -12,7 +12,7 @@ public static class AppInteropHelpers {
 
 		// Passes false and tags the switch with the AppInterop trigger, so switches made through
 		// this hook can be told apart from other callers.
-		AppInterop.SwitchToView = (viewName) => app.SwitchToView(viewName, false, Tracking.Tracking.SwitchViewTrigger.AppInterop);
+		AppInterop.SwitchToView = (viewName) => app.SwitchToView(viewName, false, ValdeTra.src.support.Tracking.Tracking.SwitchViewTrigger.AppInterop);
 		// Returns null when the app, its active view or that view's View is null.
 		AppInterop.GetCurrentViewName = () => app?.activeView?.View?.Name;
 	}

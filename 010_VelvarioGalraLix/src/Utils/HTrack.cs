@@ -312,6 +312,7 @@ namespace Velvario.GalraLix.src.Utils
             HPP_WhyUpgrade_StartTrialClick,
             HPP_WhyUpgrade_AppRefocus,
             HPP_MoreDetailsOpen,
+            HPP_MoreDetailsLoadUrls,
 
             HPP_WhyUpgrade_BottomAdRight,
 

@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using System.Net.Http;
 using Velvario;
 using Newtonsoft.Json;
-using Velvario.DotNetBarExtentions;
 using Velvario.GalraLix.src.Forms.BRAVAREN;
 using Velvario.GalraLix.src.UPS;
 using ValdeTra.src.support.Tracking;

@@ -6,7 +6,6 @@ using DevComponents.DotNetBar;
 using Velvario.GalraLix.src.Controls;
 using ValdeTra.src.support.Tracking;
 using ValdeTra.src.util;
-using ValdeTra.src.util.IntuitiveUI;
 
 namespace Velvario.GalraLix.src.Utils
 {

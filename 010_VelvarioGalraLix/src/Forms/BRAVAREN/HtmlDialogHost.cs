@@ -92,6 +92,11 @@ namespace Velvario.GalraLix.src.Forms.BRAVAREN
             }
         }
 
+        /// <summary>
+        /// Whether the dialog tracks the pages it loads (HTrack).
+        /// </summary>
+        protected bool HTrackEnable { get; set; } = true;
+
         public bool WebViewEdgeInitializationFailed { get; private set; }
 
         public WebViewEdge.WebViewEdgeFailedInitializationException WebViewEdgeFailedInitializationException { get; private set; }
