@@ -10,14 +10,13 @@ using ValdeTra.src.support.Tracking;
 using Velvario.GalraLix.Controls.WebView;
 using Velvario.GalraLix.Controls.WebView.Edge;
 using Velvario.GalraLix.Controls.WebView.EventArguments;
-using Velvario.GalraLix.Controls.WebView.IE;
 using Velvario.GalraLix.src.UPS;
 using VelvarioUPS_LocalDialogs;
 
 namespace Velvario.GalraLix.src.Forms.BRAVAREN
 {
     /// <summary>
-    /// Borderless dialog that shows one page in a web view under a header with back and close
+    /// Borderless dialog that shows one page in an Edge web view under a header with back and close
     /// buttons: either a portal address (Url) or a local page (Html). A derived dialog decides which
     /// addresses stay in the dialog (IsAllowedUrl; the others open in the browser) and reacts to
     /// clicks on the page's elements (ClickHandlersById) and to the loaded page (OnPageLoaded).
@@ -59,7 +58,7 @@ namespace Velvario.GalraLix.src.Forms.BRAVAREN
         protected PictureBox btnBack;
         private PictureBox btnClose;
         private Button signOutbtn;
-        protected Velvario.GalraLix.Controls.WebView.WebView webView;
+        protected WebViewEdge webView;
 
         /// <summary>
         /// The portal address the dialog opens (used when Html is not set).
@@ -258,7 +257,7 @@ namespace Velvario.GalraLix.src.Forms.BRAVAREN
             }
             catch (WebViewEdge.WebViewEdgeFailedInitializationException ex)
             {
-                // The caller can read the failure and show the dialog again with the IE view.
+                // Without the WebView2 runtime the dialog closes; the caller reads the failure.
                 WebViewEdgeFailedInitializationException = ex;
                 WebViewEdgeInitializationFailed = true;
                 Tracking.TrackError(ex);
@@ -286,11 +285,6 @@ namespace Velvario.GalraLix.src.Forms.BRAVAREN
                     html = html.Replace(placeholder.Key, placeholder.Value);
                 }
 
-                // The IE view writes into the current document, so it needs one first.
-                if (webView.Control is WebViewIE)
-                {
-                    webView.Navigate("about:blank");
-                }
                 webView.NavigateToString(html);
             }
             else
@@ -593,7 +587,7 @@ namespace Velvario.GalraLix.src.Forms.BRAVAREN
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(HtmlDialogHost));
             this.dialogBgPanel = new System.Windows.Forms.Panel();
-            this.webView = new Velvario.GalraLix.Controls.WebView.WebView();
+            this.webView = new Velvario.GalraLix.Controls.WebView.Edge.WebViewEdge();
             this.loadingPanel = new System.Windows.Forms.Panel();
             this.loadingPb = new System.Windows.Forms.PictureBox();
             this.topPanel = new System.Windows.Forms.Panel();
@@ -602,6 +596,7 @@ namespace Velvario.GalraLix.src.Forms.BRAVAREN
             this.btnClose = new System.Windows.Forms.PictureBox();
             this.dialogBgPanel.SuspendLayout();
             this.loadingPanel.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.webView)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.loadingPb)).BeginInit();
             this.topPanel.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.btnBack)).BeginInit();
@@ -622,12 +617,17 @@ namespace Velvario.GalraLix.src.Forms.BRAVAREN
             // 
             // webView
             // 
+            this.webView.AllowExternalDrop = false;
+            this.webView.BackColor = System.Drawing.Color.White;
+            this.webView.CreationProperties = null;
+            this.webView.DefaultBackgroundColor = System.Drawing.Color.White;
             this.webView.Location = new System.Drawing.Point(2, 58);
             this.webView.MinimumSize = new System.Drawing.Size(20, 20);
             this.webView.Name = "webView";
             this.webView.Size = new System.Drawing.Size(989, 703);
             this.webView.TabIndex = 1;
             this.webView.Visible = false;
+            this.webView.ZoomFactor = 1D;
             // 
             // loadingPanel
             // 
@@ -726,6 +726,7 @@ namespace Velvario.GalraLix.src.Forms.BRAVAREN
             this.Text = "Dialog";
             this.dialogBgPanel.ResumeLayout(false);
             this.loadingPanel.ResumeLayout(false);
+            ((System.ComponentModel.ISupportInitialize)(this.webView)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.loadingPb)).EndInit();
             this.topPanel.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.btnBack)).EndInit();
