@@ -1,4 +1,3 @@
-using Velvario.GalraLix.DataAccess.ScreenRepresentation;
 using System;
 using System.Linq;
 using System.Threading.Tasks;

@@ -1,4 +1,3 @@
-using Velvario.GalraLix.src.support.models;
 using ValdeTra.Mpp;
 using ValdeTra.Support.Collections;
 using ValdeTra.src.support.Tracking;

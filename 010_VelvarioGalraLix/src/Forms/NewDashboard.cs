@@ -13,9 +13,6 @@ using UPSClient_PCL.Funks;
 
 using TalvaDor;
 using Velvario.GalraLix.src.Forms;
-using Velvario.GalraLix.src.Utils.HTrack;
-using ValdeTra.Node;
-using ValdeTra.Project;
 using ValdeTra;
 using ValdeTra.Mpp;
 using ValdeTra.Support.Collections;
@@ -1303,7 +1300,7 @@ namespace Velvario.GalraLix.Forms
 			// open the project
 			if (dropdownProjectType.SelectedIndex == 0) {// local
 				OpenFileDialog openFileDialog = new OpenFileDialog() {
-					Title = Global.lang.ValueForKey("kFile_Open").RemoveAmp(),
+					Title = MPPUtility.RemoveAmp(Global.lang.ValueForKey("kFile_Open")),
 					Filter = "Projects (*.mpp)|*.mpp|Project Files (*.mp*)|*.mp*|Templates (*.mpt)|*.mpt",
 					FileName = "",
 					CheckFileExists = true,
@@ -1322,7 +1319,7 @@ namespace Velvario.GalraLix.Forms
 
 				Cursor = Cursors.WaitCursor;
 				var drive365Consumer = Global.app.Drive365ConsumerInstance;
-				using (var projectsExplorer = new ProjectsExplorer(CloudStorage.Microsoft, drive365Consumer, overwriteBox: false, showSaveBox: false, selectTemplate: true)) {
+				using (var projectsExplorer = new ProjectsExplorer(CloudStorage.Microsoft, drive365Consumer, dashboardSubprojectMode: true)) {
 					// Show the dialog just before the WaitCursor is set to false
 					Cursor = Cursors.Default;
 					projectsExplorer.ShowDialog();
@@ -1458,7 +1455,7 @@ namespace Velvario.GalraLix.Forms
 			Cursor = Cursors.WaitCursor;
 
 			var drive365Consumer = Global.app.Drive365ConsumerInstance;
-			using (var projectsExplorer = new ProjectsExplorer(CloudStorage.Microsoft, drive365Consumer, overwriteBox: false, showSaveBox: true, selectTemplate: false)) {
+			using (var projectsExplorer = new ProjectsExplorer(CloudStorage.Microsoft, drive365Consumer, dashboardConfigMode: true)) {
 				// Show the dialog just before the WaitCursor is set to false
 				Cursor = Cursors.Default;
 				projectsExplorer.ShowDialog();
@@ -1540,7 +1537,7 @@ namespace Velvario.GalraLix.Forms
 				outputXmlStream.Position = 0;
 
 				var drive365Consumer = Global.app.Drive365ConsumerInstance;
-				ProjectsExplorer projectsExplorer = new ProjectsExplorer(CloudStorage.Microsoft, drive365Consumer, overwriteBox: true, showSaveBox: true, selectTemplate: false)
+				ProjectsExplorer projectsExplorer = new ProjectsExplorer(CloudStorage.Microsoft, drive365Consumer, saveMode: true, dashboardConfigMode: true)
 															{
 																PreferredName = dashboardName
 															};
@@ -1757,7 +1754,9 @@ namespace Velvario.GalraLix.Forms
 			// get selected options
 			TimeUnitsEnum durationFormat = (TimeUnitsEnum)dropdownDurationFormat.SelectedIndex;
 			TimeUnitsEnum workFormat = (TimeUnitsEnum)dropdownWorkFormat.SelectedIndex;
-			mpp.Options = new Options(new OptionsSchedule(workFormat, durationFormat), new OptionsEdit());
+			mpp.Options = new Options();
+			mpp.Options.Schedule.WorkTypeUnits = workFormat;
+			mpp.Options.Schedule.DurationTypeUnits = durationFormat;
 			// Days is fixed at index 2 here, whatever the user chose above.
 			mpp.Options.Edit.TimeUnits_Days = 2;
 			bool displaySummariesOnly = displayProjectSummariesOnly.Checked;

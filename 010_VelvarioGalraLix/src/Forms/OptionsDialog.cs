@@ -3,22 +3,17 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Xml;
 using System.IO;
-using Velvario.GalraLix.Forms.RemoveRestrictions;
 using ValdeTra.Mpp;
-using FieldType = ValdeTra.Mpp.FieldType;
 using System.Collections.Generic;
 using System.Globalization;
 
 using System.Linq;
 
 using Velvario.GalraLix.Controls.GridPanel;
-using Velvario.GalraLix.src.Common;
 using ValdeTra.Support.Collections;
-using ValdeTra.Support.Collections.Generic;
-using Velvario.GalraLix.src.Common.Telemetry;
 using EltaVo;
 using Velvario.GalraLix.src.UPS;
-using Velvario.Analytics;
+using ValdeTra.src.support.Tracking;
 
 namespace Velvario.GalraLix.Forms
 {
@@ -27,6 +22,301 @@ namespace Velvario.GalraLix.Forms
     /// </summary>
     public partial class OptionsDialog : System.Windows.Forms.Form
     {
+        /// <summary>
+        /// The tab the dialog opens on.
+        /// </summary>
+        public enum Tab
+        {
+            GENERAL_SETTINGS,
+            PROJECT_INFO,
+            SCHEDULE,
+            ADVANCED,
+            RISK_MANAGEMENT,
+            USAGE_DATA,
+            PROTECT,
+        }
+
+        /// <summary>
+        /// The plan the options are shown for; null when no plan is open.
+        /// </summary>
+        private readonly MPPFile MFile;
+        private readonly Utils.Recent SettingsFile;
+
+        private string[] m_TimeUnitsMinutes;
+        private string[] m_TimeUnitsHours;
+        private string[] m_TimeUnitsDays;
+        private string[] m_TimeUnitsWeeks;
+        private string[] m_TimeUnitsMonths;
+        private string[] m_TimeUnitsYears;
+
+        private string m_Sunday;
+        private string m_Monday;
+        private string m_Tuesday;
+        private string m_Wednesday;
+        private string m_Thursday;
+        private string m_Friday;
+        private string m_Saturday;
+
+        private string m_StandardCalendar;
+        private string m_NightShiftCalendar;
+        private string m_24HoursCalendar;
+
+        private Dictionary<string, string> m_CurrencyNames;
+
+        /// <summary>
+        /// The outline code fields a plan's risk levels can be kept in: Outline Code1 to 10.
+        /// </summary>
+        private readonly int[] outlineColumns = { 416, 418, 420, 422, 424, 426, 428, 430, 432, 434 };
+
+        private readonly bool hasUsageDataTab = true;
+        private bool _initialShowMSCalendarValue;
+
+        public OptionsDialog(MPPFile mFile, Utils.Recent settingsFile, Tab tab)
+        {
+            Load += (s, e) => Tracking.Track_DialogOpened(GetType().Name);
+            MFile = mFile;
+            SettingsFile = settingsFile;
+            InitializeComponent();
+
+            SetFormComponentsFeatures();
+            SetGeneralSettingsTabComponents();
+            SetProjectInfoTabComponents();
+            InitializeWeekDaysValues();
+            SetScheduleTabComponents();
+            InitializeTimeUnitsComboBoxes();
+            SetAdvancedTabComponents();
+            SetRiskManagementTabComponents();
+            SetUsageDataTabComponents();
+            SetProtectTabComponents();
+            SetFieldsAccessForProtectedProject(MFile == null || !MFile.RestrictionManager.AreAnyRestriction);
+
+            TabPage[] pages = { tabPageGeneralSettings, tabPageProject, tabPageSchedule, tabPageAdvanced, tabPageRiskMng, tabPageUsageData, tabPageProtect };
+            // A tab taken off the dialog (risk management, usage data) leaves the first tab shown.
+            if (tabControl.TabPages.Contains(pages[(int)tab]))
+            {
+                tabControl.SelectedTab = pages[(int)tab];
+            }
+        }
+
+        /// <summary>
+        /// The project calendar's working days (1 is Sunday) and the plan's working hours, day
+        /// start and finish and first day of the week.
+        /// </summary>
+        private void SetScheduleTabComponents()
+        {
+            TalvaDor.HCheckBox[] days = { cbSun, cbMon, cbTue, cbWed, cbThu, cbFri, cbSat };
+            MPXCalendar calendar = MFile?.GetProjectCalendar();
+            for (int day = 1; day <= 7; day++)
+            {
+                days[day - 1].Checked = calendar != null ? calendar.isWorkingDay(day) : day != 1 && day != 7;
+            }
+
+            comboBoxWeekStartsOn.Items.AddRange(new object[] { m_Sunday, m_Monday, m_Tuesday, m_Wednesday, m_Thursday, m_Friday, m_Saturday });
+            if (MFile != null)
+            {
+                comboBoxWeekStartsOn.SelectedIndex = MFile.ProjectHeader.WeekStartDay;
+                upAndDownHoursPerDay.Amount = MFile.ProjectHeader.MinutesPerDay / 60f;
+                upAndDownHoursPerWeek.Amount = MFile.ProjectHeader.MinutesPerWeek / 60f;
+                upAndDownDaysPerMonth.Amount = MFile.ProjectHeader.DaysPerMonth;
+                textBoxDefaultStart.Text = DateTime.Today.Add(MFile.ProjectHeader.DefaultStartTime).ToShortTimeString();
+                textBoxDefaultEnd.Text = DateTime.Today.Add(MFile.ProjectHeader.DefaultFinishTime).ToShortTimeString();
+            }
+            else
+            {
+                comboBoxWeekStartsOn.SelectedIndex = 0;
+            }
+        }
+
+        private void SetAdvancedTabComponents()
+        {
+            if (MFile != null)
+            {
+                checkBoxAddSpace.Checked = MFile.Options.Edit.TimeUnits_AddSpaceBeforeLabel;
+                checkBoxShowProjectSummary.Checked = MFile.ProjectHeader.ShowProjectSummaryTask;
+                checkBoxShowOutlineSymbol.Checked = MFile.ProjectHeader.ShowOutlineSymbol;
+                checkBoxShowSummaryTasks.Checked = MFile.ProjectHeader.ShowSummaryTasks;
+            }
+        }
+
+        /// <summary>
+        /// Turns the tabs that change the plan on or off; off while the plan's editing is
+        /// protected, with the warning shown over them.
+        /// </summary>
+        private void SetFieldsAccessForProtectedProject(bool enabled)
+        {
+            tabPageProject.Enabled = enabled;
+            tabPageSchedule.Enabled = enabled;
+            tabPageAdvanced.Enabled = enabled;
+            tabPageRiskMng.Enabled = enabled;
+            protectWarningLabel.Visible = !tabControl.SelectedTab.Enabled;
+        }
+
+        private void TabControl_Selecting(object sender, TabControlCancelEventArgs e)
+        {
+            protectWarningLabel.Visible = e.TabPage != null && !e.TabPage.Enabled;
+        }
+
+        private void checkBoxAutosave_CheckedChanged(object sender, EventArgs e)
+        {
+            upDownAutosave.Enabled = checkBoxAutosave.Checked;
+        }
+
+        private void checkBoxAutosaveAndClose_CheckedChanged(object sender, EventArgs e)
+        {
+            upDownAutosaveAndClose.Enabled = checkBoxAutosaveAndClose.Checked;
+        }
+
+        private void checkBoxLocalLogs_CheckedChanged(object sender, EventArgs e)
+        {
+            labelLocalLogsFile.Enabled = checkBoxLocalLogs.Checked;
+            tbLocalLogsFilePath.Enabled = checkBoxLocalLogs.Checked;
+            buttonBrowseLocalLogsFile.Enabled = checkBoxLocalLogs.Checked;
+        }
+
+        private void buttonBrowseLocalLogsFile_Click(object sender, EventArgs e)
+        {
+            using (SaveFileDialog dialog = new SaveFileDialog())
+            {
+                dialog.FileName = tbLocalLogsFilePath.Text;
+                dialog.Filter = "Log files (*.log)|*.log|All files (*.*)|*.*";
+                dialog.OverwritePrompt = false;
+                if (dialog.ShowDialog(this) == DialogResult.OK)
+                {
+                    tbLocalLogsFilePath.Text = dialog.FileName;
+                }
+            }
+        }
+
+        private void lblPrivacyPolicy_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
+        {
+            PCUtils.OpenUrl("https://www.vendor-site.example/privacy/");
+        }
+
+        private void buttonHelp_Click(object sender, EventArgs e)
+        {
+            System.Diagnostics.Process.Start(UPSClient_PCL.Funks.ExternalFunkLinkBuilder.GetLink(Velvario.HReports.EXTERNAL_FUNKS_TYPE.kOptions_Help));
+        }
+
+        /// <summary>
+        /// The chosen date format becomes the program's and the plan's default.
+        /// </summary>
+        private void SaveDateFormatOptions()
+        {
+            if (comboBoxDateFormat.SelectedIndex < 0)
+            {
+                return;
+            }
+            int format = (int)Global.app.OptionsViewDate.OrderList.GetByIndex(comboBoxDateFormat.SelectedIndex);
+            Global.app.OptionsViewDate.Default = format;
+            if (MFile != null)
+            {
+                MFile.OptionsViewDate.Default = format;
+            }
+            SettingsFile.DateFormat = format;
+        }
+
+        /// <summary>
+        /// Writes back what the tabs show: the program's settings, then the plan's options when a
+        /// plan is open and its editing is not protected.
+        /// </summary>
+        private void buttonOK_Click(object sender, EventArgs e)
+        {
+            SaveDateFormatOptions();
+            if (Global.HPPMode)
+            {
+                SettingsFile.AutosaveInterval = checkBoxAutosave.Checked ? (int)upDownAutosave.Amount : 0;
+                SettingsFile.AutosaveAndCloseInterval = checkBoxAutosaveAndClose.Checked ? (int)upDownAutosaveAndClose.Amount : 0;
+            }
+            SettingsFile.ShowErix = checkBoxShowErix.Checked;
+            SettingsFile.HideOverallocationAlerts = checkBoxHideOverallocation.Checked;
+            SettingsFile.HideScheduleDuringTimeOffHoliday = checkBoxHideScheduleTimeOffHoliday.Checked;
+            Global.Settings.ShowMSCalendarView = checkBoxShowMSCalendarView.Checked;
+            if (checkBoxGlobalSettings.Visible && checkBoxGlobalSettings.Enabled)
+            {
+                SettingsFile.UseGlobalSettings = checkBoxGlobalSettings.Checked;
+            }
+            Global.app.AppSettings.TrackCrashes = cbErrorReports.Checked;
+            Global.app.AppSettings.TrackEvents = cbAnalyticsData.Checked;
+            Global.app.AppSettings.EnableLocalLogs = checkBoxLocalLogs.Checked;
+            Global.app.AppSettings.LocalLogsFilePath = tbLocalLogsFilePath.Text;
+            SettingsFile.SaveOptions();
+
+            if (MFile != null && tabPageProject.Enabled)
+            {
+                SaveProjectOptions();
+                Global.app.changesWereMade = true;
+            }
+
+            DialogResult = DialogResult.OK;
+            Close();
+        }
+
+        private void SaveProjectOptions()
+        {
+            // The currency first, as it brings its own symbol; the one typed replaces it.
+            if (comboBoxCurrency.SelectedItem != null)
+            {
+                MFile.CurrencySettings.setCurrencyName((string)comboBoxCurrency.SelectedItem);
+            }
+            MFile.CurrencySettings.CurrencySymbol = textBoxSymbol.Text;
+            MFile.CurrencySettings.CurrencyDigits = (int)upAndDownDecimalDigits.Amount;
+            MFile.CurrencySettings.SymbolPosition = comboBoxPlacement.SelectedIndex;
+
+            Task summaryTask = MFile.getTaskByUniqueID(0);
+            summaryTask.Name = MFile.ProjectHeader.ProjectTab = textBoxProjectName.Text;
+            summaryTask.Notes = richTextBoxComments.Rtf;
+            MFile.ProjectHeader.Company = textBoxCompany.Text;
+            MFile.ProjectHeader.Manager = textBoxManager.Text;
+            MFile.ProjectHeader.Calendar = comboBoxCalendar.Text;
+            MFile.ProjectHeader.StartDate = datePickerProjectStartDate.DateTime;
+
+            TalvaDor.HCheckBox[] days = { cbSun, cbMon, cbTue, cbWed, cbThu, cbFri, cbSat };
+            MPXCalendar calendar = MFile.GetProjectCalendar();
+            for (int day = 1; day <= 7; day++)
+            {
+                if (calendar.isWorkingDay(day) != days[day - 1].Checked)
+                {
+                    calendar.SetWorkingDay(day, days[day - 1].Checked, true);
+                }
+            }
+            MFile.ProjectHeader.WeekStartDay = comboBoxWeekStartsOn.SelectedIndex;
+            MFile.ProjectHeader.MinutesPerDay = (int)(upAndDownHoursPerDay.Amount * 60);
+            MFile.ProjectHeader.MinutesPerWeek = (int)(upAndDownHoursPerWeek.Amount * 60);
+            MFile.ProjectHeader.DaysPerMonth = (int)upAndDownDaysPerMonth.Amount;
+            // A time that can't be read keeps the one the plan had.
+            if (DateTime.TryParse(textBoxDefaultStart.Text, out DateTime start))
+            {
+                MFile.ProjectHeader.DefaultStartTime = start.TimeOfDay;
+            }
+            if (DateTime.TryParse(textBoxDefaultEnd.Text, out DateTime finish))
+            {
+                MFile.ProjectHeader.DefaultFinishTime = finish.TimeOfDay;
+            }
+
+            MFile.Options.Edit.TimeUnits_Minutes = comboBoxMinutes.SelectedIndex;
+            MFile.Options.Edit.TimeUnits_Hours = comboBoxHours.SelectedIndex;
+            MFile.Options.Edit.TimeUnits_Days = comboBoxDays.SelectedIndex;
+            MFile.Options.Edit.TimeUnits_Weeks = comboBoxWeeks.SelectedIndex;
+            MFile.Options.Edit.TimeUnits_Months = comboBoxMonths.SelectedIndex;
+            MFile.Options.Edit.TimeUnits_Years = comboBoxYears.SelectedIndex;
+            MFile.Options.Edit.TimeUnits_AddSpaceBeforeLabel = checkBoxAddSpace.Checked;
+            MFile.ProjectHeader.ShowProjectSummaryTask = checkBoxShowProjectSummary.Checked;
+            MFile.ProjectHeader.ShowOutlineSymbol = checkBoxShowOutlineSymbol.Checked;
+            MFile.ProjectHeader.ShowSummaryTasks = checkBoxShowSummaryTasks.Checked;
+
+            // The risk settings change only while the tab is there and the user may use it.
+            if (tabControl.TabPages.Contains(tabPageRiskMng) && checkBoxRiskMng.Enabled)
+            {
+                MFile.RiskManagement.Enabled = checkBoxRiskMng.Checked;
+                if (comboBoxOutlineFields.SelectedIndex >= 0)
+                {
+                    MFile.RiskManagement.RiskFieldId = outlineColumns[comboBoxOutlineFields.SelectedIndex];
+                }
+            }
+
+            MFile.PasswordProtection = passwordTextBox.Text;
+        }
+
         private void SetRiskManagementTabComponents()
         {
             // The tab is filled only in HPPMode with a plan open. Dashboard files lose the tab

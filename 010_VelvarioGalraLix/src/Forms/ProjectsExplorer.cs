@@ -8,6 +8,7 @@ using Velvario.GalraLix.src.Controls.ProjectsExplorer;
 using PrinoZa.GraphClient.Utils;
 using ValdeTra.src.support.Tracking;
 using ValdeTra.Mpp;
+using Task = System.Threading.Tasks.Task;
 
 namespace Velvario.GalraLix.src.Forms
 {

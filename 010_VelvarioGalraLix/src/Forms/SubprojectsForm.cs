@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using ValdeTra.Mpp;
 using ValdeTra.Support;
 using ValdeTra.src.support.Tracking;
-using EltaVo.Shared.Resources;
 using TalvaDor;
 
 namespace Velvario.GalraLix.Forms
@@ -18,7 +17,7 @@ namespace Velvario.GalraLix.Forms
 		private GroupBox fraSubprojects;
 		private GroupBox fraInfo;
 		private HLabel lblInfo;
-		private SubprojectsInfo SProjectsInfo = null;
+		private ValdeTra.Support.Collections.SortedList SProjectsInfo = null;
 		private Label[] SPLabels;
 		private TextBox[] SPTexts;
 		private Button[] SPButtons;
@@ -29,7 +28,7 @@ namespace Velvario.GalraLix.Forms
 		#endregion
 
 		#region Constructor & Destructor
-		public SubprojectsForm(SubprojectsInfo _SProjectsInfo)
+		public SubprojectsForm(ValdeTra.Support.Collections.SortedList _SProjectsInfo)
 		{
 			this.Load += (s, e) =>
 			{

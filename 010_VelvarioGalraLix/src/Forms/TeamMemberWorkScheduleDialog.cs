@@ -1,6 +1,5 @@
 using Velvario.GalraLix.src.Controls.WorkSchedule;
 using Velvario.GalraLix.src.UPS;
-using Velvario.GalraLix.src.Utils.HTrack;
 using ValdeTra.src.support.Tracking;
 using System;
 using System.Linq;
@@ -34,7 +33,7 @@ namespace Velvario.GalraLix.src.Forms
 
             // Must follow InitializeComponent, which creates workSchedulePanel; Show may hide the
             // button again afterwards.
-            workSchedulePanel.btnOpenTeamMemberPlanner.Visible = !global::Global.app.mFile.IsDashboardFile;
+            workSchedulePanel.btnOpenTeamMemberPlanner.Visible = !Global.app.mFile.IsDashboardFile;
         }
 
         #endregion
