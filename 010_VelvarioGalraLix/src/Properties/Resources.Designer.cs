@@ -59,9 +59,49 @@ namespace Velvario.GalraLix.Properties {
 		/// <summary>
 		///   Looks up a localized resource of type System.Drawing.Bitmap.
 		/// </summary>
+		internal static System.Drawing.Bitmap AiStatusReport {
+			get {
+				object obj = ResourceManager.GetObject("AiStatusReport", resourceCulture);
+				return ((System.Drawing.Bitmap)(obj));
+			}
+		}
+		
+		/// <summary>
+		///   Looks up a localized resource of type System.Drawing.Bitmap.
+		/// </summary>
 		internal static System.Drawing.Bitmap Assign {
 			get {
 				object obj = ResourceManager.GetObject("Assign", resourceCulture);
+				return ((System.Drawing.Bitmap)(obj));
+			}
+		}
+		
+		/// <summary>
+		///   Looks up a localized resource of type System.Drawing.Bitmap.
+		/// </summary>
+		internal static System.Drawing.Bitmap AutoFilter {
+			get {
+				object obj = ResourceManager.GetObject("AutoFilter", resourceCulture);
+				return ((System.Drawing.Bitmap)(obj));
+			}
+		}
+		
+		/// <summary>
+		///   Looks up a localized resource of type System.Drawing.Bitmap.
+		/// </summary>
+		internal static System.Drawing.Bitmap AutoSchedule {
+			get {
+				object obj = ResourceManager.GetObject("AutoSchedule", resourceCulture);
+				return ((System.Drawing.Bitmap)(obj));
+			}
+		}
+		
+		/// <summary>
+		///   Looks up a localized resource of type System.Drawing.Bitmap.
+		/// </summary>
+		internal static System.Drawing.Bitmap BarStyles {
+			get {
+				object obj = ResourceManager.GetObject("BarStyles", resourceCulture);
 				return ((System.Drawing.Bitmap)(obj));
 			}
 		}
@@ -129,9 +169,29 @@ namespace Velvario.GalraLix.Properties {
 		/// <summary>
 		///   Looks up a localized resource of type System.Drawing.Bitmap.
 		/// </summary>
+		internal static System.Drawing.Bitmap CalendarView {
+			get {
+				object obj = ResourceManager.GetObject("CalendarView", resourceCulture);
+				return ((System.Drawing.Bitmap)(obj));
+			}
+		}
+		
+		/// <summary>
+		///   Looks up a localized resource of type System.Drawing.Bitmap.
+		/// </summary>
 		internal static System.Drawing.Bitmap cancelSubscriptionIcon {
 			get {
 				object obj = ResourceManager.GetObject("cancelSubscriptionIcon", resourceCulture);
+				return ((System.Drawing.Bitmap)(obj));
+			}
+		}
+		
+		/// <summary>
+		///   Looks up a localized resource of type System.Drawing.Bitmap.
+		/// </summary>
+		internal static System.Drawing.Bitmap ChangeWorkingTime {
+			get {
+				object obj = ResourceManager.GetObject("ChangeWorkingTime", resourceCulture);
 				return ((System.Drawing.Bitmap)(obj));
 			}
 		}
@@ -168,9 +228,59 @@ namespace Velvario.GalraLix.Properties {
 		/// <summary>
 		///   Looks up a localized resource of type System.Drawing.Bitmap.
 		/// </summary>
+		internal static System.Drawing.Bitmap CompareProjects {
+			get {
+				object obj = ResourceManager.GetObject("CompareProjects", resourceCulture);
+				return ((System.Drawing.Bitmap)(obj));
+			}
+		}
+		
+		/// <summary>
+		///   Looks up a localized resource of type System.Drawing.Bitmap.
+		/// </summary>
 		internal static System.Drawing.Bitmap Copy {
 			get {
 				object obj = ResourceManager.GetObject("Copy", resourceCulture);
+				return ((System.Drawing.Bitmap)(obj));
+			}
+		}
+		
+		/// <summary>
+		///   Looks up a localized resource of type System.Drawing.Bitmap.
+		/// </summary>
+		internal static System.Drawing.Bitmap CriticalPath {
+			get {
+				object obj = ResourceManager.GetObject("CriticalPath", resourceCulture);
+				return ((System.Drawing.Bitmap)(obj));
+			}
+		}
+		
+		/// <summary>
+		///   Looks up a localized resource of type System.Drawing.Bitmap.
+		/// </summary>
+		internal static System.Drawing.Bitmap CustomReport {
+			get {
+				object obj = ResourceManager.GetObject("CustomReport", resourceCulture);
+				return ((System.Drawing.Bitmap)(obj));
+			}
+		}
+		
+		/// <summary>
+		///   Looks up a localized resource of type System.Drawing.Bitmap.
+		/// </summary>
+		internal static System.Drawing.Bitmap Cut {
+			get {
+				object obj = ResourceManager.GetObject("Cut", resourceCulture);
+				return ((System.Drawing.Bitmap)(obj));
+			}
+		}
+		
+		/// <summary>
+		///   Looks up a localized resource of type System.Drawing.Bitmap.
+		/// </summary>
+		internal static System.Drawing.Bitmap Dashboard {
+			get {
+				object obj = ResourceManager.GetObject("Dashboard", resourceCulture);
 				return ((System.Drawing.Bitmap)(obj));
 			}
 		}
@@ -248,6 +358,16 @@ namespace Velvario.GalraLix.Properties {
 		/// <summary>
 		///   Looks up a localized resource of type System.Drawing.Bitmap.
 		/// </summary>
+		internal static System.Drawing.Bitmap EnterpriseReports {
+			get {
+				object obj = ResourceManager.GetObject("EnterpriseReports", resourceCulture);
+				return ((System.Drawing.Bitmap)(obj));
+			}
+		}
+		
+		/// <summary>
+		///   Looks up a localized resource of type System.Drawing.Bitmap.
+		/// </summary>
 		internal static System.Drawing.Bitmap exportDownArrow {
 			get {
 				object obj = ResourceManager.GetObject("exportDownArrow", resourceCulture);
@@ -271,6 +391,36 @@ namespace Velvario.GalraLix.Properties {
 		internal static System.Drawing.Bitmap FieldSettings {
 			get {
 				object obj = ResourceManager.GetObject("FieldSettings", resourceCulture);
+				return ((System.Drawing.Bitmap)(obj));
+			}
+		}
+		
+		/// <summary>
+		///   Looks up a localized resource of type System.Drawing.Bitmap.
+		/// </summary>
+		internal static System.Drawing.Bitmap Fill {
+			get {
+				object obj = ResourceManager.GetObject("Fill", resourceCulture);
+				return ((System.Drawing.Bitmap)(obj));
+			}
+		}
+		
+		/// <summary>
+		///   Looks up a localized resource of type System.Drawing.Bitmap.
+		/// </summary>
+		internal static System.Drawing.Bitmap FilterGallery {
+			get {
+				object obj = ResourceManager.GetObject("FilterGallery", resourceCulture);
+				return ((System.Drawing.Bitmap)(obj));
+			}
+		}
+		
+		/// <summary>
+		///   Looks up a localized resource of type System.Drawing.Bitmap.
+		/// </summary>
+		internal static System.Drawing.Bitmap Find {
+			get {
+				object obj = ResourceManager.GetObject("Find", resourceCulture);
 				return ((System.Drawing.Bitmap)(obj));
 			}
 		}
@@ -318,9 +468,39 @@ namespace Velvario.GalraLix.Properties {
 		/// <summary>
 		///   Looks up a localized resource of type System.Drawing.Bitmap.
 		/// </summary>
+		internal static System.Drawing.Bitmap GoTo {
+			get {
+				object obj = ResourceManager.GetObject("GoTo", resourceCulture);
+				return ((System.Drawing.Bitmap)(obj));
+			}
+		}
+		
+		/// <summary>
+		///   Looks up a localized resource of type System.Drawing.Bitmap.
+		/// </summary>
 		internal static System.Drawing.Bitmap gridIcon {
 			get {
 				object obj = ResourceManager.GetObject("gridIcon", resourceCulture);
+				return ((System.Drawing.Bitmap)(obj));
+			}
+		}
+		
+		/// <summary>
+		///   Looks up a localized resource of type System.Drawing.Bitmap.
+		/// </summary>
+		internal static System.Drawing.Bitmap Gridlines {
+			get {
+				object obj = ResourceManager.GetObject("Gridlines", resourceCulture);
+				return ((System.Drawing.Bitmap)(obj));
+			}
+		}
+		
+		/// <summary>
+		///   Looks up a localized resource of type System.Drawing.Bitmap.
+		/// </summary>
+		internal static System.Drawing.Bitmap GroupGallery {
+			get {
+				object obj = ResourceManager.GetObject("GroupGallery", resourceCulture);
 				return ((System.Drawing.Bitmap)(obj));
 			}
 		}
@@ -348,6 +528,16 @@ namespace Velvario.GalraLix.Properties {
 		/// <summary>
 		///   Looks up a localized resource of type System.Drawing.Bitmap.
 		/// </summary>
+		internal static System.Drawing.Bitmap Indent {
+			get {
+				object obj = ResourceManager.GetObject("Indent", resourceCulture);
+				return ((System.Drawing.Bitmap)(obj));
+			}
+		}
+		
+		/// <summary>
+		///   Looks up a localized resource of type System.Drawing.Bitmap.
+		/// </summary>
 		internal static System.Drawing.Bitmap information {
 			get {
 				object obj = ResourceManager.GetObject("information", resourceCulture);
@@ -358,9 +548,39 @@ namespace Velvario.GalraLix.Properties {
 		/// <summary>
 		///   Looks up a localized resource of type System.Drawing.Bitmap.
 		/// </summary>
+		internal static System.Drawing.Bitmap InsertMilestone {
+			get {
+				object obj = ResourceManager.GetObject("InsertMilestone", resourceCulture);
+				return ((System.Drawing.Bitmap)(obj));
+			}
+		}
+		
+		/// <summary>
+		///   Looks up a localized resource of type System.Drawing.Bitmap.
+		/// </summary>
+		internal static System.Drawing.Bitmap InsertSummary {
+			get {
+				object obj = ResourceManager.GetObject("InsertSummary", resourceCulture);
+				return ((System.Drawing.Bitmap)(obj));
+			}
+		}
+		
+		/// <summary>
+		///   Looks up a localized resource of type System.Drawing.Bitmap.
+		/// </summary>
 		internal static System.Drawing.Bitmap InsertTask {
 			get {
 				object obj = ResourceManager.GetObject("InsertTask", resourceCulture);
+				return ((System.Drawing.Bitmap)(obj));
+			}
+		}
+		
+		/// <summary>
+		///   Looks up a localized resource of type System.Drawing.Bitmap.
+		/// </summary>
+		internal static System.Drawing.Bitmap Layout {
+			get {
+				object obj = ResourceManager.GetObject("Layout", resourceCulture);
 				return ((System.Drawing.Bitmap)(obj));
 			}
 		}
@@ -478,6 +698,26 @@ namespace Velvario.GalraLix.Properties {
 		/// <summary>
 		///   Looks up a localized resource of type System.Drawing.Bitmap.
 		/// </summary>
+		internal static System.Drawing.Bitmap ManuallySchedule {
+			get {
+				object obj = ResourceManager.GetObject("ManuallySchedule", resourceCulture);
+				return ((System.Drawing.Bitmap)(obj));
+			}
+		}
+		
+		/// <summary>
+		///   Looks up a localized resource of type System.Drawing.Bitmap.
+		/// </summary>
+		internal static System.Drawing.Bitmap MarkOnTrack {
+			get {
+				object obj = ResourceManager.GetObject("MarkOnTrack", resourceCulture);
+				return ((System.Drawing.Bitmap)(obj));
+			}
+		}
+		
+		/// <summary>
+		///   Looks up a localized resource of type System.Drawing.Bitmap.
+		/// </summary>
 		internal static System.Drawing.Bitmap more_views_top {
 			get {
 				object obj = ResourceManager.GetObject("more_views_top", resourceCulture);
@@ -528,6 +768,26 @@ namespace Velvario.GalraLix.Properties {
 		/// <summary>
 		///   Looks up a localized resource of type System.Drawing.Bitmap.
 		/// </summary>
+		internal static System.Drawing.Bitmap NetworkDiagramView {
+			get {
+				object obj = ResourceManager.GetObject("NetworkDiagramView", resourceCulture);
+				return ((System.Drawing.Bitmap)(obj));
+			}
+		}
+		
+		/// <summary>
+		///   Looks up a localized resource of type System.Drawing.Bitmap.
+		/// </summary>
+		internal static System.Drawing.Bitmap NewReport {
+			get {
+				object obj = ResourceManager.GetObject("NewReport", resourceCulture);
+				return ((System.Drawing.Bitmap)(obj));
+			}
+		}
+		
+		/// <summary>
+		///   Looks up a localized resource of type System.Drawing.Bitmap.
+		/// </summary>
 		internal static System.Drawing.Bitmap onedrive {
 			get {
 				object obj = ResourceManager.GetObject("onedrive", resourceCulture);
@@ -568,6 +828,26 @@ namespace Velvario.GalraLix.Properties {
 		/// <summary>
 		///   Looks up a localized resource of type System.Drawing.Bitmap.
 		/// </summary>
+		internal static System.Drawing.Bitmap Outdent {
+			get {
+				object obj = ResourceManager.GetObject("Outdent", resourceCulture);
+				return ((System.Drawing.Bitmap)(obj));
+			}
+		}
+		
+		/// <summary>
+		///   Looks up a localized resource of type System.Drawing.Bitmap.
+		/// </summary>
+		internal static System.Drawing.Bitmap OutlineGallery {
+			get {
+				object obj = ResourceManager.GetObject("OutlineGallery", resourceCulture);
+				return ((System.Drawing.Bitmap)(obj));
+			}
+		}
+		
+		/// <summary>
+		///   Looks up a localized resource of type System.Drawing.Bitmap.
+		/// </summary>
 		internal static System.Drawing.Bitmap padlock {
 			get {
 				object obj = ResourceManager.GetObject("padlock", resourceCulture);
@@ -581,6 +861,16 @@ namespace Velvario.GalraLix.Properties {
 		internal static System.Drawing.Bitmap passwordIcon {
 			get {
 				object obj = ResourceManager.GetObject("passwordIcon", resourceCulture);
+				return ((System.Drawing.Bitmap)(obj));
+			}
+		}
+		
+		/// <summary>
+		///   Looks up a localized resource of type System.Drawing.Bitmap.
+		/// </summary>
+		internal static System.Drawing.Bitmap Paste {
+			get {
+				object obj = ResourceManager.GetObject("Paste", resourceCulture);
 				return ((System.Drawing.Bitmap)(obj));
 			}
 		}
@@ -608,9 +898,29 @@ namespace Velvario.GalraLix.Properties {
 		/// <summary>
 		///   Looks up a localized resource of type System.Drawing.Bitmap.
 		/// </summary>
+		internal static System.Drawing.Bitmap ProgressLines {
+			get {
+				object obj = ResourceManager.GetObject("ProgressLines", resourceCulture);
+				return ((System.Drawing.Bitmap)(obj));
+			}
+		}
+		
+		/// <summary>
+		///   Looks up a localized resource of type System.Drawing.Bitmap.
+		/// </summary>
 		internal static System.Drawing.Bitmap Project365 {
 			get {
 				object obj = ResourceManager.GetObject("Project365", resourceCulture);
+				return ((System.Drawing.Bitmap)(obj));
+			}
+		}
+		
+		/// <summary>
+		///   Looks up a localized resource of type System.Drawing.Bitmap.
+		/// </summary>
+		internal static System.Drawing.Bitmap ProjectGoals {
+			get {
+				object obj = ResourceManager.GetObject("ProjectGoals", resourceCulture);
 				return ((System.Drawing.Bitmap)(obj));
 			}
 		}
@@ -631,6 +941,16 @@ namespace Velvario.GalraLix.Properties {
 		internal static System.Drawing.Bitmap ProjectPlan {
 			get {
 				object obj = ResourceManager.GetObject("ProjectPlan", resourceCulture);
+				return ((System.Drawing.Bitmap)(obj));
+			}
+		}
+		
+		/// <summary>
+		///   Looks up a localized resource of type System.Drawing.Bitmap.
+		/// </summary>
+		internal static System.Drawing.Bitmap ProjectStatusReport {
+			get {
+				object obj = ResourceManager.GetObject("ProjectStatusReport", resourceCulture);
 				return ((System.Drawing.Bitmap)(obj));
 			}
 		}
@@ -666,6 +986,66 @@ namespace Velvario.GalraLix.Properties {
 		}
 		
 		/// <summary>
+		///   Looks up a localized resource of type System.Drawing.Bitmap.
+		/// </summary>
+		internal static System.Drawing.Bitmap ReportAssignments {
+			get {
+				object obj = ResourceManager.GetObject("ReportAssignments", resourceCulture);
+				return ((System.Drawing.Bitmap)(obj));
+			}
+		}
+		
+		/// <summary>
+		///   Looks up a localized resource of type System.Drawing.Bitmap.
+		/// </summary>
+		internal static System.Drawing.Bitmap ReportCosts {
+			get {
+				object obj = ResourceManager.GetObject("ReportCosts", resourceCulture);
+				return ((System.Drawing.Bitmap)(obj));
+			}
+		}
+		
+		/// <summary>
+		///   Looks up a localized resource of type System.Drawing.Bitmap.
+		/// </summary>
+		internal static System.Drawing.Bitmap ReportCurrentActivities {
+			get {
+				object obj = ResourceManager.GetObject("ReportCurrentActivities", resourceCulture);
+				return ((System.Drawing.Bitmap)(obj));
+			}
+		}
+		
+		/// <summary>
+		///   Looks up a localized resource of type System.Drawing.Bitmap.
+		/// </summary>
+		internal static System.Drawing.Bitmap ReportOverview {
+			get {
+				object obj = ResourceManager.GetObject("ReportOverview", resourceCulture);
+				return ((System.Drawing.Bitmap)(obj));
+			}
+		}
+		
+		/// <summary>
+		///   Looks up a localized resource of type System.Drawing.Bitmap.
+		/// </summary>
+		internal static System.Drawing.Bitmap ReportRisk {
+			get {
+				object obj = ResourceManager.GetObject("ReportRisk", resourceCulture);
+				return ((System.Drawing.Bitmap)(obj));
+			}
+		}
+		
+		/// <summary>
+		///   Looks up a localized resource of type System.Drawing.Bitmap.
+		/// </summary>
+		internal static System.Drawing.Bitmap ReportWorkload {
+			get {
+				object obj = ResourceManager.GetObject("ReportWorkload", resourceCulture);
+				return ((System.Drawing.Bitmap)(obj));
+			}
+		}
+		
+		/// <summary>
 		///   Looks up a localized resource of type System.Byte[].
 		/// </summary>
 		internal static byte[] resize {
@@ -681,6 +1061,46 @@ namespace Velvario.GalraLix.Properties {
 		internal static System.Drawing.Bitmap restoreSubscriptionIcon {
 			get {
 				object obj = ResourceManager.GetObject("restoreSubscriptionIcon", resourceCulture);
+				return ((System.Drawing.Bitmap)(obj));
+			}
+		}
+		
+		/// <summary>
+		///   Looks up a localized resource of type System.Drawing.Bitmap.
+		/// </summary>
+		internal static System.Drawing.Bitmap RiskView {
+			get {
+				object obj = ResourceManager.GetObject("RiskView", resourceCulture);
+				return ((System.Drawing.Bitmap)(obj));
+			}
+		}
+		
+		/// <summary>
+		///   Looks up a localized resource of type System.Drawing.Bitmap.
+		/// </summary>
+		internal static System.Drawing.Bitmap ScheduledReports {
+			get {
+				object obj = ResourceManager.GetObject("ScheduledReports", resourceCulture);
+				return ((System.Drawing.Bitmap)(obj));
+			}
+		}
+		
+		/// <summary>
+		///   Looks up a localized resource of type System.Drawing.Bitmap.
+		/// </summary>
+		internal static System.Drawing.Bitmap ScrollToTask {
+			get {
+				object obj = ResourceManager.GetObject("ScrollToTask", resourceCulture);
+				return ((System.Drawing.Bitmap)(obj));
+			}
+		}
+		
+		/// <summary>
+		///   Looks up a localized resource of type System.Drawing.Bitmap.
+		/// </summary>
+		internal static System.Drawing.Bitmap SelectAll {
+			get {
+				object obj = ResourceManager.GetObject("SelectAll", resourceCulture);
 				return ((System.Drawing.Bitmap)(obj));
 			}
 		}
@@ -738,6 +1158,16 @@ namespace Velvario.GalraLix.Properties {
 		/// <summary>
 		///   Looks up a localized resource of type System.Drawing.Bitmap.
 		/// </summary>
+		internal static System.Drawing.Bitmap TablesGallery {
+			get {
+				object obj = ResourceManager.GetObject("TablesGallery", resourceCulture);
+				return ((System.Drawing.Bitmap)(obj));
+			}
+		}
+		
+		/// <summary>
+		///   Looks up a localized resource of type System.Drawing.Bitmap.
+		/// </summary>
 		internal static System.Drawing.Bitmap task_board_close_icon {
 			get {
 				object obj = ResourceManager.GetObject("task_board_close_icon", resourceCulture);
@@ -778,6 +1208,26 @@ namespace Velvario.GalraLix.Properties {
 		/// <summary>
 		///   Looks up a localized resource of type System.Drawing.Bitmap.
 		/// </summary>
+		internal static System.Drawing.Bitmap TaskNotes {
+			get {
+				object obj = ResourceManager.GetObject("TaskNotes", resourceCulture);
+				return ((System.Drawing.Bitmap)(obj));
+			}
+		}
+		
+		/// <summary>
+		///   Looks up a localized resource of type System.Drawing.Bitmap.
+		/// </summary>
+		internal static System.Drawing.Bitmap TaskUsageView {
+			get {
+				object obj = ResourceManager.GetObject("TaskUsageView", resourceCulture);
+				return ((System.Drawing.Bitmap)(obj));
+			}
+		}
+		
+		/// <summary>
+		///   Looks up a localized resource of type System.Drawing.Bitmap.
+		/// </summary>
 		internal static System.Drawing.Bitmap team_member_icon {
 			get {
 				object obj = ResourceManager.GetObject("team_member_icon", resourceCulture);
@@ -798,9 +1248,59 @@ namespace Velvario.GalraLix.Properties {
 		/// <summary>
 		///   Looks up a localized resource of type System.Drawing.Bitmap.
 		/// </summary>
+		internal static System.Drawing.Bitmap TextStyles {
+			get {
+				object obj = ResourceManager.GetObject("TextStyles", resourceCulture);
+				return ((System.Drawing.Bitmap)(obj));
+			}
+		}
+		
+		/// <summary>
+		///   Looks up a localized resource of type System.Drawing.Bitmap.
+		/// </summary>
 		internal static System.Drawing.Bitmap TimelineDateRange {
 			get {
 				object obj = ResourceManager.GetObject("TimelineDateRange", resourceCulture);
+				return ((System.Drawing.Bitmap)(obj));
+			}
+		}
+		
+		/// <summary>
+		///   Looks up a localized resource of type System.Drawing.Bitmap.
+		/// </summary>
+		internal static System.Drawing.Bitmap TimelineDisplayAsBar {
+			get {
+				object obj = ResourceManager.GetObject("TimelineDisplayAsBar", resourceCulture);
+				return ((System.Drawing.Bitmap)(obj));
+			}
+		}
+		
+		/// <summary>
+		///   Looks up a localized resource of type System.Drawing.Bitmap.
+		/// </summary>
+		internal static System.Drawing.Bitmap TimelineDisplayAsCallout {
+			get {
+				object obj = ResourceManager.GetObject("TimelineDisplayAsCallout", resourceCulture);
+				return ((System.Drawing.Bitmap)(obj));
+			}
+		}
+		
+		/// <summary>
+		///   Looks up a localized resource of type System.Drawing.Bitmap.
+		/// </summary>
+		internal static System.Drawing.Bitmap TimelineExistingTasks {
+			get {
+				object obj = ResourceManager.GetObject("TimelineExistingTasks", resourceCulture);
+				return ((System.Drawing.Bitmap)(obj));
+			}
+		}
+		
+		/// <summary>
+		///   Looks up a localized resource of type System.Drawing.Bitmap.
+		/// </summary>
+		internal static System.Drawing.Bitmap TimelineView {
+			get {
+				object obj = ResourceManager.GetObject("TimelineView", resourceCulture);
 				return ((System.Drawing.Bitmap)(obj));
 			}
 		}
@@ -818,6 +1318,36 @@ namespace Velvario.GalraLix.Properties {
 		/// <summary>
 		///   Looks up a localized resource of type System.Drawing.Bitmap.
 		/// </summary>
+		internal static System.Drawing.Bitmap TimelineZoomToScreen {
+			get {
+				object obj = ResourceManager.GetObject("TimelineZoomToScreen", resourceCulture);
+				return ((System.Drawing.Bitmap)(obj));
+			}
+		}
+		
+		/// <summary>
+		///   Looks up a localized resource of type System.Drawing.Bitmap.
+		/// </summary>
+		internal static System.Drawing.Bitmap Timescale {
+			get {
+				object obj = ResourceManager.GetObject("Timescale", resourceCulture);
+				return ((System.Drawing.Bitmap)(obj));
+			}
+		}
+		
+		/// <summary>
+		///   Looks up a localized resource of type System.Drawing.Bitmap.
+		/// </summary>
+		internal static System.Drawing.Bitmap TrackingGanttView {
+			get {
+				object obj = ResourceManager.GetObject("TrackingGanttView", resourceCulture);
+				return ((System.Drawing.Bitmap)(obj));
+			}
+		}
+		
+		/// <summary>
+		///   Looks up a localized resource of type System.Drawing.Bitmap.
+		/// </summary>
 		internal static System.Drawing.Bitmap UndoQat {
 			get {
 				object obj = ResourceManager.GetObject("UndoQat", resourceCulture);
@@ -828,9 +1358,39 @@ namespace Velvario.GalraLix.Properties {
 		/// <summary>
 		///   Looks up a localized resource of type System.Drawing.Bitmap.
 		/// </summary>
+		internal static System.Drawing.Bitmap UpdateTasks {
+			get {
+				object obj = ResourceManager.GetObject("UpdateTasks", resourceCulture);
+				return ((System.Drawing.Bitmap)(obj));
+			}
+		}
+		
+		/// <summary>
+		///   Looks up a localized resource of type System.Drawing.Bitmap.
+		/// </summary>
 		internal static System.Drawing.Bitmap upgradeIcon {
 			get {
 				object obj = ResourceManager.GetObject("upgradeIcon", resourceCulture);
+				return ((System.Drawing.Bitmap)(obj));
+			}
+		}
+		
+		/// <summary>
+		///   Looks up a localized resource of type System.Drawing.Bitmap.
+		/// </summary>
+		internal static System.Drawing.Bitmap UserActivity {
+			get {
+				object obj = ResourceManager.GetObject("UserActivity", resourceCulture);
+				return ((System.Drawing.Bitmap)(obj));
+			}
+		}
+		
+		/// <summary>
+		///   Looks up a localized resource of type System.Drawing.Bitmap.
+		/// </summary>
+		internal static System.Drawing.Bitmap VisualReports {
+			get {
+				object obj = ResourceManager.GetObject("VisualReports", resourceCulture);
 				return ((System.Drawing.Bitmap)(obj));
 			}
 		}
