@@ -1,7 +1,6 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using ValdeTra.src.support.Dlg;
 using ValdeTra.src.support.Tracking;
 using Velvario.GalraLix.Controls.WebView.EventArguments;
 using Velvario.GalraLix.src.Controls;
@@ -11,17 +10,6 @@ using UPSClient_PCL.src.Models;
 
 namespace Velvario.GalraLix.src.Forms.AIStatusReport
 {
-    /// <summary>
-    /// NotSet is the value DialogAction keeps when the window closes without either HTML button
-    /// being clicked, so Show then takes no follow-up step.
-    /// </summary>
-    public enum ObCongratulationAfterSaveDialogActions
-    {
-        NotSet = 0,
-        GenerateAIStatusReport = 1,
-        Dismiss = 2
-    }
-
     public sealed class ObCongratulationAfterSaveDialog : HtmlDialogHost
     {
         public ObCongratulationAfterSaveDialogActions DialogAction { get; private set; }

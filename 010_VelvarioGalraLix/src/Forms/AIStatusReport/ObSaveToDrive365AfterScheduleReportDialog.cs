@@ -1,7 +1,6 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using ValdeTra.src.support.Dlg;
 using ValdeTra.src.support.Tracking;
 using Velvario.GalraLix.Controls.WebView.EventArguments;
 using Velvario.GalraLix.src.Controls;
@@ -11,17 +10,6 @@ using UPSClient_PCL.src.Models;
 
 namespace Velvario.GalraLix.src.Forms.AIStatusReport
 {
-    public enum ObSaveToDrive365AfterScheduleReportDialogActions
-    {
-        /// <summary>
-        /// NotSet remains when the window is closed by the close button, so neither branch below
-        /// runs.
-        /// </summary>
-        NotSet = 0,
-        NotNow = 1,
-        SaveAndContinue = 2
-    }
-
     public sealed class ObSaveToDrive365AfterScheduleReportDialog : HtmlDialogHost
     {
         public ObSaveToDrive365AfterScheduleReportDialogActions DialogAction { get; private set; }

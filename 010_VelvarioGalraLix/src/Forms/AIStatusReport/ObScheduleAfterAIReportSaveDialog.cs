@@ -1,7 +1,6 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using ValdeTra.src.support.Dlg;
 using ValdeTra.src.support.Tracking;
 using Velvario.GalraLix.Controls.WebView.EventArguments;
 using Velvario.GalraLix.src.Controls;
@@ -11,17 +10,6 @@ using UPSClient_PCL.src.Models;
 
 namespace Velvario.GalraLix.src.Forms.AIStatusReport
 {
-    public enum ObScheduleAfterAIReportSaveDialogActions
-    {
-        /// <summary>
-        /// NotSet remains when the window closes without a button click; Show then records no
-        /// follow-up.
-        /// </summary>
-        NotSet = 0,
-        NoThanks = 1,
-        YesSchedule = 2
-    }
-
     public sealed class ObScheduleAfterAIReportSaveDialog : HtmlDialogHost
     {
         public ObScheduleAfterAIReportSaveDialogActions DialogAction { get; private set; }

@@ -13,7 +13,6 @@ using Velvario.GalraLix.src.Utils;
 using Microsoft.Web.WebView2.Core;
 using System.Net;
 using UPSClient_PCL.src;
-using Velvario.GalraLix.Controls.ControlWithWebView2;
 using Velvario.GalraLix.src.UPS;
 
 namespace Velvario.GalraLix.src.Forms.BRAVAREN

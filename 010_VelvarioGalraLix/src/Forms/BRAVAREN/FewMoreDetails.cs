@@ -1,4 +1,3 @@
-using Velvario.GalraLix.src.Tracking;
 using ValdeTra.src.support.Tracking;
 using System;
 using System.Drawing;

@@ -1,6 +1,5 @@
 using Velvario.GalraLix.Controls.WebView.EventArguments;
 using Velvario.GalraLix.src.UPS;
-using Velvario.GalraLix.src.UPS.Events;
 using Velvario.GalraLix.src.Utils;
 using ValdeTra.src.support.Tracking;
 using Microsoft.Web.WebView2.Core;

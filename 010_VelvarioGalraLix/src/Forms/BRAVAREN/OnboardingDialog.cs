@@ -1,14 +1,11 @@
 using Microsoft.Web.WebView2.Core;
 using Microsoft.Web.WebView2.WinForms;
-using Velvario.Dialogs;
 using Velvario.GalraLix.src.Forms.BRAVAREN.StoreDialogs;
 using Velvario.GalraLix.src.UPS;
 using ValdeTra.src.support.Tracking;
-using Velvario.Services.ApiModels.Intent;
 using Velvario.GalraLix.src.Controls;
 using Velvario.GalraLix.src.Utils;
 using Velvario.UI;
-using Velvario.WebViewCommunicationClient.Helpers;
 using Newtonsoft.Json;
 using System;
 using System.Drawing;

@@ -20,4 +20,18 @@ namespace Velvario.GalraLix.src.Forms.Onboarding
         CreateNewProject = 2,
         OpenExistingProject = 3,
     }
+
+    /// <summary>
+    /// LoadError and GenerationError end the dialog when its page or the project generation
+    /// fails; the caller then reports the error.
+    /// </summary>
+    public enum ObCreateWithErixDialogActions
+    {
+        NotSet = 0,
+        Skip = 1,
+        AcceptProject = 2,
+        CreateBlankProject = 3,
+        LoadError = 4,
+        GenerationError = 5,
+    }
 }

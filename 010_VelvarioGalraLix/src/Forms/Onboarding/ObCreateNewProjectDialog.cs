@@ -9,6 +9,7 @@ using ValdeTra.src.support.Tracking;
 using System;
 using System.Drawing;
 using System.Threading.Tasks;
+using Task = System.Threading.Tasks.Task;
 using System.Windows.Forms;
 using UPSClient_PCL.src.Models.Onboarding;
 

@@ -9,7 +9,6 @@ using Velvario.GalraLix.src.Controls.InAppMessages;
 using Velvario.GalraLix.src.Forms.BRAVAREN;
 using Velvario.GalraLix.src.UPS;
 using ValdeTra.src.support.Tracking;
-using VelvarioComponents;
 using TalvaDor;
 using VelvarioUPS_LocalDialogs;
 using Newtonsoft.Json;

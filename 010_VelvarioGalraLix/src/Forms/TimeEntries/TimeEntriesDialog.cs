@@ -1,19 +1,13 @@
 using System;
 using System.Collections.Concurrent;
 using Velvario.GalraLix.src.Forms.BRAVAREN;
-using ValdeTra.src.support.Lex;
 using ValdeTra.src.support.Tracking;
-using Velvario.GalraLix.src.Util;
-using ValdeTra.GE;
 using UPSClient_PCL.src;
-using Velvario.GalraLix.Controls.WebView.BrowserWindows;
 using Velvario.GalraLix.Controls.WebView.EventArguments;
-using Velvario.GalraLix.ides;
 using Newtonsoft.Json;
 using System.Drawing;
 using Velvario.GalraLix.Controls.WebView;
 using System.Windows.Forms;
-using EltaVo.src.support.web;
 
 namespace Velvario.GalraLix.src.Forms.TimeEntries
 {

@@ -1,8 +1,6 @@
 using Velvario.GalraLix.Controls.CloudSignInControlOverlays;
 using Velvario.GalraLix.Sources.Forms;
 using ValdeTra.src.support.Tracking;
-using ValdeTra.src.Views.Timeline.Containers;
-using ValdeTra.src.Views.Timeline.Models;
 using Microsoft.AspNet.SignalR.Client.Infrastructure;
 using Newtonsoft.Json;
 using System;

@@ -47,7 +47,7 @@ namespace Velvario.GalraLix.Sources.Forms
       this.mFile = mFile;
       // Each predecessor overwrites rel, and a null rel makes ShowDialog return Abort without
       // showing the form.
-      foreach (object pred in (MPPRelationsCollection) toTask.Predecessors)
+      foreach (object pred in (MPPRelationList) toTask.Predecessors)
       {
         MPPRelation mppRelation = (MPPRelation) pred;
         this.rel = mppRelation.RelTask.Successors.RelationForTask(toTask);
@@ -297,7 +297,7 @@ namespace Velvario.GalraLix.Sources.Forms
           string str1 = this.fromTask.ID.ToString();
           string Text = ((Control) this.lagUpAndDown).Text;
           ArrayList arrayList = new ArrayList();
-          foreach (MPPRelation mppRelation3 in (MPPRelationsCollection) this.toTask.Predecessors)
+          foreach (MPPRelation mppRelation3 in (MPPRelationList) this.toTask.Predecessors)
           {
             if (mppRelation3.RelTask == this.fromTask)
               arrayList.Add((object) mppRelation3);
@@ -333,7 +333,7 @@ namespace Velvario.GalraLix.Sources.Forms
             {
               // On this exception the dialog stays open so the user can correct the type or lag.
               flag1 = false;
-              ErrorHandler.ShowException(Global.app.mFile.Lang, (Exception) ex);
+              ErrorHandler.ShowException(Global.app.mFile.Lang, ex);
             }
           }
         }
@@ -376,7 +376,7 @@ namespace Velvario.GalraLix.Sources.Forms
       foreach (Task relatedTask in (List<object>) arrayList2)
       {
         ArrayList arrayList3 = new ArrayList();
-        foreach (MPPRelation mppRelation in (MPPRelationsCollection) relatedTask.Predecessors)
+        foreach (MPPRelation mppRelation in (MPPRelationList) relatedTask.Predecessors)
         {
           if (((List<object>) arrayList2).Contains((object) mppRelation.RelTask))
             arrayList3.Add((object) mppRelation);

@@ -9,7 +9,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using Microsoft.Web.WebView2.Core;
 using Velvario.GalraLix.src.UPS;
-using Velvario.GalraLix.src.Utils.IntentTrialFlowHelper;
+using static Velvario.GalraLix.src.Utils.IntentTrialFlowHelper;
 using System.Threading.Tasks;
 
 namespace Velvario.GalraLix.src.Forms.BRAVAREN.StoreDialogs
