@@ -202,6 +202,15 @@ namespace Velvario.GalraLix.Sources.Forms
         #endregion
 
         #region WebBrowser / ActiveX
+        /// <summary>
+        /// Opens the sign-in page in the form's browser; the navigation handlers above end the
+        /// dialog once the page answers.
+        /// </summary>
+        private void InitializeWbAndActiveX()
+        {
+            wb.Navigate(GetAuthorizationUrl());
+        }
+
         public class RawWebBrowser : AxHost
         {
             public RawWebBrowser()
@@ -252,6 +261,14 @@ namespace Velvario.GalraLix.Sources.Forms
 
                 this.Controls.Add(webBrowser);
                 this.webBrowser.Visible = true;
+            }
+
+            /// <summary>
+            /// Raised once the control's interfaces are attached; the popup already shows the
+            /// control, so nothing is left to do here.
+            /// </summary>
+            private void webBrowser_Initialized(object sender, EventArgs e)
+            {
             }
 
             private void webBrowser_NewWindow(bool IsChildWindow, ref bool Cancel)
