@@ -245,7 +245,7 @@ namespace Velvario.GalraLix
                                         ra.ResourceUniqueID = ra.ResourceID = resourceTemp.UniqueID;
 
                                         // add the work to the existing resource total work
-                                        resourceTemp.Work += ra.Work;
+                                        resourceTemp.Work = new MPPWork(newFile, (double)((resourceTemp.Work?.Work ?? 0m) + ra.Work.Duration * 60000m));
 
                                         resourceTemp.ResourceAssignments.Add(ra);
                                         newFile.AllResourceAssignments.Add(ra);
@@ -600,7 +600,7 @@ namespace Velvario.GalraLix
 
                 UnassignedRes = mFile.GetNewUnassigned();
 
-                SetMenuToolbarState(true);
+                SetRibbonState(true);
                 
                     //show first Dashboard view
                     activeView = upperView = null;
@@ -640,7 +640,7 @@ namespace Velvario.GalraLix
                 // invalid-project warning below is not shown.
                 this.Cursor = Cursors.Default;
                 UpdateStatus(0); //clear
-                SetMenuToolbarState(true);
+                SetRibbonState(true);
                 FileNew(MPPFile.AgileMethodologies.UNDEFINED);
                 return;
             }
@@ -663,7 +663,7 @@ namespace Velvario.GalraLix
             // This block runs after a successful build, and also after the MPXException and
             // general exception handlers, since neither returns.
             mFile.IsXML = true;
-            SetMenuToolbarState(true);
+            SetRibbonState(true);
             this.Cursor = Cursors.Default;
             // One warning covers all skipped projects, however many there were.
             if (hasInvalidProject)

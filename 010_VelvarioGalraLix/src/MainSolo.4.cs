@@ -5,22 +5,10 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Drawing.Printing;
 using System.Windows.Forms;
-using Velvario.HmppLib;
-using Velvario.Hautil;
-using Velvario.OLE.Compound;
 using Velvario.GalraLix.Controls;
-using Velvario.GalraLix.WebViews;
 using Velvario.GalraLix.Screens;
-using Set = Velvario.GalraLix.Controls.Forms.Set;
-using Velvario.HInterfaces;
-using Velvario.DotNetBar;
-using Velvario.HCustomControls;
 using DevComponents.DotNetBar;
-using Velvario.GalraLix.Forms.Tools;
-using ValdeTra.src.support.Helpers;
 using ValdeTra.src.support;
-using ValdeTra.src.support.Model;
-using ValdeTra.src.support.LicenceManagement;
 using ValdeTra.src.support.Tracking;
 using ValdeTra.Mpp;
 using Velvario.GalraLix.src.Forms;
@@ -242,7 +230,7 @@ namespace Velvario.GalraLix
             if (mViewName == Lang.ValueForKey(_timelineScreenViewKeyName))
                 RibbonControl.SelectedRibbonTabItem = ribbonTabItemTimelineFormat; 
 			
-            if (viewData.Layout == ValdeTra.Mpp.ViewData.LayoutType.Full) //if one view was requested
+            if (viewData.Layout == ValdeTra.Mpp.ViewData.LayoutType.Single) //if one view was requested
             {
                 if (activeView == upperView) // if it came from upper view
                 {

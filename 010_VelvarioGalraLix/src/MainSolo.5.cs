@@ -1,6 +1,3 @@
-using ValdeTra.Mpp.Collections;
-using ValdeTra.Mpp.Painting;
-using ValdeTra.src.DrawingService.ExportCloudStorage;
 using EltaVo;
 using Velvario.Views.Timeline;
 using System.Windows.Controls;

@@ -84,7 +84,7 @@ namespace Velvario.GalraLix
                     fileName = GetCorrectFileName(fileName);
                     filePath = GetCorrectFileName(filePath);
 
-                    bool isCloudFile = filePath.StartsWith("https://www.planner-app.example") && Forms.URLChooser.IsSharePP365Link(filePath);
+                    bool isCloudFile = filePath.StartsWith("https://www.planner-app.example") && GalraLix.Forms.URLChooser.IsSharePP365Link(filePath);
 
                     if (isCloudFile)
                     {
@@ -255,11 +255,11 @@ namespace Velvario.GalraLix
                 // host and link check fall through to the local open below.
                 if (shouldDecode &&
                     filePath.StartsWith("https://www.planner-app.example") &&
-                    Forms.URLChooser.IsSharePP365Link(filePath))
+                    GalraLix.Forms.URLChooser.IsSharePP365Link(filePath))
                 {
                     // we need to remove the file name as expected in the open flow
                     filePath = filePath.Substring(0, filePath.LastIndexOf("\\"));
-                    Forms.URLChooser.OpenSharePP365Link(filePath, true);
+                    GalraLix.Forms.URLChooser.OpenSharePP365Link(filePath, true);
                 }
                 else
                 {

@@ -2,10 +2,7 @@ using DevComponents.DotNetBar;
 using System;
 using System.Windows.Forms;
 using Velvario.HReports;
-using Velvario.HReports.Chart;
 using ValdeTra.Mpp;
-using Velvario.GalraLix.Support;
-using Velvario.GalraLix.src.Controls.Design;
 using ValdeTra.Support.License;
 using Velvario.GalraLix.src.Support;
 using Velvario.GalraLix.Sources.Utils;
@@ -148,7 +145,7 @@ namespace Velvario.GalraLix
 
             // this needs to be done after removing/restoring ribbon GUI
             // since these methods use items in the ribbon
-            SetMenuToolbarState(true);
+            SetRibbonState(true);
             SetRibbonStateView();
 
             // Removing ribbon bars can leave no tab selected. In that case the first visible tab

@@ -2,44 +2,18 @@ using System;
 using System.Configuration;
 using System.Windows.Forms;
 using DevComponents.DotNetBar;
-using Velvario.HReports.Views;
 using Velvario.HReports;
 using Velvario.GalraLix.src.Controls;
-using Velvario.GalraLix.src.Controls.Reports.Interface;
 using Velvario.GalraLix.Sources;
-using Velvario.GalraLix.Sources.ErixView.Interface;
-using Velvario.InAppMessages.Core.Interface;
-using Velvario.GalraLix.src.Controls.Help;
-using ValdeTra.InAppMessages;
 using Velvario.GalraLix.Sources.Utils;
-using ValdeTra.Utils;
-using static Velvario.GalraLix.src.Controls.Reports.ReportContextMenu;
-using Velvario.HReports.Models;
 using ValdeTra.Mpp;
 using Velvario.WebViewCommunication;
-using ValdeTra.Report;
-using ValdeTra.TimeLine;
-using ValdeTra.EnhancedCalendar;
-using ValdeTra.FENVEVEX_Utils;
-using ValdeTra.Views;
-using EltaVo.Utils;
 using Velvario.Views.Timeline;
 using System.Management;
 using CollaborationService.Shared;
-using ValdeTra.Graph;
-using ValdeTra.Collections;
-using ValdeTra.SwimlaneModels;
 using Velvario.Reports.SharedModels.Models;
-using Velvario.ProjectSummaries.Views;
-using Velvario.ProjectSummaries;
-using Velvario.GalraLix.src.Constants;
-using Velvario.GalraLix.src.Interface;
-using Velvario.GalraLix.Projects;
 using Velvario.GalraLix.Properties;
 using Velvario.GalraLix.src.Controls.Ribbon;
-using ValdeTra.ViewAgile;
-using HSS = ValdeTra.ViewAgile.VelvarioScrumSystem;
-using ValdeTra.MppActions;
 
 namespace Velvario.GalraLix
 {
@@ -348,7 +322,7 @@ namespace Velvario.GalraLix
                 // An exception stops the remaining assignments, so controls after the failing line
                 // keep their previous state. The error is only reported to the user and not
                 // rethrown.
-                Solo.ErrorDialog("MainSolo", "SetMenuToolbarState", e);
+                Solo.ErrorDialog("MainSolo", "SetRibbonState", e);
             }
         }
         #endregion

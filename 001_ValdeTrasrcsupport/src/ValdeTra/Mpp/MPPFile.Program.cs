@@ -104,11 +104,12 @@ namespace ValdeTra.Mpp
         }
 
         /// <summary>
-        /// The tasks no assignment gives a resource (the team planner's unassigned row).
+        /// The resource row that stands for the assignments without a resource (the views'
+        /// unassigned row).
         /// </summary>
-        public ArrayList GetNewUnassigned()
+        public Resource GetNewUnassigned()
         {
-            return GetAllUnassignedTasks();
+            return new Resource(this) { Name = Text("kUnassigned", "Unassigned") };
         }
 
         /// <summary>

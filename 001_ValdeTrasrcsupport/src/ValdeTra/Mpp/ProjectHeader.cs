@@ -53,6 +53,11 @@ namespace ValdeTra.Mpp
 
         public bool ShowOutlineSymbol { get; set; } = true;
 
+        /// <summary>
+        /// Shows each task's outline number before its name.
+        /// </summary>
+        public bool ShowOutlineNumber { get; set; }
+
         public bool ShowSummaryTasks { get; set; } = true;
     }
 }

@@ -1,0 +1,647 @@
+using System;
+using System.Drawing.Printing;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using System.Xml;
+using DevComponents.DotNetBar;
+using EltaVo;
+using PrinoZa;
+using TalvaDor;
+using ValdeTra.Mpp;
+using ValdeTra.src.support.Tracking;
+using Velvario.GalraLix.Forms;
+using Velvario.GalraLix.Sources.Utils;
+using Velvario.GalraLix.src.Forms.SaveThisProject;
+using Velvario.GalraLix.src.Screens.EnhancedCalendar;
+using Velvario.PrintEngine;
+
+namespace Velvario.GalraLix
+{
+    /// <summary>
+    /// Opening, saving and closing the project, its undo history and the status bar.
+    /// </summary>
+    public partial class MainSolo : RibbonForm
+    {
+        private const string ProjectFilesFilter = "Project files (*.xml;*.mpp)|*.xml;*.mpp|All files (*.*)|*.*";
+        private const string ProjectContentType = "application/xml";
+        private const int RecentFilesCount = 10;
+
+        public bool changesWereMade
+        {
+            get { return _changesWereMade; }
+            set
+            {
+                _changesWereMade = value;
+                idleUserGuidanceHelper?.SetChangesWereMade(value);
+            }
+        }
+
+        #region Open
+
+        /// <summary>
+        /// Reads the project from the stream and shows it in place of the open one. filePath is
+        /// the file's path on this computer (null for one from elsewhere); source tells where it
+        /// came from.
+        /// </summary>
+        private void FileOpen(Stream stream, string fileName, MPPFile.AgileMethodologies methodology, bool isNew, string filePath = null, string source = null)
+        {
+            Application.DoEvents();
+            Cursor = Cursors.WaitCursor;
+            try
+            {
+                MPPFile file;
+                try
+                {
+                    file = new MPPFile(stream, fileName, Lang, false, GetGlobalMPP());
+                }
+                catch (MPPPasswordException)
+                {
+                    if (stream.CanSeek)
+                    {
+                        stream.Position = 0;
+                    }
+                    Stream decrypted = DecryptEncryptedMppStream(stream, fileName);
+                    if (decrypted == null)
+                    {
+                        return;
+                    }
+                    file = new MPPFile(decrypted, fileName, Lang, false, GetGlobalMPP());
+                }
+
+                file.OptionsViewDate = OptionsViewDate;
+                file.ProjectPath = filePath ?? string.Empty;
+                if (isNew && methodology != MPPFile.AgileMethodologies.UNDEFINED)
+                {
+                    file.AgileMethodology = methodology;
+                }
+
+                RemoveSplit();
+                upperViewPanel.Controls.Clear();
+                m_Reports?.Dispose();
+                m_Reports = null;
+                mFile?.Dispose();
+
+                mFile = file;
+                mppIsOpen = true;
+                mLanguage = Lang.Language;
+                SetRibbonControlText(fileName);
+                ConstructViews(false);
+
+                ResetDefaultFilter = true;
+                SetRibbonState(true);
+                SetShowSummaryCheckboxDefaultState(mFile.ProjectHeader.ShowProjectSummaryTask);
+                SetShowOutlineNumberCheckboxDefaultState(mFile.ProjectHeader.ShowOutlineNumber);
+                activeView = upperView = null;
+                SwitchToView(mFile.DefaultViewName, false, Tracking.SwitchViewTrigger.DEFAULT_VIEW);
+                if (mFile.WindowSplit && !string.IsNullOrEmpty(mFile.DefaultViewBottomName))
+                {
+                    SplitWindow();
+                    SwitchToLowerView(mFile.DefaultViewBottomName);
+                    activeView = upperView;
+                    upperView.Focus();
+                    SetRibbonStateView();
+                }
+
+                ResetUndo();
+                changesWereMade = false;
+                fileLocation = new FileLocation { locationType = filePath != null ? FileLocation.FileLocationType.Upload : FileLocation.FileLocationType.Unknown };
+                if (filePath != null && !isNew)
+                {
+                    AddRecentFile(filePath);
+                }
+            }
+            catch (MPXException ex)
+            {
+                HMessageBox.Show(Lang.ValueForKeyNewLine(ex.Message), ApplicationName + " [" + EltaVo.ErrorHandler.version + "]", MessageBoxButtons.OK, MessageBoxIcon.Warning, this);
+            }
+            catch (Exception e)
+            {
+                Solo.ErrorDialog(Name, "FileOpen " + source, e);
+            }
+            finally
+            {
+                Cursor = Cursors.Default;
+                UpdateStatus(0);
+            }
+        }
+
+        /// <summary>
+        /// The password dialog for an encrypted project; null when it was not decrypted.
+        /// </summary>
+        private Stream DecryptEncryptedMppStream(Stream stream, string fileName)
+        {
+            using (var password = new Password(this, fileName, stream))
+            {
+                password.ShowDialog(this);
+                return password.decrypted ? password.decryptedStream : null;
+            }
+        }
+
+        /// <summary>
+        /// The Open command: a project file of this computer.
+        /// </summary>
+        public void Open()
+        {
+            OpenLocalFile();
+        }
+
+        public void OpenLocalFile()
+        {
+            if (!ConfirmationDialog())
+            {
+                return;
+            }
+
+            using (var dialog = new OpenFileDialog { Filter = ProjectFilesFilter, CheckFileExists = true })
+            {
+                if (dialog.ShowDialog(this) == DialogResult.OK)
+                {
+                    OpenLocalFileExclusivelyIfRequired(dialog.FileName, OpenLocalFileCase.DeviceFilepicker);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Opens a project of this computer. While the plan is editable the file is held open, so
+        /// no other program writes it meanwhile; a file another program holds opens read-only.
+        /// </summary>
+        private void OpenLocalFileExclusivelyIfRequired(string filePath, OpenLocalFileCase openCase)
+        {
+            LockedLocalFileStream?.Dispose();
+            LockedLocalFileStream = null;
+            LocalFileInForcedReadOnlyMode = false;
+
+            if (!File.Exists(filePath))
+            {
+                HMessageBox.Show(Lang.ValueForKey("kFileWasMovedOrDeleted"), ApplicationName, this);
+                return;
+            }
+
+            if (Global.HPPMode)
+            {
+                try
+                {
+                    LockedLocalFileStream = new FileStream(filePath, FileMode.Open, FileAccess.ReadWrite, FileShare.Read);
+                }
+                catch (IOException)
+                {
+                    LocalFileInForcedReadOnlyMode = true;
+                }
+                catch (UnauthorizedAccessException)
+                {
+                    LocalFileInForcedReadOnlyMode = true;
+                }
+            }
+
+            if (LockedLocalFileStream != null)
+            {
+                FileOpen(LockedLocalFileStream, Path.GetFileName(filePath), MPPFile.AgileMethodologies.Other, false, filePath, openCase.ToString());
+            }
+            else
+            {
+                using (Stream stream = StreamUtils.GetReadStream(filePath))
+                {
+                    FileOpen(stream, Path.GetFileName(filePath), MPPFile.AgileMethodologies.Other, false, filePath, openCase.ToString());
+                }
+            }
+
+            readOnlyBar.Visible = LocalFileInForcedReadOnlyMode;
+        }
+
+        /// <summary>
+        /// Opens a dashboard file (the XML the dashboard dialog saves) and builds the dashboard
+        /// from the projects it lists; false when it could not be read.
+        /// </summary>
+        public bool FileOpenDashboard(string fileName, Stream stream = null)
+        {
+            var document = new XmlDocument { XmlResolver = null };
+            try
+            {
+                if (stream != null)
+                {
+                    document.Load(stream);
+                }
+                else
+                {
+                    document.Load(fileName);
+                }
+            }
+            catch (XmlException)
+            {
+                HMessageBox.Show(Lang.ValueForKeyNewLine("kException_InvalidFile"), ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Warning, this);
+                return false;
+            }
+
+            var ns = new XmlNamespaceManager(document.NameTable);
+            ns.AddNamespace("d", document.DocumentElement.NamespaceURI);
+            string name = document.SelectSingleNode("/d:Dashboard/d:Defaults/d:Name", ns)?.InnerText;
+            string instanceName = (string.IsNullOrEmpty(name) ? "dashboard" : name) + ".mpp";
+            string[] viewKeys = { "kView_Task_Sheet", "kView_Gantt_Chart", "kView_Tracking_Gantt", "kView_Task_Usage", "kView_Calendar", "kView_Resource_Sheet", "kView_Resource_Usage", "kView_Resource_Graph", "kView_Team_Planner", "kView_Network_Diagram" };
+            int.TryParse(document.SelectSingleNode("/d:Dashboard/d:Defaults/d:View", ns)?.InnerText, out int viewIndex);
+            bool.TryParse(document.SelectSingleNode("/d:Dashboard/d:Defaults/d:DisplayProjectSummariesOnly", ns)?.InnerText, out bool summariesOnly);
+
+            var mpp = new MPPFile(instanceName, 0, Global.lang, GetGlobalMPP());
+            mpp.ProjectHeader.ProjectTab = instanceName.Remove(instanceName.IndexOf(".mpp"));
+            mpp.IsDashboardFile = true;
+            mpp.DefaultViewName = mpp.DefaultViewBottomName = Lang.ValueForKey(viewKeys[Math.Max(0, Math.Min(viewIndex, viewKeys.Length - 1))]);
+            mpp.WindowSplit = false;
+            mpp.ProjectHeader.ShowSummaryTasks = true;
+            mpp.DashboardProjects = new ValdeTra.Support.Collections.ArrayList();
+            foreach (XmlNode project in document.SelectNodes("/d:Dashboard/d:Projects/d:Project", ns))
+            {
+                mpp.DashboardProjects.Add("type:" + project.SelectSingleNode("d:Type", ns)?.InnerText + "path:" + project.SelectSingleNode("d:Path", ns)?.InnerText);
+            }
+            mpp.DashboardColumns = new ValdeTra.Support.Collections.ArrayList();
+            foreach (XmlNode column in document.SelectNodes("/d:Dashboard/d:Columns/d:Column", ns))
+            {
+                if (int.TryParse(column.InnerText, out int columnId))
+                {
+                    mpp.DashboardColumns.Add(columnId);
+                }
+            }
+
+            ConstructDashboard(mpp, mpp.mFileName, summariesOnly);
+            return mppIsOpen && mFile == mpp;
+        }
+
+        /// <summary>
+        /// The subproject of the task given is read again (after the program editing it saved it).
+        /// </summary>
+        public void OpenSubproject(int masterTaskUniqueId)
+        {
+            Task task = mFile?.getTaskByUniqueID(masterTaskUniqueId);
+            if (task?.SubPrjInfo == null)
+            {
+                return;
+            }
+
+            using (var openSubproject = new OpenSubproject(mFile, task, null))
+            {
+                openSubproject.txtSP.Text = task.SubPrjInfo.BrowsePath;
+                openSubproject.cmdOpen_Click(null, null);
+            }
+            activeView?.RefreshScreen(true, true);
+        }
+
+        /// <summary>
+        /// The recent list keeps the newest file first, once, and at most as many as its slots.
+        /// </summary>
+        private void AddRecentFile(string filePath)
+        {
+            recFiles.items.RemoveAll(item => string.Equals(item, filePath, StringComparison.OrdinalIgnoreCase));
+            recFiles.items.Insert(0, filePath);
+            if (recFiles.items.Count > RecentFilesCount)
+            {
+                recFiles.items.RemoveRange(RecentFilesCount, recFiles.items.Count - RecentFilesCount);
+            }
+            recFiles.SaveOptions();
+            ConstructRecentRibbon();
+        }
+
+        /// <summary>
+        /// Recent entries of cloud files are kept escaped; paths of this computer as they are.
+        /// </summary>
+        private string GetCorrectFileName(string fileName)
+        {
+            return Path.IsPathRooted(fileName) ? fileName : Uri.UnescapeDataString(fileName);
+        }
+
+        #endregion
+
+        #region Save
+
+        /// <summary>
+        /// Saves the project where the user picks: "device" (a folder of this computer) or one of
+        /// the cloud drives by its lower-case name; fileName and folder are the name and place
+        /// already chosen, if any.
+        /// </summary>
+        public void SaveAs(string storage, string fileName = null, string folder = null)
+        {
+            if (!mppIsOpen)
+            {
+                return;
+            }
+
+            string projectName = fileName ?? Path.GetFileNameWithoutExtension(mFile.FileName) + ".xml";
+            if (storage == "device")
+            {
+                using (var dialog = new SaveFileDialog { Filter = ProjectFilesFilter, DefaultExt = "xml", FileName = projectName, InitialDirectory = folder ?? string.Empty, OverwritePrompt = true })
+                {
+                    if (dialog.ShowDialog(this) == DialogResult.OK)
+                    {
+                        SaveLocalFile(dialog.FileName);
+                    }
+                }
+                return;
+            }
+
+            if (!(GetCloudConsumer(storage) is Drive365Consumer drive365) || !AuthenticateDrive365(false))
+            {
+                return;
+            }
+
+            if (fileName != null)
+            {
+                CloudItem existing = drive365.ListFilesInFolder(folder ?? drive365.getRootFolderId(), null)
+                    .FirstOrDefault(item => !item.isFolder && string.Equals(item.Name, fileName, StringComparison.OrdinalIgnoreCase));
+                SaveToDrive365(fileName, folder ?? drive365.getRootFolderId(), existing);
+                return;
+            }
+
+            using (var picker = new Sources.Forms.CloudFilePicker(Sources.Forms.CloudFilePicker.CloudStorage.Drive365, drive365, drive365.ListFilesInFolder(drive365.getRootFolderId(), null), true))
+            {
+                picker.TextBoxFileName.Text = projectName;
+                if (picker.ShowDialog(this) == DialogResult.OK)
+                {
+                    SaveToDrive365(picker.SelectedCloudItem?.Name ?? picker.TextBoxFileName.Text, picker.FolderId ?? drive365.getRootFolderId(), picker.SelectedCloudItem);
+                }
+            }
+        }
+
+        /// <summary>
+        /// The quick access Save: where the project was opened from or last saved to, else where
+        /// the user picks.
+        /// </summary>
+        public void SaveQat()
+        {
+            if (!mppIsOpen)
+            {
+                return;
+            }
+
+            if (fileLocation?.locationType == FileLocation.FileLocationType.Drive365 && CloudItem != null)
+            {
+                SaveToDrive365(CloudItem.Name, null, CloudItem);
+            }
+            else if (!string.IsNullOrEmpty(mFile.ProjectPath))
+            {
+                SaveLocalFile(mFile.ProjectPath);
+            }
+            else
+            {
+                ShowSaveThisProjectDialog(false);
+            }
+        }
+
+        /// <summary>
+        /// A new file is saved the first time through the save-this-project dialog (name and
+        /// recent folder); true when the project was saved, or, with dontSave shown, dropped.
+        /// </summary>
+        private bool ShowSaveThisProjectDialog(bool showDontSave, bool backTrack = true)
+        {
+            bool canContinue = false;
+            bool showBackstage;
+            using (var dialog = new SaveThisProjectDialog(Path.GetFileNameWithoutExtension(mFile.FileName), showDontSave))
+            {
+                dialog.SaveLocalFile = path => canContinue = SaveLocalFile(path);
+                dialog.SaveCloudFile = (folder, name, item) => canContinue = SaveToDrive365(name, folder.FolderPath, item);
+                dialog.UseNormalSaveFlow = (folder, name) =>
+                {
+                    SaveAs(folder.IsFromCloud ? folder.CloudName.ToLowerInvariant() : "device", name, folder.FolderPath);
+                    canContinue = !changesWereMade;
+                };
+                dialog.DontSave = () =>
+                {
+                    changesWereMade = false;
+                    canContinue = true;
+                };
+                dialog.CancelPressed = () => canContinue = false;
+                dialog.ShowDialog(this);
+                showBackstage = dialog.ShouldShowBackstage;
+            }
+
+            if (showBackstage && backTrack)
+            {
+                ShowBackstage(superTabItemSaveAs);
+            }
+            return canContinue;
+        }
+
+        private bool SaveLocalFile(string filePath)
+        {
+            try
+            {
+                if (LockedLocalFileStream is FileStream held && string.Equals(held.Name, Path.GetFullPath(filePath), StringComparison.OrdinalIgnoreCase))
+                {
+                    held.SetLength(0);
+                    mFile.Save(held);
+                    held.Flush();
+                }
+                else
+                {
+                    mFile.Save(filePath);
+                }
+            }
+            catch (Exception e) when (e is IOException || e is UnauthorizedAccessException)
+            {
+                HMessageBox.Show(e.Message, ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Warning, this);
+                return false;
+            }
+
+            mFile.mFileName = Path.GetFileName(filePath);
+            mFile.ProjectPath = filePath;
+            CloudItem = null;
+            fileLocation = new FileLocation { locationType = FileLocation.FileLocationType.Upload };
+            SetRibbonControlText(mFile.mFileName);
+            AddRecentFile(filePath);
+            changesWereMade = false;
+            return true;
+        }
+
+        /// <summary>
+        /// Saves to Drive 365: over the item given, else as a new file of that name in the folder.
+        /// </summary>
+        private bool SaveToDrive365(string fileName, string folderId, CloudItem existing)
+        {
+            var drive365 = (Drive365Consumer)GetCloudConsumer("drive365");
+            try
+            {
+                using (var content = new MemoryStream())
+                {
+                    mFile.Save(content);
+                    CloudItem = existing != null
+                        ? drive365.SaveOverwriteDocument(content, existing.Id, ProjectContentType)
+                        : drive365.SaveCreateDocument(content, fileName, ProjectContentType, folderId ?? drive365.getRootFolderId());
+                }
+            }
+            catch (Exception e) when (e is IOException || e is UnauthorizedAccessException)
+            {
+                HMessageBox.Show(e.Message, ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Warning, this);
+                return false;
+            }
+
+            mFile.mFileName = CloudItem.Name;
+            mFile.ProjectPath = string.Empty;
+            fileLocation = new FileLocation { locationType = FileLocation.FileLocationType.Drive365 };
+            UserSavedInDrive365 = true;
+            SetRibbonControlText(CloudItem.Name);
+            changesWereMade = false;
+            return true;
+        }
+
+        /// <summary>
+        /// Before the open project is replaced or closed: the changes are saved or dropped as the
+        /// user chooses; false when the user cancelled. backTrack: "more options" goes on to the
+        /// Save As page of the backstage; afterConfirmation runs when the caller may go on.
+        /// </summary>
+        public bool ConfirmationDialog(IWin32Window owner = null, bool backTrack = true, Action afterConfirmation = null)
+        {
+            bool canContinue = !mppIsOpen || !changesWereMade || ShowSaveThisProjectDialog(true, backTrack);
+            if (canContinue)
+            {
+                afterConfirmation?.Invoke();
+            }
+            return canContinue;
+        }
+
+        #endregion
+
+        #region Close
+
+        public void menuFileClose_Click(object sender, EventArgs e)
+        {
+            if (!ConfirmationDialog())
+            {
+                return;
+            }
+
+            RemoveSplit();
+            upperViewPanel.Controls.Clear();
+            DisposeScreens(AllViews);
+            DisposeScreens(AllLowerViews);
+            activeView = upperView = lowerView = null;
+            m_Reports?.Dispose();
+            m_Reports = null;
+            mFile?.Dispose();
+            mFile = null;
+            mppIsOpen = false;
+            fileLocation = null;
+            CloudItem = null;
+            LockedLocalFileStream?.Dispose();
+            LockedLocalFileStream = null;
+            changesWereMade = false;
+            Text = ApplicationName;
+            SetRibbonState(false);
+        }
+
+        #endregion
+
+        #region Print
+
+        /// <summary>
+        /// Prints the view shown: the calendar through its page's print, the other printable views
+        /// page by page on the printer the user picks.
+        /// </summary>
+        public void Print()
+        {
+            if (activeView == null || !activeView.CanPrint || !activeView.HasPrintData())
+            {
+                return;
+            }
+
+            if (activeView is SEnhancedCalendar calendar)
+            {
+                calendar.ShowPrintUi();
+                return;
+            }
+
+            if (!(activeView is IPrintable printable))
+            {
+                return;
+            }
+
+            using (var document = new PrintDocument { DefaultPageSettings = printable.PageSettings })
+            using (var dialog = new PrintDialog { Document = document, UseEXDialog = true })
+            {
+                int page = 0;
+                document.BeginPrint += (sender, e) =>
+                {
+                    page = 0;
+                    printable.ResetPagesCounters();
+                    printable.PrintStart(document.DefaultPageSettings.PrintableArea);
+                };
+                document.PrintPage += (sender, e) =>
+                {
+                    printable.PrintPage(e, page, true);
+                    page++;
+                    e.HasMorePages = page < printable.NumberOfPages;
+                };
+                document.EndPrint += (sender, e) => printable.PrintEnd();
+                if (dialog.ShowDialog(this) == DialogResult.OK)
+                {
+                    document.Print();
+                }
+            }
+        }
+
+        #endregion
+
+        #region Undo
+
+        public void Undo()
+        {
+            if (mFile == null || !mFile.undoManager.CanUndo)
+            {
+                return;
+            }
+            mFile.undoManager.Undo();
+            changesWereMade = true;
+            activeView?.RefreshScreen(true, true);
+            SetUndoRedoEnable(mFile.undoManager.CanUndo, mFile.undoManager.CanRedo);
+        }
+
+        public void Redo()
+        {
+            if (mFile == null || !mFile.undoManager.CanRedo)
+            {
+                return;
+            }
+            mFile.undoManager.Redo();
+            changesWereMade = true;
+            activeView?.RefreshScreen(true, true);
+            SetUndoRedoEnable(mFile.undoManager.CanUndo, mFile.undoManager.CanRedo);
+        }
+
+        public void SetUndoRedoEnable(bool canUndo, bool canRedo)
+        {
+            buttonItemQatUndo.Enabled = canUndo;
+            buttonItemUndo.Enabled = canUndo;
+            buttonItemQatRedo.Enabled = canRedo;
+            buttonItemRedo.Enabled = canRedo;
+        }
+
+        #endregion
+
+        #region Status bar
+
+        public void UpdateStatus(int value)
+        {
+            UpdateStatus(value, null, null);
+        }
+
+        /// <summary>
+        /// The status bar during a load: the progress bar with the loading text while it runs,
+        /// the loaded text when it reaches 100; 0 clears it.
+        /// </summary>
+        public void UpdateStatus(int value, string loadingText, string loadedText)
+        {
+            progressBarStatus.Visible = value > 0 && value < 100;
+            if (value <= 0)
+            {
+                labelStatus.Text = GetRibbonText("kStatus_Ready");
+            }
+            else if (value < 100)
+            {
+                labelStatus.Text = loadingText ?? labelStatus.Text;
+            }
+            else
+            {
+                labelStatus.Text = loadedText ?? GetRibbonText("kStatus_Ready");
+            }
+            barStatus.Refresh();
+        }
+
+        #endregion
+    }
+}

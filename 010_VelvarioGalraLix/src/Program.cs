@@ -1,0 +1,95 @@
+using System;
+using System.IO;
+using System.Threading;
+using System.Windows.Forms;
+using EltaVo;
+using ValdeTra.Mpp;
+using Velvario.GalraLix.src.Utils;
+
+namespace Velvario.GalraLix
+{
+    /// <summary>
+    /// The program's start: Global before any form, one running instance, the file of the
+    /// command line, the licence gate, the splash, then the main window.
+    /// </summary>
+    public static class Program
+    {
+        [STAThread]
+        public static void Main(string[] args)
+        {
+            Application.EnableVisualStyles();
+            Application.SetCompatibleTextRenderingDefault(false);
+
+            // Held by the running instance; a second start finds it taken and ends.
+            Global.rootSemaphore = new Semaphore(0, 1, Global.ProductName + ".Root", out bool createdNew);
+            if (!createdNew)
+            {
+                return;
+            }
+
+            Global.lang = LoadLanguage();
+            ErrorHandler.product = Global.ProductName;
+            ErrorHandler.version = Global.ProductVersion;
+            ErrorHandler.appPath = Global.mAppPath;
+            HTrack.Init();
+            Global.SetLicense();
+            AppConfigManager.Instance.FetchAppConfig();
+
+            if (args.Length > 0)
+            {
+                MainSolo.cmdFile = args[0];
+            }
+
+            var mainSolo = new MainSolo();
+            mainSolo.UpdateLicenseUI();
+            ErrorHandler.HPPMode = Global.HPPMode;
+
+            // While neither a key nor a subscription is in force the gate stays; it closes once
+            // one is (sign-in, key), or its Exit closes the main window and the program ends.
+            if (MainSolo.IsLicenseExpired())
+            {
+                MainSolo.ExpiredForm = new Expired();
+                mainSolo.Disposed += (sender, e) =>
+                {
+                    if (MainSolo.ExpiredForm != null)
+                    {
+                        MainSolo.ExpiredForm.Tag = "close";
+                        MainSolo.ExpiredForm.Close();
+                    }
+                };
+                MainSolo.ExpiredForm.ShowDialog();
+                MainSolo.ExpiredForm = null;
+                if (mainSolo.IsDisposed || MainSolo.IsLicenseExpired())
+                {
+                    return;
+                }
+                ErrorHandler.HPPMode = Global.HPPMode;
+            }
+
+            var splash = new Project365();
+            splash.Show();
+            Application.DoEvents();
+            mainSolo.Shown += (sender, e) => splash.Close();
+
+            Application.Run(mainSolo);
+        }
+
+        /// <summary>
+        /// The texts of the language in use (Global.Language, the short name a language file
+        /// gives in SLangName) from the Languages folder of the program; English without one.
+        /// </summary>
+        private static Lang LoadLanguage()
+        {
+            string folder = Path.Combine(Global.mAppPath, "Languages");
+            foreach (string file in Directory.GetFiles(folder, "*.xml"))
+            {
+                var lang = new Lang(file);
+                if (string.Equals(lang.ShortLanguage, Global.Language, StringComparison.OrdinalIgnoreCase))
+                {
+                    return lang;
+                }
+            }
+            return new Lang(Path.Combine(folder, "English.xml"));
+        }
+    }
+}
