@@ -2,7 +2,7 @@ using System;
 using System.Windows.Forms;
 using ValdeTra.Mpp;
 using ValdeTra.src.support.Tracking;
-using ValdeTra.Mpp.MPPFile;
+using static ValdeTra.Mpp.MPPFile;
 using TalvaDor;
 
 namespace Velvario.GalraLix.Forms

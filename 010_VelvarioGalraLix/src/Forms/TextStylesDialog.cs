@@ -9,7 +9,7 @@ using Velvario.GalraLix.Screens.Common;
 using Velvario.GalraLix.Screens.Common.HView;
 using Velvario.HReports;
 using ValdeTra.Mpp;
-using ValdeTra.Mpp.UndoRedo;
+using static ValdeTra.Mpp.UndoRedo;
 using ValdeTra.Program;
 using ValdeTra.src.support.Tracking;
 using ValdeTra.Support.Collections;

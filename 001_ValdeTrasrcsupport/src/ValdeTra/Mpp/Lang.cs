@@ -72,6 +72,16 @@ namespace ValdeTra.Mpp
         }
 
         /// <summary>
+        /// The text cut to at most length characters, for a short label (e.g. "Actual Dur" from
+        /// "Actual Duration" with 10).
+        /// </summary>
+        public string ValueForKey(string key, int length)
+        {
+            string text = ValueForKey(key);
+            return text.Length > length ? text.Substring(0, length) : text;
+        }
+
+        /// <summary>
         /// The text with each written "\n" turned into a line break.
         /// </summary>
         public string ValueForKeyNewLine(string key)

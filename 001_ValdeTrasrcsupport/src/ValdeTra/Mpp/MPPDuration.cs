@@ -39,6 +39,43 @@ namespace ValdeTra.Mpp
         {
         }
 
+        /// <summary>
+        /// An amount in a unit, marked estimated or not; with standardUnits expressed in the
+        /// project's duration unit instead.
+        /// </summary>
+        public MPPDuration(MPPFile file, decimal duration, TimeUnitsEnum type, bool estimated, bool standardUnits)
+            : this(file, duration, type)
+        {
+            Estimated = estimated;
+            if (standardUnits)
+            {
+                SetStandardUnits();
+            }
+        }
+
+        /// <summary>
+        /// A duration as typed in a cell ("3 d", "4.5h"); empty text is no time, in the project's
+        /// duration unit.
+        /// </summary>
+        public MPPDuration(MPPFile file, string text, bool estimated)
+        {
+            ParentFile = file;
+            MPPDuration typed = string.IsNullOrWhiteSpace(text)
+                ? new MPPDuration(file, 0, file?.Options.Schedule.DurationTypeUnits ?? TimeUnitsEnum.Days)
+                : Parse(file, text);
+            Duration = typed.Duration;
+            Type = typed.Type;
+            Estimated = estimated;
+        }
+
+        /// <summary>
+        /// The working time of the calendar from start to finish, in the given unit.
+        /// </summary>
+        public MPPDuration(MPPFile file, DateTime start, DateTime finish, MPXCalendar calendar, TimeUnitsEnum type)
+            : this(file, Math.Round((decimal)calendar.GetIntervalDuration(start, finish) * 60 / MinutesPer(file, type), 2), type)
+        {
+        }
+
         public MPPFile ParentFile { get; }
 
         public bool Estimated { get; set; }
@@ -46,6 +83,11 @@ namespace ValdeTra.Mpp
         public decimal Duration { get; set; }
 
         public TimeUnitsEnum Type { get; set; }
+
+        /// <summary>
+        /// The unit's code; an even code is an elapsed unit.
+        /// </summary>
+        public int TypeAsInt => (int)Type;
 
         /// <summary>
         /// The duration in tenths of a minute, the unit MS Project keeps durations in.
@@ -145,6 +187,15 @@ namespace ValdeTra.Mpp
         public override string ToString()
         {
             return Duration.ToString("0.##", CultureInfo.InvariantCulture) + " " + Abbreviation(Type);
+        }
+
+        /// <summary>
+        /// The duration as shown to the user: the amount as the language writes numbers, then
+        /// the unit.
+        /// </summary>
+        public string ToString(Lang lang)
+        {
+            return Duration.ToString("0.##", lang?.FileCulture ?? CultureInfo.CurrentCulture) + " " + Abbreviation(Type);
         }
 
         /// <summary>

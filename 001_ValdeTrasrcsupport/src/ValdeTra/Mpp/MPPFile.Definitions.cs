@@ -154,7 +154,7 @@ namespace ValdeTra.Mpp
             ColumnsResourceTitle = FillTitles(ColumnsResource, Column_Titles.RESOURCE_COLUMNS, Resource_Custom_Fields);
         }
 
-        private static ColumnTitle[] FillTitles(ValdeTra.Support.Collections.SortedList<int, ColumnTitle> columns, List<string> titles, CustomField[] custom)
+        private static ColumnTitle[] FillTitles(ValdeTra.Support.Collections.SortedList<int, ColumnTitle> columns, List<string> titles, ValdeTra.Support.Collections.SortedList custom)
         {
             columns.Clear();
             for (int id = 0; id < titles.Count; id++)
@@ -163,7 +163,7 @@ namespace ValdeTra.Mpp
                 {
                     continue;
                 }
-                string customName = id < custom.Length ? custom[id]?.Name : null;
+                string customName = (custom[id] as CustomField)?.Name;
                 columns[id] = new ColumnTitle(id, titles[id], null);
                 if (!string.IsNullOrEmpty(customName))
                 {

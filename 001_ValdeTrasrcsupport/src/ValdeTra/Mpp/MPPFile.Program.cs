@@ -24,6 +24,29 @@ namespace ValdeTra.Mpp
         }
 
         /// <summary>
+        /// Why a new date asks the user: the task starts on a nonworking day (WEEKEND), finishes
+        /// on one (HOLIDAY) or starts before the project.
+        /// </summary>
+        public enum AlertType
+        {
+            WEEKEND,
+            HOLIDAY,
+            BEFOREPROJECTSTART,
+        }
+
+        /// <summary>
+        /// What the user chose: keep the old date (CANCEL), move the task to working time, keep
+        /// the date as given, or make the week's working days those chosen (ADJUST).
+        /// </summary>
+        public enum AlertResult
+        {
+            CANCEL,
+            MOVE,
+            KEEP,
+            ADJUST,
+        }
+
+        /// <summary>
         /// Merging another file's resources into this one matches them by name (not kept per file).
         /// </summary>
         public static bool MasterMergeResources { get; set; }
@@ -68,6 +91,11 @@ namespace ValdeTra.Mpp
         public List<ResourceAssignment> AllResourceAssignments => m_allAssignments;
 
         /// <summary>
+        /// The parts of the file's split tasks.
+        /// </summary>
+        public List<MPXTaskSplit> TaskSplits { get; } = new List<MPXTaskSplit>();
+
+        /// <summary>
         /// A dashboard's resources of all its projects by name.
         /// </summary>
         public SortedDictionary<string, Resource> AllResourcesMerged { get; set; }
@@ -104,11 +132,12 @@ namespace ValdeTra.Mpp
         }
 
         /// <summary>
-        /// The tasks no assignment gives a resource (the team planner's unassigned row).
+        /// A new resource, in no list of the file, that stands for the unassigned row of the
+        /// usage and planner views (the tasks no assignment gives a resource).
         /// </summary>
-        public ArrayList GetNewUnassigned()
+        public Resource GetNewUnassigned()
         {
-            return GetAllUnassignedTasks();
+            return new Resource(this) { Name = string.Empty, UniqueID = -1, ID = -1 };
         }
 
         /// <summary>

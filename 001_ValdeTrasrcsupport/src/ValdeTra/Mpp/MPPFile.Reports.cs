@@ -20,13 +20,24 @@ namespace ValdeTra.Mpp
         public ArrayList Filters { get; } = new ArrayList();
 
         /// <summary>
-        /// The renamed task fields, by field ID (null where a field keeps its own title).
+        /// The renamed task fields: CustomField by field ID (none where a field keeps its own
+        /// title).
         /// </summary>
-        public CustomField[] Task_Custom_Fields { get; } = new CustomField[ColumnTitles.TASK_COLUMNS_KEYS.Length];
+        public SortedList Task_Custom_Fields { get; } = new SortedList();
 
-        public CustomField[] Resource_Custom_Fields { get; } = new CustomField[ColumnTitles.RESOURCE_COLUMNS_KEYS.Length];
+        public SortedList Resource_Custom_Fields { get; } = new SortedList();
 
         public ProjectGoalsViewModel ProjectGoalsList { get; set; } = new ProjectGoalsViewModel();
+
+        /// <summary>
+        /// The AI status reports saved with the project.
+        /// </summary>
+        public AiStatusReports AiStatusReportHistory { get; } = new AiStatusReports();
+
+        /// <summary>
+        /// The date formats of the file (its OptionsViewDate), as reports offer them.
+        /// </summary>
+        public OptionsViewDate DatePattern => OptionsViewDate;
 
         public Options Options { get; set; } = new Options();
 
@@ -55,9 +66,10 @@ namespace ValdeTra.Mpp
             foreach (XElement attribute in Children(root, ns, "ExtendedAttributes", "ExtendedAttribute"))
             {
                 int id = Int(attribute, ns, "FieldID");
-                CustomField[] fields = id >= ResourceFieldIdBase ? Resource_Custom_Fields : Task_Custom_Fields;
-                id -= id >= ResourceFieldIdBase ? ResourceFieldIdBase : TaskFieldIdBase;
-                if (id >= 0 && id < fields.Length)
+                bool resource = id >= ResourceFieldIdBase;
+                SortedList fields = resource ? Resource_Custom_Fields : Task_Custom_Fields;
+                id -= resource ? ResourceFieldIdBase : TaskFieldIdBase;
+                if (id >= 0 && id < (resource ? ColumnTitles.RESOURCE_COLUMNS_KEYS : ColumnTitles.TASK_COLUMNS_KEYS).Length)
                 {
                     fields[id] = new CustomField { Name = Text(attribute, ns, "Alias") };
                 }

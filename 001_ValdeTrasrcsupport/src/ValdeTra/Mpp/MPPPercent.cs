@@ -24,6 +24,14 @@ namespace ValdeTra.Mpp
         /// </summary>
         public bool CanShow100Percent => Math.Round(Percent) >= 100;
 
+        /// <summary>
+        /// The percent divided, e.g. units of 500 (percent) by 100 give 5.
+        /// </summary>
+        public static decimal operator /(MPPPercent value, int divisor)
+        {
+            return value.Percent / divisor;
+        }
+
         public static explicit operator int(MPPPercent value)
         {
             return (int)value.Percent;

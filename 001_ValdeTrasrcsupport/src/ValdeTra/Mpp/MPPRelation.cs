@@ -29,7 +29,14 @@ namespace ValdeTra.Mpp
         public string LongTypeString => new[] { "Finish-to-Finish", "Finish-to-Start", "Start-to-Finish", "Start-to-Start" }[(int)Type];
     }
 
-    public class MPPRelationList : List<MPPRelation>
+    /// <summary>
+    /// The links of a task, as seen from it.
+    /// </summary>
+    public class MPPRelationsCollection : List<MPPRelation>
+    {
+    }
+
+    public class MPPRelationList : MPPRelationsCollection
     {
         public MPPRelationList()
         {
@@ -76,6 +83,14 @@ namespace ValdeTra.Mpp
         public int RemoveIf(Predicate<MPPRelation> match)
         {
             return RemoveAll(match);
+        }
+
+        /// <summary>
+        /// Whether a link has the given task at its other end.
+        /// </summary>
+        public bool Contains(Task task)
+        {
+            return Exists(r => r.RelTask == task);
         }
 
         /// <summary>

@@ -33,4 +33,15 @@ namespace ValdeTra.Mpp
             return end < 0 ? text : text.Substring(0, end);
         }
     }
+
+    /// <summary>
+    /// MPPUtility's text helpers, called on the text.
+    /// </summary>
+    public static class MPPUtilityExtensions
+    {
+        public static string RemoveAmp(this string text)
+        {
+            return MPPUtility.RemoveAmp(text);
+        }
+    }
 }

@@ -25,6 +25,15 @@ namespace ValdeTra.Mpp
 
         public decimal Work => Duration * 60000m;
 
+        /// <summary>
+        /// The work plus a duration's time (no work counts as none).
+        /// </summary>
+        public static MPPWork operator +(MPPWork work, MPPDuration duration)
+        {
+            decimal minutes = (work?.Minutes ?? 0) + (duration?.Minutes ?? 0);
+            return new MPPWork(work?.ParentFile ?? duration?.ParentFile, (double)(minutes * 1000), work?.Resource);
+        }
+
         public override string ToString()
         {
             return Resource != null && !Resource.IsWork() ? Duration.ToString("0.##", CultureInfo.CurrentCulture) + " " + Resource.MaterialLabel : base.ToString();

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using Velvario.GlobalTemplate.Standard;
 
 namespace ValdeTra.Mpp
 {
@@ -221,6 +222,58 @@ namespace ValdeTra.Mpp
 
         public List<MPXCalendarException> Exceptions => exceptions;
 
+        /// <summary>
+        /// The named periods of the calendar (its work weeks).
+        /// </summary>
+        public List<MPXCalendarWorkWeek> WorkWeeks { get; } = new List<MPXCalendarWorkWeek>();
+
+        /// <summary>
+        /// Adds a new work week to the calendar and gives it back to be filled in.
+        /// </summary>
+        public MPXCalendarWorkWeek addCalendarWorkWeek(int uid)
+        {
+            var week = new MPXCalendarWorkWeek();
+            WorkWeeks.Add(week);
+            return week;
+        }
+
+        /// <summary>
+        /// Makes the calendar the standard one: Monday to Friday, 8:00-12:00 and 13:00-17:00, no
+        /// exceptions and no base calendar.
+        /// </summary>
+        public void SetStandard()
+        {
+            BaseCalendar = null;
+            hours.Clear();
+            exceptions.Clear();
+            for (int day = 1; day <= 7; day++)
+            {
+                workingDays[day] = day != 1 && day != 7;
+            }
+        }
+
+        /// <summary>
+        /// Whether both calendars work the same: the same week days, at the same hours, with the
+        /// same exceptions.
+        /// </summary>
+        public bool SameCalendar(MPXCalendar other)
+        {
+            for (int day = 1; day <= 7; day++)
+            {
+                if (isWorkingDay(day) != other.isWorkingDay(day)
+                    || (isWorkingDay(day) && !DayHours(day).Intervals.SequenceEqual(other.DayHours(day).Intervals)))
+                {
+                    return false;
+                }
+            }
+            return exceptions.Select(e => (e.FromDate, e.ToDate, e.IsWorking)).SequenceEqual(other.exceptions.Select(e => (e.FromDate, e.ToDate, e.IsWorking)));
+        }
+
+        /// <summary>
+        /// For each week day, Sunday first: 1 when it works, 0 when it does not.
+        /// </summary>
+        public int[] Days => Enumerable.Range(1, 7).Select(GetWorkingDay).ToArray();
+
         public bool HasExceptions()
         {
             return exceptions.Count > 0;
@@ -291,6 +344,14 @@ namespace ValdeTra.Mpp
         {
             DateTime sample = new DateTime(2000, 1, 2).AddDays(day - 1);
             return GetIntervalDuration(sample, sample.AddDays(1)) > 0;
+        }
+
+        /// <summary>
+        /// Whether any time of that date works.
+        /// </summary>
+        public bool isWorkingDate(DateTime date)
+        {
+            return getFullDayDuration(date) > 0;
         }
 
         /// <summary>

@@ -17,16 +17,22 @@ namespace ValdeTra.Mpp
         {
         }
 
-        public EditOptions Edit { get; } = new EditOptions();
+        public Options(OptionsSchedule schedule, OptionsEdit edit)
+        {
+            Schedule = schedule;
+            Edit = edit;
+        }
 
-        public ScheduleOptions Schedule { get; } = new ScheduleOptions();
+        public OptionsEdit Edit { get; } = new OptionsEdit();
+
+        public OptionsSchedule Schedule { get; } = new OptionsSchedule();
     }
 
     /// <summary>
     /// How time units are labelled: each TimeUnits_ value picks the short, middle or long label
     /// (language keys kDate_0_Days, kDate_1_Days, kDate_2_Days and so on).
     /// </summary>
-    public class EditOptions
+    public class OptionsEdit
     {
         public int TimeUnits_Minutes { get; set; } = 1;
 
@@ -43,8 +49,21 @@ namespace ValdeTra.Mpp
         public bool TimeUnits_AddSpaceBeforeLabel { get; set; } = true;
     }
 
-    public class ScheduleOptions
+    /// <summary>
+    /// The units durations and work are entered in.
+    /// </summary>
+    public class OptionsSchedule
     {
+        public OptionsSchedule()
+        {
+        }
+
+        public OptionsSchedule(TimeUnitsEnum workUnits, TimeUnitsEnum durationUnits)
+        {
+            WorkTypeUnits = workUnits;
+            DurationTypeUnits = durationUnits;
+        }
+
         public TimeUnitsEnum DurationTypeUnits { get; set; } = TimeUnitsEnum.Days;
 
         public TimeUnitsEnum WorkTypeUnits { get; set; } = TimeUnitsEnum.Hours;

@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
+using System.Linq;
+using Velvario.Reports.SharedModels.Models.ReportDefinition.VisualElements;
 
 namespace ValdeTra.Mpp
 {
@@ -80,6 +82,32 @@ namespace ValdeTra.Mpp
                     list.Add(list.Count, id);
                 return list;
             }
+        }
+
+        /// <summary>
+        /// The formats a chart's timescale can label its dates with in that unit, each with the
+        /// sample date written in it: those with a time for minutes and hours, those with a day
+        /// and no time for days and weeks, those with a month and a year and no time for longer
+        /// units.
+        /// </summary>
+        public List<TimescaleSample> GetTimescaleSamples(ChartTimescaleUnits units)
+        {
+            Func<DateFormat, bool> fits;
+            switch (units)
+            {
+                case ChartTimescaleUnits.Minutes:
+                case ChartTimescaleUnits.Hours:
+                    fits = f => f.TimePattern.Length > 0;
+                    break;
+                case ChartTimescaleUnits.Days:
+                case ChartTimescaleUnits.Weeks:
+                    fits = f => f.TimePattern.Length == 0 && f.DatePattern.Contains("d");
+                    break;
+                default:
+                    fits = f => f.TimePattern.Length == 0 && f.DatePattern.Contains("M") && f.DatePattern.Contains("y");
+                    break;
+            }
+            return Patterns.Where(p => fits(p.Value)).Select(p => new TimescaleSample(p.Key, GetDate(DateTemplate, p.Key, null))).ToList();
         }
 
         /// <summary>

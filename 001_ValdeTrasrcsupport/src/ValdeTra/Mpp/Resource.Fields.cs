@@ -418,8 +418,11 @@ namespace ValdeTra.Mpp
         }
 
         /// <summary>
-        /// How the resource's assignments stack in the team planner.
+        /// How the resource's assignments stack in the team planner; one set here (for
+        /// assignments kept outside the file) stands instead.
         /// </summary>
-        public RollupAssignments RollupAssignments => new RollupAssignments(ResourceAssignments.Cast<ResourceAssignment>());
+        public RollupAssignments RollupAssignments { get => rollupAssignments ?? new RollupAssignments(ResourceAssignments.Cast<ResourceAssignment>()); set => rollupAssignments = value; }
+
+        private RollupAssignments rollupAssignments;
     }
 }

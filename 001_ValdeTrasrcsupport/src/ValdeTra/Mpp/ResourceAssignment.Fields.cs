@@ -35,6 +35,26 @@ namespace ValdeTra.Mpp
         public string Notes { get; set; }
 
         /// <summary>
+        /// Whatever the program keeps with the assignment.
+        /// </summary>
+        public object Tag { get; set; }
+
+        /// <summary>
+        /// The text of a field of an assignment row: a task field (type Task) of the assignment's
+        /// task, a resource field (type Resource) of its resource; null for other types and for
+        /// an assignment with no resource.
+        /// </summary>
+        public string GetAssignmentFieldText(int fieldId, ResourceAssignment assignment, ClassType type, int dateFormat, Lang lang)
+        {
+            switch (type)
+            {
+                case ClassType.Task: return assignment.Task.GetTaskFieldText(fieldId, dateFormat, lang);
+                case ClassType.Resource: return assignment.Resource?.GetResourceFieldText(fieldId, dateFormat, lang);
+                default: return null;
+            }
+        }
+
+        /// <summary>
         /// Where the second (resumed) part of a split assignment ends on the chart: the resume
         /// date, or none (MinValue) when the assignment was not split.
         /// </summary>

@@ -75,6 +75,16 @@ namespace ValdeTra.Mpp
 
         public ArrayList Columns { get; private set; } = new ArrayList();
 
+        /// <summary>
+        /// Set on a table that shows a comparison of project versions, whose cells are not edited.
+        /// </summary>
+        public bool Compare { get; set; }
+
+        public bool IsCompare()
+        {
+            return Compare;
+        }
+
         public void addColumn(Column column)
         {
             column.ParentTable = this;

@@ -120,6 +120,22 @@ namespace ValdeTra.Mpp
         /// </summary>
         public List<string> Highlighted { get; } = new List<string>();
 
+        /// <summary>
+        /// A task whose dates can't be dragged on a chart: a summary (the project summary too),
+        /// whose dates follow its subtasks, or an external task, whose dates are another project's.
+        /// </summary>
+        public bool IsFixed => IsSummary || (ExternalTask?.Bool ?? false);
+
+        /// <summary>
+        /// The WBS code: the one the file gives the task, else its outline number.
+        /// </summary>
+        public string WBS => CustomWBS ?? OutlineNumber;
+
+        /// <summary>
+        /// A page break is printed after the task's row.
+        /// </summary>
+        public bool HasPageBreak { get; set; }
+
         public ArrayList ResourceAssignmentsSorted()
         {
             return new ArrayList(ResourceAssignments.Cast<ResourceAssignment>().OrderBy(a => a.ResourceName, StringComparer.CurrentCultureIgnoreCase));

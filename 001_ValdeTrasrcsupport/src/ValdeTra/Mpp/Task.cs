@@ -376,7 +376,8 @@ namespace ValdeTra.Mpp
 
         /// <summary>
         /// Sets a field from the text typed in its cell. The field IDs are MS Project's: 14 Name,
-        /// 29 Duration, 32 % Complete, 35 Start, 36 Finish, 47 Predecessors, 49 Resource Names, 85 Outline Level, 94 Notes.
+        /// 29 Duration, 32 % Complete (with or without the % sign GetTaskFieldText writes),
+        /// 35 Start, 36 Finish, 47 Predecessors, 49 Resource Names, 85 Outline Level, 94 Notes.
         /// A new start keeps the duration; a new finish makes the duration the working time from
         /// the start. guidItem marks the edits that belong together; the project is rescheduled
         /// after a date change unless skipRecalculation.
@@ -393,7 +394,7 @@ namespace ValdeTra.Mpp
                     Milestone.Bool = Duration.Duration == 0;
                     break;
                 case 32:
-                    PercentComplete.Percent = Math.Max(0, Math.Min(100, decimal.Parse(value, NumberStyles.Float, CultureInfo.CurrentCulture)));
+                    PercentComplete.Percent = Math.Max(0, Math.Min(100, decimal.Parse(value?.TrimEnd('%', ' '), NumberStyles.Float, CultureInfo.CurrentCulture)));
                     break;
                 case 35:
                     DateTime start = DateTime.Parse(value, CultureInfo.CurrentCulture);

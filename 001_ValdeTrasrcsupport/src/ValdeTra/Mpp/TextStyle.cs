@@ -25,6 +25,26 @@ namespace ValdeTra.Mpp
         /// </summary>
         public bool Regular { get => !Bold && !Italic; set { if (value) { Bold = Italic = false; } } }
 
+        public TextStyle()
+        {
+        }
+
+        /// <summary>
+        /// A copy, to be edited without changing the style copied.
+        /// </summary>
+        public TextStyle(TextStyle style)
+        {
+            FontName = style.FontName;
+            FontSize = style.FontSize;
+            color = style.color;
+            backColor = style.backColor;
+            Bold = style.Bold;
+            Italic = style.Italic;
+            Underline = style.Underline;
+            Strike = style.Strike;
+            colorRGB = style.colorRGB;
+        }
+
         public TextStyle(string fontName, float fontSize, int color, int backColor, int justification, bool bold, bool italic, bool underline, bool strike, bool subscript)
         {
             FontName = fontName;
@@ -36,5 +56,12 @@ namespace ValdeTra.Mpp
             Underline = underline;
             Strike = strike;
         }
+    }
+
+    /// <summary>
+    /// A text style given to some cells of some tasks (their own format), not to a kind of text.
+    /// </summary>
+    public class TextStyleEx : TextStyle
+    {
     }
 }

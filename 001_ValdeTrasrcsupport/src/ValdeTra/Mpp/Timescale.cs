@@ -29,5 +29,10 @@ namespace ValdeTra.Mpp
         public TimescaleTier MiddleTier { get; } = new TimescaleTier { Units = TimescaleUnits.WEEKS };
 
         public TimescaleTier BottomTier { get; } = new TimescaleTier { Units = TimescaleUnits.DAYS };
+
+        /// <summary>
+        /// Whether the bottom tier shows; without it the middle tier is the finest.
+        /// </summary>
+        public bool ShowBottomTier { get; set; } = true;
     }
 }

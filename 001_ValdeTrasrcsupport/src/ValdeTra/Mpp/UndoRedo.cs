@@ -45,7 +45,10 @@ namespace ValdeTra.Mpp
         /// </summary>
         public System.EventHandler notifyActionRegistered { get; set; }
 
-        public bool IsRegisteringPaused => pauses > 0;
+        /// <summary>
+        /// Setting it pauses registering (as Pause), or ends every pause.
+        /// </summary>
+        public bool IsRegisteringPaused { get => pauses > 0; set => pauses = value ? System.Math.Max(pauses, 1) : 0; }
 
         /// <summary>
         /// Steps are not registered from Pause to the matching Resume.

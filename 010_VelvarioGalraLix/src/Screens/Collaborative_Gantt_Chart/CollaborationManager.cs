@@ -436,7 +436,7 @@ namespace Velvario.GalraLix.Screens.Collaborative_Gantt_Chart
 
             foreach (Row item in _collaborativeGanttChart.View.Filter.Rows)
             {
-                fieldsHash.Add(item.FieldID);
+                fieldsHash.Add(item.Field);
             }
 
             if (_collaborativeGanttChart.View.Sort_Criteria_1 != UInt16.MaxValue)

@@ -22,7 +22,6 @@ using Image = System.Drawing.Image;
 using Velvario.GalraLix.Screens.Collaborative_Gantt_Chart;
 using Velvario.GalraLix.Screens.Documents.DocumentsPermissionsScreen;
 using Velvario.Collaboration.Collaboration.Models.Resources.CollaborationActions;
-using ValdeTra.support.ClipboardAction;
 using ValdeTra.support.CopyPasteCutDelete;
 using ValdeTra.support.CopyPasteCutDelete.Validation;
 using ValdeTra.support.Fill;
@@ -727,14 +726,15 @@ namespace Velvario.GalraLix.Screens.Common
         /// <summary>
         /// Runs once, until initialResize is cleared. Each row gets at least BarRows lines plus one
         /// per text line shown above or below a bar row. With BarRows 2, top text on row 0 and
-        /// bottom text on row 1, that is 4. Each row's Tag is cast to Task.
+        /// bottom text on row 1, that is 4. Only Gantt bar styles add lines, and only a task row
+        /// can have its own row count.
         /// </summary>
         private void InitialResize()
         {
             if (mView != null && mView.BarStyles != null && mView.ScreenType != ScreenTypes.ResourceUsage && initialResize)
             {
                 // Verify text lines displayed
-                foreach (BarStyleGanttChart format in mView.BarStyles)
+                foreach (BarStyleGanttChart format in mView.BarStyles.OfType<BarStyleGanttChart>())
                 {
                     // A style with Bar_Bottom other than 65535 adds a line below its bar row, and
                     // Bar_Top likewise above. These flags are only set here, never cleared.
@@ -752,9 +752,9 @@ namespace Velvario.GalraLix.Screens.Common
                     for (int l = 0; l < mView.BarRows; l++)
                         line_quantity += mView.TextTop[l] + mView.TextBottom[l];
 
-                    ValdeTra.Mpp.Task tk = (ValdeTra.Mpp.Task)TRows[x].Tag;
+                    ValdeTra.Mpp.Task tk = TRows[x].Tag as ValdeTra.Mpp.Task;
                     int TaskRows = 0;
-                    if (tk.Styles.Contains(mView.Name))
+                    if (tk != null && tk.Styles.Contains(mView.Name))
                         TaskRows = ((Format)tk.Styles[mView.Name]).Rows;
 
                     // Only resize if row isn't set to something different.

@@ -969,7 +969,7 @@ namespace Velvario.GalraLix.Screens.Common
         /// </summary>
         private void TreatSelectionException(SelectionException exception, bool restoreSelection)
         {
-            HMessageBox.Show(exception.Message, Global.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            HMessageBox.Show(Global.lang.ValueForKey(exception.Message), Global.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
             if (restoreSelection)
             {
                 RestoreSelection(true);

@@ -24,14 +24,17 @@ namespace Velvario.Views.AiStatusReport.Common
             this.mppFile = mppFile;
         }
 
-        private List<AiSavedReport> Reports
+        /// <summary>
+        /// The file keeps the reports as plain data; they are handed out as copies.
+        /// </summary>
+        private List<SavedAiStatusReport> Reports
         {
             get { return mppFile.AiStatusReportHistory.GetReports(); }
         }
 
         public IEnumerable<AiSavedReport> GetSavedReports()
         {
-            return Reports.ToList();
+            return Reports.Select(ToSavedReport).ToList();
         }
 
         /// <summary>
@@ -47,14 +50,15 @@ namespace Velvario.Views.AiStatusReport.Common
             {
                 report.Created = DateTime.Now;
             }
+            SavedAiStatusReport saved = ToFileReport(report);
             int index = Reports.FindIndex(r => r.Id == report.Id);
             if (index >= 0)
             {
-                Reports[index] = report;
+                Reports[index] = saved;
             }
             else
             {
-                Reports.Add(report);
+                Reports.Add(saved);
             }
             return report;
         }
@@ -66,7 +70,7 @@ namespace Velvario.Views.AiStatusReport.Common
 
         public void RenameReport(string id, string newName)
         {
-            AiSavedReport report = Reports.FirstOrDefault(r => r.Id == id);
+            SavedAiStatusReport report = Reports.FirstOrDefault(r => r.Id == id);
             if (report != null)
             {
                 report.Title = newName;
@@ -75,11 +79,45 @@ namespace Velvario.Views.AiStatusReport.Common
 
         public void UpdateReportContent(string id, string content)
         {
-            AiSavedReport report = Reports.FirstOrDefault(r => r.Id == id);
+            SavedAiStatusReport report = Reports.FirstOrDefault(r => r.Id == id);
             if (report != null)
             {
                 report.Content = content;
             }
+        }
+
+        private static AiSavedReport ToSavedReport(SavedAiStatusReport report)
+        {
+            return new AiSavedReport
+            {
+                Id = report.Id,
+                Title = report.Title,
+                Content = report.Content,
+                Created = report.Created,
+                Sections = new List<string>(report.Sections),
+                Period = report.Period,
+                CustomFrom = report.CustomFrom,
+                CustomTo = report.CustomTo,
+                Length = report.Length,
+                AdditionalInstructions = report.AdditionalInstructions,
+            };
+        }
+
+        private static SavedAiStatusReport ToFileReport(AiSavedReport report)
+        {
+            return new SavedAiStatusReport
+            {
+                Id = report.Id,
+                Title = report.Title,
+                Content = report.Content,
+                Created = report.Created,
+                Sections = new List<string>(report.Sections ?? new List<string>()),
+                Period = report.Period,
+                CustomFrom = report.CustomFrom,
+                CustomTo = report.CustomTo,
+                Length = report.Length,
+                AdditionalInstructions = report.AdditionalInstructions,
+            };
         }
     }
 }

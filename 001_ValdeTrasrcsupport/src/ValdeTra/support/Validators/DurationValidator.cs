@@ -75,7 +75,7 @@ namespace ValdeTra.support.Validators
 
         private int Style(TimeUnitsEnum type)
         {
-            EditOptions options = file?.Options.Edit ?? new EditOptions();
+            OptionsEdit options = file?.Options.Edit ?? new OptionsEdit();
             switch (type)
             {
                 case TimeUnitsEnum.Minutes: return options.TimeUnits_Minutes;

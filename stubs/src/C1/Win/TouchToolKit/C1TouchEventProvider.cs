@@ -3,6 +3,7 @@
 // so no manipulation is ever raised.
 using System;
 using System.ComponentModel;
+using System.Drawing;
 using System.Windows.Forms;
 
 namespace C1.Win.TouchToolKit
@@ -22,6 +23,28 @@ namespace C1.Win.TouchToolKit
 
     public class ManipulationDeltaEventArgs : EventArgs
     {
+        public ManipulationDeltaEventArgs(Manipulation deltaManipulation)
+        {
+            DeltaManipulation = deltaManipulation;
+        }
+
+        /// <summary>
+        /// The change since the last event.
+        /// </summary>
+        public Manipulation DeltaManipulation { get; }
+    }
+
+    /// <summary>
+    /// A touch movement: how far the fingers moved, in pixels.
+    /// </summary>
+    public class Manipulation
+    {
+        public Manipulation(PointF translation)
+        {
+            Translation = translation;
+        }
+
+        public PointF Translation { get; }
     }
 
     public class C1Magnify : Component

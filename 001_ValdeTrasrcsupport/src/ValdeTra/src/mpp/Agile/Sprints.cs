@@ -9,7 +9,7 @@ namespace ValdeTra.src.mpp.Agile
     /// The project's sprints in plan order: "No Sprint" first, then sprints of two weeks each,
     /// back to back from the project start.
     /// </summary>
-    public class Sprints
+    public class Sprints : IEnumerable<Sprint>
     {
         private const int SprintWeeks = 2;
 
@@ -35,6 +35,16 @@ namespace ValdeTra.src.mpp.Agile
         public List<Sprint> GetList()
         {
             return new List<Sprint>(list);
+        }
+
+        public IEnumerator<Sprint> GetEnumerator()
+        {
+            return list.GetEnumerator();
+        }
+
+        System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator()
+        {
+            return GetEnumerator();
         }
 
         public void Clear()
