@@ -71,7 +71,7 @@ namespace Velvario.GalraLix
 			about.ShowDialog();
 			if (about.ShowRegisterDialogAfterClose)
 			{
-				RegisterPC registerPC = new RegisterPC();
+				Register registerPC = new Register();
 				registerPC.Owner = this.Owner;
 				registerPC.ShowDialog();
 				registerPC.Dispose();

@@ -130,6 +130,16 @@ namespace Velvario.GalraLix
             applicationButton.ClosePopup();
         }
 
+        public void ShowNewBackstagePage()
+        {
+            ShowBackstage(superTabItemNew);
+        }
+
+        /// <summary>
+        /// True while an empty project's settings were changed and not saved.
+        /// </summary>
+        public bool HeaderNeedsSave => mFile != null && mFile.IsEmptyFile && changesWereMade;
+
         private void ShowBackstage(SuperTabItem tab)
         {
             superTabBackstage.SelectedTab = tab;

@@ -109,7 +109,7 @@ namespace Velvario.GalraLix.Forms
 
                 if ((Global.app.AllViews != null))
                 {
-                    foreach (var v in Global.app.AllViews.Values)
+                    foreach (Velvario.GalraLix.Screens.ScreenControl v in Global.app.AllViews.Values)
                     {
                         v.Filled = false;
                     }

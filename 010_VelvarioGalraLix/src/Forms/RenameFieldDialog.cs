@@ -150,11 +150,11 @@ namespace Velvario.GalraLix.src.Forms
 		/// <summary>
 		/// Every value in the list must be a CustomField, and names are compared case-sensitively.
 		/// </summary>
-		private bool CheckTextAlreadyUsed(string text, CustomField[] list)
+		private bool CheckTextAlreadyUsed(string text, SortedList list)
 		{
-			foreach (CustomField customField in list)
+			foreach (KeyValuePair<object, object> keyValuePair in list)
 			{
-				if (customField != null && customField.Name.Equals(text))
+				if (((CustomField)keyValuePair.Value).Name.Equals(text))
 				{
 					return true;
 				}

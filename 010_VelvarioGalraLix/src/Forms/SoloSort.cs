@@ -75,9 +75,9 @@ namespace Velvario.GalraLix.Forms
                     }
                     if (Global.app.mFile != null)
                     {
-                        for (int key = 0; key < Global.app.mFile.Task_Custom_Fields.Length; key++)
+                        foreach (int key in Global.app.mFile.Task_Custom_Fields.Keys)
                         {
-                            string name = Global.app.mFile.Task_Custom_Fields[key]?.Name ?? "";
+                            string name = ((CustomField) Global.app.mFile.Task_Custom_Fields[key]).Name;
                             // Only custom fields with a non-empty name and a known column key get
                             // the "Title (name)" form. Unnamed ones keep their plain title.
                             if ((name != "") && (ColumnTitles.TASK_COLUMNS_KEYS[key] != null))
@@ -115,9 +115,9 @@ namespace Velvario.GalraLix.Forms
                     }
                     if (Global.app.mFile != null)
                     {
-                        for (int key = 0; key < Global.app.mFile.Resource_Custom_Fields.Length; key++)
+                        foreach (int key in Global.app.mFile.Resource_Custom_Fields.Keys)
                         {
-                            string name = Global.app.mFile.Resource_Custom_Fields[key]?.Name ?? "";
+                            string name = ((CustomField) Global.app.mFile.Resource_Custom_Fields[key]).Name;
                             if ((name != "") && (ColumnTitles.RESOURCE_COLUMNS_KEYS[key] != null))
                             {
                                 string sortField = Velvario.GalraLix.Screens.Common.TColumn.mColumnTitles.RESOURCE_COLUMNS[key];

@@ -415,6 +415,39 @@ namespace Velvario.GalraLix.src.UPS
             }
         }
 
+        /// <summary>
+        /// Adds the member to the team; the recipients are who the service mails the invitation to.
+        /// </summary>
+        public static bool AddTeamMember(TeamMemberInfo member, string recipients)
+        {
+            if (!Instance._client.AddTeamMember(Instance.Email, Instance.Token, member))
+            {
+                return false;
+            }
+            Instance.RefreshTeamMembers();
+            return true;
+        }
+
+        public static bool UpdateTeamMember(TeamMemberInfo member, string recipients)
+        {
+            if (!Instance._client.UpdateTeamMember(Instance.Email, Instance.Token, member))
+            {
+                return false;
+            }
+            Instance.RefreshTeamMembers();
+            return true;
+        }
+
+        public bool ChangePassword(string currentPassword, string newPassword)
+        {
+            return _client.ChangePassword(Email, Token, currentPassword, newPassword);
+        }
+
+        public bool CreateCopilotScheduleSettings(CreateCopilotScheduleSettingsRequest request)
+        {
+            return _client.CreateCopilotScheduleSettings(Email, Token, request);
+        }
+
         public static bool IsUserInAnotherTeam(string email)
         {
             return Instance._client.IsUserInAnotherTeam(Instance.Email, Instance.Token, email);

@@ -92,6 +92,26 @@ namespace UPSClient_PCL
             return InMemoryAccountService.RemoveTeamMember(email, token, memberEmail);
         }
 
+        public bool AddTeamMember(string email, string token, TeamMemberInfo member)
+        {
+            return InMemoryAccountService.AddTeamMember(email, token, new SubscriptionResponse.TeamMember(member.Name, member.Email, member.Role.ToString()));
+        }
+
+        public bool UpdateTeamMember(string email, string token, TeamMemberInfo member)
+        {
+            return InMemoryAccountService.UpdateTeamMember(email, token, new SubscriptionResponse.TeamMember(member.Name, member.Email, member.Role.ToString()));
+        }
+
+        public bool ChangePassword(string email, string token, string currentPassword, string newPassword)
+        {
+            return InMemoryAccountService.ChangePassword(email, token, currentPassword, newPassword);
+        }
+
+        public bool CreateCopilotScheduleSettings(string email, string token, UPSClient_PCL.src.Models.CreateCopilotScheduleSettingsRequest request)
+        {
+            return InMemoryAccountService.AddReportSchedule(email, token, request);
+        }
+
         public bool IsUserInAnotherTeam(string email, string token, string memberEmail)
         {
             return InMemoryAccountService.IsInAnotherTeam(email, token, memberEmail);

@@ -18,6 +18,8 @@ namespace UPSClient_PCL
             public SubscriptionResponse Subscription;
             public List<DivisionInformation> Divisions = new List<DivisionInformation>();
             public string FirstAction;
+            public string Password;
+            public List<UPSClient_PCL.src.Models.CreateCopilotScheduleSettingsRequest> ReportSchedules = new List<UPSClient_PCL.src.Models.CreateCopilotScheduleSettingsRequest>();
         }
 
         private static readonly object _lock = new object();
@@ -38,11 +40,11 @@ namespace UPSClient_PCL
         /// <summary>
         /// Registers an account (test call) and gives the token its sign-in hands to the program.
         /// </summary>
-        public static string RegisterAccount(string email)
+        public static string RegisterAccount(string email, string password = null)
         {
             lock (_lock)
             {
-                var account = new Account { Email = email, Token = Guid.NewGuid().ToString("N") };
+                var account = new Account { Email = email, Token = Guid.NewGuid().ToString("N"), Password = password };
                 _accounts[email] = account;
                 return account.Token;
             }
@@ -167,6 +169,70 @@ namespace UPSClient_PCL
                 }
                 subscription.TeamMembers = subscription.TeamMembers.Where(m => !SameEmail(m.Email, memberEmail)).ToArray();
                 subscription.QtyAssigned = Math.Max(0, subscription.QtyAssigned - 1);
+                return true;
+            }
+        }
+
+        /// <summary>
+        /// Adds a member to the team of the account's subscription; false without a team, with the
+        /// address already in it, or with every bought seat taken.
+        /// </summary>
+        internal static bool AddTeamMember(string email, string token, SubscriptionResponse.TeamMember member)
+        {
+            lock (_lock)
+            {
+                var subscription = IsValidToken(email, token) ? _accounts[email].Subscription : null;
+                if (subscription == null || (subscription.TeamMembers ?? new SubscriptionResponse.TeamMember[0]).Any(m => SameEmail(m.Email, member.Email))
+                    || subscription.QtyAssigned >= subscription.QtyPurchased)
+                {
+                    return false;
+                }
+                subscription.TeamMembers = (subscription.TeamMembers ?? new SubscriptionResponse.TeamMember[0]).Concat(new[] { member }).ToArray();
+                subscription.QtyAssigned++;
+                return true;
+            }
+        }
+
+        /// <summary>
+        /// Replaces the name and role of a member of the account's team; false when it has none such.
+        /// </summary>
+        internal static bool UpdateTeamMember(string email, string token, SubscriptionResponse.TeamMember member)
+        {
+            lock (_lock)
+            {
+                var existing = (IsValidToken(email, token) ? _accounts[email].Subscription?.TeamMembers : null)?.FirstOrDefault(m => SameEmail(m.Email, member.Email));
+                if (existing == null)
+                {
+                    return false;
+                }
+                existing.Name = member.Name;
+                existing.Role = member.Role;
+                return true;
+            }
+        }
+
+        internal static bool ChangePassword(string email, string token, string currentPassword, string newPassword)
+        {
+            lock (_lock)
+            {
+                if (!IsValidToken(email, token) || _accounts[email].Password != currentPassword)
+                {
+                    return false;
+                }
+                _accounts[email].Password = newPassword;
+                return true;
+            }
+        }
+
+        internal static bool AddReportSchedule(string email, string token, UPSClient_PCL.src.Models.CreateCopilotScheduleSettingsRequest request)
+        {
+            lock (_lock)
+            {
+                if (!IsValidToken(email, token))
+                {
+                    return false;
+                }
+                _accounts[email].ReportSchedules.Add(request);
                 return true;
             }
         }

@@ -88,6 +88,16 @@ namespace ValdeTra.Mpp
         /// </summary>
         public bool IsXML { get; set; }
 
+        /// <summary>
+        /// The password that protects the project's editing; empty when it is not protected.
+        /// </summary>
+        public string PasswordProtection { get; set; } = string.Empty;
+
+        /// <summary>
+        /// The names of the base calendars a task or the project can be scheduled on.
+        /// </summary>
+        public List<string> BaseCalendars => Calendars.Cast<MPXCalendar>().Where(c => c.BaseCalendar == null).Select(c => c.Name).ToList();
+
         public List<ResourceAssignment> AllResourceAssignments => m_allAssignments;
 
         /// <summary>

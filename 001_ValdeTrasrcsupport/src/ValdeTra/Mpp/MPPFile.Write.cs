@@ -31,6 +31,8 @@ namespace ValdeTra.Mpp
             var root = new XElement(mspdi + "Project",
                 Element("Name", string.IsNullOrEmpty(FileName) ? null : FileName),
                 Element("Title", ProjectHeader.ProjectTab),
+                Element("Company", string.IsNullOrEmpty(ProjectHeader.Company) ? null : ProjectHeader.Company),
+                Element("Manager", string.IsNullOrEmpty(ProjectHeader.Manager) ? null : ProjectHeader.Manager),
                 Element("StartDate", XmlDate(ProjectHeader.StartDate)),
                 Element("StatusDate", ProjectHeader.StatusDate == DateTime.MinValue ? null : XmlDate(ProjectHeader.StatusDate)),
                 Element("WeekStartDay", ProjectHeader.WeekStartDay),

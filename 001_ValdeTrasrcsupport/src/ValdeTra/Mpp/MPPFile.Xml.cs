@@ -82,6 +82,8 @@ namespace ValdeTra.Mpp
             ProjectHeader = new ProjectHeader
             {
                 ProjectTab = Text(root, ns, "Title") ?? (name == null ? string.Empty : System.IO.Path.GetFileNameWithoutExtension(name)),
+                Company = Text(root, ns, "Company"),
+                Manager = Text(root, ns, "Manager"),
                 StartDate = Date(root, ns, "StartDate", ProjectHeader.StartDate),
                 StatusDate = Date(root, ns, "StatusDate", DateTime.MinValue),
                 WeekStartDay = Int(root, ns, "WeekStartDay"),

@@ -99,6 +99,11 @@ namespace ValdeTra.Mpp
         /// Makes the currency with that code the project's, with its symbol; an unknown code
         /// changes nothing.
         /// </summary>
+        public string getCurrencyName()
+        {
+            return CURRENCIES[CurrencyName];
+        }
+
         public void setCurrencyName(string code)
         {
             int index = Array.IndexOf(CURRENCIES, code);

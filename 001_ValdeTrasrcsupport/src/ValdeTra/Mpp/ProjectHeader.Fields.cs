@@ -8,6 +8,8 @@ namespace ValdeTra.Mpp
     public partial class ProjectHeader
     {
         public string Calendar { get; set; }
+        public string Company { get; set; }
+        public string Manager { get; set; }
         public DateTime DateCreated { get; set; }
         public DateTime DateLastUpdated { get; set; }
         public int FiscalYear { get; set; }

@@ -200,7 +200,7 @@ namespace Velvario.GalraLix.Controls.GridPanel
                     comboBox.SelectionChangeCommitted += (sender, e) => ComboBox_SelectionChangeCommitted(comboBox, row);
                     return comboBox;
                 case ColumnControlType.DateTimePicker:
-                    return new Velvario.GalraLix.Sources.Controls.DatePicker.DatePicker { Text = value };
+                    return new TalvaDor.HDatePicker { Text = value };
                 default:
                     return new TextBox { BorderStyle = BorderStyle.FixedSingle, Text = value };
             }

@@ -4,7 +4,6 @@ using CollaborationService.Shared.Utils;
 using TalvaDor;
 using Velvario.Graph.Mpp;
 using Velvario.GalraLix.Controls.Collaborative;
-using Velvario.GalraLix.Forms.Password;
 using Velvario.GalraLix.Screens.Common;
 using Velvario.GalraLix.src.Forms.Password;
 using Velvario.GalraLix.src.Screens.Collaborative_Gantt_Chart;

@@ -876,7 +876,7 @@ namespace Velvario.GalraLix.Screens.Common
                     SelectedResources.Add(item);
                 }
             }
-            ScreenControlParent?.RaiseSelectionChanged();
+            ScreenControlParent?.RaiseSelectionChanged(this, SelectedItems.ToArrayList());
         }
 
         public Task GetActiveTask()

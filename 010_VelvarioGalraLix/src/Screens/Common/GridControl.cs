@@ -23,7 +23,7 @@ namespace Velvario.GalraLix.Screens.Common
 	using Control = System.Windows.Forms.Control;
 	using Point = System.Drawing.Point;
 	using ArrayList = ValdeTra.Support.Collections.ArrayList;
-	using PlaceHolderComboBox = Velvario.GalraLix.src.Controls.ComboBox.ComboBox;
+	using PlaceHolderComboBox = Velvario.GalraLix.Sources.Controls.ComboBox.PlaceHolderComboBox;
 
 	[Designer("System.Windows.Forms.Design.ParentControlDesigner, System.Design", typeof(IDesigner))]
 	public partial class GridControl : UserControl, IDisposable

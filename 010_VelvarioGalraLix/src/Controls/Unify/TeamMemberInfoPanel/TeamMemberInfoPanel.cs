@@ -5,9 +5,7 @@ using System.Linq;
 using System.Windows.Forms;
 using Velvario.GlobalTemplate.Standard;
 using Velvario.GalraLix.Properties;
-using Velvario.GalraLix.src.Controls.Unify.SchedulePanel;
 using Velvario.GalraLix.src.Forms.Unify;
-using Velvario.GalraLix.src.Managers;
 using Velvario.GalraLix.src.UPS;
 using static UPSClient_PCL.Models.GetTeamMembersInfoResponse;
 

@@ -2,6 +2,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using Velvario.GalraLix.src.UPS;
 using Velvario.GalraLix.src.Utils;
+using static Velvario.GalraLix.src.Utils.HTrack;
 using EltaVo;
 using TalvaDor;
 

@@ -226,14 +226,14 @@ namespace Velvario.GalraLix.Sources.Controls.ComboBox
                 // brackets. Add throws if the task assigns the same resource name twice.
                 switch (resource.Type.ResourceType)
                 {
-                    case ResourceType.WORK:
+                    case MPPResourceTypeEnum.Work:
                         m_ResourcesAndUnits.Add(resourceAssignment.ResourceName, resourceAssignment.Cost.ToString());
                         break;
-                    case ResourceType.MATERIAL:
+                    case MPPResourceTypeEnum.Material:
                         // Material units are divided by 100: for example, Units 500 is shown as 5.
                         m_ResourcesAndUnits.Add(resourceAssignment.ResourceName, (resourceAssignment.Units / 100).ToString());
                         break;
-                    case ResourceType.COST:
+                    case MPPResourceTypeEnum.Cost:
                         m_ResourcesAndUnits.Add(resourceAssignment.ResourceName, resourceAssignment.Cost.ToString());
                         break;
                 }
