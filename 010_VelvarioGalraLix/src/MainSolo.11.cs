@@ -49,7 +49,6 @@ namespace Velvario.GalraLix
             SetUI();
             ConstructRecentRibbon();
             SetRibbonControlSize();
-            SetViewBarVisibility();
             InitializeTeamMemberWorkScheduleFloatingPanel();
             InitializeColumnTooltip();
             InitializeRefreshSubprojectFloatingPanel();
@@ -64,6 +63,7 @@ namespace Velvario.GalraLix
             {
                 FileNew();
             }
+            SetViewBarVisibility();
 
             _ = RetrieveTrialDaysAsync();
 

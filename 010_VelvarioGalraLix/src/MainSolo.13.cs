@@ -72,6 +72,23 @@ namespace Velvario.GalraLix
                 screen.SelectionChanged += upperView_SelectionChanged;
                 AllViews[view.Name] = screen;
             }
+
+            FillViewBar();
+        }
+
+        /// <summary>
+        /// The view bar lists the views shown in the menu, More Views last; the view selector's
+        /// menu is built from it.
+        /// </summary>
+        private void FillViewBar()
+        {
+            listViewShortcuts.Items.Clear();
+            foreach (ViewData view in mFile.Views.Values.Where(view => view.ShowInMenu))
+            {
+                listViewShortcuts.Items.Add(GetDisplayCalendarViewName(view.Name));
+            }
+            listViewShortcuts.Items.Add(Lang.ValueForKey("kView_MoreViews"));
+            viewSelector.PopulateViewSelector();
         }
 
         /// <summary>

@@ -112,6 +112,13 @@ namespace Velvario.GalraLix
             this.buttonViewsResourceForm = new Velvario.GalraLix.src.Controls.RibbonButtonItem();
             this.buttonrViewsResourceGraph = new Velvario.GalraLix.src.Controls.RibbonButtonItem();
             this.buttonItemMoreViews = new Velvario.GalraLix.src.Controls.RibbonButtonItem();
+            this.itemContainerViewsTaskBuiltin = new DevComponents.DotNetBar.ItemContainer();
+            this.itemContainerViewsTaskCustom = new DevComponents.DotNetBar.ItemContainer();
+            this.labelItemViewsResourceBuiltin = new DevComponents.DotNetBar.LabelItem();
+            this.itemContainerViewsResourceBuiltin = new DevComponents.DotNetBar.ItemContainer();
+            this.labelItemViewsResourceCustom = new DevComponents.DotNetBar.LabelItem();
+            this.itemContainerViewsResourceCustom = new DevComponents.DotNetBar.ItemContainer();
+            this.buttonItemViewsResourceGallery = new DevComponents.DotNetBar.GalleryContainer();
             this.otherResourceViewsPopverContainerButton = new Velvario.GalraLix.src.Controls.LockableButtonItemWithPopover();
             this.otherResViewCustomUserControlWithPopover = new Velvario.GalraLix.src.Controls.CustomDropdownButtonUserControl(this.buttonOtherResourceViews, this.otherResourceViewsPopverContainerButton);
             this.m_userControlResourceUsageAndOtherViews = new System.Windows.Forms.UserControl();
@@ -431,6 +438,8 @@ namespace Velvario.GalraLix
             this.taskUpdateEditBar = new Velvario.GalraLix.Controls.Collaborative.TaskUpdateEditBar();
             this.collaborationInfo = new Velvario.GalraLix.Controls.Collaborative.CollaborativeInfoControl();
             this.labelStatus = new DevComponents.DotNetBar.LabelItem();
+            this.progressBarStatus = new DevComponents.DotNetBar.ProgressBarItem();
+            this.barStatus = new DevComponents.DotNetBar.Bar();
             this.StyleManager = new DevComponents.DotNetBar.StyleManager();
             this.ribbonControl.SuspendLayout();
             this.superTabBackstage.SuspendLayout();
@@ -1234,10 +1243,29 @@ namespace Velvario.GalraLix
             this.buttonItemMoreViews.Name = "buttonItemMoreViews";
             this.buttonItemMoreViews.Click += new System.EventHandler(this.buttonItemMoreViews_Click);
             // 
+            // itemContainerViewsTaskBuiltin, itemContainerViewsTaskCustom
+            // 
+            this.itemContainerViewsTaskBuiltin.Name = "itemContainerViewsTaskBuiltin";
+            this.itemContainerViewsTaskCustom.Name = "itemContainerViewsTaskCustom";
+            // 
+            // buttonItemViewsResourceGallery
+            // 
+            this.labelItemViewsResourceBuiltin.Name = "labelItemViewsResourceBuiltin";
+            this.itemContainerViewsResourceBuiltin.Name = "itemContainerViewsResourceBuiltin";
+            this.labelItemViewsResourceCustom.Name = "labelItemViewsResourceCustom";
+            this.itemContainerViewsResourceCustom.Name = "itemContainerViewsResourceCustom";
+            this.buttonItemViewsResourceGallery.Name = "buttonItemViewsResourceGallery";
+            this.buttonItemViewsResourceGallery.SubItems.AddRange(new DevComponents.DotNetBar.BaseItem[] {
+            this.labelItemViewsResourceBuiltin,
+            this.itemContainerViewsResourceBuiltin,
+            this.labelItemViewsResourceCustom,
+            this.itemContainerViewsResourceCustom});
+            // 
             // otherResourceViewsPopverContainerButton
             // 
             this.otherResourceViewsPopverContainerButton.Name = "otherResourceViewsPopverContainerButton";
             this.otherResourceViewsPopverContainerButton.SubItems.AddRange(new DevComponents.DotNetBar.BaseItem[] {
+            this.buttonItemViewsResourceGallery,
             this.buttonViewsResourceForm,
             this.buttonrViewsResourceGraph,
             this.buttonItemMoreViews});
@@ -3086,11 +3114,23 @@ namespace Velvario.GalraLix
             // 
             this.labelStatus.Name = "labelStatus";
             // 
+            // progressBarStatus
+            // 
+            this.progressBarStatus.Name = "progressBarStatus";
+            this.progressBarStatus.Visible = false;
+            // 
+            // barStatus
+            // 
+            this.barStatus.Name = "barStatus";
+            this.barStatus.Dock = System.Windows.Forms.DockStyle.Bottom;
+            this.barStatus.Size = new System.Drawing.Size(1280, 22);
+            // 
             // MainSolo
             // 
             // Filled first, docked left, right, top; the ribbon docks outermost, so it is added last.
             this.ClientSize = new System.Drawing.Size(1280, 800);
             this.Controls.Add(this.viewContainer);
+            this.Controls.Add(this.barStatus);
             this.Controls.Add(this.viewSelector.ViewSelectorVerticalPanel);
             this.Controls.Add(this.listViewShortcuts);
             this.Controls.Add(this.erixContainer);

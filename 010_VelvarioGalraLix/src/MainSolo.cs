@@ -945,56 +945,56 @@ namespace Velvario.GalraLix
         Dictionary<ButtonX, Drawing.Point> _openSaveButtonsLocation;
 
         /// <summary>
-        /// These lists are null until filled. They hold references to the ribbon items, not copies,
+        /// They hold references to the ribbon items, not copies,
         /// so any later change to an item's text, visibility or parent also shows through the list.
         /// </summary>
-        List<BaseItem> _ribbonBarTaskGanttChartInitialItems;
-        List<BaseItem> _ribbonBarTaskClipboardInitialItems;
-        List<BaseItem> _ribbonBarTaskScheduleInitialItems;
-        List<BaseItem> _ribbonBarTaskFontInitialItems;
-        List<BaseItem> _ribbonBarTaskInsertInitialItems;
-        List<BaseItem> _ribbonBarTaskPropertiesInitialItems;
-        List<BaseItem> _ribbonBarTaskEditingInitialItems;
+        List<BaseItem> _ribbonBarTaskGanttChartInitialItems = new List<BaseItem>();
+        List<BaseItem> _ribbonBarTaskClipboardInitialItems = new List<BaseItem>();
+        List<BaseItem> _ribbonBarTaskScheduleInitialItems = new List<BaseItem>();
+        List<BaseItem> _ribbonBarTaskFontInitialItems = new List<BaseItem>();
+        List<BaseItem> _ribbonBarTaskInsertInitialItems = new List<BaseItem>();
+        List<BaseItem> _ribbonBarTaskPropertiesInitialItems = new List<BaseItem>();
+        List<BaseItem> _ribbonBarTaskEditingInitialItems = new List<BaseItem>();
 
-        List<BaseItem> _ribbonBarResourceAssignmentsInitialItems;
-        List<BaseItem> _ribbonBarResourceInsertInitialItems;
-        List<BaseItem> _ribbonBarResourceEditingInitialItems;
-        List<BaseItem> _ribbonBarResourcePropertiesInitialItems;
+        List<BaseItem> _ribbonBarResourceAssignmentsInitialItems = new List<BaseItem>();
+        List<BaseItem> _ribbonBarResourceInsertInitialItems = new List<BaseItem>();
+        List<BaseItem> _ribbonBarResourceEditingInitialItems = new List<BaseItem>();
+        List<BaseItem> _ribbonBarResourcePropertiesInitialItems = new List<BaseItem>();
 
-        List<BaseItem> _ribbonBarTimeEntriesInitialItems;
+        List<BaseItem> _ribbonBarTimeEntriesInitialItems = new List<BaseItem>();
 
-        List<BaseItem> _ribbonBarProjectInsertInitialItems;
-        List<BaseItem> _ribbonBarProjectZoomInitialItems;
-        List<BaseItem> _ribbonBarProjectRestrictInitialItems;
+        List<BaseItem> _ribbonBarProjectInsertInitialItems = new List<BaseItem>();
+        List<BaseItem> _ribbonBarProjectZoomInitialItems = new List<BaseItem>();
+        List<BaseItem> _ribbonBarProjectRestrictInitialItems = new List<BaseItem>();
 
-        List<BaseItem> _ribbonBarViewInitialItems;
-        List<BaseItem> _ribbonBarTaskViewsInitialItems;
-        List<BaseItem> _ribbonBarResourceViewsInitialItems;
+        List<BaseItem> _ribbonBarViewInitialItems = new List<BaseItem>();
+        List<BaseItem> _ribbonBarTaskViewsInitialItems = new List<BaseItem>();
+        List<BaseItem> _ribbonBarResourceViewsInitialItems = new List<BaseItem>();
 
-        List<BaseItem> _ribbonBarShareShareItems;
-        List<BaseItem> _ribbonBarShareExportItems;
-        List<BaseItem> _ribbonBarShareCollaborateItems;
+        List<BaseItem> _ribbonBarShareShareItems = new List<BaseItem>();
+        List<BaseItem> _ribbonBarShareExportItems = new List<BaseItem>();
+        List<BaseItem> _ribbonBarShareCollaborateItems = new List<BaseItem>();
 
-        List<BaseItem> _ribbonBarFormatColumnsItems;
-        List<BaseItem> _ribbonBarFormatInitialItems;
-        List<BaseItem> _ribbonBarFormatMoreInitialItems;
-        List<BaseItem> _ribbonBarFormatGanttChartStyleInitialItems;
+        List<BaseItem> _ribbonBarFormatColumnsItems = new List<BaseItem>();
+        List<BaseItem> _ribbonBarFormatInitialItems = new List<BaseItem>();
+        List<BaseItem> _ribbonBarFormatMoreInitialItems = new List<BaseItem>();
+        List<BaseItem> _ribbonBarFormatGanttChartStyleInitialItems = new List<BaseItem>();
 
-        List<BaseItem> _ribbonBarTimelineFormatStylesItems;
-        List<BaseItem> _ribbonBarTimelineFormatFontItems;
-        List<BaseItem> _ribbonBarTimelineFormatDateItems;
-        List<BaseItem> _ribbonBarTimelineFormatExistingTaskItems;
-        List<BaseItem> _ribbonBarTimelineFormatTaskItems;
-        List<BaseItem> _ribbonBarTimelineFormatShareItems;
+        List<BaseItem> _ribbonBarTimelineFormatStylesItems = new List<BaseItem>();
+        List<BaseItem> _ribbonBarTimelineFormatFontItems = new List<BaseItem>();
+        List<BaseItem> _ribbonBarTimelineFormatDateItems = new List<BaseItem>();
+        List<BaseItem> _ribbonBarTimelineFormatExistingTaskItems = new List<BaseItem>();
+        List<BaseItem> _ribbonBarTimelineFormatTaskItems = new List<BaseItem>();
+        List<BaseItem> _ribbonBarTimelineFormatShareItems = new List<BaseItem>();
 
-        List<BaseItem> _ribbonBarWindowInitialItems;
-        List<BaseItem> _ribbonBarHelpInitialItems;
-        List<BaseItem> _ribbonBarKanbanInitialItems;
-        List<BaseItem> _ribbonBarScrumInitialItems;
+        List<BaseItem> _ribbonBarWindowInitialItems = new List<BaseItem>();
+        List<BaseItem> _ribbonBarHelpInitialItems = new List<BaseItem>();
+        List<BaseItem> _ribbonBarKanbanInitialItems = new List<BaseItem>();
+        List<BaseItem> _ribbonBarScrumInitialItems = new List<BaseItem>();
 
-        List<BaseItem> _ribbonBarDesignInsertInitialItems;
-        List<BaseItem> _ribbonBarDesignReportEditInitialItems;
-        List<BaseItem> _ribbonBarDesignPageEditInitialItems;
+        List<BaseItem> _ribbonBarDesignInsertInitialItems = new List<BaseItem>();
+        List<BaseItem> _ribbonBarDesignReportEditInitialItems = new List<BaseItem>();
+        List<BaseItem> _ribbonBarDesignPageEditInitialItems = new List<BaseItem>();
 
         private CurrentUI _currentUI;
         /// <summary>
