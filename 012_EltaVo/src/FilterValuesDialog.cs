@@ -7,10 +7,13 @@ namespace EltaVo
 {
     /// <summary>
     /// Asks the values of an interactive filter: one labelled box per prompt; OK writes the
-    /// typed texts into the filter's values.
+    /// typed texts into the filter's values. A filter without prompts has nothing to ask: the
+    /// dialog ends with OK as it loads.
     /// </summary>
     public class FilterValuesDialog : Form
     {
+        private readonly int prompts;
+
         public FilterValuesDialog(FilterValues fv)
         {
             Text = fv.Filter.Name;
@@ -18,6 +21,7 @@ namespace EltaVo
             StartPosition = FormStartPosition.CenterParent;
             MaximizeBox = MinimizeBox = false;
             var boxes = new TextBox[fv.Values.Count];
+            prompts = boxes.Length;
             int y = 12;
             for (int i = 0; i < boxes.Length; i++)
             {
@@ -43,6 +47,10 @@ namespace EltaVo
         {
             Scale(new SizeF(ScalingFactor, ScalingFactor));
             base.OnLoad(e);
+            if (prompts == 0)
+            {
+                DialogResult = DialogResult.OK;
+            }
         }
     }
 }
