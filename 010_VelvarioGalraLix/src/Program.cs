@@ -27,6 +27,26 @@ namespace Velvario.GalraLix
                 return;
             }
 
+            var mainSolo = CreateMainWindow(args);
+            if (!PassLicenseGate(mainSolo))
+            {
+                return;
+            }
+
+            var splash = new Project365();
+            splash.Show();
+            Application.DoEvents();
+            mainSolo.Shown += (sender, e) => splash.Close();
+
+            Application.Run(mainSolo);
+        }
+
+        /// <summary>
+        /// Global (language, error reports, licence, app config), the file of the command line,
+        /// and the main window with its licence UI; not shown yet.
+        /// </summary>
+        public static MainSolo CreateMainWindow(string[] args)
+        {
             Global.lang = LoadLanguage();
             ErrorHandler.product = Global.ProductName;
             ErrorHandler.version = Global.ProductVersion;
@@ -43,9 +63,16 @@ namespace Velvario.GalraLix
             var mainSolo = new MainSolo();
             mainSolo.UpdateLicenseUI();
             ErrorHandler.HPPMode = Global.HPPMode;
+            return mainSolo;
+        }
 
-            // While neither a key nor a subscription is in force the gate stays; it closes once
-            // one is (sign-in, key), or its Exit closes the main window and the program ends.
+        /// <summary>
+        /// While neither a key nor a subscription is in force the gate (Expired) stays; it closes
+        /// once one is (sign-in, key), or its Exit closes the main window. False when the program
+        /// ends there.
+        /// </summary>
+        public static bool PassLicenseGate(MainSolo mainSolo)
+        {
             if (MainSolo.IsLicenseExpired())
             {
                 MainSolo.ExpiredForm = new Expired();
@@ -61,17 +88,11 @@ namespace Velvario.GalraLix
                 MainSolo.ExpiredForm = null;
                 if (mainSolo.IsDisposed || MainSolo.IsLicenseExpired())
                 {
-                    return;
+                    return false;
                 }
                 ErrorHandler.HPPMode = Global.HPPMode;
             }
-
-            var splash = new Project365();
-            splash.Show();
-            Application.DoEvents();
-            mainSolo.Shown += (sender, e) => splash.Close();
-
-            Application.Run(mainSolo);
+            return true;
         }
 
         /// <summary>
