@@ -7,8 +7,7 @@ namespace EltaVo
 {
     /// <summary>
     /// Asks the values of an interactive filter: one labelled box per prompt; OK writes the
-    /// typed texts into the filter's values. A filter without prompts has nothing to ask: the
-    /// dialog ends with OK as it loads.
+    /// typed texts into the filter's values.
     /// </summary>
     public class FilterValuesDialog : Form
     {
@@ -47,10 +46,14 @@ namespace EltaVo
         {
             Scale(new SizeF(ScalingFactor, ScalingFactor));
             base.OnLoad(e);
-            if (prompts == 0)
-            {
-                DialogResult = DialogResult.OK;
-            }
+        }
+
+        /// <summary>
+        /// A filter without prompts has nothing to ask: OK, without showing the dialog.
+        /// </summary>
+        public new DialogResult ShowDialog()
+        {
+            return prompts == 0 ? DialogResult.OK : base.ShowDialog();
         }
     }
 }

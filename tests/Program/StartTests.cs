@@ -4,11 +4,13 @@ using System.Linq;
 using System.Windows.Forms;
 using System.Xml.Linq;
 using DevComponents.DotNetBar;
+using EltaVo;
 using TalvaDor;
 using TalvaDorTests;
 using ValdeTra.Mpp;
 using Velvario.GalraLix.Screens;
 using Velvario.GalraLix.Screens.Gantt_Chart;
+using Velvario.GalraLix.Screens.Resource_Sheet;
 using Xunit;
 
 namespace Velvario.GalraLix.Tests
@@ -62,6 +64,25 @@ namespace Velvario.GalraLix.Tests
                 Assert.Equal("Project1", main.mFile.FileName);
                 Assert.IsType<SGanttChart>(main.activeView);
                 Assert.Equal(templateTasks, RowNames(main));
+            });
+        }
+
+        [Fact]
+        public void TheResourceSheetButtonShowsTheResourceSheetWithoutAskingFilterValues()
+        {
+            ProgramHost.Run(main =>
+            {
+                bool asked = false;
+                Ui.WhenShown<FilterValuesDialog>(dialog =>
+                {
+                    asked = true;
+                    dialog.Close();
+                });
+                const string name = "buttonItemResourceSheet";
+                Ui.Find<RibbonBar>(main, bar => bar.Items.Cast<BaseItem>().Any(item => item.Name == name))
+                    .Items.Cast<BaseItem>().Single(item => item.Name == name).RaiseClick();
+                Assert.IsType<SResourceSheet>(main.activeView);
+                Assert.False(asked);
             });
         }
 
