@@ -11,6 +11,8 @@ namespace EltaVo
     /// </summary>
     public class FilterValuesDialog : Form
     {
+        private readonly int prompts;
+
         public FilterValuesDialog(FilterValues fv)
         {
             Text = fv.Filter.Name;
@@ -18,6 +20,7 @@ namespace EltaVo
             StartPosition = FormStartPosition.CenterParent;
             MaximizeBox = MinimizeBox = false;
             var boxes = new TextBox[fv.Values.Count];
+            prompts = boxes.Length;
             int y = 12;
             for (int i = 0; i < boxes.Length; i++)
             {
@@ -43,6 +46,14 @@ namespace EltaVo
         {
             Scale(new SizeF(ScalingFactor, ScalingFactor));
             base.OnLoad(e);
+        }
+
+        /// <summary>
+        /// A filter without prompts has nothing to ask: OK, without showing the dialog.
+        /// </summary>
+        public new DialogResult ShowDialog()
+        {
+            return prompts == 0 ? DialogResult.OK : base.ShowDialog();
         }
     }
 }
