@@ -22,10 +22,10 @@ namespace GalraLix.Tests.Model
             Assert.Same(design, build.ParentTask);
             Assert.Equal(RelationEnum.FinishToStart, build.Predecessors.Single().Type);
             Assert.Equal(new DateTime(2026, 3, 27, 17, 0, 0), build.Finish.Date);
-            Assert.Equal(new DateTime(2026, 3, 30, 8, 0, 0), launch.Start.Date);
+            Assert.Equal(new DateTime(2026, 3, 27, 17, 0, 0), launch.Start.Date);
             Assert.Equal(new DateTime(2026, 3, 2, 8, 0, 0), design.Start.Date);
             Assert.Equal(20m, design.Duration.Duration);
-            Assert.Equal(new DateTime(2026, 3, 30, 8, 0, 0), file.ProjectHeader.FinishDate);
+            Assert.Equal(new DateTime(2026, 3, 27, 17, 0, 0), file.ProjectHeader.FinishDate);
             Assert.Equal("Meet the team", Task(file, "Kickoff").Notes);
             Assert.True(Task(file, "Kickoff").Milestone.Bool);
             Assert.True(build.Critical.Bool && !Task(file, "Docs").Critical.Bool);

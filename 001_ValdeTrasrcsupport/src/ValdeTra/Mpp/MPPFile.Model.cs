@@ -300,6 +300,10 @@ namespace ValdeTra.Mpp
 
         private DateTime Shift(DateTime moment, MPPDuration duration)
         {
+            if (duration.Minutes == 0)
+            {
+                return moment;
+            }
             return duration.IsElapsed ? Calendar.Add(moment.AddMinutes((double)duration.Minutes), 0) : Calendar.Add(moment, duration.Minutes);
         }
 
@@ -352,7 +356,11 @@ namespace ValdeTra.Mpp
                             }
                         }
                     }
-                    start = Calendar.Add(start, 0);
+                    // A 0-day task starts and finishes where its bound falls (its predecessor's finish).
+                    if (task.Duration.Duration != 0)
+                    {
+                        start = Calendar.Add(start, 0);
+                    }
                     DateTime finish = task.Duration.Duration == 0 ? start : Shift(start, task.Duration);
                     changed |= task.Start.Date != start || task.Finish.Date != finish;
                     task.Start.Date = start;
