@@ -336,25 +336,26 @@ namespace Velvario.GalraLix
                 return;
             }
 
-            if (!(GetCloudConsumer(storage) is Drive365Consumer drive365) || !AuthenticateDrive365(false))
+            CloudStorageConsumer consumer = GetCloudConsumer(storage);
+            if (consumer == null || !AuthenticateCloud(consumer, false))
             {
                 return;
             }
 
             if (fileName != null)
             {
-                CloudItem existing = drive365.ListFilesInFolder(folder ?? drive365.getRootFolderId(), null)
+                CloudItem existing = consumer.ListFilesInFolder(folder ?? consumer.getRootFolderId(), null)
                     .FirstOrDefault(item => !item.isFolder && string.Equals(item.Name, fileName, StringComparison.OrdinalIgnoreCase));
-                SaveToDrive365(fileName, folder ?? drive365.getRootFolderId(), existing);
+                SaveToCloud(storage, fileName, folder ?? consumer.getRootFolderId(), existing);
                 return;
             }
 
-            using (var picker = new Sources.Forms.CloudFilePicker(Sources.Forms.CloudFilePicker.CloudStorage.Drive365, drive365, drive365.ListFilesInFolder(drive365.getRootFolderId(), null), true))
+            using (var picker = new Sources.Forms.CloudFilePicker(CloudOf(storage), consumer, consumer.ListFilesInFolder(consumer.getRootFolderId(), null), true))
             {
                 picker.TextBoxFileName.Text = projectName;
                 if (picker.ShowDialog(this) == DialogResult.OK)
                 {
-                    SaveToDrive365(picker.SelectedCloudItem?.Name ?? picker.TextBoxFileName.Text, picker.FolderId ?? drive365.getRootFolderId(), picker.SelectedCloudItem);
+                    SaveToCloud(storage, picker.SelectedCloudItem?.Name ?? picker.TextBoxFileName.Text, picker.FolderId ?? consumer.getRootFolderId(), picker.SelectedCloudItem);
                 }
             }
         }
@@ -370,9 +371,9 @@ namespace Velvario.GalraLix
                 return;
             }
 
-            if (fileLocation?.locationType == FileLocation.FileLocationType.Drive365 && CloudItem != null)
+            if (fileLocation != null && fileLocation.IsCloud && CloudItem != null)
             {
-                SaveToDrive365(CloudItem.Name, null, CloudItem);
+                SaveToCloud(fileLocation.locationType.ToString().ToLowerInvariant(), CloudItem.Name, null, CloudItem);
             }
             else if (!string.IsNullOrEmpty(mFile.ProjectPath))
             {
@@ -395,7 +396,7 @@ namespace Velvario.GalraLix
             using (var dialog = new SaveThisProjectDialog(Path.GetFileNameWithoutExtension(mFile.FileName), showDontSave))
             {
                 dialog.SaveLocalFile = path => canContinue = SaveLocalFile(path);
-                dialog.SaveCloudFile = (folder, name, item) => canContinue = SaveToDrive365(name, folder.FolderPath, item);
+                dialog.SaveCloudFile = (folder, name, item) => canContinue = SaveToCloud(folder.CloudName.ToLowerInvariant(), name, folder.FolderPath, item);
                 dialog.UseNormalSaveFlow = (folder, name) =>
                 {
                     SaveAs(folder.IsFromCloud ? folder.CloudName.ToLowerInvariant() : "device", name, folder.FolderPath);
@@ -450,19 +451,20 @@ namespace Velvario.GalraLix
         }
 
         /// <summary>
-        /// Saves to Drive 365: over the item given, else as a new file of that name in the folder.
+        /// Saves to the drive of that lower-case name: over the item given, else as a new file of
+        /// that name in the folder.
         /// </summary>
-        private bool SaveToDrive365(string fileName, string folderId, CloudItem existing)
+        private bool SaveToCloud(string cloudName, string fileName, string folderId, CloudItem existing)
         {
-            var drive365 = (Drive365Consumer)GetCloudConsumer("drive365");
+            CloudStorageConsumer consumer = GetCloudConsumer(cloudName);
             try
             {
                 using (var content = new MemoryStream())
                 {
                     mFile.Save(content);
                     CloudItem = existing != null
-                        ? drive365.SaveOverwriteDocument(content, existing.Id, ProjectContentType)
-                        : drive365.SaveCreateDocument(content, fileName, ProjectContentType, folderId ?? drive365.getRootFolderId());
+                        ? consumer.SaveOverwriteDocument(content, existing.Id, ProjectContentType)
+                        : consumer.SaveCreateDocument(content, fileName, ProjectContentType, folderId ?? consumer.getRootFolderId());
                 }
             }
             catch (Exception e) when (e is IOException || e is UnauthorizedAccessException)
@@ -473,8 +475,8 @@ namespace Velvario.GalraLix
 
             mFile.mFileName = CloudItem.Name;
             mFile.ProjectPath = string.Empty;
-            fileLocation = new FileLocation { locationType = FileLocation.FileLocationType.Drive365 };
-            UserSavedInDrive365 = true;
+            fileLocation = new FileLocation { locationType = (FileLocation.FileLocationType)Enum.Parse(typeof(FileLocation.FileLocationType), cloudName, true) };
+            UserSavedInDrive365 |= consumer is Drive365Consumer;
             SetRibbonControlText(CloudItem.Name);
             changesWereMade = false;
             return true;

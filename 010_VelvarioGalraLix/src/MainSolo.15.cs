@@ -55,12 +55,28 @@ namespace Velvario.GalraLix
         /// </summary>
         public bool AuthenticateDrive365(bool silent)
         {
-            var drive365 = (Drive365Consumer)GetCloudConsumer("drive365");
-            if (drive365.GetUser() == null && !silent)
+            return AuthenticateCloud(GetCloudConsumer("drive365"), silent);
+        }
+
+        /// <summary>
+        /// A drive signs in as the account: signed out, the user is asked to sign in first
+        /// (unless silent); true when the drive's user is known.
+        /// </summary>
+        public bool AuthenticateCloud(CloudStorageConsumer consumer, bool silent)
+        {
+            if (consumer.GetUser() == null && !silent)
             {
                 UPSHelper.Instance.SignIn();
             }
-            return drive365.GetUser() != null;
+            return consumer.GetUser() != null;
+        }
+
+        /// <summary>
+        /// The picker's drive of a drive's lower-case name.
+        /// </summary>
+        private static CloudFilePicker.CloudStorage CloudOf(string cloudName)
+        {
+            return (CloudFilePicker.CloudStorage)Enum.Parse(typeof(CloudFilePicker.CloudStorage), cloudName, true);
         }
 
         public bool FileIsOnDrive365()
@@ -115,8 +131,7 @@ namespace Velvario.GalraLix
         }
 
         /// <summary>
-        /// Opens the drive's file of that id, or the one the user picks from the drive. Only the
-        /// Drive 365 client hands out a file's content; the other drives list their files.
+        /// Opens the drive's file of that id, or the one the user picks from the drive.
         /// </summary>
         private void OpenFromCloud(CloudFilePicker.CloudStorage cloud, string cloudName, string fileId)
         {
@@ -126,6 +141,10 @@ namespace Velvario.GalraLix
             }
 
             CloudStorageConsumer consumer = GetCloudConsumer(cloudName);
+            if (!AuthenticateCloud(consumer, false))
+            {
+                return;
+            }
             CloudItem item;
             try
             {
@@ -146,12 +165,7 @@ namespace Velvario.GalraLix
                     }
                 }
 
-                if (!(consumer is Drive365Consumer drive365))
-                {
-                    return;
-                }
-
-                using (Stream content = drive365.GetDocument(item.Id))
+                using (Stream content = consumer.GetDocument(item.Id))
                 {
                     FileOpen(content, item.Name, MPPFile.AgileMethodologies.Other, false, null, cloudName);
                 }
@@ -165,7 +179,7 @@ namespace Velvario.GalraLix
             if (mppIsOpen && mFile.mFileName == item.Name)
             {
                 CloudItem = item;
-                fileLocation = new FileLocation { locationType = FileLocation.FileLocationType.Drive365 };
+                fileLocation = new FileLocation { locationType = (FileLocation.FileLocationType)Enum.Parse(typeof(FileLocation.FileLocationType), cloud.ToString()) };
             }
         }
 
@@ -176,9 +190,10 @@ namespace Velvario.GalraLix
         /// </summary>
         public void SaveCloudNewDocument(string cloudName, string fileName)
         {
-            if (GetCloudConsumer(cloudName) is Drive365Consumer drive365 && AuthenticateDrive365(false))
+            CloudStorageConsumer consumer = GetCloudConsumer(cloudName);
+            if (consumer != null && AuthenticateCloud(consumer, false))
             {
-                SaveToDrive365(fileName, drive365.getRootFolderId(), null);
+                SaveToCloud(cloudName, fileName, consumer.getRootFolderId(), null);
             }
         }
 

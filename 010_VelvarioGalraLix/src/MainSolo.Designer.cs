@@ -2219,6 +2219,7 @@ namespace Velvario.GalraLix
             this.buttonXOpenDrive365.Location = new System.Drawing.Point(30, 140);
             this.buttonXOpenDrive365.Size = new System.Drawing.Size(250, 54);
             this.buttonXOpenDrive365.Text = "Drive365";
+            this.buttonXOpenDrive365.Click += (sender, e) => this.OpenFromDrive365(sender, e);
             // 
             // buttonXOpenComputer
             // 
@@ -2246,6 +2247,7 @@ namespace Velvario.GalraLix
             this.buttonXOpenSharePoint.Location = new System.Drawing.Point(30, 380);
             this.buttonXOpenSharePoint.Size = new System.Drawing.Size(250, 54);
             this.buttonXOpenSharePoint.Text = "SharePoint";
+            this.buttonXOpenSharePoint.Click += (sender, e) => this.OpenFromSharepoint(sender, e);
             // 
             // buttonXOpenBox
             // 
@@ -2253,6 +2255,7 @@ namespace Velvario.GalraLix
             this.buttonXOpenBox.Location = new System.Drawing.Point(30, 440);
             this.buttonXOpenBox.Size = new System.Drawing.Size(250, 54);
             this.buttonXOpenBox.Text = "Box";
+            this.buttonXOpenBox.Click += (sender, e) => this.OpenFromBox(sender, e);
             // 
             // buttonXOpenOneDrive
             // 
@@ -2260,6 +2263,7 @@ namespace Velvario.GalraLix
             this.buttonXOpenOneDrive.Location = new System.Drawing.Point(30, 500);
             this.buttonXOpenOneDrive.Size = new System.Drawing.Size(250, 54);
             this.buttonXOpenOneDrive.Text = "OneDrive";
+            this.buttonXOpenOneDrive.Click += (sender, e) => this.OpenFromOneDrive(sender, e);
             // 
             // buttonXOpenDropbox
             // 
@@ -2267,6 +2271,7 @@ namespace Velvario.GalraLix
             this.buttonXOpenDropbox.Location = new System.Drawing.Point(30, 560);
             this.buttonXOpenDropbox.Size = new System.Drawing.Size(250, 54);
             this.buttonXOpenDropbox.Text = "Dropbox";
+            this.buttonXOpenDropbox.Click += (sender, e) => this.OpenFromDropbox(sender, e);
             // 
             // buttonXOpenGoogleDrive
             // 
@@ -2274,6 +2279,7 @@ namespace Velvario.GalraLix
             this.buttonXOpenGoogleDrive.Location = new System.Drawing.Point(30, 620);
             this.buttonXOpenGoogleDrive.Size = new System.Drawing.Size(250, 54);
             this.buttonXOpenGoogleDrive.Text = "Google Drive";
+            this.buttonXOpenGoogleDrive.Click += (sender, e) => this.OpenFromGoogleDrive(sender, e);
             // 
             // buttonXOpenBaseCamp
             // 
@@ -2281,6 +2287,7 @@ namespace Velvario.GalraLix
             this.buttonXOpenBaseCamp.Location = new System.Drawing.Point(30, 680);
             this.buttonXOpenBaseCamp.Size = new System.Drawing.Size(250, 54);
             this.buttonXOpenBaseCamp.Text = "Basecamp";
+            this.buttonXOpenBaseCamp.Click += (sender, e) => this.OpenFromBaseCamp(sender, e);
             // 
             // buttonXOpenSampleMPP
             // 
@@ -2516,6 +2523,7 @@ namespace Velvario.GalraLix
             this.buttonXSaveDrive365.Location = new System.Drawing.Point(30, 80);
             this.buttonXSaveDrive365.Size = new System.Drawing.Size(250, 54);
             this.buttonXSaveDrive365.Text = "Drive365";
+            this.buttonXSaveDrive365.Click += (sender, e) => this.SaveAs("drive365");
             // 
             // otherLocationsButton
             // 
@@ -2548,6 +2556,7 @@ namespace Velvario.GalraLix
             this.buttonXSaveSharePoint.Location = new System.Drawing.Point(0, 156);
             this.buttonXSaveSharePoint.Size = new System.Drawing.Size(250, 54);
             this.buttonXSaveSharePoint.Text = "SharePoint";
+            this.buttonXSaveSharePoint.Click += (sender, e) => this.SaveAs("sharepoint");
             // 
             // buttonXSaveBox
             // 
@@ -2555,6 +2564,7 @@ namespace Velvario.GalraLix
             this.buttonXSaveBox.Location = new System.Drawing.Point(0, 216);
             this.buttonXSaveBox.Size = new System.Drawing.Size(250, 54);
             this.buttonXSaveBox.Text = "Box";
+            this.buttonXSaveBox.Click += (sender, e) => this.SaveAs("box");
             // 
             // buttonXSaveOneDrive
             // 
@@ -2562,6 +2572,7 @@ namespace Velvario.GalraLix
             this.buttonXSaveOneDrive.Location = new System.Drawing.Point(0, 276);
             this.buttonXSaveOneDrive.Size = new System.Drawing.Size(250, 54);
             this.buttonXSaveOneDrive.Text = "OneDrive";
+            this.buttonXSaveOneDrive.Click += (sender, e) => this.SaveAs("onedrive");
             // 
             // buttonXSaveDropbox
             // 
@@ -2569,6 +2580,7 @@ namespace Velvario.GalraLix
             this.buttonXSaveDropbox.Location = new System.Drawing.Point(0, 336);
             this.buttonXSaveDropbox.Size = new System.Drawing.Size(250, 54);
             this.buttonXSaveDropbox.Text = "Dropbox";
+            this.buttonXSaveDropbox.Click += (sender, e) => this.SaveAs("dropbox");
             // 
             // buttonXSaveGoogleDrive
             // 
@@ -2576,6 +2588,7 @@ namespace Velvario.GalraLix
             this.buttonXSaveGoogleDrive.Location = new System.Drawing.Point(0, 396);
             this.buttonXSaveGoogleDrive.Size = new System.Drawing.Size(250, 54);
             this.buttonXSaveGoogleDrive.Text = "Google Drive";
+            this.buttonXSaveGoogleDrive.Click += (sender, e) => this.SaveAs("googledrive");
             // 
             // otherLocationsPanel
             // 

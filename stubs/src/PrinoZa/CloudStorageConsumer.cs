@@ -149,6 +149,41 @@ namespace PrinoZa
             return new CloudItem { Id = rest, Name = Path.GetFileName(rest.TrimEnd('/')), isFolder = Directory.Exists(PathOf(rest)) };
         }
 
+        public Stream GetDocument(string id)
+        {
+            return new MemoryStream(File.ReadAllBytes(PathOf(id)));
+        }
+
+        public CloudItem SaveOverwriteDocument(Stream content, string id, string contentType)
+        {
+            string path = PathOf(id);
+            if (!File.Exists(path))
+            {
+                throw new FileNotFoundException("No file " + id + " in " + pickerName + ".");
+            }
+            Write(content, path);
+            return new CloudItem { Id = IdOf(path), Name = Path.GetFileName(path) };
+        }
+
+        public CloudItem SaveCreateDocument(Stream content, string fileName, string contentType, string folderId)
+        {
+            string path = Path.Combine(PathOf(folderId), Path.GetFileName(fileName));
+            Write(content, path);
+            return new CloudItem { Id = IdOf(path), Name = Path.GetFileName(path) };
+        }
+
+        private static void Write(Stream content, string path)
+        {
+            if (content.CanSeek)
+            {
+                content.Position = 0;
+            }
+            using (var file = File.Create(path))
+            {
+                content.CopyTo(file);
+            }
+        }
+
         /// <summary>
         /// The local path of an item; refuses while no account is signed in and for ids that leave
         /// the drive's folder.
@@ -182,11 +217,6 @@ namespace PrinoZa
         {
         }
 
-        public Stream GetDocument(string id)
-        {
-            return new MemoryStream(File.ReadAllBytes(PathOf(id)));
-        }
-
         /// <summary>
         /// True when the file was written after the time given (local time).
         /// </summary>
@@ -199,36 +229,6 @@ namespace PrinoZa
         public void DeleteFile(CloudItem item)
         {
             File.Delete(PathOf(item.Id));
-        }
-
-        public CloudItem SaveOverwriteDocument(Stream content, string id, string contentType)
-        {
-            string path = PathOf(id);
-            if (!File.Exists(path))
-            {
-                throw new FileNotFoundException("No file " + id + " in " + pickerName + ".");
-            }
-            Write(content, path);
-            return new CloudItem { Id = IdOf(path), Name = Path.GetFileName(path) };
-        }
-
-        public CloudItem SaveCreateDocument(Stream content, string fileName, string contentType, string folderId)
-        {
-            string path = Path.Combine(PathOf(folderId), Path.GetFileName(fileName));
-            Write(content, path);
-            return new CloudItem { Id = IdOf(path), Name = Path.GetFileName(path) };
-        }
-
-        private static void Write(Stream content, string path)
-        {
-            if (content.CanSeek)
-            {
-                content.Position = 0;
-            }
-            using (var file = File.Create(path))
-            {
-                content.CopyTo(file);
-            }
         }
     }
 
