@@ -32,6 +32,8 @@ namespace Velvario.GalraLix
             refreshSubprojectsIntervalInSeconds = 300;
 
             InitializeComponent();
+            // The drives' clients are read through their fields (shared links, sign-in dialogs).
+            Array.ForEach(new[] { "drive365", "onedrive", "googledrive", "dropbox", "box", "sharepoint", "basecamp", "projectonline" }, cloudName => GetCloudConsumer(cloudName));
 
             AppInteropHelpers.Setup(this);
         }

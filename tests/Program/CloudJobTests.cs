@@ -6,7 +6,11 @@ using DevComponents.DotNetBar;
 using PrinoZa;
 using TalvaDorTests;
 using ValdeTra.Mpp;
+using TalvaDor;
+using Velvario.GalraLix.Forms;
 using Velvario.GalraLix.Sources.Forms;
+using Velvario.GalraLix.src.Forms.SaveThisProject;
+using Velvario.GalraLix.src.Utils.SaveThisProject;
 using Velvario.GalraLix.src.Forms.BRAVAREN;
 using Velvario.GalraLix.src.UPS;
 using Xunit;
@@ -85,6 +89,49 @@ namespace Velvario.GalraLix.Tests
                     Assert.Equal(drive, main.fileLocation.locationType.ToString());
                 }
             }, plan);
+        }
+
+        [Fact]
+        public void ASharePointLinkOpensItsFileAndSetsTheSite()
+        {
+            Directory.CreateDirectory(Path.Combine(folder, "SharePoint", "Team"));
+            File.WriteAllText(Path.Combine(folder, "SharePoint", "Team", "Roadmap.xml"),
+                @"<Project xmlns=""http://schemas.microsoft.com/project""><Tasks><Task><UID>1</UID><ID>1</ID><Name>Launch</Name><OutlineLevel>1</OutlineLevel></Task></Tasks></Project>");
+            ProgramHost.Run(main =>
+            {
+                using (var chooser = new URLChooser())
+                {
+                    Ui.WhenShown<URLChooser>(shown =>
+                    {
+                        Ui.Find<HTextBox>(shown).Text = "https://www.planner-app.example/open?mppFile=SharePoint://https%3A%2F%2Fteam.example%2Fsites%2Fpm%23%2FTeam%2FRoadmap.xml";
+                        Ui.Click(Ui.Find<HButton>(shown, b => b.Name == "buttonOK"));
+                    });
+                    chooser.ShowDialog(main);
+                }
+                Assert.Equal("Roadmap.xml", main.mFile.FileName);
+                Assert.Equal("Launch", FirstTask(main).Name);
+                Assert.Equal("https://team.example/sites/pm", main.AppSettings.CollaborateSharepointURL);
+                Assert.Equal("/Team/Roadmap.xml", main.CloudItem.Id);
+            });
+        }
+
+        [Fact]
+        public void TheSaveThisProjectDialogSavesToTheDriveFolderItOffers()
+        {
+            Directory.CreateDirectory(Path.Combine(folder, "GoogleDrive", "Plans"));
+            ProgramHost.Run(main =>
+            {
+                main.AppSettings.folders.Add(new RecentFolderItem { CloudName = "googledrive", FolderPath = "/Plans", FolderName = "Plans", IsDefaultLocation = true });
+                main.changesWereMade = true;
+                Ui.WhenShown<SaveThisProjectDialog>(dialog =>
+                {
+                    Ui.Find<HTextBox>(dialog).Text = "Budget";
+                    Ui.Click(Ui.Find<HButton>(dialog, b => b.Text == Global.lang.ValueForKey("kFile_Save")));
+                });
+                main.menuFileClose_Click(null, null);
+                Assert.Null(main.mFile);
+                Assert.True(File.Exists(Path.Combine(folder, "GoogleDrive", "Plans", "Budget.mpp")));
+            });
         }
 
         [Fact]
