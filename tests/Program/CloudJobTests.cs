@@ -72,7 +72,7 @@ namespace Velvario.GalraLix.Tests
                     }
                     else
                     {
-                        // The backstage has no save button for BaseCamp: the copy of the last.
+                        // The backstage has no BaseCamp save button: the file saved to Box is put there.
                         Directory.CreateDirectory(Path.Combine(folder, drive));
                         File.Copy(Path.Combine(folder, "Box", "Plan Box.xml"), Path.Combine(folder, drive, name));
                     }
