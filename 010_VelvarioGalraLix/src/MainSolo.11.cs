@@ -30,6 +30,7 @@ namespace Velvario.GalraLix
             _openSaveButtonsLocation = new Dictionary<ButtonX, Point>();
             mnemonics = new HashSet<string>();
             refreshSubprojectsIntervalInSeconds = 300;
+            CheckPrinter();
 
             InitializeComponent();
 

@@ -70,6 +70,7 @@ namespace Velvario.GalraLix
                 }
 
                 screen.SelectionChanged += upperView_SelectionChanged;
+                SetPageSettings(screen, view);
                 AllViews[view.Name] = screen;
             }
 
@@ -120,6 +121,10 @@ namespace Velvario.GalraLix
             {
                 mFile.Views.TryGetValue(viewName, out ViewData view);
                 screen = view != null ? CreateScreen(view) : null;
+                if (screen != null)
+                {
+                    SetPageSettings(screen, view);
+                }
             }
 
             if (screen == null)
@@ -171,6 +176,17 @@ namespace Velvario.GalraLix
                     return new STeamPlanner();
                 default:
                     return null;
+            }
+        }
+
+        /// <summary>
+        /// A view's page setup; made only when there is a printer, as the reports' one.
+        /// </summary>
+        private void SetPageSettings(ScreenControl screen, ViewData view)
+        {
+            if (PrinterAvailable)
+            {
+                screen.PageSettings = new Velvario.Print.AdvancedPrintSettings(ValdeTra.Enums.PrintEnums.SettingType.View, view.ScreenType, view);
             }
         }
 

@@ -11,7 +11,11 @@ using TalvaDor;
 using ValdeTra.Mpp;
 using ValdeTra.src.support.Tracking;
 using Velvario.GalraLix.Forms;
+using Velvario.GalraLix.Screens;
+using Velvario.GalraLix.Screens.Common;
 using Velvario.GalraLix.Sources.Utils;
+using Velvario.GalraLix.src.Forms;
+using Velvario.GalraLix.src.Forms.ExportToExcelWizard;
 using Velvario.GalraLix.src.Forms.SaveThisProject;
 using Velvario.GalraLix.src.Screens.EnhancedCalendar;
 using Velvario.PrintEngine;
@@ -535,7 +539,7 @@ namespace Velvario.GalraLix
         /// </summary>
         public void Print()
         {
-            if (activeView == null || !activeView.CanPrint || !activeView.HasPrintData())
+            if (!CanPrintActiveView())
             {
                 return;
             }
@@ -546,32 +550,142 @@ namespace Velvario.GalraLix
                 return;
             }
 
-            if (!(activeView is IPrintable printable))
+            using (PrintDocument document = CreatePrintDocument())
+            using (var dialog = new PrintDialog { Document = document, UseEXDialog = true })
+            {
+                if (document != null && dialog.ShowDialog(this) == DialogResult.OK)
+                {
+                    document.Print();
+                }
+            }
+        }
+
+        /// <summary>
+        /// The pages of the view shown, as Print would print them.
+        /// </summary>
+        public void PrintPreview()
+        {
+            if (!CanPrintActiveView())
             {
                 return;
             }
 
-            using (var document = new PrintDocument { DefaultPageSettings = printable.PageSettings })
-            using (var dialog = new PrintDialog { Document = document, UseEXDialog = true })
+            if (activeView is SEnhancedCalendar calendar)
             {
-                int page = 0;
-                document.BeginPrint += (sender, e) =>
+                calendar.OpenPrintPreview();
+                return;
+            }
+
+            using (PrintDocument document = CreatePrintDocument())
+            using (var dialog = new PrintPreviewDialog { Document = document })
+            {
+                if (document != null)
                 {
-                    page = 0;
-                    printable.ResetPagesCounters();
-                    printable.PrintStart(document.DefaultPageSettings.PrintableArea);
-                };
-                document.PrintPage += (sender, e) =>
-                {
-                    printable.PrintPage(e, page, true);
-                    page++;
-                    e.HasMorePages = page < printable.NumberOfPages;
-                };
-                document.EndPrint += (sender, e) => printable.PrintEnd();
-                if (dialog.ShowDialog(this) == DialogResult.OK)
-                {
-                    document.Print();
+                    dialog.ShowDialog(this);
                 }
+            }
+        }
+
+        /// <summary>
+        /// Without a printer (PrinterAvailable) the user is told why (ErrPrinter).
+        /// </summary>
+        private bool CanPrintActiveView()
+        {
+            if (!PrinterAvailable)
+            {
+                HMessageBox.Show(ErrPrinter, ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Warning, this);
+                return false;
+            }
+            return activeView != null && activeView.CanPrint && activeView.HasPrintData();
+        }
+
+        /// <summary>
+        /// Read once at the start: the default printer's page. ErrPrinter tells why there is none.
+        /// </summary>
+        private void CheckPrinter()
+        {
+            try
+            {
+                PrinterAvailable = new PrinterSettings().DefaultPageSettings.PaperSize != null;
+            }
+            catch (InvalidPrinterException e)
+            {
+                ErrPrinter = e.Message;
+            }
+        }
+
+        /// <summary>
+        /// The print job of the view shown: a grid view prints through its grid (GridControl's
+        /// PrintStart, Print and PrintEnd), an IPrintable view page by page. Null for a view that
+        /// prints neither way.
+        /// </summary>
+        private PrintDocument CreatePrintDocument()
+        {
+            ScreenControl view = activeView;
+            GridControl grid = ScreenControl.GetGridControl(view);
+            if (grid != null)
+            {
+                var gridDocument = new PrintDocument { DefaultPageSettings = view.PageSettings.GetPrinterSettings().DefaultPageSettings };
+                gridDocument.DefaultPageSettings.Margins = view.PageSettings.GetMargins();
+                gridDocument.BeginPrint += (sender, e) => grid.PrintStart(sender, e, view);
+                gridDocument.PrintPage += grid.Print;
+                gridDocument.EndPrint += grid.PrintEnd;
+                return gridDocument;
+            }
+
+            if (!(view is IPrintable printable))
+            {
+                return null;
+            }
+
+            var document = new PrintDocument { DefaultPageSettings = printable.PageSettings };
+            int page = 0;
+            document.BeginPrint += (sender, e) =>
+            {
+                page = 0;
+                printable.ResetPagesCounters();
+                printable.PrintStart(document.DefaultPageSettings.PrintableArea);
+            };
+            document.PrintPage += (sender, e) =>
+            {
+                printable.PrintPage(e, page, true);
+                page++;
+                e.HasMorePages = page < printable.NumberOfPages;
+            };
+            document.EndPrint += (sender, e) => printable.PrintEnd();
+            return document;
+        }
+
+        #endregion
+
+        #region Export
+
+        /// <summary>
+        /// The Excel export wizard on the workbook the user names.
+        /// </summary>
+        public void ExportToExcel()
+        {
+            using (var dialog = new SaveFileDialog { Filter = "Excel Workbook (*.xlsx)|*.xlsx", DefaultExt = "xlsx", FileName = Path.GetFileNameWithoutExtension(mFile.FileName), OverwritePrompt = true })
+            {
+                if (dialog.ShowDialog(this) != DialogResult.OK)
+                {
+                    return;
+                }
+                using (var wizard = new ExportToExcelDialog(dialog.FileName, mFile))
+                {
+                    wizard.ShowDialog(this);
+                }
+            }
+        }
+
+        /// <summary>
+        /// The tasks chosen in the dialog go to the calendar application as an iCalendar file.
+        /// </summary>
+        public void ExportTasksToCalendar()
+        {
+            using (var dialog = new ExportToCalendar())
+            {
+                dialog.ShowDialog(this);
             }
         }
 

@@ -1342,10 +1342,12 @@ namespace Velvario.GalraLix
             // buttonItemExportCalendar
             // 
             this.buttonItemExportCalendar.Name = "buttonItemExportCalendar";
+            this.buttonItemExportCalendar.Click += (sender, e) => this.ExportTasksToCalendar();
             // 
             // buttonItemExportExcel
             // 
             this.buttonItemExportExcel.Name = "buttonItemExportExcel";
+            this.buttonItemExportExcel.Click += (sender, e) => this.ExportToExcel();
             // 
             // buttonItemExportMPP
             // 
@@ -2625,6 +2627,7 @@ namespace Velvario.GalraLix
             this.buttonXPrint.Name = "buttonXPrint";
             this.buttonXPrint.Location = new System.Drawing.Point(30, 80);
             this.buttonXPrint.Size = new System.Drawing.Size(120, 60);
+            this.buttonXPrint.Click += (sender, e) => this.Print();
             // 
             // labelXPrint
             // 
@@ -2637,6 +2640,7 @@ namespace Velvario.GalraLix
             this.buttonXPrintPreview.Name = "buttonXPrintPreview";
             this.buttonXPrintPreview.Location = new System.Drawing.Point(30, 150);
             this.buttonXPrintPreview.Size = new System.Drawing.Size(120, 60);
+            this.buttonXPrintPreview.Click += (sender, e) => this.PrintPreview();
             // 
             // labelXPrintPreview
             // 
@@ -2774,6 +2778,7 @@ namespace Velvario.GalraLix
             this.buttonXExportExcel.Name = "buttonXExportExcel";
             this.buttonXExportExcel.Location = new System.Drawing.Point(30, 290);
             this.buttonXExportExcel.Size = new System.Drawing.Size(120, 60);
+            this.buttonXExportExcel.Click += (sender, e) => this.ExportToExcel();
             // 
             // labelXExportExcel
             // 

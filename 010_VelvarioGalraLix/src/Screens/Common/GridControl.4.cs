@@ -514,9 +514,9 @@ namespace Velvario.GalraLix.Screens.Common
             }
 
             PrintData.FooterHeight = 30;
-            // Row 0 is never printed; printing starts at row 2 when the project summary task is
-            // hidden.
-            PrintData.InformationRowStart = 1 + (Global.app.mFile.ProjectHeader.ShowProjectSummaryTask ? 0 : 1);
+            // Printing starts at the first row; a hidden project summary row is passed over as not
+            // Visible.
+            PrintData.InformationRowStart = 0;
             PrintData.InformationRowFinish = -1;
             PrintData.InformationColumnFinish = -1;
         }

@@ -1,0 +1,139 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Drawing.Printing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using DevComponents.DotNetBar;
+using TalvaDor;
+using TalvaDorTests;
+using Velvario.GalraLix.Screens;
+using Xunit;
+
+namespace Velvario.GalraLix.Tests
+{
+    public class PrintExportJobTests
+    {
+        private static string WritePlan(string name)
+        {
+            string path = Path.Combine(Path.GetTempPath(), name);
+            File.WriteAllText(path, @"<?xml version=""1.0"" encoding=""UTF-8""?>
+<Project xmlns=""http://schemas.microsoft.com/project"">
+  <Title>Small plan</Title>
+  <StartDate>2026-12-07T08:00:00</StartDate>
+  <Tasks>
+    <Task><UID>1</UID><ID>1</ID><Name>Plan</Name><OutlineLevel>1</OutlineLevel><Duration>PT16H0M0S</Duration><DurationFormat>7</DurationFormat></Task>
+    <Task><UID>2</UID><ID>2</ID><Name>Build</Name><OutlineLevel>1</OutlineLevel><Duration>PT24H0M0S</Duration><DurationFormat>7</DurationFormat>
+      <PredecessorLink><PredecessorUID>1</PredecessorUID><Type>1</Type></PredecessorLink></Task>
+    <Task><UID>3</UID><ID>3</ID><Name>Ship</Name><OutlineLevel>1</OutlineLevel><Milestone>1</Milestone></Task>
+  </Tasks>
+  <Resources>
+    <Resource><UID>1</UID><ID>1</ID><Name>Ann</Name><Type>1</Type></Resource>
+    <Resource><UID>2</UID><ID>2</ID><Name>Bob</Name><Type>1</Type></Resource>
+  </Resources>
+  <Assignments>
+    <Assignment><UID>1</UID><TaskUID>1</TaskUID><ResourceUID>1</ResourceUID><Units>1</Units></Assignment>
+    <Assignment><UID>2</UID><TaskUID>2</TaskUID><ResourceUID>2</ResourceUID><Units>1</Units></Assignment>
+  </Assignments>
+</Project>");
+            return path;
+        }
+
+        private static void Raise(object target, string name, EventArgs e) =>
+            target.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public, null, new[] { e.GetType() }, null)
+                .Invoke(target, new object[] { e });
+
+        /// <summary>
+        /// Plays a print job onto page images, as a preview does (no printer here to do it).
+        /// </summary>
+        private static List<Bitmap> RenderPages(PrintDocument document)
+        {
+            var pages = new List<Bitmap>();
+            Raise(document, "OnBeginPrint", new PrintEventArgs());
+            PrintPageEventArgs e;
+            do
+            {
+                var page = new Bitmap(850, 1100);
+                using (Graphics g = Graphics.FromImage(page))
+                {
+                    e = new PrintPageEventArgs(g, new Rectangle(100, 100, 650, 900), new Rectangle(0, 0, 850, 1100), document.DefaultPageSettings);
+                    Raise(document, "OnPrintPage", e);
+                }
+                pages.Add(page);
+            } while (e.HasMorePages && pages.Count < 20);
+            Raise(document, "OnEndPrint", new PrintEventArgs());
+            return pages;
+        }
+
+        /// <summary>
+        /// The lowest row of the page above y that is not white.
+        /// </summary>
+        private static int LowestInk(Bitmap page, int above)
+        {
+            for (int y = above - 1; y >= 0; y--)
+            {
+                for (int x = 0; x < page.Width; x++)
+                {
+                    if (page.GetPixel(x, y).ToArgb() != Color.White.ToArgb())
+                    {
+                        return y;
+                    }
+                }
+            }
+            return -1;
+        }
+
+        private static void ClickBackstage(MainSolo main, string name) =>
+            Ui.Click(Ui.Find<ButtonX>(main, button => button.Name == name));
+
+        [Fact]
+        public void PrintWithoutAPrinterSaysWhy()
+        {
+            ProgramHost.Run(main =>
+            {
+                string message = null;
+                Ui.WhenShown<HMessageBox>(box =>
+                {
+                    message = Ui.Find<Label>(box).Text;
+                    Ui.Click(Ui.Find<HButton>(box, b => b.Visible));
+                });
+                ClickBackstage(main, "buttonXPrint");
+                Assert.False(main.PrinterAvailable);
+                Assert.False(string.IsNullOrEmpty(main.ErrPrinter));
+                Assert.Equal(main.ErrPrinter, message);
+            });
+        }
+
+        [Fact]
+        public void PrintPreviewShowsThePagesOfTheViewsRows()
+        {
+            ProgramHost.Run(main =>
+            {
+                main.PrinterAvailable = true;
+                ProgramHost.SignIn();
+                ProgramHost.PassGateAndShow(main);
+                var grid = ((GridScreen)main.activeView).gridControl;
+                List<Bitmap> pages = null;
+                Ui.WhenShown<PrintPreviewDialog>(dialog =>
+                {
+                    pages = RenderPages(dialog.Document);
+                    foreach (Form open in Application.OpenForms.Cast<Form>().Where(form => form != main).Reverse().ToList())
+                    {
+                        open.Close();
+                    }
+                });
+                ClickBackstage(main, "buttonXPrintPreview");
+
+                // Two pages across (the columns don't fit one), both with every row: the ink of
+                // the first ends where the header and the three rows end.
+                Assert.Equal(2, pages.Count);
+                Assert.Equal(0, grid.PrintData.InformationRowVisibleStart);
+                Assert.Equal(grid.TRows.Count - 1, grid.PrintData.InformationRowFinish);
+                int tableBottom = 100 + grid.TColumns.Height + grid.TRows.Sum(row => row.Height);
+                Assert.InRange(LowestInk(pages[0], 1000 - grid.PrintData.FooterHeight), tableBottom - 2, tableBottom + 2);
+            }, WritePlan("print-small.xml"), signIn: false);
+        }
+    }
+}
