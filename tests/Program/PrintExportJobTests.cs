@@ -6,10 +6,13 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using ClosedXML.Excel;
 using DevComponents.DotNetBar;
 using TalvaDor;
 using TalvaDorTests;
+using ValdeTra.Mpp;
 using Velvario.GalraLix.Screens;
+using Velvario.GalraLix.src.Forms.ExportToExcelWizard;
 using Xunit;
 
 namespace Velvario.GalraLix.Tests
@@ -85,6 +88,27 @@ namespace Velvario.GalraLix.Tests
             return -1;
         }
 
+        /// <summary>
+        /// Answers the framework's file dialog (Mono's: a form with a file name box and a Save or
+        /// Open button) with path.
+        /// </summary>
+        private static void WhenFileDialogShown(string path)
+        {
+            var timer = new Timer { Interval = 50 };
+            timer.Tick += (sender, e) =>
+            {
+                Form form = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible && f.GetType().Name == "DialogForm");
+                if (form == null)
+                {
+                    return;
+                }
+                timer.Dispose();
+                form.Controls.OfType<ComboBox>().First(box => box.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
+                form.Controls.OfType<Button>().First(button => button.Text == "Save" || button.Text == "Open").PerformClick();
+            };
+            timer.Start();
+        }
+
         private static void ClickBackstage(MainSolo main, string name) =>
             Ui.Click(Ui.Find<ButtonX>(main, button => button.Name == name));
 
@@ -134,6 +158,47 @@ namespace Velvario.GalraLix.Tests
                 int tableBottom = 100 + grid.TColumns.Height + grid.TRows.Sum(row => row.Height);
                 Assert.InRange(LowestInk(pages[0], 1000 - grid.PrintData.FooterHeight), tableBottom - 2, tableBottom + 2);
             }, WritePlan("print-small.xml"), signIn: false);
+        }
+        [Fact]
+        public void ExcelExportWithTheDefaultMappingWritesTheTasksResourcesAndAssignments()
+        {
+            string workbook = Path.Combine(Path.GetTempPath(), "export-small.xlsx");
+            File.Delete(workbook);
+            ProgramHost.Run(main =>
+            {
+                string message = null;
+                WhenFileDialogShown(workbook);
+                Ui.WhenShown<ExportToExcelDialog>(wizard =>
+                {
+                    // No data type chosen on the options page: Next is refused.
+                    Ui.WhenShown<HMessageBox>(box =>
+                    {
+                        message = Ui.Find<Label>(box).Text;
+                        Ui.Click(Ui.Find<HButton>(box, b => b.Visible));
+                    });
+                    Ui.Click(Ui.Find<HButton>(wizard, b => b.Name == "nextButton"));
+                    Ui.Click(Ui.Find<HButton>(wizard, b => b.Name == "nextButton"));
+                    Ui.Click(Ui.Find<HButton>(wizard, b => b.Name == "backButton"));
+                    Ui.Find<HRadioButton>(wizard, b => b.Name == "defaultMappingRadioButton").Checked = true;
+                    Ui.Click(Ui.Find<HButton>(wizard, b => b.Name == "finishButton"));
+                });
+                ClickBackstage(main, "buttonXExportExcel");
+
+                Assert.Equal(Global.lang.ValueForKey("kExportExcel_MessageNoFieldMapping"), message);
+                using (var written = new XLWorkbook(workbook))
+                {
+                    string[] Column(string sheet, string header)
+                    {
+                        IXLWorksheet worksheet = written.Worksheet(sheet);
+                        int column = worksheet.Row(1).CellsUsed().First(cell => cell.GetString() == header).Address.ColumnNumber;
+                        return worksheet.Column(column).CellsUsed().Skip(1).Select(cell => cell.GetString()).ToArray();
+                    }
+                    Assert.Equal(main.mFile.AllTasks.Cast<Task>().Skip(1).Select(task => task.Name), Column("Task_Table1", "Name"));
+                    Assert.Equal(new[] { "Ann", "Bob" }, Column("Resource_Table1", "Name"));
+                    Assert.Equal(new[] { "Plan", "Build" }, Column("Assignment_Table1", "Task_Name"));
+                    Assert.Equal(new[] { "Ann", "Bob" }, Column("Assignment_Table1", "Resource_Name"));
+                }
+            }, WritePlan("export-small.xml"));
         }
     }
 }
