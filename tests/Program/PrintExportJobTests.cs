@@ -13,6 +13,7 @@ using TalvaDorTests;
 using ValdeTra.Mpp;
 using Velvario.GalraLix.Screens;
 using Velvario.GalraLix.src.Forms.ExportToExcelWizard;
+using VelvarioExportToExcelSharedProject;
 using Xunit;
 
 namespace Velvario.GalraLix.Tests
@@ -199,6 +200,46 @@ namespace Velvario.GalraLix.Tests
                     Assert.Equal(new[] { "Ann", "Bob" }, Column("Assignment_Table1", "Resource_Name"));
                 }
             }, WritePlan("export-small.xml"));
+        }
+
+        [Fact]
+        public void ExcelExportOfTasksBasedOnATableWritesTheAssignmentsAsRowsUnderTheirTasks()
+        {
+            string workbook = Path.Combine(Path.GetTempPath(), "export-rows.xlsx");
+            File.Delete(workbook);
+            ProgramHost.Run(main =>
+            {
+                // The mapping page lists the file's task filters and needs one; the starter
+                // template gives none, so the test's file gets the filter of all tasks.
+                main.mFile.Filters.Add(new Filter { Name = Global.lang.ValueForKey("kFilter_All_Tasks"), Type = ClassType.Task });
+                Table table = null;
+                WhenFileDialogShown(workbook);
+                Ui.WhenShown<ExportToExcelDialog>(wizard =>
+                {
+                    HButton next = Ui.Find<HButton>(wizard, b => b.Name == "nextButton");
+                    Ui.Click(next);
+                    Ui.Find<HCheckBox>(wizard, b => b.Name == "tasksCheckBox").Checked = true;
+                    Ui.Find<HCheckBox>(wizard, b => b.Name == "includeAssignmentRowsCheckBox").Checked = true;
+                    Ui.WhenShown<IncludeAssignmentsAsRowsForm>(form => Ui.Click(Ui.Find<HButton>(form, b => b.Name == "okButton")));
+                    Ui.Click(next);
+                    Ui.WhenShown<ExportBasedOnTableDialog>(dialog =>
+                    {
+                        table = (Table)Ui.Find<HListBox>(dialog).SelectedItem;
+                        Ui.Click(Ui.Find<HButton>(dialog, b => b.Name == "okButton"));
+                    });
+                    Ui.Click(Ui.Find<HButton>(wizard, b => b.Name == "basedOnTableButton"));
+                    Ui.Click(Ui.Find<HButton>(wizard, b => b.Name == "finishButton"));
+                });
+                ClickBackstage(main, "buttonXExportExcel");
+
+                using (var written = new XLWorkbook(workbook))
+                {
+                    IXLWorksheet sheet = written.Worksheets.Single();
+                    Assert.Equal(table.Columns.Cast<Column>().Count(), sheet.Row(1).CellsUsed().Count());
+                    int name = sheet.Row(1).CellsUsed().First(cell => cell.GetString() == "Name").Address.ColumnNumber;
+                    Assert.Equal(new[] { "Plan", "Ann", "Build", "Bob", "Ship" }, sheet.Column(name).CellsUsed().Skip(1).Select(cell => cell.GetString()));
+                }
+            }, WritePlan("export-rows.xml"));
         }
     }
 }
