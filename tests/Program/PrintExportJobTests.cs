@@ -241,5 +241,33 @@ namespace Velvario.GalraLix.Tests
                 }
             }, WritePlan("export-rows.xml"));
         }
+
+        [Fact]
+        public void ExportToCalendarWritesAnEventForEachMilestoneOfTheProject()
+        {
+            ProgramHost.Run(main =>
+            {
+                DateTime started = DateTime.Now.AddSeconds(-1);
+                Exception opening = null;
+                Ui.WhenShown<src.Forms.ExportToCalendar>(dialog =>
+                {
+                    Ui.Find<HRadioButton>(dialog, b => b.Name == "radioAll").Checked = true;
+                    Ui.Find<HRadioButton>(dialog, b => b.Name == "radioMilestones").Checked = true;
+                    opening = Record.Exception(() => Ui.Click(Ui.Find<HButton>(dialog, b => b.Name == "buttonOk")));
+                });
+                // Share tab, Export, Export to Calendar.
+                BaseItem export = Ui.Find<RibbonBar>(main, bar => bar.Name == "ribbonBarShareShare").Items.Cast<BaseItem>().Single(item => item.Name == "buttonItemExport");
+                export.SubItems.Cast<BaseItem>().SelectMany(gallery => gallery.SubItems.Cast<BaseItem>()).Single(item => item.Name == "buttonItemExportCalendar").RaiseClick();
+
+                // Mono has no program to open an .ics file with: the start of it fails once the
+                // file is written.
+                Assert.IsType<System.ComponentModel.Win32Exception>(opening?.InnerException);
+                string calendar = new DirectoryInfo(Path.GetTempPath()).GetFiles(Global.ProductName + "_*.ics")
+                    .Where(file => file.LastWriteTime >= started).OrderBy(file => file.LastWriteTime).Last().FullName;
+                string[] lines = File.ReadAllLines(calendar);
+                Assert.Equal(new[] { "SUMMARY:Ship" }, lines.Where(line => line.StartsWith("SUMMARY:")));
+                Assert.Contains("TRIGGER:PT0M", lines);
+            }, WritePlan("calendar-small.xml"));
+        }
     }
 }
