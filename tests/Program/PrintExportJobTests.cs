@@ -136,6 +136,9 @@ namespace Velvario.GalraLix.Tests
         {
             ProgramHost.Run(main =>
             {
+                // No printer here: the test plays it (before the views get their page setup),
+                // rendering the preview's job to images; Mono's own preview of it fails and is
+                // closed with the dialog.
                 main.PrinterAvailable = true;
                 ProgramHost.SignIn();
                 ProgramHost.PassGateAndShow(main);
