@@ -78,7 +78,14 @@ namespace UPSClient_PCL
             }
             return new GetTeamMembersInfoResponse
             {
-                TeamMembers = team.Select(m => new TeamMemberInfo { Email = m.Email, Name = m.Name, Role = ParseRole(m.Role) }).ToList()
+                TeamMembers = team.Select(m =>
+                {
+                    var info = InMemoryAccountService.DetailsOf(email, token, m.Email) ?? new TeamMemberInfo();
+                    info.Email = m.Email;
+                    info.Name = m.Name;
+                    info.Role = ParseRole(m.Role);
+                    return info;
+                }).ToList()
             };
         }
 
@@ -94,12 +101,12 @@ namespace UPSClient_PCL
 
         public bool AddTeamMember(string email, string token, TeamMemberInfo member)
         {
-            return InMemoryAccountService.AddTeamMember(email, token, new SubscriptionResponse.TeamMember(member.Name, member.Email, member.Role.ToString()));
+            return InMemoryAccountService.AddTeamMember(email, token, member);
         }
 
         public bool UpdateTeamMember(string email, string token, TeamMemberInfo member)
         {
-            return InMemoryAccountService.UpdateTeamMember(email, token, new SubscriptionResponse.TeamMember(member.Name, member.Email, member.Role.ToString()));
+            return InMemoryAccountService.UpdateTeamMember(email, token, member);
         }
 
         public bool ChangePassword(string email, string token, string currentPassword, string newPassword)

@@ -17,6 +17,8 @@ namespace UPSClient_PCL
             public string Token;
             public SubscriptionResponse Subscription;
             public List<DivisionInformation> Divisions = new List<DivisionInformation>();
+            // The admin right, divisions and schedule of each team member, by email.
+            public Dictionary<string, GetTeamMembersInfoResponse.TeamMemberInfo> MemberDetails = new Dictionary<string, GetTeamMembersInfoResponse.TeamMemberInfo>(StringComparer.OrdinalIgnoreCase);
             public string FirstAction;
             public string Password;
             public List<UPSClient_PCL.src.Models.CreateCopilotScheduleSettingsRequest> ReportSchedules = new List<UPSClient_PCL.src.Models.CreateCopilotScheduleSettingsRequest>();
@@ -58,6 +60,17 @@ namespace UPSClient_PCL
             lock (_lock)
             {
                 Find(email).Subscription = subscription;
+            }
+        }
+
+        /// <summary>
+        /// Sets the divisions of a registered account's organization (test call).
+        /// </summary>
+        public static void SetDivisions(string email, List<DivisionInformation> divisions)
+        {
+            lock (_lock)
+            {
+                Find(email).Divisions = divisions.ToList();
             }
         }
 
@@ -150,6 +163,18 @@ namespace UPSClient_PCL
             }
         }
 
+        /// <summary>
+        /// The admin right, divisions and schedule last saved for a member of the account's team;
+        /// null when none were saved.
+        /// </summary>
+        internal static GetTeamMembersInfoResponse.TeamMemberInfo DetailsOf(string email, string token, string memberEmail)
+        {
+            lock (_lock)
+            {
+                return IsValidToken(email, token) && _accounts[email].MemberDetails.TryGetValue(memberEmail, out var details) ? details.Clone() : null;
+            }
+        }
+
         internal static List<DivisionInformation> DivisionsOf(string email, string token)
         {
             lock (_lock)
@@ -168,6 +193,7 @@ namespace UPSClient_PCL
                     return false;
                 }
                 subscription.TeamMembers = subscription.TeamMembers.Where(m => !SameEmail(m.Email, memberEmail)).ToArray();
+                _accounts[email].MemberDetails.Remove(memberEmail);
                 subscription.QtyAssigned = Math.Max(0, subscription.QtyAssigned - 1);
                 return true;
             }
@@ -177,8 +203,9 @@ namespace UPSClient_PCL
         /// Adds a member to the team of the account's subscription; false without a team, with the
         /// address already in it, or with every bought seat taken.
         /// </summary>
-        internal static bool AddTeamMember(string email, string token, SubscriptionResponse.TeamMember member)
+        internal static bool AddTeamMember(string email, string token, GetTeamMembersInfoResponse.TeamMemberInfo info)
         {
+            var member = new SubscriptionResponse.TeamMember(info.Name, info.Email, info.Role.ToString());
             lock (_lock)
             {
                 var subscription = IsValidToken(email, token) ? _accounts[email].Subscription : null;
@@ -189,24 +216,27 @@ namespace UPSClient_PCL
                 }
                 subscription.TeamMembers = (subscription.TeamMembers ?? new SubscriptionResponse.TeamMember[0]).Concat(new[] { member }).ToArray();
                 subscription.QtyAssigned++;
+                KeepDetails(_accounts[email], info);
                 return true;
             }
         }
 
         /// <summary>
-        /// Replaces the name and role of a member of the account's team; false when it has none such.
+        /// Replaces the name, role, admin right, divisions and schedule of a member of the account's
+        /// team; false when it has none such.
         /// </summary>
-        internal static bool UpdateTeamMember(string email, string token, SubscriptionResponse.TeamMember member)
+        internal static bool UpdateTeamMember(string email, string token, GetTeamMembersInfoResponse.TeamMemberInfo info)
         {
             lock (_lock)
             {
-                var existing = (IsValidToken(email, token) ? _accounts[email].Subscription?.TeamMembers : null)?.FirstOrDefault(m => SameEmail(m.Email, member.Email));
+                var existing = (IsValidToken(email, token) ? _accounts[email].Subscription?.TeamMembers : null)?.FirstOrDefault(m => SameEmail(m.Email, info.Email));
                 if (existing == null)
                 {
                     return false;
                 }
-                existing.Name = member.Name;
-                existing.Role = member.Role;
+                existing.Name = info.Name;
+                existing.Role = info.Role.ToString();
+                KeepDetails(_accounts[email], info);
                 return true;
             }
         }
@@ -247,6 +277,14 @@ namespace UPSClient_PCL
                 return IsValidToken(email, token) && _accounts.Values.Any(a => !SameEmail(a.Email, email)
                     && a.Subscription?.TeamMembers != null && a.Subscription.TeamMembers.Any(m => SameEmail(m.Email, memberEmail)));
             }
+        }
+
+        private static void KeepDetails(Account account, GetTeamMembersInfoResponse.TeamMemberInfo info)
+        {
+            var details = info.Clone();
+            // A password given to the member is mailed, never kept.
+            details.Password = null;
+            account.MemberDetails[info.Email] = details;
         }
 
         private static Account Find(string email)

@@ -1,0 +1,138 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using DevComponents.DotNetBar;
+using TalvaDor;
+using TalvaDorTests;
+using UPSClient_PCL;
+using Velvario.GalraLix.src.Controls.Ribbon;
+using Velvario.GalraLix.src.Controls.Unify.DivisionsPicker;
+using Velvario.GalraLix.src.Controls.Unify.MemberRolePicker;
+using Velvario.GalraLix.src.Controls.Unify.TeamMembersList;
+using Velvario.GalraLix.src.Forms.Unify;
+using Velvario.GalraLix.src.UPS;
+using Xunit;
+using static UPSClient_PCL.Models.GetTeamMembersInfoResponse;
+
+namespace Velvario.GalraLix.Tests
+{
+    public class TeamJobTests
+    {
+        /// <summary>
+        /// The test's account gets a team of three seats with the members given.
+        /// </summary>
+        private static void SetTeam(params SubscriptionResponse.TeamMember[] members)
+        {
+            InMemoryAccountService.SetSubscription(ProgramHost.Email, new SubscriptionResponse
+            {
+                Email = ProgramHost.Email,
+                Plan = SubscriptionResponse.Plans.Business,
+                StartDate = DateTime.Today.AddDays(-1),
+                EndDate = DateTime.Today.AddDays(30),
+                QtyPurchased = 3,
+                QtyAssigned = members.Length,
+                IsAdmin = true,
+                IsTeamOwner = true,
+                TeamMembers = members
+            });
+            UPSHelper.Instance.RefreshSubscriptionFromServer(false, false, false);
+        }
+
+        private static IEnumerable<Control> All(Control parent) =>
+            parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
+
+        private static string[] Rows(Form team) =>
+            All(team).OfType<ItemRow>().Select(row => row.Email + " " + row.Role).ToArray();
+
+        private static void Until(Func<bool> done)
+        {
+            var watch = Stopwatch.StartNew();
+            while (!done() && watch.ElapsedMilliseconds < 10000)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(20);
+            }
+            Assert.True(done());
+        }
+
+        /// <summary>
+        /// What Windows raises when the window comes to the front (no window manager does it here).
+        /// </summary>
+        private static void Activate(Form form) =>
+            typeof(Form).GetMethod("OnActivated", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { EventArgs.Empty });
+
+        private static void Click<T>(Form form, string name) where T : Control => Ui.Click(Ui.Find<T>(form, c => c.Name == name));
+
+        [Fact]
+        public void TeamMembersAreAddedChangedAndRemovedAndTheTeamShowsWhatTheAccountKeeps()
+        {
+            ProgramHost.Run(main =>
+            {
+                SetTeam(new SubscriptionResponse.TeamMember("Tester", ProgramHost.Email, "Manager"));
+                string refused = null;
+                string[] added = null;
+                Ui.WhenShown<Team>(team =>
+                {
+                    Ui.WhenShown<AddTeamMember>(add =>
+                    {
+                        Ui.WhenShown<HMessageBox>(box =>
+                        {
+                            refused = Ui.Find<Label>(box).Text;
+                            Ui.Click(Ui.Find<HButton>(box, b => b.Visible));
+                        });
+                        Ui.Type(Ui.Find<HTextBox>(add, t => t.Name == "tbEmail"), "ann.example.com");
+                        Click<HButton>(add, "okButton");
+                        Ui.Type(Ui.Find<HTextBox>(add, t => t.Name == "tbEmail"), "ann@example.com");
+                        Ui.Type(Ui.Find<HTextBox>(add, t => t.Name == "tbName"), "Ann");
+                        Ui.Find<MemberRolePicker>(add).SelectedRole = Roles.Editor;
+                        Click<HButton>(add, "okButton");
+                    });
+                    Activate(team);
+                    Until(() => Rows(team).Length == 2);
+                    added = Rows(team);
+                    team.Close();
+                });
+                Ui.Find<TeamTeamGroup>(main).AddMemberButton.RaiseClick();
+
+                Assert.Equal(Global.lang.ValueForKey("kTeamMemberInfo_InvalidEmail"), refused);
+                Assert.Equal(new[] { "ann@example.com Editor", ProgramHost.Email + " Manager" }, added);
+
+                string[] changed = null, removed = null;
+                TeamMemberInfo kept = null;
+                InMemoryAccountService.SetDivisions(ProgramHost.Email, new List<DivisionInformation> { new DivisionInformation { Id = "d1", Name = "Design" } });
+                Ui.WhenShown<Team>(team =>
+                {
+                    Until(() => Rows(team).Length == 2);
+                    Ui.WhenShown<TeamMemberInformation>(info =>
+                    {
+                        Ui.Type(Ui.Find<HTextBox>(info, t => t.Name == "tbName"), "Ann Smith");
+                        Ui.Find<MemberRolePicker>(info).SelectedRole = Roles.Reader;
+                        Ui.Find<HComboBox>(info, c => c.Name == "cbAdmin").SelectedIndex = 0;
+                        Ui.Find<DivisionsPicker>(info).SetCheckedDivisions(UPSHelper.Instance.Divisions.ToArray());
+                        Click<HButton>(info, "okButton");
+                    });
+                    ItemRow ann = All(team).OfType<ItemRow>().First(row => row.Email == "ann@example.com");
+                    Ui.Click(ann.Controls.Cast<Control>().First(c => c.Name == "pbEdit"));
+                    Until(() => Rows(team).Contains("ann@example.com Read Only"));
+                    changed = Rows(team);
+                    kept = UPSHelper.Instance.TeamMembersInfo.Single(m => m.Email == "ann@example.com");
+
+                    Ui.WhenShown<RemoveTeamMemberConfirmation>(confirm => Click<HButton>(confirm, "yesButton"));
+                    Ui.Click(ann.Controls.Cast<Control>().First(c => c.Name == "pbRemove"));
+                    Until(() => Rows(team).Length == 1);
+                    removed = Rows(team);
+                    team.Close();
+                });
+                Ui.Click(Ui.Find<TeamTeamGroup>(main).ManageTeamButton);
+
+                Assert.Equal(new[] { "ann@example.com Read Only", ProgramHost.Email + " Manager" }, changed);
+                Assert.Equal(("Ann Smith", true, "d1"), (kept.Name, kept.IsAdmin, string.Join(",", kept.Divisions)));
+                Assert.Equal(new[] { ProgramHost.Email + " Manager" }, removed);
+                Assert.Equal(new[] { ProgramHost.Email }, UPSHelper.Instance.TeamMembers.Select(m => m.Email));
+            });
+        }
+    }
+}
