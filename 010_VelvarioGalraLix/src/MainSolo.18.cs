@@ -281,7 +281,7 @@ namespace Velvario.GalraLix
         public void buttonItemImportTeam_Click(object sender, EventArgs e)
         {
             List<PoolResource> members;
-            using (var team = new Team())
+            using (var team = new Team(checkedEmails: new HashSet<string>()))
             {
                 if (team.ShowDialog(this) != DialogResult.OK)
                 {

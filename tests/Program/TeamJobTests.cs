@@ -8,6 +8,7 @@ using DevComponents.DotNetBar;
 using TalvaDor;
 using TalvaDorTests;
 using UPSClient_PCL;
+using ValdeTra.Mpp;
 using Velvario.GalraLix.src.Controls.Ribbon;
 using Velvario.GalraLix.src.Controls.Unify.DivisionsPicker;
 using Velvario.GalraLix.src.Controls.Unify.MemberRolePicker;
@@ -132,6 +133,26 @@ namespace Velvario.GalraLix.Tests
                 Assert.Equal(("Ann Smith", true, "d1"), (kept.Name, kept.IsAdmin, string.Join(",", kept.Divisions)));
                 Assert.Equal(new[] { ProgramHost.Email + " Manager" }, removed);
                 Assert.Equal(new[] { ProgramHost.Email }, UPSHelper.Instance.TeamMembers.Select(m => m.Email));
+            });
+        }
+    
+        [Fact]
+        public void ImportTeamMakesTheCheckedMembersResourcesOfThePlan()
+        {
+            ProgramHost.Run(main =>
+            {
+                SetTeam(new SubscriptionResponse.TeamMember("Tester", ProgramHost.Email, "Manager"), new SubscriptionResponse.TeamMember("Ann", "ann@example.com", "Editor"));
+                Ui.WhenShown<Team>(team =>
+                {
+                    Until(() => Rows(team).Length == 2);
+                    Ui.Click(Ui.Find<HCheckBox>(All(team).OfType<ItemRow>().First(row => row.Email == "ann@example.com")));
+                    Click<HButton>(team, "btnOk");
+                });
+                Ui.Find<TeamTeamGroup>(main).ImportTeamButton.RaiseClick();
+
+                Resource ann = main.mFile.AllResources.Cast<Resource>().Single(resource => resource.Name == "Ann");
+                Assert.Equal("ann@example.com", ann.EmailAddress);
+                Assert.DoesNotContain(main.mFile.AllResources.Cast<Resource>(), resource => resource.Name == "Tester");
             });
         }
     }
