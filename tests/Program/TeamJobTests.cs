@@ -13,6 +13,7 @@ using Velvario.GalraLix.src.Controls.Ribbon;
 using Velvario.GalraLix.src.Controls.Unify.DivisionsPicker;
 using Velvario.GalraLix.src.Controls.Unify.MemberRolePicker;
 using Velvario.GalraLix.src.Controls.Unify.TeamMembersList;
+using Velvario.GalraLix.src.Forms;
 using Velvario.GalraLix.src.Forms.Unify;
 using Velvario.GalraLix.src.UPS;
 using Xunit;
@@ -72,7 +73,7 @@ namespace Velvario.GalraLix.Tests
         {
             ProgramHost.Run(main =>
             {
-                SetTeam(new SubscriptionResponse.TeamMember("Tester", ProgramHost.Email, "Manager"));
+                SetTeam(Tester);
                 string refused = null;
                 string[] added = null;
                 Ui.WhenShown<Team>(team =>
@@ -141,7 +142,7 @@ namespace Velvario.GalraLix.Tests
         {
             ProgramHost.Run(main =>
             {
-                SetTeam(new SubscriptionResponse.TeamMember("Tester", ProgramHost.Email, "Manager"), new SubscriptionResponse.TeamMember("Ann", "ann@example.com", "Editor"));
+                SetTeam(Tester, Ann);
                 Ui.WhenShown<Team>(team =>
                 {
                     Until(() => Rows(team).Length == 2);
@@ -154,6 +155,58 @@ namespace Velvario.GalraLix.Tests
                 Assert.Equal("ann@example.com", ann.EmailAddress);
                 Assert.DoesNotContain(main.mFile.AllResources.Cast<Resource>(), resource => resource.Name == "Tester");
             });
+        }
+    
+        /// <summary>
+        /// A plan whose resource Ann (a team member by her address) works on Build.
+        /// </summary>
+        private static string WritePlan(string name)
+        {
+            string path = System.IO.Path.Combine(System.IO.Path.GetTempPath(), name);
+            System.IO.File.WriteAllText(path, @"<?xml version=""1.0"" encoding=""UTF-8""?>
+<Project xmlns=""http://schemas.microsoft.com/project"">
+  <StartDate>2026-12-07T08:00:00</StartDate>
+  <Tasks>
+    <Task><UID>1</UID><ID>1</ID><Name>Build</Name><OutlineLevel>1</OutlineLevel><Duration>PT16H0M0S</Duration><DurationFormat>7</DurationFormat></Task>
+    <Task><UID>2</UID><ID>2</ID><Name>Ship</Name><OutlineLevel>1</OutlineLevel><Duration>PT8H0M0S</Duration><DurationFormat>7</DurationFormat></Task>
+  </Tasks>
+  <Resources>
+    <Resource><UID>1</UID><ID>1</ID><Name>Ann</Name><EmailAddress>ann@example.com</EmailAddress></Resource>
+  </Resources>
+  <Assignments>
+    <Assignment><UID>1</UID><TaskUID>1</TaskUID><ResourceUID>1</ResourceUID></Assignment>
+  </Assignments>
+</Project>");
+            return path;
+        }
+
+        private static SubscriptionResponse.TeamMember Tester => new SubscriptionResponse.TeamMember("Tester", ProgramHost.Email, "Manager");
+
+        private static SubscriptionResponse.TeamMember Ann => new SubscriptionResponse.TeamMember("Ann", "ann@example.com", "Editor");
+
+        [Fact]
+        public void TheTeamMemberPlannerChangesTheDurationOfAMembersTask()
+        {
+            ProgramHost.Run(main =>
+            {
+                SetTeam(Tester, Ann);
+                string[] members = null, tasks = null;
+                Ui.WhenShown<TeamMemberPlannerDialog>(planner =>
+                {
+                    members = Ui.Find<HComboBox>(planner, c => c.Name == "hComboBox2").Items.Cast<string>().ToArray();
+                    HComboBox assignments = Ui.Find<HComboBox>(planner, c => c.Name == "hComboBox3");
+                    tasks = assignments.Items.Cast<string>().ToArray();
+                    assignments.SelectedIndex = 0;
+                    Ui.Type(Ui.Find<TextBox>(Ui.Find<HDurationUpAndDown>(planner)), "4d");
+                    Click<HButton>(planner, "btnOk");
+                });
+                Ui.Click(Ui.Find<TeamMembersGroup>(main).TeamMemberPlannerButton);
+
+                Assert.Equal(new[] { "ann@example.com" }, members);
+                Assert.Equal(new[] { "Build" }, tasks);
+                Assert.Equal("4 d", main.mFile.AllTasks.Cast<Task>().Single(task => task.Name == "Build").Duration.ToString());
+                Assert.True(main.changesWereMade);
+            }, WritePlan("team-planner.xml"));
         }
     }
 }

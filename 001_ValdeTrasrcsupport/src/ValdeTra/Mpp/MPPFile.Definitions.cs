@@ -111,6 +111,7 @@ namespace ValdeTra.Mpp
                     Name = Text(key, english),
                     EnglishName = english,
                     ScreenType = screen,
+                    Guid = screen == ScreenTypes.TEAM_PLANNER_VIEW ? ValdeTra.src.util.Utils.TeamMembersPlannerGuid : System.Guid.NewGuid(),
                     ItemsType = type,
                     TableName = Text("kTable_" + table, table),
                 };
