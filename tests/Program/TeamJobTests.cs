@@ -9,6 +9,10 @@ using TalvaDor;
 using TalvaDorTests;
 using UPSClient_PCL;
 using ValdeTra.Mpp;
+using ValdeTra.src.util;
+using Velvario.GalraLix.Controls.GridPanel;
+using Velvario.GalraLix.Forms;
+using Velvario.GalraLix.src.Controls;
 using Velvario.GalraLix.src.Controls.Ribbon;
 using Velvario.GalraLix.src.Controls.Unify.DivisionsPicker;
 using Velvario.GalraLix.src.Controls.Unify.MemberRolePicker;
@@ -207,6 +211,40 @@ namespace Velvario.GalraLix.Tests
                 Assert.Equal("4 d", main.mFile.AllTasks.Cast<Task>().Single(task => task.Name == "Build").Duration.ToString());
                 Assert.True(main.changesWereMade);
             }, WritePlan("team-planner.xml"));
+        }
+    
+        private static string[] Activities(Form dialog) =>
+            Ui.Find<GridPanelEnhanced>(dialog).Items.Cast<InfoItem>().Select(item => item[3] + ": " + item[4]).ToArray();
+
+        private static void Answer(DialogResult answer) =>
+            Ui.WhenShown<HMessageBox>(box => Ui.Click(Ui.Find<Button>(box, b => b.Visible && b.DialogResult == answer)));
+
+        [Fact]
+        public void UserActivityHistoryListsAViewSwitchAndIsClearedOnlyWhenConfirmed()
+        {
+            ProgramHost.Run(main =>
+            {
+                string resourceSheet = Global.lang.ValueForKey("kView_Resource_Sheet");
+                main.SwitchToView(resourceSheet, true);
+                string[] shown = null, afterNo = null, afterYes = null;
+                Ui.WhenShown<UserActivityHistoryDialog>(dialog =>
+                {
+                    shown = Activities(dialog);
+                    Answer(DialogResult.No);
+                    Click<HButton>(dialog, "buttonClearHistory");
+                    afterNo = Activities(dialog);
+                    Answer(DialogResult.Yes);
+                    Click<HButton>(dialog, "buttonClearHistory");
+                    afterYes = Activities(dialog);
+                    dialog.Close();
+                });
+                Ui.Click(Ui.Find<LeftImageLockableButtonItem>(main, b => b.ButtonTypeProperty == RibbonButtonItemsManager.RibbonButtonItemType.UserActivity));
+
+                Assert.Contains(shown, activity => activity.Contains(resourceSheet));
+                Assert.Equal(shown, afterNo);
+                Assert.Empty(afterYes);
+                Assert.Empty(main.mFile.UserActivityHistory.GetViewModel().UserActivities);
+            });
         }
     }
 }
