@@ -86,11 +86,12 @@ namespace Velvario.GalraLix
         }
 
         /// <summary>
-        /// The subscription read again from the account, then the caller's follow-up.
+        /// The subscription read again from the account, then the caller's follow-up (the
+        /// account panels call it from UpdateLicenseUI, so it leaves the licence UI alone).
         /// </summary>
         public void RefreshSubscriptionInfo(Action afterRefresh)
         {
-            UPSHelper.Instance.RefreshSubscriptionFromServer(false);
+            UPSHelper.Instance.RefreshSubscriptionFromServer(false, false);
             afterRefresh?.Invoke();
         }
 

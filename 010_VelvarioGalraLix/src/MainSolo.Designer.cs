@@ -1802,6 +1802,7 @@ namespace Velvario.GalraLix
             // buttonItemAbout
             // 
             this.buttonItemAbout.Name = "buttonItemAbout";
+            this.buttonItemAbout.Click += (sender, e) => { using (var about = new Velvario.GalraLix.Forms.About()) about.ShowDialog(); };
             // 
             // buttonItemTraining
             // 

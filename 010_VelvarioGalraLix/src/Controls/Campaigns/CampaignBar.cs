@@ -43,6 +43,7 @@ namespace Velvario.GalraLix.src.Controls.Campaigns
         public void SetUpContent(CampaignBannerInfo campaignBannerInfo)
         {
             m_MessageLabel.Text = campaignBannerInfo.CampaignType;
+            this.Visible = true;
         }
 
         /// <summary>

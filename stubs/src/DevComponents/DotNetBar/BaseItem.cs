@@ -271,6 +271,11 @@ namespace DevComponents.DotNetBar
 
         protected override void InsertItem(int index, BaseItem item)
         {
+            // An item stands once in a collection: adding it again leaves it where it is.
+            if (Contains(item))
+            {
+                return;
+            }
             base.InsertItem(index, item);
             item.Parent = owner;
             if (control != null)
