@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using DevComponents.DotNetBar;
 using TalvaDorTests;
@@ -46,6 +48,18 @@ namespace Velvario.GalraLix.Tests
                 Seen.AddRange(Application.OpenForms.OfType<T>().Where(form => form.Visible).Except(Seen).ToList());
                 return false;
             }
+        }
+
+        /// <summary>
+        /// Mono's WinForms posts the continuations of awaits to one static control, made on the
+        /// first UI thread of the process (an earlier test's, ended by now): it is made again here.
+        /// </summary>
+        private static void PostAwaitsToThisThread()
+        {
+            var invokeControl = new Control();
+            invokeControl.CreateControl();
+            typeof(WindowsFormsSynchronizationContext).GetField("invoke_control", BindingFlags.NonPublic | BindingFlags.Static)
+                .SetValue(null, invokeControl);
         }
 
         private static string SignInWith(SubscriptionResponse subscription)
@@ -179,12 +193,13 @@ namespace Velvario.GalraLix.Tests
             ProgramHost.Run(main =>
             {
                 InMemoryAccountService.CampaignBanner = new CampaignBannerInfo { CampaignType = "Spring offer" };
+                PostAwaitsToThisThread();
                 ProgramHost.SignIn();
                 ProgramHost.PassGateAndShow(main);
                 var bar = Ui.Find<CampaignBar>(main);
                 for (int wait = 0; wait < 100 && main.ShouldCheckCampaignBanner; wait++)
                 {
-                    System.Threading.Thread.Sleep(50);
+                    Thread.Sleep(50);
                     Application.DoEvents();
                 }
                 Assert.True(bar.Visible);
