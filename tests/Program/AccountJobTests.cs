@@ -50,18 +50,6 @@ namespace Velvario.GalraLix.Tests
             }
         }
 
-        /// <summary>
-        /// Mono's WinForms posts the continuations of awaits to one static control, made on the
-        /// first UI thread of the process (an earlier test's, ended by now): it is made again here.
-        /// </summary>
-        private static void PostAwaitsToThisThread()
-        {
-            var invokeControl = new Control();
-            invokeControl.CreateControl();
-            typeof(WindowsFormsSynchronizationContext).GetField("invoke_control", BindingFlags.NonPublic | BindingFlags.Static)
-                .SetValue(null, invokeControl);
-        }
-
         private static string SignInWith(SubscriptionResponse subscription)
         {
             string token = InMemoryAccountService.RegisterAccount(ProgramHost.Email);
@@ -193,7 +181,6 @@ namespace Velvario.GalraLix.Tests
             ProgramHost.Run(main =>
             {
                 InMemoryAccountService.CampaignBanner = new CampaignBannerInfo { CampaignType = "Spring offer" };
-                PostAwaitsToThisThread();
                 ProgramHost.SignIn();
                 ProgramHost.PassGateAndShow(main);
                 var bar = Ui.Find<CampaignBar>(main);
