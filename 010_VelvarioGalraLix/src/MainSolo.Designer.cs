@@ -783,10 +783,12 @@ namespace Velvario.GalraLix
             // buttonItemUndoRibbon
             // 
             this.buttonItemUndoRibbon.Name = "buttonItemUndoRibbon";
+            this.buttonItemUndoRibbon.Click += (sender, e) => this.Undo();
             // 
             // buttonItemRedoRibbon
             // 
             this.buttonItemRedoRibbon.Name = "buttonItemRedoRibbon";
+            this.buttonItemRedoRibbon.Click += (sender, e) => this.Redo();
             // 
             // ribbonBarTaskEditing
             // 
@@ -1865,10 +1867,12 @@ namespace Velvario.GalraLix
             // buttonItemQatUndo
             // 
             this.buttonItemQatUndo.Name = "buttonItemQatUndo";
+            this.buttonItemQatUndo.Click += (sender, e) => this.Undo();
             // 
             // buttonItemQatRedo
             // 
             this.buttonItemQatRedo.Name = "buttonItemQatRedo";
+            this.buttonItemQatRedo.Click += (sender, e) => this.Redo();
             // 
             // chatErixButton
             // 

@@ -16,6 +16,8 @@ namespace Velvario.GalraLix.Forms
     {
         private readonly Task m_Task;
         private readonly bool m_RefreshView;
+        private readonly DateTime m_ShownStart;
+        private readonly DateTime m_ShownFinish;
 
         private HTabControl tabControl;
         private TabPage tabPageGeneral;
@@ -50,8 +52,8 @@ namespace Velvario.GalraLix.Forms
             textBoxName.Text = task.Name;
             textBoxDuration.Text = task.Duration.ToString();
             upDownPercentComplete.Value = Math.Max(0, Math.Min(100, task.PercentComplete.Percent));
-            datePickerStart.Value = ClampDate(task.Start.Date);
-            datePickerFinish.Value = ClampDate(task.Finish.Date);
+            datePickerStart.Value = m_ShownStart = ClampDate(task.Start.Date);
+            datePickerFinish.Value = m_ShownFinish = ClampDate(task.Finish.Date);
             // Notes are kept as RTF; plain text from a file is shown as it is.
             try
             {
@@ -101,12 +103,13 @@ namespace Velvario.GalraLix.Forms
                 {
                     m_Task.SetField(32, upDownPercentComplete.Value.ToString(CultureInfo.CurrentCulture));
                 }
-                // Start goes first, as a new start keeps the duration and moves the finish.
-                if (datePickerStart.Value != ClampDate(m_Task.Start.Date))
+                // Start goes first, as a new start keeps the duration and moves the finish. The
+                // dates are written when changed in the dialog, not when the edits above moved them.
+                if (datePickerStart.Value != m_ShownStart)
                 {
                     m_Task.SetField(35, datePickerStart.Value.ToString(CultureInfo.CurrentCulture));
                 }
-                if (datePickerFinish.Value != ClampDate(m_Task.Finish.Date))
+                if (datePickerFinish.Value != m_ShownFinish)
                 {
                     m_Task.SetField(36, datePickerFinish.Value.ToString(CultureInfo.CurrentCulture));
                 }

@@ -380,7 +380,7 @@ namespace ValdeTra.Mpp
         /// 35 Start, 36 Finish, 47 Predecessors, 49 Resource Names, 85 Outline Level, 94 Notes.
         /// A new start keeps the duration; a new finish makes the duration the working time from
         /// the start. guidItem marks the edits that belong together; the project is rescheduled
-        /// after a date change unless skipRecalculation.
+        /// after a change of duration, dates or predecessors unless skipRecalculation.
         /// </summary>
         public void SetField(int fieldId, string value, bool strictChecking = true, bool allowNull = false, Guid? guidItem = null, bool skipRecalculation = false, bool skipUndo = false)
         {
@@ -426,7 +426,7 @@ namespace ValdeTra.Mpp
                 default:
                     throw new ArgumentOutOfRangeException(nameof(fieldId));
             }
-            if (!skipRecalculation && (fieldId == 35 || fieldId == 36))
+            if (!skipRecalculation && (fieldId == 29 || fieldId == 35 || fieldId == 36 || fieldId == 47))
             {
                 ParentFile.CalculateProject();
             }

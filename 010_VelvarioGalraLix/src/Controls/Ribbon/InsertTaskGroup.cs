@@ -1,6 +1,8 @@
+using System;
 using System.Drawing;
 
 using Velvario.GalraLix.Properties;
+using Velvario.GalraLix.Screens;
 using static ValdeTra.src.util.RibbonButtonItemsManager;
 
 namespace Velvario.GalraLix.src.Controls.Ribbon
@@ -38,11 +40,29 @@ namespace Velvario.GalraLix.src.Controls.Ribbon
             m_TaskButton = CreateLargeButton("m_InsertTaskButton", "Task", Resources.InsertTask, RibbonButtonItemType.InsertTask);
             m_SummaryButton = CreateHalfSizeButton(120, Resources.InsertSummary, true, RibbonButtonItemType.InsertSummary);
             m_MilestoneButton = CreateHalfSizeButton(120, Resources.InsertMilestone, false, RibbonButtonItemType.InsertMilestone);
+            m_TaskButton.Click += new EventHandler(this.TaskButton_Click);
+            m_SummaryButton.Click += new EventHandler(this.SummaryButton_Click);
+            m_MilestoneButton.Click += new EventHandler(this.MilestoneButton_Click);
 
             m_userControl = CreateUserControl(new Size(120, 90), m_SummaryButton, m_MilestoneButton);
 
             this.Items.Add(m_TaskButton);
             AddUserControl(m_userControl);
+        }
+
+        private void TaskButton_Click(object sender, EventArgs e)
+        {
+            Global.app.activeView.InsertNewItem();
+        }
+
+        private void SummaryButton_Click(object sender, EventArgs e)
+        {
+            ScreenControl.GetGridControl(Global.app.activeView)?.InsertSummaryTask();
+        }
+
+        private void MilestoneButton_Click(object sender, EventArgs e)
+        {
+            ScreenControl.GetGridControl(Global.app.activeView)?.InsertMilestone();
         }
         #endregion
     }

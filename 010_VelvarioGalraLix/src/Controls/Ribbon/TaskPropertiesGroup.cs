@@ -1,3 +1,4 @@
+using System;
 using System.Drawing;
 
 using Velvario.GalraLix.Properties;
@@ -44,11 +45,23 @@ namespace Velvario.GalraLix.src.Controls.Ribbon
         {
             m_InformationButton = CreateLargeButton("m_TaskInformationButton", "Information", Resources.TaskInformation, RibbonButtonItemType.TaskInformation);
             m_NotesButton = CreateHalfSizeButton(100, Resources.TaskNotes, true, RibbonButtonItemType.TaskNotes);
+            m_InformationButton.Click += new EventHandler(this.InformationButton_Click);
+            m_NotesButton.Click += new EventHandler(this.NotesButton_Click);
 
             m_userControl = CreateUserControl(new Size(100, 90), m_NotesButton);
 
             this.Items.Add(m_InformationButton);
             AddUserControl(m_userControl);
+        }
+
+        private void InformationButton_Click(object sender, EventArgs e)
+        {
+            Global.app.activeView.TaskInformation();
+        }
+
+        private void NotesButton_Click(object sender, EventArgs e)
+        {
+            Global.app.activeView.TaskNotes();
         }
         #endregion
     }

@@ -1,5 +1,8 @@
+using System;
 using System.Drawing;
+using System.Linq;
 
+using ValdeTra.Mpp;
 using Velvario.GalraLix.Properties;
 using static ValdeTra.src.util.RibbonButtonItemsManager;
 
@@ -42,12 +45,23 @@ namespace Velvario.GalraLix.src.Controls.Ribbon
             m_AutoScheduleButton = CreateHalfSizeButton(140, Resources.AutoSchedule, false, RibbonButtonItemType.AutoSchedule);
             m_IndentButton = CreateHalfSizeButton(110, Resources.Indent, true, RibbonButtonItemType.Indent);
             m_OutdentButton = CreateHalfSizeButton(110, Resources.Outdent, false, RibbonButtonItemType.Outdent);
+            m_IndentButton.Click += new EventHandler(this.IndentButton_Click);
 
             m_userControlTaskMode = CreateUserControl(new Size(140, 90), m_ManuallyScheduleButton, m_AutoScheduleButton);
             m_userControlOutline = CreateUserControl(new Size(110, 90), m_IndentButton, m_OutdentButton);
 
             AddUserControl(m_userControlTaskMode);
             AddUserControl(m_userControlOutline);
+        }
+
+        /// <summary>
+        /// The selected tasks go one level deeper, each under the task above it.
+        /// </summary>
+        private void IndentButton_Click(object sender, EventArgs e)
+        {
+            Global.app.activeView.View.IndentTasks(Global.app.activeView.GetSelectedItems().OfType<Task>().ToList(), 1);
+            Global.app.changesWereMade = true;
+            Global.app.activeView.RefreshScreen(true, true);
         }
         #endregion
     }

@@ -2,8 +2,10 @@ using System;
 using System.Drawing;
 
 using DevComponents.DotNetBar;
+using ValdeTra.support.Fill;
 
 using Velvario.GalraLix.Properties;
+using Velvario.GalraLix.Screens;
 using static ValdeTra.src.util.RibbonButtonItemsManager;
 
 namespace Velvario.GalraLix.src.Controls.Ribbon
@@ -90,6 +92,7 @@ namespace Velvario.GalraLix.src.Controls.Ribbon
             m_FillUpButton = new LockableButtonItem { Name = "m_FillUpButton", Text = "Fill Up", ButtonTypeProperty = RibbonButtonItemType.FillUp };
             m_FillPopover = new LockableButtonItemWithPopover { Name = "m_FillPopover", Text = "Fill" };
             m_FillPopover.SubItems.AddRange(new BaseItem[] { m_FillDownButton, m_FillUpButton });
+            m_FillDownButton.Click += new EventHandler(this.FillDownButton_Click);
 
             m_FindButton = CreateHalfSizeButton(110, Resources.Find, true, RibbonButtonItemType.Find, true);
             m_FillButton = CreateHalfSizeButton(110, Resources.Fill, false, RibbonButtonItemType.Fill, true);
@@ -120,6 +123,11 @@ namespace Velvario.GalraLix.src.Controls.Ribbon
         private void FillButton_Click(object sender, EventArgs e)
         {
             m_FillUserControl.ShowPopover();
+        }
+
+        private void FillDownButton_Click(object sender, EventArgs e)
+        {
+            ScreenControl.GetGridControl(Global.app.activeView)?.FillInGrid(FillType.Down);
         }
 
         /// <summary>
