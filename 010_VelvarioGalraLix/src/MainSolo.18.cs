@@ -9,6 +9,7 @@ using ValdeTra.Mpp;
 using ValdeTra.support.RestrictProjectEditing.Model;
 using Velvario.GalraLix.Forms;
 using Velvario.GalraLix.src.Forms;
+using Velvario.GalraLix.src.Forms.Baseline;
 using Velvario.GalraLix.src.Forms.RestrictProjectEditing;
 using Velvario.GalraLix.src.Forms.RestrictProjectEditing.AllowEditFields;
 using Velvario.GalraLix.src.Forms.Unify;
@@ -319,6 +320,17 @@ namespace Velvario.GalraLix
             if (activeView != null && activeView.DeleteItem())
             {
                 changesWereMade = true;
+            }
+        }
+
+        /// <summary>
+        /// The dialog sets the baseline or interim plan it is given on OK.
+        /// </summary>
+        public void buttonItemBaselineSet_Click(object sender, EventArgs e)
+        {
+            using (SetBaseline dialog = new SetBaseline(mFile))
+            {
+                dialog.ShowDialog(this);
             }
         }
 

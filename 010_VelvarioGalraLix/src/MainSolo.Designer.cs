@@ -1122,6 +1122,7 @@ namespace Velvario.GalraLix
             // buttonItemBaselineSetFromGallery
             // 
             this.buttonItemBaselineSetFromGallery.Name = "buttonItemBaselineSetFromGallery";
+            this.buttonItemBaselineSetFromGallery.Click += new System.EventHandler(this.buttonItemBaselineSet_Click);
             // 
             // buttonItemBaselineClear
             // 
@@ -1137,6 +1138,7 @@ namespace Velvario.GalraLix
             // buttonItemBaselineSet
             // 
             this.buttonItemBaselineSet.Name = "buttonItemBaselineSet";
+            this.buttonItemBaselineSet.Click += new System.EventHandler(this.buttonItemBaselineSet_Click);
             this.buttonItemBaselineSet.SubItems.AddRange(new DevComponents.DotNetBar.BaseItem[] {
             this.galleryContainerBaseline});
             // 

@@ -11,6 +11,7 @@ using Velvario.GalraLix.Forms;
 using Velvario.GalraLix.Screens;
 using Velvario.GalraLix.Screens.Common;
 using Velvario.GalraLix.src.Controls;
+using Velvario.GalraLix.src.Forms.Baseline;
 using Xunit;
 using static ValdeTra.src.util.RibbonButtonItemsManager;
 
@@ -57,6 +58,12 @@ namespace Velvario.GalraLix.Tests
             controls.OfType<RibbonBar>().SelectMany(bar => AllItems(bar.Items))
                 .Concat(controls.OfType<CustomDropdownButtonUserControl>().SelectMany(dropdown => AllItems(dropdown.PopoverButton.SubItems)))
                 .OfType<LockableButtonItem>().First(b => b.ButtonTypeProperty == type).RaiseClick();
+            Application.DoEvents();
+        }
+
+        private static void PressNamed(MainSolo main, string name)
+        {
+            AllControls(main).OfType<RibbonBar>().SelectMany(bar => AllItems(bar.Items)).Single(item => item.Name == name).RaiseClick();
             Application.DoEvents();
         }
 
@@ -108,7 +115,7 @@ namespace Velvario.GalraLix.Tests
             {
                 GridControl grid = Grid(main);
                 TypeInto(grid, Cell(grid, "Plan", 14), "Design");
-                TypeInto(grid, Cell(grid, "Design", 29), "4 d");
+                TypeInto(grid, Cell(grid, "Design", 29), "4 days");
 
                 Task design = TaskNamed(main, "Design");
                 Assert.Equal(4m, design.Duration.Duration);
@@ -128,7 +135,7 @@ namespace Velvario.GalraLix.Tests
         }
     
         [Fact]
-        public void TheTaskTabInsertsAndIndentsRowsAndFillDownIsUndoneAndRedone()
+        public void TheTaskTabInsertsIndentsAndAddsAMilestoneAndFillDownIsUndoneAndRedone()
         {
             ProgramHost.Run(main =>
             {
@@ -144,6 +151,12 @@ namespace Velvario.GalraLix.Tests
                 Focus(grid, Cell(grid, "Plan", 14));
                 Press(main, RibbonButtonItemType.Indent);
                 Assert.Equal(1, TaskNamed(main, "Plan").OutlineLevel);
+
+                Focus(grid, Cell(grid, "Build", 14));
+                Press(main, RibbonButtonItemType.InsertMilestone);
+                Task milestone = TaskNamed(main, "<New Milestone Task>");
+                Assert.True(milestone.Milestone.Bool);
+                Assert.Equal(0m, milestone.Duration.Duration);
 
                 Focus(grid, Cell(grid, "Build", 29));
                 Ui.Key(grid, Keys.Down | Keys.Shift);
@@ -193,6 +206,35 @@ namespace Velvario.GalraLix.Tests
                 Press(main, RibbonButtonItemType.TaskNotes);
                 Assert.Contains("Ask the client first", design.Notes);
             }, WriteProject("edit-info.xml"));
+        }
+    
+        [Fact]
+        public void SetBaselineCopiesTheScheduleAndAsksBeforeOverwritingIt()
+        {
+            ProgramHost.Run(main =>
+            {
+                Task plan = TaskNamed(main, "Plan");
+                Ui.WhenShown<SetBaseline>(dialog => Ui.Click(Ui.Find<HButton>(dialog, b => b.Name == "btnOk")));
+                PressNamed(main, "buttonItemBaselineSet");
+                Assert.Equal(plan.Start.Date, plan.BaselineStart.Date);
+                Assert.Equal(plan.Finish.Date, plan.BaselineFinish.Date);
+
+                plan.SetField(29, "4 d");
+                bool asked = false;
+                Ui.WhenShown<SetBaseline>(dialog =>
+                {
+                    Ui.WhenShown<OverwriteBaseline>(overwrite =>
+                    {
+                        asked = true;
+                        Ui.Click(Ui.Find<HButton>(overwrite, b => b.Name == "noButton"));
+                    });
+                    Ui.Click(Ui.Find<HButton>(dialog, b => b.Name == "btnOk"));
+                    Ui.Click(Ui.Find<HButton>(dialog, b => b.Name == "btnNo"));
+                });
+                PressNamed(main, "buttonItemBaselineSet");
+                Assert.True(asked);
+                Assert.NotEqual(plan.Finish.Date, plan.BaselineFinish.Date);
+            }, WriteProject("edit-project.xml"));
         }
     }
 }

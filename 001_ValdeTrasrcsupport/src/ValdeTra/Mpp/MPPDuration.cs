@@ -1,6 +1,8 @@
 using System;
 using System.Globalization;
+using System.Linq;
 using System.Text.RegularExpressions;
+using ValdeTra.support.Validators;
 
 namespace ValdeTra.Mpp
 {
@@ -199,7 +201,9 @@ namespace ValdeTra.Mpp
         }
 
         /// <summary>
-        /// Reads a typed duration: a number and an optional unit (days when none is given).
+        /// Reads a typed duration: a number and an optional unit (days when none is given), as
+        /// its abbreviation or one of its labels in the file's language, as the duration box
+        /// takes them ("3 dys", "0 day").
         /// </summary>
         internal static MPPDuration Parse(MPPFile file, string text)
         {
@@ -212,7 +216,7 @@ namespace ValdeTra.Mpp
             string unit = m.Groups[2].Value.ToLowerInvariant();
             foreach (TimeUnitsEnum type in Enum.GetValues(typeof(TimeUnitsEnum)))
             {
-                if (unit == Abbreviation(type))
+                if (unit == Abbreviation(type) || IsLabel(file, type, unit))
                 {
                     return new MPPDuration(file, amount, type);
                 }
@@ -222,6 +226,13 @@ namespace ValdeTra.Mpp
                 return new MPPDuration(file, amount, TimeUnitsEnum.Days);
             }
             throw new FormatException(text);
+        }
+
+        private static bool IsLabel(MPPFile file, TimeUnitsEnum type, string unit)
+        {
+            bool elapsed = (int)type % 2 == 0;
+            return file?.Lang != null && DurationValidator.labelKeys.TryGetValue(elapsed ? type - 1 : type, out string key)
+                && Enumerable.Range(0, 3).Any(style => new[] { key, key + "s" }.Any(k => unit == (elapsed ? "e" : "") + file.Lang.ValueForKey("kDate_" + style + "_" + k).ToLowerInvariant()));
         }
     }
 }

@@ -89,6 +89,7 @@ namespace Velvario.GalraLix.src.Controls.Ribbon
             m_AgileButton = CreateHalfSizeButton(130, Resources.planning, true, RibbonButtonItemType.AgileMethodology);
             m_CustomFieldsButton = CreateHalfSizeButton(130, Resources.FieldSettings, false, RibbonButtonItemType.CustomFields);
 
+            m_ChangeWorkingTimeButton.Click += new EventHandler(this.ChangeWorkingTimeButton_Click);
             m_GotoButton.Click += new EventHandler(this.GotoButton_Click);
             m_ScrollToButton.Click += new EventHandler(this.ScrollToButton_Click);
             m_AgileButton.Click += new EventHandler(this.AgileButton_Click);
@@ -99,6 +100,17 @@ namespace Velvario.GalraLix.src.Controls.Ribbon
             this.Items.Add(m_ChangeWorkingTimeButton);
             AddUserControl(m_userControlGotoScrollTo);
             AddUserControl(m_userControlAgileCustomFields);
+        }
+
+        /// <summary>
+        /// The grid of the dialog writes each change to the project calendar as it is made.
+        /// </summary>
+        private void ChangeWorkingTimeButton_Click(object sender, EventArgs e)
+        {
+            using (ChangeWorkingTime dialog = new ChangeWorkingTime(Global.app.mFile.GetProjectCalendar()))
+            {
+                dialog.ShowDialog(Global.app);
+            }
         }
 
         /// <summary>

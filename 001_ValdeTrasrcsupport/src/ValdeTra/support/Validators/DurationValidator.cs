@@ -17,7 +17,7 @@ namespace ValdeTra.support.Validators
     {
         private static readonly Regex pattern = new Regex(@"^\s*(\d*[.,]?\d+)\s*([^\d\s?]*)\s*\??\s*$");
 
-        private static readonly Dictionary<TimeUnitsEnum, string> labelKeys = new Dictionary<TimeUnitsEnum, string>
+        internal static readonly Dictionary<TimeUnitsEnum, string> labelKeys = new Dictionary<TimeUnitsEnum, string>
         {
             [TimeUnitsEnum.Minutes] = "Min",
             [TimeUnitsEnum.Hours] = "Hr",
