@@ -783,10 +783,12 @@ namespace Velvario.GalraLix
             // buttonItemUndoRibbon
             // 
             this.buttonItemUndoRibbon.Name = "buttonItemUndoRibbon";
+            this.buttonItemUndoRibbon.Click += (sender, e) => this.Undo();
             // 
             // buttonItemRedoRibbon
             // 
             this.buttonItemRedoRibbon.Name = "buttonItemRedoRibbon";
+            this.buttonItemRedoRibbon.Click += (sender, e) => this.Redo();
             // 
             // ribbonBarTaskEditing
             // 
@@ -1120,6 +1122,7 @@ namespace Velvario.GalraLix
             // buttonItemBaselineSetFromGallery
             // 
             this.buttonItemBaselineSetFromGallery.Name = "buttonItemBaselineSetFromGallery";
+            this.buttonItemBaselineSetFromGallery.Click += new System.EventHandler(this.buttonItemBaselineSet_Click);
             // 
             // buttonItemBaselineClear
             // 
@@ -1135,6 +1138,7 @@ namespace Velvario.GalraLix
             // buttonItemBaselineSet
             // 
             this.buttonItemBaselineSet.Name = "buttonItemBaselineSet";
+            this.buttonItemBaselineSet.Click += new System.EventHandler(this.buttonItemBaselineSet_Click);
             this.buttonItemBaselineSet.SubItems.AddRange(new DevComponents.DotNetBar.BaseItem[] {
             this.galleryContainerBaseline});
             // 
@@ -1868,10 +1872,12 @@ namespace Velvario.GalraLix
             // buttonItemQatUndo
             // 
             this.buttonItemQatUndo.Name = "buttonItemQatUndo";
+            this.buttonItemQatUndo.Click += (sender, e) => this.Undo();
             // 
             // buttonItemQatRedo
             // 
             this.buttonItemQatRedo.Name = "buttonItemQatRedo";
+            this.buttonItemQatRedo.Click += (sender, e) => this.Redo();
             // 
             // chatErixButton
             // 
