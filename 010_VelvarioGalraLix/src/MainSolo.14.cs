@@ -163,6 +163,24 @@ namespace Velvario.GalraLix
         }
 
         /// <summary>
+        /// The Open from URL command: the address the URL chooser accepted (none when cancelled).
+        /// </summary>
+        public void OpenFromURL()
+        {
+            if (!ConfirmationDialog())
+            {
+                return;
+            }
+
+            m_URLAddress = string.Empty;
+            using (var chooser = new URLChooser())
+            {
+                chooser.ShowDialog(this);
+            }
+            FileOpenURL(m_URLAddress);
+        }
+
+        /// <summary>
         /// Opens a project of this computer. While the plan is editable the file is held open, so
         /// no other program writes it meanwhile; a file another program holds opens read-only.
         /// </summary>

@@ -1861,6 +1861,7 @@ namespace Velvario.GalraLix
             // buttonItemQatSave
             // 
             this.buttonItemQatSave.Name = "buttonItemQatSave";
+            this.buttonItemQatSave.Click += (sender, e) => this.SaveQat();
             // 
             // buttonItemQatUndo
             // 
@@ -1941,6 +1942,7 @@ namespace Velvario.GalraLix
             this.buttonXHomeNewProject.Name = "buttonXHomeNewProject";
             this.buttonXHomeNewProject.Location = new System.Drawing.Point(30, 80);
             this.buttonXHomeNewProject.Size = new System.Drawing.Size(160, 90);
+            this.buttonXHomeNewProject.Click += (sender, e) => this.ConfirmationDialog(null, true, () => { this.CloseBackstage(); this.FileNew(); });
             // 
             // buttonXHomeNewFromTemplate
             // 
@@ -2226,6 +2228,7 @@ namespace Velvario.GalraLix
             this.buttonXOpenComputer.Location = new System.Drawing.Point(30, 200);
             this.buttonXOpenComputer.Size = new System.Drawing.Size(250, 54);
             this.buttonXOpenComputer.Text = "Computer";
+            this.buttonXOpenComputer.Click += (sender, e) => this.OpenLocalFile();
             // 
             // buttonXOpenURL
             // 
@@ -2233,6 +2236,7 @@ namespace Velvario.GalraLix
             this.buttonXOpenURL.Location = new System.Drawing.Point(30, 260);
             this.buttonXOpenURL.Size = new System.Drawing.Size(250, 54);
             this.buttonXOpenURL.Text = "URL";
+            this.buttonXOpenURL.Click += (sender, e) => this.OpenFromURL();
             // 
             // buttonXOpenProjectServerOrOnline
             // 
@@ -2492,6 +2496,7 @@ namespace Velvario.GalraLix
             // superTabItemSave
             // 
             this.superTabItemSave.Name = "superTabItemSave";
+            this.superTabItemSave.Click += (sender, e) => this.SaveQat();
             // 
             // superTabControlPanelSaveAs
             // 
@@ -2534,6 +2539,7 @@ namespace Velvario.GalraLix
             this.buttonXSaveComputer.Name = "buttonXSaveComputer";
             this.buttonXSaveComputer.Location = new System.Drawing.Point(0, 36);
             this.buttonXSaveComputer.Size = new System.Drawing.Size(250, 54);
+            this.buttonXSaveComputer.Click += (sender, e) => this.SaveAs("device");
             this.buttonXSaveComputer.Text = "Computer";
             // 
             // buttonXSaveProjectOnline
