@@ -264,6 +264,34 @@ namespace Velvario.GalraLix.Tests
         }
 
         [Fact]
+        public void ASubprojectIsFlaggedWhenItsFileChangesAndOpensIntoItsTask()
+        {
+            string sub = WritePlan("sub.xml", "Sub plan");
+            string master = Path.Combine(folder, "master.xml");
+            File.WriteAllText(master, string.Format(Plan, "Master").Replace("<Name>Build</Name>", "<Name>Build</Name><IsSubproject>1</IsSubproject><SubprojectName>" + sub + "</SubprojectName>"));
+            ProgramHost.Run(main =>
+            {
+                Task build = main.mFile.getTaskByUniqueID(2);
+                MethodInfo check = typeof(MainSolo).GetMethod("CheckSubprojectsForRefreshAsync", BindingFlags.Instance | BindingFlags.NonPublic);
+                build.ShouldRefreshSubproject = false;
+                ((System.Threading.Tasks.Task)check.Invoke(main, null)).Wait();
+                Assert.False(build.ShouldRefreshSubproject);
+                File.SetLastWriteTime(sub, DateTime.Now.AddMinutes(1));
+                ((System.Threading.Tasks.Task)check.Invoke(main, null)).Wait();
+                Assert.True(build.ShouldRefreshSubproject);
+
+                main.OpenSubproject(2);
+                Assert.True(build.IsSubprojectLoaded);
+                Assert.Equal("Sub plan", build.Name);
+                // The subproject's five days, after the task's predecessor.
+                Assert.Equal(new DateTime(2026, 12, 15, 17, 0, 0), build.Finish.Date);
+                Field<ButtonItem>(main, "buttonItemQatSave").RaiseClick();
+            }, master);
+            Assert.Contains("<IsSubproject>1</IsSubproject>", File.ReadAllText(master));
+            Assert.Contains("<SubprojectName>" + sub + "</SubprojectName>", File.ReadAllText(master));
+        }
+
+        [Fact]
         public void OpenFromURLOpensThePlanAServerOnThisMachineServesAfterRefusingAnotherFileType()
         {
             var port = new TcpListener(IPAddress.Loopback, 0);

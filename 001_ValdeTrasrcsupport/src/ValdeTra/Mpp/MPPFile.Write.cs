@@ -10,7 +10,7 @@ namespace ValdeTra.Mpp
     /// <summary>
     /// Saves the project as MS Project XML (MSPDI), with the elements Reprocess reads: the
     /// header, the calendars with their exceptions, the tasks with outline, links, constraint,
-    /// progress and baseline, the resources and the assignments.
+    /// progress, baseline and inserted subproject, the resources and the assignments.
     /// </summary>
     public partial class MPPFile
     {
@@ -80,7 +80,9 @@ namespace ValdeTra.Mpp
                 Element("Deadline", task.Deadline.Date == DateTime.MinValue ? null : XmlDate(task.Deadline.Date)),
                 Element("FixedCost", Number(task.FixedCost.Cost)),
                 Element("ConstraintType", task.StartNoEarlierThan == DateTime.MinValue ? 0 : 4),
-                Element("ConstraintDate", task.StartNoEarlierThan == DateTime.MinValue ? null : XmlDate(task.StartNoEarlierThan)));
+                Element("ConstraintDate", task.StartNoEarlierThan == DateTime.MinValue ? null : XmlDate(task.StartNoEarlierThan)),
+                Element("IsSubproject", task.IsSubproject ? (object)1 : null),
+                Element("SubprojectName", task.IsSubproject ? task.SubPrjInfo?.SubProjectPath : null));
             foreach (MPPRelation link in task.Predecessors)
             {
                 element.Add(new XElement(mspdi + "PredecessorLink",

@@ -224,6 +224,10 @@ namespace ValdeTra.Mpp
                     task.BaselineCost.Cost = Dec(baseline, ns, "Cost", 0);
                 }
                 task.StartNoEarlierThan = Int(t, ns, "ConstraintType") == 4 ? Date(t, ns, "ConstraintDate", DateTime.MinValue) : DateTime.MinValue;
+                if (Int(t, ns, "IsSubproject") == 1)
+                {
+                    ReadSubproject(task, Text(t, ns, "SubprojectName") ?? string.Empty);
+                }
                 byUid[uid] = task;
                 if (uid != 0)
                 {
@@ -244,6 +248,18 @@ namespace ValdeTra.Mpp
                 }
             }
             return byUid;
+        }
+
+        /// <summary>
+        /// A task that inserts the project file at path (SubprojectName): its subproject info,
+        /// found when the file is there.
+        /// </summary>
+        private void ReadSubproject(Task task, string path)
+        {
+            var info = new SubprojectInfo { TaskUniqueId = task.UniqueID, SubProjectPath = path, mSubprojectPath = path, mPath = path, fileExists = System.IO.File.Exists(path) };
+            task.IsSubproject = true;
+            task.SubPrjInfo = info;
+            SubProjectsInfo[task.UniqueID] = info;
         }
 
         /// <summary>
