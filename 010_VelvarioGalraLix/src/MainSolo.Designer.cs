@@ -1942,7 +1942,7 @@ namespace Velvario.GalraLix
             this.buttonXHomeNewProject.Name = "buttonXHomeNewProject";
             this.buttonXHomeNewProject.Location = new System.Drawing.Point(30, 80);
             this.buttonXHomeNewProject.Size = new System.Drawing.Size(160, 90);
-            this.buttonXHomeNewProject.Click += (sender, e) => this.ConfirmationDialog(null, true, () => { this.CloseBackstage(); this.FileNew(); });
+            this.buttonXHomeNewProject.Click += (sender, e) => { this.CloseBackstage(); this.ConfirmationDialog(null, true, () => this.FileNew()); };
             // 
             // buttonXHomeNewFromTemplate
             // 
@@ -2228,7 +2228,7 @@ namespace Velvario.GalraLix
             this.buttonXOpenComputer.Location = new System.Drawing.Point(30, 200);
             this.buttonXOpenComputer.Size = new System.Drawing.Size(250, 54);
             this.buttonXOpenComputer.Text = "Computer";
-            this.buttonXOpenComputer.Click += (sender, e) => this.OpenLocalFile();
+            this.buttonXOpenComputer.Click += (sender, e) => { this.CloseBackstage(); this.OpenLocalFile(); };
             // 
             // buttonXOpenURL
             // 
@@ -2236,7 +2236,7 @@ namespace Velvario.GalraLix
             this.buttonXOpenURL.Location = new System.Drawing.Point(30, 260);
             this.buttonXOpenURL.Size = new System.Drawing.Size(250, 54);
             this.buttonXOpenURL.Text = "URL";
-            this.buttonXOpenURL.Click += (sender, e) => this.OpenFromURL();
+            this.buttonXOpenURL.Click += (sender, e) => { this.CloseBackstage(); this.OpenFromURL(); };
             // 
             // buttonXOpenProjectServerOrOnline
             // 
@@ -2496,7 +2496,7 @@ namespace Velvario.GalraLix
             // superTabItemSave
             // 
             this.superTabItemSave.Name = "superTabItemSave";
-            this.superTabItemSave.Click += (sender, e) => this.SaveQat();
+            this.superTabItemSave.Click += (sender, e) => { this.CloseBackstage(); this.SaveQat(); };
             // 
             // superTabControlPanelSaveAs
             // 
@@ -2539,7 +2539,7 @@ namespace Velvario.GalraLix
             this.buttonXSaveComputer.Name = "buttonXSaveComputer";
             this.buttonXSaveComputer.Location = new System.Drawing.Point(0, 36);
             this.buttonXSaveComputer.Size = new System.Drawing.Size(250, 54);
-            this.buttonXSaveComputer.Click += (sender, e) => this.SaveAs("device");
+            this.buttonXSaveComputer.Click += (sender, e) => { this.CloseBackstage(); this.SaveAs("device"); };
             this.buttonXSaveComputer.Text = "Computer";
             // 
             // buttonXSaveProjectOnline
@@ -2600,6 +2600,7 @@ namespace Velvario.GalraLix
             // recentFoldersControl
             // 
             this.recentFoldersControl.Name = "recentFoldersControl";
+            this.recentFoldersControl.CloseBackstage = this.CloseBackstage;
             this.recentFoldersControl.Location = new System.Drawing.Point(310, 30);
             this.recentFoldersControl.Size = new System.Drawing.Size(480, 620);
             // 
