@@ -1868,6 +1868,7 @@ namespace Velvario.GalraLix
             // buttonItemQatSave
             // 
             this.buttonItemQatSave.Name = "buttonItemQatSave";
+            this.buttonItemQatSave.Click += (sender, e) => this.SaveQat();
             // 
             // buttonItemQatUndo
             // 
@@ -1950,6 +1951,7 @@ namespace Velvario.GalraLix
             this.buttonXHomeNewProject.Name = "buttonXHomeNewProject";
             this.buttonXHomeNewProject.Location = new System.Drawing.Point(30, 80);
             this.buttonXHomeNewProject.Size = new System.Drawing.Size(160, 90);
+            this.buttonXHomeNewProject.Click += (sender, e) => { this.CloseBackstage(); this.ConfirmationDialog(null, true, () => this.FileNew()); };
             // 
             // buttonXHomeNewFromTemplate
             // 
@@ -2236,6 +2238,7 @@ namespace Velvario.GalraLix
             this.buttonXOpenComputer.Location = new System.Drawing.Point(30, 200);
             this.buttonXOpenComputer.Size = new System.Drawing.Size(250, 54);
             this.buttonXOpenComputer.Text = "Computer";
+            this.buttonXOpenComputer.Click += (sender, e) => { this.CloseBackstage(); this.OpenLocalFile(); };
             // 
             // buttonXOpenURL
             // 
@@ -2243,6 +2246,7 @@ namespace Velvario.GalraLix
             this.buttonXOpenURL.Location = new System.Drawing.Point(30, 260);
             this.buttonXOpenURL.Size = new System.Drawing.Size(250, 54);
             this.buttonXOpenURL.Text = "URL";
+            this.buttonXOpenURL.Click += (sender, e) => { this.CloseBackstage(); this.OpenFromURL(); };
             // 
             // buttonXOpenProjectServerOrOnline
             // 
@@ -2508,6 +2512,7 @@ namespace Velvario.GalraLix
             // superTabItemSave
             // 
             this.superTabItemSave.Name = "superTabItemSave";
+            this.superTabItemSave.Click += (sender, e) => { this.CloseBackstage(); this.SaveQat(); };
             // 
             // superTabControlPanelSaveAs
             // 
@@ -2551,6 +2556,7 @@ namespace Velvario.GalraLix
             this.buttonXSaveComputer.Name = "buttonXSaveComputer";
             this.buttonXSaveComputer.Location = new System.Drawing.Point(0, 36);
             this.buttonXSaveComputer.Size = new System.Drawing.Size(250, 54);
+            this.buttonXSaveComputer.Click += (sender, e) => { this.CloseBackstage(); this.SaveAs("device"); };
             this.buttonXSaveComputer.Text = "Computer";
             // 
             // buttonXSaveProjectOnline
@@ -2616,6 +2622,7 @@ namespace Velvario.GalraLix
             // recentFoldersControl
             // 
             this.recentFoldersControl.Name = "recentFoldersControl";
+            this.recentFoldersControl.CloseBackstage = this.CloseBackstage;
             this.recentFoldersControl.Location = new System.Drawing.Point(310, 30);
             this.recentFoldersControl.Size = new System.Drawing.Size(480, 620);
             // 
