@@ -98,7 +98,7 @@ namespace ValdeTra.Mpp
             int dateFormat = file.OptionsViewDate.Default;
             if (ItemsType == ClassType.Resource)
             {
-                AllResources = new ArrayList(AllResources.Cast<Resource>().Where(r => Filter.Passes(f => r.GetResourceFieldText(f, dateFormat, file.Lang))));
+                AllResources = new ArrayList(file.GetAllResources().Cast<Resource>().Where(r => Filter.Passes(f => r.GetResourceFieldText(f, dateFormat, file.Lang))));
             }
             else
             {

@@ -1,0 +1,108 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using DevComponents.DotNetBar;
+using TalvaDor;
+using TalvaDorTests;
+using ValdeTra.Mpp;
+using Velvario.GalraLix.Screens;
+using Velvario.GalraLix.src.Controls;
+using static ValdeTra.src.util.RibbonButtonItemsManager;
+using Xunit;
+
+namespace Velvario.GalraLix.Tests
+{
+    public class ViewJobTests
+    {
+        private static string WritePlan()
+        {
+            string path = Path.Combine(Path.GetTempPath(), "view-jobs.xml");
+            File.WriteAllText(path, @"<?xml version=""1.0"" encoding=""UTF-8""?>
+<Project xmlns=""http://schemas.microsoft.com/project"">
+  <Title>View plan</Title>
+  <StartDate>2026-12-07T08:00:00</StartDate>
+  <Tasks>
+    <Task><UID>1</UID><ID>1</ID><Name>Design</Name><OutlineLevel>1</OutlineLevel></Task>
+    <Task><UID>2</UID><ID>2</ID><Name>Specs</Name><OutlineLevel>2</OutlineLevel><Duration>PT16H0M0S</Duration><DurationFormat>7</DurationFormat><Priority>300</Priority></Task>
+    <Task><UID>3</UID><ID>3</ID><Name>Build</Name><OutlineLevel>2</OutlineLevel><Duration>PT40H0M0S</Duration><DurationFormat>7</DurationFormat><Priority>900</Priority>
+      <PredecessorLink><PredecessorUID>2</PredecessorUID><Type>1</Type></PredecessorLink></Task>
+    <Task><UID>4</UID><ID>4</ID><Name>Review</Name><OutlineLevel>1</OutlineLevel><Duration>PT8H0M0S</Duration><DurationFormat>7</DurationFormat><Priority>500</Priority></Task>
+    <Task><UID>5</UID><ID>5</ID><Name>Launch</Name><OutlineLevel>1</OutlineLevel><Milestone>1</Milestone>
+      <PredecessorLink><PredecessorUID>3</PredecessorUID><Type>1</Type></PredecessorLink></Task>
+  </Tasks>
+  <Resources>
+    <Resource><UID>1</UID><ID>1</ID><Name>Ann</Name><MaxUnits>1.00</MaxUnits></Resource>
+    <Resource><UID>2</UID><ID>2</ID><Name>Bob</Name><MaxUnits>1.00</MaxUnits></Resource>
+  </Resources>
+  <Assignments>
+    <Assignment><UID>1</UID><TaskUID>2</TaskUID><ResourceUID>1</ResourceUID><Units>1</Units></Assignment>
+    <Assignment><UID>2</UID><TaskUID>3</TaskUID><ResourceUID>2</ResourceUID><Units>1</Units></Assignment>
+  </Assignments>
+</Project>");
+            return path;
+        }
+
+        private static IEnumerable<BaseItem> Items(BaseItem item) =>
+            new[] { item }.Concat(item.SubItems.Cast<BaseItem>().SelectMany(Items));
+
+        /// <summary>
+        /// A ribbon item by name, in any bar of the window (also in galleries and popovers).
+        /// </summary>
+        private static BaseItem Item(MainSolo main, string name) =>
+            All(main).SelectMany(c => c is RibbonBar bar ? bar.Items.Cast<BaseItem>() : c is RibbonControl ribbon ? ribbon.Items.Cast<BaseItem>()
+                    : c is CustomDropdownButtonUserControl popover && popover.PopoverButton != null ? new BaseItem[] { popover.PopoverButton } : new BaseItem[0])
+                .SelectMany(Items).First(item => item.Name == name);
+
+        private static IEnumerable<Control> All(Control parent) =>
+            parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
+
+        /// <summary>
+        /// Selects the ribbon tab, as a click on it does, then clicks its button of the type.
+        /// </summary>
+        private static void Press(MainSolo main, string tab, RibbonButtonItemType type, string name = null)
+        {
+            ((ButtonItem)Item(main, tab)).Checked = true;
+            Ui.Find<LeftImageLockableButtonItem>(main, button => name == null ? button.ButtonTypeProperty == type : button.Name == name).PerformClick();
+            Application.DoEvents();
+        }
+
+        private static string[] Rows(MainSolo main) =>
+            ((GridScreen)main.activeView).gridControl.TRows.Select(row => row.Tag is Task task ? task.Name
+                : row.Tag is Resource resource ? resource.Name : row.Tag is ResourceAssignment assignment
+                ? (main.activeView.View.ItemsType == ClassType.Task ? assignment.Task.Name + ">" + assignment.Resource.Name : assignment.Resource.Name + ">" + assignment.Task.Name)
+                : row.Tag.GetType().Name).ToArray();
+
+        [Fact]
+        public void TheViewButtonsShowEachViewWithItsItems()
+        {
+            ProgramHost.Run(main =>
+            {
+                string[] tasks = { "Design", "Specs", "Build", "Review", "Launch" };
+                Item(main, "m_ViewGanttChartButtonTrackingGanttGalleryButton").RaiseClick();
+                Assert.Equal("Tracking Gantt", main.activeView.View.Name);
+                Assert.Equal(tasks, Rows(main));
+                Item(main, "m_TaskSheetButton").RaiseClick();
+                Assert.IsType<Screens.Task_Sheet.STaskSheet>(main.activeView);
+                Assert.Equal(tasks, Rows(main));
+                Press(main, "ribbonTabItemView", RibbonButtonItemType.TaskUsage);
+                Assert.IsType<Screens.Task_Usage.STaskUsage>(main.activeView);
+                Assert.Equal(new[] { "Design", "Specs", "Specs>Ann", "Build", "Build>Bob", "Review", "Launch" }, Rows(main));
+                Press(main, "ribbonTabItemView", RibbonButtonItemType.NetworkDiagram);
+                Assert.IsType<Screens.Network_Diagram.SNetworkDiagram>(main.activeView);
+                Item(main, "buttonItemResourceSheet").RaiseClick();
+                
+                Assert.Equal(new[] { "Ann", "Bob" }, Rows(main));
+                Item(main, "buttonItemTeamPlanner").RaiseClick();
+                Assert.IsType<Screens.Team_Planner.STeamPlanner>(main.activeView);
+                Assert.Equal(new[] { "Ann", "Bob" }, Rows(main));
+                Press(main, "ribbonTabItemView", RibbonButtonItemType.Unknown, "buttonResourceUsage");
+                Assert.Equal(new[] { "Ann", "Ann>Specs", "Bob", "Bob>Build" }, Rows(main));
+                Item(main, "m_ViewGanttChartButtonGanttChartGalleryButton").RaiseClick();
+                Assert.Equal("Gantt Chart", main.activeView.View.Name);
+                Assert.Equal(tasks, Rows(main));
+            }, WritePlan());
+        }
+    }
+}
