@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using DevComponents.DotNetBar;
 using TalvaDor;
@@ -10,15 +11,24 @@ using ValdeTra.Mpp;
 using Velvario.GalraLix.Screens;
 using Velvario.GalraLix.src.Controls;
 using static ValdeTra.src.util.RibbonButtonItemsManager;
+using Newtonsoft.Json.Linq;
+using TestHost;
+using Velvario.EnhancedCalendar.SharedModels.Models;
+using Velvario.EnhancedCalendarView.Web;
+using Velvario.GalraLix.Forms;
+using Velvario.GalraLix.src.Screens.EnhancedCalendar;
+using Velvario.GalraLix.src.Controls.ViewSelector;
+using Velvario.Views.Timeline.TimelineView;
 using Xunit;
 
 namespace Velvario.GalraLix.Tests
 {
     public class ViewJobTests
     {
-        private static string WritePlan()
+        private static string WritePlan([System.Runtime.CompilerServices.CallerMemberName] string test = null)
         {
-            string path = Path.Combine(Path.GetTempPath(), "view-jobs.xml");
+            // The program keeps a file it opened locked, so each test writes its own.
+            string path = Path.Combine(Path.GetTempPath(), "view-jobs-" + test + ".xml");
             File.WriteAllText(path, @"<?xml version=""1.0"" encoding=""UTF-8""?>
 <Project xmlns=""http://schemas.microsoft.com/project"">
   <Title>View plan</Title>
@@ -103,6 +113,78 @@ namespace Velvario.GalraLix.Tests
                 Assert.Equal("Gantt Chart", main.activeView.View.Name);
                 Assert.Equal(tasks, Rows(main));
             }, WritePlan());
+        }
+    
+        [Fact]
+        public void TheViewSelectorAndMoreViewsSwitchViewsAndAViewWithoutItsTableStays()
+        {
+            ProgramHost.Run(main =>
+            {
+                var selector = (ViewSelector)typeof(MainSolo).GetField("viewSelector", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(main);
+                Ui.Click(selector.ViewSelectorContextMenu.Controls.OfType<Label>().First(label => label.Text.Trim() == "Task Sheet"));
+                Assert.IsType<Screens.Task_Sheet.STaskSheet>(main.activeView);
+                Assert.Equal(5, Rows(main).Length);
+
+                Ui.WhenShown<MoreViews>(dialog =>
+                {
+                    Ui.Find<ListBox>(dialog).SelectedItem = "Resource Usage";
+                    Ui.Find<Button>(dialog, b => b.Name == "buttonApply").PerformClick();
+                });
+                Item(main, "buttonItemMoreViews").RaiseClick();
+                Assert.Equal(new[] { "Ann", "Ann>Specs", "Bob", "Bob>Build" }, Rows(main));
+
+                string message = null;
+                Ui.WhenShown<HMessageBox>(box =>
+                {
+                    message = Ui.Find<Label>(box).Text;
+                    Ui.Click(Ui.Find<HButton>(box, b => b.Visible));
+                });
+                main.mFile.Views["Task Sheet"].TableName = "Gone";
+                main.mFile.Views["Task Sheet"].Table = null;
+                Item(main, "m_TaskSheetButton").RaiseClick();
+                Assert.Contains("Gone", message);
+                Assert.IsType<Screens.Resource_Usage.SResourceUsage>(main.activeView);
+            }, WritePlan());
+        }
+    
+        /// <summary>
+        /// The calendar and the timeline show web pages. WebView2 has no browser here and its
+        /// control fails painting under Mono (no user32): those failures are caught, the pages are
+        /// the stand-in, driven through the screens the window shows.
+        /// </summary>
+        [Fact]
+        public void TheCalendarAndTimelineButtonsShowTheirPagesWithThePlan()
+        {
+            var paintFailures = new List<Exception>();
+            ThreadExceptionEventHandler caught = (sender, e) => paintFailures.Add(e.Exception);
+            Application.ThreadException += caught;
+            try
+            {
+                ProgramHost.Run(main =>
+                {
+                        // The calendar's page gets the plan's tasks once it reports loaded.
+                        Press(main, "ribbonTabItemView", RibbonButtonItemType.EnhancedCalendar);
+                        var calendar = Assert.IsType<SEnhancedCalendar>(main.activeView);
+                        var page = new StandInPage();
+                        new EnhancedCalendarViewController(calendar, page);
+                        page.Send("EnhancedCalendarHtmlLoaded");
+                        var data = JToken.FromObject(page.Commands.Last(c => c.Name == "InitializeEnhancedCalendarCommand").Args[1]).ToObject<EnhancedCalendarData>();
+                        Assert.Equal(new[] { "Specs, 2 d", "Build, 5 d", "Review, 1 d", "Launch" }, data.Tasks.Select(t => t.Title));
+
+                        Press(main, "ribbonTabItemView", RibbonButtonItemType.Timeline);
+                        var timeline = Assert.IsType<Screens.TimelineScreen.TimelineScreen>(main.activeView);
+                        var timelinePage = new StandInPage();
+                        timelinePage.Answers["InitializeTimelineViewCommand"] = c => true;
+                        new TimelineViewController(timeline, timelinePage).OnOpenTimelineScreen();
+                        timelinePage.Send("TimelineViewHtmlLoaded");
+                        Assert.Contains(timelinePage.Commands, c => c.Name == "InitializeTimelineViewCommand");
+                }, WritePlan());
+            }
+            finally
+            {
+                Application.ThreadException -= caught;
+            }
+            Assert.All(paintFailures, e => Assert.IsType<EntryPointNotFoundException>(e));
         }
     }
 }

@@ -21,6 +21,7 @@ namespace ValdeTra.Mpp
             ("kView_Task_Usage", "Task Usage", ScreenTypes.ResourceManagementTablesWorksheet, ClassType.Task, "Usage"),
             ("kView_Network_Diagram", "Network Diagram", ScreenTypes.Network, ClassType.Task, "Entry"),
             ("kView_Calendar", "Calendar", ScreenTypes.Calendar, ClassType.Task, "Entry"),
+            ("kView_EnhancedCalendar", "Enhanced Calendar", ScreenTypes.Calendar, ClassType.Task, "Entry"),
             ("kView_Timeline", "Timeline", ScreenTypes.Timeline, ClassType.Task, "Entry"),
             ("kView_Resource_Sheet", "Resource Sheet", ScreenTypes.ResourceSheet, ClassType.Resource, "Entry"),
             ("kView_Resource_Usage", "Resource Usage", ScreenTypes.ResourceUsage, ClassType.Resource, "Usage"),
