@@ -9,6 +9,7 @@ using TalvaDor;
 using TalvaDorTests;
 using ValdeTra.Mpp;
 using Velvario.GalraLix.Screens;
+using Velvario.GalraLix.Screens.Common;
 using Velvario.GalraLix.src.Controls;
 using static ValdeTra.src.util.RibbonButtonItemsManager;
 using Newtonsoft.Json.Linq;
@@ -16,6 +17,7 @@ using TestHost;
 using Velvario.EnhancedCalendar.SharedModels.Models;
 using Velvario.EnhancedCalendarView.Web;
 using Velvario.GalraLix.Forms;
+using Velvario.GalraLix.src.Forms;
 using Velvario.GalraLix.src.Screens.EnhancedCalendar;
 using Velvario.GalraLix.src.Controls.ViewSelector;
 using Velvario.Views.Timeline.TimelineView;
@@ -83,6 +85,25 @@ namespace Velvario.GalraLix.Tests
                 : row.Tag is Resource resource ? resource.Name : row.Tag is ResourceAssignment assignment
                 ? (main.activeView.View.ItemsType == ClassType.Task ? assignment.Task.Name + ">" + assignment.Resource.Name : assignment.Resource.Name + ">" + assignment.Task.Name)
                 : row.Tag.GetType().Name).ToArray();
+
+        private static GridControl Grid(MainSolo main) => ((GridScreen)main.activeView).gridControl;
+
+        private static string[] Columns(MainSolo main) => Grid(main).TColumns.Cast<TColumn>().Skip(1).Select(column => column.Title).ToArray();
+
+        /// <summary>
+        /// A command of the grid's header menus (the designer's item), clicked.
+        /// </summary>
+        private static void Menu(MainSolo main, string name)
+        {
+            ((MenuItem)typeof(GridControl).GetField(name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(Grid(main))).PerformClick();
+            Application.DoEvents();
+        }
+
+        /// <summary>
+        /// Focuses the column's first cell, as a click on the column's header does.
+        /// </summary>
+        private static void FocusColumn(MainSolo main, string title) =>
+            Grid(main).FocusedCell = Grid(main).TRows[0].Cells[Grid(main).TColumns.Cast<TColumn>().First(column => column.Title == title).ColumnIndex];
 
         [Fact]
         public void TheViewButtonsShowEachViewWithItsItems()
@@ -185,6 +206,78 @@ namespace Velvario.GalraLix.Tests
                 Application.ThreadException -= caught;
             }
             Assert.All(paintFailures, e => Assert.IsType<EntryPointNotFoundException>(e));
+        }
+    
+        [Fact]
+        public void TablesAndColumnsChangeTheGridsColumns()
+        {
+            ProgramHost.Run(main =>
+            {
+                string[] entry = Columns(main);
+                Assert.Contains("Predecessors", entry);
+                ((ButtonItem)Item(main, "galleryContainerTableTask").SubItems.Cast<BaseItem>().Single(item => item.Text == "Usage")).RaiseClick();
+                Assert.Equal("Usage", main.activeView.View.TableName);
+                Assert.Contains("Work", Columns(main));
+                Assert.DoesNotContain("Predecessors", Columns(main));
+
+                Ui.WhenShown<MoreTables>(dialog =>
+                {
+                    Ui.Find<ListBox>(dialog).SelectedItem = "Entry";
+                    Ui.Find<Button>(dialog, b => b.Name == "buttonApply").PerformClick();
+                });
+                Menu(main, "menuMoreTables");
+                Assert.Equal(entry, Columns(main));
+
+                FocusColumn(main, "Predecessors");
+                Menu(main, "menuColumnHide");
+                Assert.Equal(entry.Where(title => title != "Predecessors"), Columns(main));
+
+                FocusColumn(main, "Start");
+                Ui.WhenShown<ColumnDefinition>(dialog =>
+                {
+                    var field = Ui.Find<HComboBox>(dialog, c => c.Name == "comboBoxFieldName");
+                    field.SelectedItem = field.Items.Cast<object>().First(item => item.ToString() == "Unique ID");
+                    Ui.Find<Button>(dialog, b => b.Name == "buttonOK").PerformClick();
+                });
+                Menu(main, "menuColumnInsert");
+                Assert.Equal(new[] { "Name", "Duration", "Unique ID", "Start" }, Columns(main).Take(4));
+                Assert.Equal("3", Grid(main).TRows.Cast<TRow>().Single(row => ((Task)row.Tag).Name == "Build").Cells[3].Text);
+
+                FocusColumn(main, "Duration");
+                Ui.WhenShown<ColumnDefinition>(dialog =>
+                {
+                    Ui.Find<HTextBox>(dialog, c => c.Name == "textBoxTitle").Text = "Length";
+                    Ui.Find<Button>(dialog, b => b.Name == "buttonOK").PerformClick();
+                });
+                Menu(main, "menuColumnSettings");
+                Assert.Equal("Length", Columns(main)[1]);
+
+                // A copied table may not take the name of another task table.
+                string message = null;
+                bool stayed = false;
+                Ui.WhenShown<MoreTables>(dialog =>
+                {
+                    Ui.WhenShown<TableDefinition>(definition =>
+                    {
+                        Ui.WhenShown<HMessageBox>(box =>
+                        {
+                            message = Ui.Find<Label>(box).Text;
+                            Ui.Click(Ui.Find<HButton>(box, b => b.Visible));
+                        });
+                        Ui.Find<HTextBox>(definition, c => c.Name == "textBoxName").Text = "Usage";
+                        Ui.Find<Button>(definition, b => b.Name == "buttonOK").PerformClick();
+                        stayed = definition.Visible;
+                        Ui.Find<Button>(definition, b => b.Name == "buttonCancel").PerformClick();
+                    });
+                    Ui.Find<ListBox>(dialog).SelectedItem = "Entry";
+                    Ui.Find<Button>(dialog, b => b.Name == "buttonCopy").PerformClick();
+                    Ui.Find<Button>(dialog, b => b.Name == "buttonCancel").PerformClick();
+                });
+                Menu(main, "menuMoreTables");
+                Assert.True(stayed);
+                Assert.Equal(Global.lang.ValueForKey("kTableDefinition_NameUsed"), message);
+                Assert.Equal(2, main.mFile.Tables.Cast<Table>().Count(table => !table.ResourceFlag));
+            }, WritePlan());
         }
     }
 }
