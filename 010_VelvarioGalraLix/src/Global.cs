@@ -79,9 +79,9 @@ namespace Velvario.GalraLix
         /// <summary>
         /// The titles of the task fields the sort dialog offers (the fields that have a column).
         /// </summary>
-        public static ArrayList TaskFields => new ArrayList(Column_Titles.TASK_COLUMNS.Where((title, id) => ColumnTitles.TASK_COLUMNS_KEYS[id] != null).ToList());
+        public static ValdeTra.Support.Collections.ArrayList TaskFields => new ValdeTra.Support.Collections.ArrayList(Column_Titles.TASK_COLUMNS.Where((title, id) => ColumnTitles.TASK_COLUMNS_KEYS[id] != null).ToList());
 
-        public static ArrayList ResourceFields => new ArrayList(Column_Titles.RESOURCE_COLUMNS.Where((title, id) => ColumnTitles.RESOURCE_COLUMNS_KEYS[id] != null).ToList());
+        public static ValdeTra.Support.Collections.ArrayList ResourceFields => new ValdeTra.Support.Collections.ArrayList(Column_Titles.RESOURCE_COLUMNS.Where((title, id) => ColumnTitles.RESOURCE_COLUMNS_KEYS[id] != null).ToList());
         #endregion
 
         #region Edition

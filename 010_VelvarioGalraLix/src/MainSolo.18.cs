@@ -249,6 +249,10 @@ namespace Velvario.GalraLix
         {
             mFile.ProjectHeader.ShowProjectSummaryTask = showProjectSummaryCheckbox.Checked;
             changesWereMade = true;
+            // The view's rows are built again, with or without the project summary task.
+            SwitchFill = true;
+            activeView?.Fill(mFile, activeView.View.Name);
+            SwitchFill = false;
             activeView?.RefreshScreen(true, true);
         }
 

@@ -279,5 +279,73 @@ namespace Velvario.GalraLix.Tests
                 Assert.Equal(2, main.mFile.Tables.Cast<Table>().Count(table => !table.ResourceFlag));
             }, WritePlan());
         }
+    
+        [Fact]
+        public void SortAndTheProjectSummaryChangeTheRows()
+        {
+            ProgramHost.Run(main =>
+            {
+                Ui.WhenShown<SoloSort>(dialog =>
+                {
+                    var by = Ui.Find<ComboBox>(dialog, c => c.Name == "ComboBoxTouch_SortBy");
+                    by.SelectedItem = by.Items.Cast<object>().First(item => item.ToString() == "Name");
+                    Ui.Find<RadioButton>(dialog, c => c.Name == "radioButton_SortBy_Descending").Checked = true;
+                    Ui.Find<CheckBox>(dialog, c => c.Name == "checkBoxKeepOutlineStructure").Checked = false;
+                    Ui.Find<Button>(dialog, b => b.Name == "button_Sort").PerformClick();
+                });
+                Menu(main, "menuColumnSort");
+                Assert.Equal(new[] { "Specs", "Review", "Launch", "Design", "Build" }, Rows(main));
+
+                ((ButtonItem)Item(main, "ribbonTabItemFormat")).Checked = true;
+                Ui.Find<CheckBox>(main, c => c.Name == "showProjectSummaryCheckbox").Checked = true;
+                Application.DoEvents();
+                Assert.Equal(6, Rows(main).Length);
+                Assert.Equal(0, ((Task)Grid(main).TRows[0].Tag).ID);
+                Assert.True(main.mFile.ProjectHeader.ShowProjectSummaryTask);
+            }, WritePlan());
+        }
+    
+        [Fact]
+        public void GoToFocusesTheRowOfTheIdAndRefusesAnIdThatIsNoNumber()
+        {
+            ProgramHost.Run(main =>
+            {
+                string message = null;
+                bool stayed = false;
+                Ui.WhenShown<frmGoTo>(dialog =>
+                {
+                    Ui.WhenShown<HMessageBox>(box =>
+                    {
+                        message = Ui.Find<Label>(box).Text;
+                        Ui.Click(Ui.Find<HButton>(box, b => b.Visible));
+                    });
+                    Ui.Find<TextBox>(dialog, c => c.Name == "txtID").Text = "abc";
+                    Ui.Find<Button>(dialog, b => b.Name == "btnOk").PerformClick();
+                    stayed = dialog.Visible;
+                    Ui.Find<TextBox>(dialog, c => c.Name == "txtID").Text = "3";
+                    Ui.Find<Button>(dialog, b => b.Name == "btnOk").PerformClick();
+                });
+                Press(main, "ribbonTabItemProject", RibbonButtonItemType.GoTo);
+                Assert.True(stayed);
+                Assert.NotNull(message);
+                Assert.Equal("Build", ((Task)Grid(main).FocusedCell.PRow.Tag).Name);
+            }, WritePlan());
+        }
+
+        [Fact]
+        public void TextStylesWriteTheStyleToTheView()
+        {
+            ProgramHost.Run(main =>
+            {
+                Ui.WhenShown<TextStylesDialog>(dialog =>
+                {
+                    Ui.Find<CheckBox>(dialog, c => c.Name == "chkUnderline").Checked = true;
+                    Ui.Find<Button>(dialog, b => b.Name == "button_OK").PerformClick();
+                });
+                ((ButtonItem)Item(main, "ribbonTabItemFormat")).Checked = true;
+                Item(main, "m_TextStylesButton").RaiseClick();
+                Assert.True(main.activeView.View.TextStyles[0].Underline);
+            }, WritePlan());
+        }
     }
 }
