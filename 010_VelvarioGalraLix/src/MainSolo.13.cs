@@ -10,6 +10,7 @@ using Velvario.GalraLix.Screens;
 using Velvario.GalraLix.Screens.AiStatusReport;
 using Velvario.GalraLix.Screens.Gantt_Chart;
 using Velvario.GalraLix.Screens.Network_Diagram;
+using Velvario.GalraLix.Screens.Report_Designer;
 using Velvario.GalraLix.Screens.Resource_Sheet;
 using Velvario.GalraLix.Screens.Resource_Usage;
 using Velvario.GalraLix.Screens.Task_Sheet;
@@ -174,6 +175,8 @@ namespace Velvario.GalraLix
                     return new SResourceUsage();
                 case ScreenTypes.TEAM_PLANNER_VIEW:
                     return new STeamPlanner();
+                case ScreenTypes.ReportDesigner:
+                    return new SReportDesigner();
                 default:
                     return null;
             }

@@ -1319,6 +1319,7 @@ namespace Velvario.GalraLix
             // 
             this.ribbonBarReportsNewVisualReport.Name = "ribbonBarReportsNewVisualReport";
             this.ribbonBarReportsNewVisualReport.AutoSize = true;
+            this.ribbonBarReportsNewVisualReport.NewReport.Click += (sender, e) => { if ((this.AllViews[_reportDesignerName] as Screens.Report_Designer.SReportDesigner)?.NewReport() == true) this.SwitchToView(_reportDesignerName, true); };
             // 
             // ribbonBarReportsView
             // 
@@ -1593,22 +1594,27 @@ namespace Velvario.GalraLix
             // buttonItemDesignInsertImage
             // 
             this.buttonItemDesignInsertImage.Name = "buttonItemDesignInsertImage";
+            this.buttonItemDesignInsertImage.Click += (sender, e) => (this.activeView as Screens.Report_Designer.SReportDesigner)?.InsertImage();
             // 
             // buttonItemDesignInsertChart
             // 
             this.buttonItemDesignInsertChart.Name = "buttonItemDesignInsertChart";
+            this.buttonItemDesignInsertChart.Click += (sender, e) => (this.activeView as Screens.Report_Designer.SReportDesigner)?.InsertChart();
             // 
             // buttonItemDesignInsertTable
             // 
             this.buttonItemDesignInsertTable.Name = "buttonItemDesignInsertTable";
+            this.buttonItemDesignInsertTable.Click += (sender, e) => (this.activeView as Screens.Report_Designer.SReportDesigner)?.InsertTable();
             // 
             // buttonItemDesignInsertTextBox
             // 
             this.buttonItemDesignInsertTextBox.Name = "buttonItemDesignInsertTextBox";
+            this.buttonItemDesignInsertTextBox.Click += (sender, e) => (this.activeView as Screens.Report_Designer.SReportDesigner)?.InsertTextBox();
             // 
             // buttonItemDesignRenameReport
             // 
             this.buttonItemDesignRenameReport.Name = "buttonItemDesignRenameReport";
+            this.buttonItemDesignRenameReport.Click += (sender, e) => (this.activeView as Screens.Report_Designer.SReportDesigner)?.RenameReport();
             // 
             // buttonItemDesignReportsOrganiser
             // 
@@ -1617,6 +1623,7 @@ namespace Velvario.GalraLix
             // buttonItemDesignPageBreaks
             // 
             this.buttonItemDesignPageBreaks.Name = "buttonItemDesignPageBreaks";
+            this.buttonItemDesignPageBreaks.Click += (sender, e) => (this.activeView as Screens.Report_Designer.SReportDesigner)?.TogglePageBreaks();
             // 
             // buttonItemDesignPageSetup
             // 

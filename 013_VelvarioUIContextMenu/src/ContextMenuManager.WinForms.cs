@@ -33,6 +33,14 @@ namespace Velvario.UI.ContextMenu
                 strip.Show(new Point((int)x, (int)y));
         }
 
+        /// <summary>
+        /// Closes the menu on screen, if any.
+        /// </summary>
+        public void HideContextMenu()
+        {
+            _menuStrip?.Close();
+        }
+
         private static void AddItems(ToolStripItemCollection target, System.Collections.Generic.IReadOnlyList<ContextMenuItem> items)
         {
             foreach (var item in items)

@@ -1,0 +1,179 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using DevComponents.DotNetBar;
+using Newtonsoft.Json.Linq;
+using TalvaDor;
+using TalvaDorTests;
+using TestHost;
+using Velvario.GalraLix.Screens.Report_Designer;
+using Velvario.GalraLix.src.Forms.VisualReports;
+using Velvario.Reports.ReportDesigner;
+using Velvario.Reports.SharedModels.Models.ReportDefinition.VisualElements;
+using Xunit;
+
+namespace Velvario.GalraLix.Tests
+{
+    public class ReportJobTests
+    {
+        private const string ReportDesigner = "Report Designer";
+
+        private static string WritePlan()
+        {
+            string path = Path.Combine(Path.GetTempPath(), "report-plan-" + Guid.NewGuid().ToString("N") + ".xml");
+            File.WriteAllText(path, @"<?xml version=""1.0"" encoding=""UTF-8""?>
+<Project xmlns=""http://schemas.microsoft.com/project"">
+  <Title>Small plan</Title>
+  <StartDate>2026-12-07T08:00:00</StartDate>
+  <Tasks>
+    <Task><UID>1</UID><ID>1</ID><Name>Plan</Name><OutlineLevel>1</OutlineLevel><Duration>PT16H0M0S</Duration><DurationFormat>7</DurationFormat></Task>
+    <Task><UID>2</UID><ID>2</ID><Name>Build</Name><OutlineLevel>1</OutlineLevel><Duration>PT24H0M0S</Duration><DurationFormat>7</DurationFormat>
+      <PredecessorLink><PredecessorUID>1</PredecessorUID><Type>1</Type></PredecessorLink></Task>
+  </Tasks>
+</Project>");
+            return path;
+        }
+
+        /// <summary>
+        /// The report designer screen the views were built with, checked, and put back showing the
+        /// stand-in page in place of the browser.
+        /// </summary>
+        private static SReportDesigner UseStandInPage(MainSolo main, StandInPage page)
+        {
+            var built = Assert.IsType<SReportDesigner>(main.AllViews[ReportDesigner]);
+            built.Dispose();
+            var screen = new SReportDesigner(page);
+            main.AllViews[ReportDesigner] = screen;
+            return screen;
+        }
+
+        private static SReportDesigner OpenDesigner(MainSolo main, StandInPage page)
+        {
+            var screen = UseStandInPage(main, page);
+            main.SwitchToView(ReportDesigner, true);
+            page.Send("ReportDesignerHtmlLoaded");
+            return screen;
+        }
+
+        private static void ClickRibbon(MainSolo main, string name) =>
+            Ui.Find<RibbonBar>(main, bar => bar.Items.Cast<BaseItem>().Any(item => item.Name == name))
+                .Items.Cast<BaseItem>().Single(item => item.Name == name).RaiseClick();
+
+        private static JToken Arg(StandInPage page, string command, int index) =>
+            JToken.FromObject(page.Commands.Last(call => call.Name == command).Args[index]);
+
+        /// <summary>
+        /// Ticks fields in the fields panel the page asked for the element.
+        /// </summary>
+        private static void TickFields(SReportDesigner screen, StandInPage page, Guid element, params string[] fields)
+        {
+            page.Send("ShowFieldsPanel", element);
+            Assert.True(screen.IsVisibileFieldsPanel());
+            var list = Ui.Find<CheckedListBox>(screen);
+            foreach (string field in fields)
+            {
+                list.SetItemChecked(list.Items.Cast<object>().ToList().FindIndex(item => item.ToString() == field), true);
+            }
+        }
+
+        [Fact]
+        public void TheReportDesignerViewOpensThePageOnTheProjectsReport()
+        {
+            ProgramHost.Run(main =>
+            {
+                var page = new StandInPage();
+                var screen = OpenDesigner(main, page);
+
+                Assert.Same(screen, main.activeView);
+                Assert.True(main.IsCurrentScreenReportDesign());
+                Assert.StartsWith(ReportDesignerController.WebAppUrl + "/ReportDesigner.html", page.NavigatedUrls.Single());
+                Assert.Equal("Small plan", (string)Arg(page, "InitializeReportDesignerCommand", 0)["Title"]);
+                var config = Arg(page, "InitializeReportDesignerCommand", 2);
+                Assert.True((bool)config["IsEditable"]);
+                Assert.Equal(main.mFile.CurrencySettings.CurrencySymbol, (string)config["CurrencySymbol"]);
+            }, WritePlan());
+        }
+
+        [Fact]
+        public void ATableInsertedFromTheDesignTabGetsTheProjectsDataForTheFieldsTicked()
+        {
+            ProgramHost.Run(main =>
+            {
+                var page = new StandInPage();
+                var screen = OpenDesigner(main, page);
+
+                ClickRibbon(main, "buttonItemDesignInsertTable");
+                var table = screen.Controller.ReportDefinition.Tables.Single();
+                Assert.Equal(table.Guid, (Guid)Arg(page, "InsertTableCommand", 0)["Guid"]);
+
+                TickFields(screen, page, table.Guid, "Name", "Duration");
+                Assert.Equal(table.Guid, (Guid)Arg(page, "UpdateVisualElementCommand", 0)["Guid"]);
+                var data = Arg(page, "UpdateVisualElementCommand", 1);
+                Assert.Equal(new[] { "Name", "Duration" }, data["Header"].ToObject<string[]>());
+                // The new table shows outline level 0: the project's summary row.
+                Assert.Equal(new[] { "Small plan", "5 d" }, data["Rows"].Single()["Values"].ToObject<string[]>());
+                Assert.True(main.changesWereMade);
+            }, WritePlan());
+        }
+
+        [Fact]
+        public void TheChartTypeChosenInTheDialogReachesTheReportAndTheChartGetsTheProjectsData()
+        {
+            ProgramHost.Run(main =>
+            {
+                var page = new StandInPage();
+                var screen = OpenDesigner(main, page);
+
+                Ui.WhenShown<ChartTypesDialog>(dialog =>
+                {
+                    Ui.Click(Ui.Find<Panel>(dialog, panel => panel.Name == "panelPie"));
+                    Ui.Find<Button>(dialog, button => button.Name == "btnOK").PerformClick();
+                });
+                ClickRibbon(main, "buttonItemDesignInsertChart");
+                var chart = screen.Controller.ReportDefinition.Charts.Single();
+                Assert.Equal(ChartTypes.Pie, chart.ChartType);
+                Assert.Equal((int)ChartTypes.Pie, (int)Arg(page, "InsertChartCommand", 0)["ChartType"]);
+
+                TickFields(screen, page, chart.Guid, "Name", "Duration");
+                var data = Arg(page, "UpdateVisualElementCommand", 1);
+                Assert.Equal(new[] { "Plan", "Build" }, data["Categories"].ToObject<string[]>());
+                Assert.Equal(new[] { 2.0, 3.0 }, data["Series"].Single()["Values"].ToObject<double[]>());
+            }, WritePlan());
+        }
+
+        [Fact]
+        public void NewReportAsksItsNameRefusingAnEmptyOneAndOpensTheDesignerOnIt()
+        {
+            ProgramHost.Run(main =>
+            {
+                var page = new StandInPage();
+                UseStandInPage(main, page);
+                string message = null;
+                bool stayed = false;
+                Ui.WhenShown<HInputDialog>(dialog =>
+                {
+                    Ui.WhenShown<HMessageBox>(box =>
+                    {
+                        message = Ui.Find<Label>(box).Text;
+                        Ui.Click(Ui.Find<HButton>(box, b => b.Visible));
+                    });
+                    var name = Ui.Find<HTextBox>(dialog);
+                    var save = Ui.Find<HButton>(dialog, b => b.Name == "btnSave");
+                    name.Text = " ";
+                    save.PerformClick();
+                    stayed = dialog.Visible;
+                    name.Text = "Weekly";
+                    save.PerformClick();
+                });
+                ClickRibbon(main, "m_NewReportButton");
+                page.Send("ReportDesignerHtmlLoaded");
+
+                Assert.Equal("Report name cannot be empty", message);
+                Assert.True(stayed);
+                Assert.True(main.IsCurrentScreenReportDesign());
+                Assert.Equal("Weekly", (string)Arg(page, "InitializeReportDesignerCommand", 0)["Title"]);
+            }, WritePlan());
+        }
+    }
+}
