@@ -7,6 +7,8 @@ using Newtonsoft.Json.Linq;
 using TalvaDor;
 using TalvaDorTests;
 using TestHost;
+using ValdeTra.Mpp;
+using Velvario.GalraLix.Forms;
 using Velvario.GalraLix.Screens.Report_Designer;
 using Velvario.GalraLix.src.Forms.VisualReports;
 using Velvario.Reports.ReportDesigner;
@@ -19,12 +21,12 @@ namespace Velvario.GalraLix.Tests
     {
         private const string ReportDesigner = "Report Designer";
 
-        private static string WritePlan()
+        private static string WritePlan(string title = "Small plan", string extension = ".xml")
         {
-            string path = Path.Combine(Path.GetTempPath(), "report-plan-" + Guid.NewGuid().ToString("N") + ".xml");
+            string path = Path.Combine(Path.GetTempPath(), "report-plan-" + Guid.NewGuid().ToString("N") + extension);
             File.WriteAllText(path, @"<?xml version=""1.0"" encoding=""UTF-8""?>
 <Project xmlns=""http://schemas.microsoft.com/project"">
-  <Title>Small plan</Title>
+  <Title>" + title + @"</Title>
   <StartDate>2026-12-07T08:00:00</StartDate>
   <Tasks>
     <Task><UID>1</UID><ID>1</ID><Name>Plan</Name><OutlineLevel>1</OutlineLevel><Duration>PT16H0M0S</Duration><DurationFormat>7</DurationFormat></Task>
@@ -54,6 +56,26 @@ namespace Velvario.GalraLix.Tests
             main.SwitchToView(ReportDesigner, true);
             page.Send("ReportDesignerHtmlLoaded");
             return screen;
+        }
+
+        /// <summary>
+        /// Answers the next file dialog (Mono's) with the path.
+        /// </summary>
+        private static void WhenFileDialogShown(string path)
+        {
+            var timer = new Timer { Interval = 50 };
+            timer.Tick += (sender, e) =>
+            {
+                Form form = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible && f.GetType().Name == "DialogForm");
+                if (form == null)
+                {
+                    return;
+                }
+                timer.Dispose();
+                form.Controls.OfType<ComboBox>().First(box => box.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
+                form.Controls.OfType<Button>().First(button => button.Text == "Open").PerformClick();
+            };
+            timer.Start();
         }
 
         private static void ClickRibbon(MainSolo main, string name) =>
@@ -174,6 +196,28 @@ namespace Velvario.GalraLix.Tests
                 Assert.True(main.IsCurrentScreenReportDesign());
                 Assert.Equal("Weekly", (string)Arg(page, "InitializeReportDesignerCommand", 0)["Title"]);
             }, WritePlan());
+        }
+
+        [Fact]
+        public void TheDashboardShowsTheTasksOfTheProjectsChosen()
+        {
+            string first = WritePlan("First plan", ".mpp"), second = WritePlan("Second plan", ".mpp");
+            ProgramHost.Run(main =>
+            {
+                Ui.WhenShown<NewDashboard>(dialog =>
+                {
+                    WhenFileDialogShown(first);
+                    Ui.Find<HButton>(dialog, button => button.Name == "buttonBrowse1").PerformClick();
+                    WhenFileDialogShown(second);
+                    Ui.Find<HButton>(dialog, button => button.Name == "buttonBrowse2").PerformClick();
+                    Ui.Find<HButton>(dialog, button => button.Name == "buttonView").PerformClick();
+                });
+                ClickRibbon(main, "m_DashboardButton");
+
+                Assert.True(main.mFile.IsDashboardFile);
+                Assert.Equal(new[] { "First plan", "Plan", "Build", "Second plan", "Plan", "Build" },
+                    main.mFile.GetAllTasks().Cast<Task>().Where(task => !task.IsNull && task.UniqueID != 0).Select(task => task.Name).ToArray());
+            });
         }
     }
 }

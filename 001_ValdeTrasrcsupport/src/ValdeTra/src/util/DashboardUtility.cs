@@ -30,11 +30,12 @@ namespace ValdeTra.src.util
         }
 
         /// <summary>
-        /// A new task of the file with that ID (and unique ID), starting at the project start.
+        /// A new task of the file with that ID (and unique ID), starting at the project start, of
+        /// the fixed-units type.
         /// </summary>
         public static Task CreateTask(MPPFile file, int id)
         {
-            return new Task(file) { ID = id, VisibleID = id, UniqueID = id, Name = file.ProjectHeader.ProjectTab };
+            return new Task(file) { ID = id, VisibleID = id, UniqueID = id, Name = file.ProjectHeader.ProjectTab, Type = new MPPTaskType(file, MPPTaskTypeEnum.FixedUnits) };
         }
 
         /// <summary>
