@@ -619,7 +619,7 @@ namespace Velvario.GalraLix
             try
             {
                 Global.app.mFile.reprocessResourceData();
-                if (toolName.Contains("executeGraphQuery"))
+                if (toolName.Contains("executeGraphQuery") || toolName.Contains("executeGraphMutation"))
                 {
                     if (toolArgsDictionary != null)
                     {
@@ -627,7 +627,7 @@ namespace Velvario.GalraLix
                         var variablesJsonStringified = toolArgsDictionary["variables"].ToString();
                         var variablesDict = (JsonConvert.DeserializeObject<Dictionary<string, object>>(variablesJsonStringified))["Variables"].ToString();
                         var variables = JsonConvert.DeserializeObject<Dictionary<string, object>>(variablesDict);
-                        return Erix_Data_ExecGraphQuery(file, query, variables);
+                        return toolName.Contains("executeGraphMutation") ? Erix_Data_ExecGraphMutation(file, query, variables) : Erix_Data_ExecGraphQuery(file, query, variables);
                     }
                 }
                 else if (toolName == Erix_ToolName_CreateWithErix)

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Reflection;
 using System.Windows.Forms;
 using TalvaDorTests;
 using UPSClient_PCL;
@@ -25,6 +26,7 @@ namespace Velvario.GalraLix.Tests
             Ui.Run(() =>
             {
                 Reset();
+                PostToThisThread();
                 MainSolo main = null;
                 try
                 {
@@ -89,6 +91,22 @@ namespace Velvario.GalraLix.Tests
             MainSolo.cmdFile = null;
             MainSolo.ExpiredForm = null;
             Global.app = null;
+        }
+
+        /// <summary>
+        /// Mono's WindowsFormsSynchronizationContext posts every await's continuation to one
+        /// control, made on the first thread that used it: each test runs on a thread of its own,
+        /// so that control is made again here (as on the first thread) for this one.
+        /// </summary>
+        private static void PostToThisThread()
+        {
+            var invokeControl = typeof(WindowsFormsSynchronizationContext).GetField("invoke_control", BindingFlags.NonPublic | BindingFlags.Static);
+            if (invokeControl != null)
+            {
+                var control = new Control();
+                control.CreateControl();
+                invokeControl.SetValue(null, control);
+            }
         }
     }
 }

@@ -6,6 +6,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Threading.Tasks;
 using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
 using Velvario.WebViewCommunication.Commands;
 using Velvario.WebViewCommunication.WebView;
 
@@ -15,6 +16,9 @@ namespace TestHost
     {
         /// <summary>Command calls received from the program, in order.</summary>
         public List<CommandCall> Commands { get; } = new List<CommandCall>();
+
+        /// <summary>Replies the program gave to the page's own calls (Id with Result or Error), in order.</summary>
+        public List<JObject> Replies { get; } = new List<JObject>();
 
         public List<string> NavigatedUrls { get; } = new List<string>();
 
@@ -40,6 +44,11 @@ namespace TestHost
         public void PostWindowMessage(string messageJson)
         {
             var call = JsonConvert.DeserializeObject<CommandCall>(messageJson);
+            if (call.Name == null)
+            {
+                Replies.Add(JObject.Parse(messageJson));
+                return;
+            }
             Commands.Add(call);
             if (Answers.TryGetValue(call.Name, out var answer))
             {

@@ -167,12 +167,15 @@ namespace ValdeTra.Mpp
         }
 
         /// <summary>
-        /// Inserts a new task above the row at index (or after the last row), at that row's
-        /// outline level, and returns it. guid marks the edits that belong together.
+        /// Inserts a new task into the file and the view above the row at index (or after the
+        /// last row), at that row's outline level, and returns it. guid marks the edits that
+        /// belong together.
         /// </summary>
         public Task InsertTask(int index, Guid? guid = null)
         {
-            return ParentFile.InsertTaskAt(index + 1);
+            Task task = ParentFile.InsertTaskAt(index + 1);
+            AllTasks.Insert(Math.Min(index, AllTasks.Count), task);
+            return task;
         }
 
         /// <summary>
