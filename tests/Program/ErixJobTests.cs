@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -8,6 +9,7 @@ using System.Reflection;
 using System.Runtime.Remoting.Messaging;
 using System.Runtime.Remoting.Proxies;
 using System.Text;
+using System.Threading;
 using System.Windows.Forms;
 using DevComponents.DotNetBar;
 using Microsoft.Web.WebView2.Core;
@@ -24,6 +26,7 @@ using Velvario.GalraLix.Screens.AiStatusReport;
 using Velvario.GalraLix.src.Forms.Onboarding;
 using Velvario.Views.AiStatusReport;
 using Velvario.Views.AiStatusReport.Common;
+using Velvario.Views.AiStatusReport.Models;
 using Xunit;
 
 namespace Velvario.GalraLix.Tests
@@ -133,7 +136,7 @@ namespace Velvario.GalraLix.Tests
         /// <summary>Like Ui.WhenShown, for the window MessageBox.Show opens.</summary>
         private static void WhenMessageBoxShown(Action<Form> act)
         {
-            var timer = new Timer { Interval = 50 };
+            var timer = new System.Windows.Forms.Timer { Interval = 50 };
             timer.Tick += (s, e) =>
             {
                 Form box = Application.OpenForms.Cast<Form>().LastOrDefault(form => form.Visible && form.GetType().Name == "MessageBoxForm");
@@ -181,5 +184,90 @@ namespace Velvario.GalraLix.Tests
                 Assert.Equal(new DateTime(2027, 1, 6, 8, 0, 0), main.mFile.AllTasks.Cast<Task>().Single(task => task.Name == "Walls").Start.Date);
             }, WritePlan("erix-create.xml"));
         }
-    }
+    
+        /// <summary>The page asks the program and waits for its reply.</summary>
+        private static JObject Ask(StandInPage page, string name, params object[] args)
+        {
+            int replies = page.Replies.Count;
+            page.Send(name, args);
+            for (var wait = Stopwatch.StartNew(); page.Replies.Count == replies && wait.Elapsed < TimeSpan.FromSeconds(20);)
+            {
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+            return page.Replies.Last();
+        }
+
+        /// <summary>Types a report name into the name dialog when it opens and saves it.</summary>
+        private static void WhenAskedForTheReportName(string name)
+        {
+            Ui.WhenShown<HInputDialog>(dialog =>
+            {
+                Ui.Find<HTextBox>(dialog).Text = name;
+                Ui.Click(Ui.Find<HButton>(dialog, button => button.Name == "btnSave"));
+            });
+        }
+
+        [Fact]
+        public void TheAiStatusReportSendsTheOpenProjectAndKeepsTheSavedReportWithIt()
+        {
+            var probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            using (var service = new HttpListener())
+            {
+                // The report service, on this machine: it answers one request with a report.
+                service.Prefixes.Add($"http://127.0.0.1:{port}/");
+                service.Start();
+                var sent = System.Threading.Tasks.Task.Run(() =>
+                {
+                    HttpListenerContext context = service.GetContext();
+                    string body = new StreamReader(context.Request.InputStream).ReadToEnd();
+                    byte[] report = Encoding.UTF8.GetBytes("## On track");
+                    context.Response.OutputStream.Write(report, 0, report.Length);
+                    context.Response.Close();
+                    return body;
+                });
+                ProgramHost.Run(main =>
+                {
+                    const string button = "m_AiStatusReportButton";
+                    Ui.Find<RibbonBar>(main, bar => bar.Items.Cast<BaseItem>().Any(item => item.Name == button))
+                        .Items.Cast<BaseItem>().Single(item => item.Name == button).RaiseClick();
+                    var screen = Assert.IsType<AiStatusReportScreen>(main.activeView);
+                    var page = new StandInPage();
+                    typeof(AiStatusReportScreen).GetField("_controller", Private).SetValue(screen, new AiStatusReportViewController(screen, page, false));
+                    typeof(AiStatusReportScreen).GetField("_aiStatusReportGenerator", Private).SetValue(screen, new AiStatusReportGenerator($"http://127.0.0.1:{port}/live"));
+                    var request = new AiReportRequest { Sections = { "Progress" }, Period = "LastWeek", Length = "Short" };
+
+                    Assert.Equal("## On track", (string)Ask(page, "GenerateReport", request)["Result"]);
+                    JObject data = JObject.Parse(sent.Result);
+                    Assert.Equal(ProgramHost.Email, (string)data["Email"]);
+                    Assert.Equal("LastWeek", (string)data["Request"]["Period"]);
+                    Assert.Equal(new[] { "Plan", "Build", "Ship" }, data["MppData"]["Tasks"].Select(task => (string)task["Name"]));
+
+                    WhenAskedForTheReportName("Weekly");
+                    string id = (string)Ask(page, "SaveReport", "## On track", request)["Result"]["Id"];
+                    SavedAiStatusReport saved = main.mFile.AiStatusReportHistory.GetReports().Single();
+                    Assert.Equal(new[] { id, "Weekly", "## On track", "LastWeek" }, new[] { saved.Id, saved.Title, saved.Content, saved.Period });
+                    Assert.True(main.changesWereMade);
+                    Assert.Equal("Weekly", (string)Ask(page, "GetSavedReports")["Result"][0]["Title"]);
+
+                    string refused = null;
+                    WhenAskedForTheReportName("weekly");
+                    Ui.WhenShown<HMessageBox>(box =>
+                    {
+                        refused = Ui.Find<Label>(box).Text;
+                        Ui.Click(Ui.Find<HButton>(box, b => b.Visible));
+                    });
+                    Assert.Equal(JTokenType.Null, Ask(page, "SaveReport", "## Later", request)["Result"].Type);
+                    Assert.Equal(screen.GetTranslationByKey("kAI_Status_Report_SaveReportDuplicateName"), refused);
+                    Assert.Single(main.mFile.AiStatusReportHistory.GetReports());
+
+                    Ask(page, "DeleteReport", id);
+                    Assert.Empty(main.mFile.AiStatusReportHistory.GetReports());
+                }, WritePlan("ai-report.xml"));
+            }
+        }
+}
 }

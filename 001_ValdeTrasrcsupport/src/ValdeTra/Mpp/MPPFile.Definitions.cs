@@ -26,6 +26,7 @@ namespace ValdeTra.Mpp
             ("kView_Resource_Usage", "Resource Usage", ScreenTypes.ResourceUsage, ClassType.Resource, "Usage"),
             ("kView_Resource_Graph", "Resource Graph", ScreenTypes.ResourceGraph, ClassType.Resource, "Entry"),
             ("kView_Team_Planner", "Team Planner", ScreenTypes.TEAM_PLANNER_VIEW, ClassType.Resource, "Entry"),
+            ("kAI_Status_Report", "AI Status Report", ScreenTypes.None, ClassType.Task, "Entry"),
         };
 
         /// <summary>
