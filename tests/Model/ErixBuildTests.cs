@@ -50,7 +50,7 @@ namespace GalraLix.Tests.Model
             Assert.Equal(new DateTime(2026, 4, 7, 8, 0, 0), dig.Start.Date);
             Assert.Equal(new DateTime(2026, 4, 8, 17, 0, 0), prepare.Finish.Date);
             Assert.True(planted.Milestone.Bool);
-            Assert.Equal(new DateTime(2026, 4, 8, 17, 0, 0), planted.Start.Date);
+            Assert.Equal(new DateTime(2026, 4, 9, 8, 0, 0), planted.Start.Date);
         }
 
         [Fact]
