@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
@@ -184,7 +183,7 @@ namespace Velvario.GalraLix.Tests
                 Assert.Equal(new DateTime(2027, 1, 6, 8, 0, 0), main.mFile.AllTasks.Cast<Task>().Single(task => task.Name == "Walls").Start.Date);
             }, WritePlan("erix-create.xml"));
         }
-    
+
         /// <summary>The page asks the program and waits for its reply.</summary>
         private static JObject Ask(StandInPage page, string name, params object[] args)
         {
@@ -269,5 +268,5 @@ namespace Velvario.GalraLix.Tests
                 }, WritePlan("ai-report.xml"));
             }
         }
-}
+    }
 }
