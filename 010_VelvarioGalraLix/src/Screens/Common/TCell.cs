@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Globalization;
 using System.Windows.Forms;
 using TalvaDor;
 using ValdeTra.Mpp;
@@ -252,7 +253,61 @@ namespace Velvario.GalraLix.Screens.Common
         /// </summary>
         public void UpdateField(Control editControl, UpdateFieldEventArgs args)
         {
-            WriteText(editControl.Text ?? string.Empty, Tag, args);
+            string newText = editControl.Text ?? string.Empty;
+            if (editControl is HDatePicker && Tag is Task task && newText != text)
+            {
+                newText = AnswerDateAlert(task, newText);
+                if (newText == null)
+                {
+                    return;
+                }
+            }
+            WriteText(newText, Tag, args);
+        }
+
+        /// <summary>
+        /// A start before the project's, or a start or finish on a nonworking day, asks the user
+        /// (Alert): the text to write, the date moved to the project start or the next working
+        /// day (MOVE), as typed (KEEP, or ADJUST once the dialog changed the working days), or
+        /// null to keep the old date (CANCEL).
+        /// </summary>
+        private string AnswerDateAlert(Task task, string newText)
+        {
+            MPPFile file = ParentGrid.mFile;
+            if (!DateTime.TryParse(newText, CultureInfo.CurrentCulture, DateTimeStyles.None, out DateTime date))
+            {
+                return newText;
+            }
+            MPXCalendar calendar = file.GetProjectCalendar();
+            MPPFile.AlertType type;
+            if (FieldType == 35 && date.Date < file.ProjectHeader.StartDate.Date)
+            {
+                type = MPPFile.AlertType.BEFOREPROJECTSTART;
+            }
+            else if (!calendar.isWorkingDate(date.Date))
+            {
+                type = FieldType == 35 ? MPPFile.AlertType.WEEKEND : MPPFile.AlertType.HOLIDAY;
+            }
+            else
+            {
+                return newText;
+            }
+            MPPFile.AlertResult result;
+            using (var alert = new Velvario.GalraLix.Forms.Alert(type))
+            {
+                alert.ShowDialog();
+                result = alert.result;
+            }
+            switch (result)
+            {
+                case MPPFile.AlertResult.CANCEL:
+                    return null;
+                case MPPFile.AlertResult.MOVE:
+                    date = type == MPPFile.AlertType.BEFOREPROJECTSTART ? file.ProjectHeader.StartDate : calendar.getNextWorkingDate(date);
+                    return date.ToString(CultureInfo.CurrentCulture);
+                default:
+                    return newText;
+            }
         }
 
         /// <summary>

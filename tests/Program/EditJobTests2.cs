@@ -1,0 +1,123 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using TalvaDor;
+using TalvaDorTests;
+using ValdeTra.Mpp;
+using Velvario.GalraLix.Forms;
+using Velvario.GalraLix.Screens;
+using Velvario.GalraLix.Screens.Common;
+using Xunit;
+
+namespace Velvario.GalraLix.Tests
+{
+    public class EditJobTests2
+    {
+        private static string WriteProject(string name)
+        {
+            string path = Path.Combine(Path.GetTempPath(), name);
+            File.WriteAllText(path, @"<?xml version=""1.0"" encoding=""UTF-8""?>
+<Project xmlns=""http://schemas.microsoft.com/project"">
+  <Title>Edit plan</Title>
+  <StartDate>2026-12-07T08:00:00</StartDate>
+  <Tasks>
+    <Task><UID>1</UID><ID>1</ID><Name>Plan</Name><OutlineLevel>1</OutlineLevel><Duration>PT16H0M0S</Duration><DurationFormat>7</DurationFormat></Task>
+    <Task><UID>2</UID><ID>2</ID><Name>Build</Name><OutlineLevel>1</OutlineLevel><Duration>PT24H0M0S</Duration><DurationFormat>7</DurationFormat>
+      <PredecessorLink><PredecessorUID>1</PredecessorUID><Type>1</Type></PredecessorLink></Task>
+    <Task><UID>3</UID><ID>3</ID><Name>Ship</Name><OutlineLevel>1</OutlineLevel><Duration>PT8H0M0S</Duration><DurationFormat>7</DurationFormat></Task>
+  </Tasks>
+  <Resources><Resource><UID>1</UID><ID>1</ID><Name>Ann</Name></Resource></Resources>
+</Project>");
+            return path;
+        }
+
+        private static GridControl Grid(MainSolo main) => ((GridScreen)main.activeView).gridControl;
+
+        private static Task TaskNamed(MainSolo main, string name) =>
+            main.mFile.AllTasks.Cast<Task>().Single(task => task.Name == name);
+
+        private static MPPFile.AlertType AlertType(Alert alert) =>
+            (MPPFile.AlertType)typeof(Alert).GetField("_type", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(alert);
+
+        private static TCell Cell(GridControl grid, string taskName, int field) =>
+            grid.TRows.Single(row => (row.Tag as Task)?.Name == taskName).Cells.First(cell => cell.FieldType == field);
+
+        private static void Focus(GridControl grid, TCell cell)
+        {
+            grid.SelectAll(false);
+            grid.FocusedCell = cell;
+            grid.SelectCell(cell, true);
+        }
+
+        private static Control TypeInto(GridControl grid, TCell cell, string text)
+        {
+            Focus(grid, cell);
+            Ui.Key(grid, Keys.F2);
+            Control editor = grid.Controls[0];
+            editor.Focus();
+            editor.Text = text;
+            Ui.Leave(editor);
+            Ui.Key(editor, Keys.Enter);
+            return editor;
+        }
+
+        [Fact]
+        public void DatesPercentCompletePredecessorsAndResourcesTypedInTheGridRescheduleAndAskAboutNonworkingDays()
+        {
+            ProgramHost.Run(main =>
+            {
+                GridControl grid = Grid(main);
+                Task ship = TaskNamed(main, "Ship");
+                var answers = new List<MPPFile.AlertType>();
+                Ui.WhenShown<Alert>(alert =>
+                {
+                    answers.Add(AlertType(alert));
+                    Ui.Click(Ui.Find<HButton>(alert, b => b.Name == "buttonCancel"));
+                });
+                TypeInto(grid, Cell(grid, "Ship", 35), "12/12/2026"); // a Saturday
+                Assert.Equal(new DateTime(2026, 12, 7, 8, 0, 0), ship.Start.Date);
+
+                Ui.WhenShown<Alert>(alert =>
+                {
+                    answers.Add(AlertType(alert));
+                    Ui.Click(Ui.Find<HButton>(alert, b => b.Name == "buttonOK")); // move
+                });
+                TypeInto(grid, Cell(grid, "Ship", 36), "12/13/2026"); // a Sunday
+                Assert.Equal(new DateTime(2026, 12, 14, 17, 0, 0), ship.Finish.Date);
+                Assert.Equal(6m, ship.Duration.Duration);
+
+                TypeInto(grid, Cell(grid, "Ship", 35), "12/9/2026");
+                Assert.Equal(new DateTime(2026, 12, 9, 8, 0, 0), ship.Start.Date);
+                Assert.Equal(new[] { MPPFile.AlertType.WEEKEND, MPPFile.AlertType.HOLIDAY }, answers.ToArray());
+
+                TypeInto(grid, Cell(grid, "Ship", 47), "2");
+                Assert.Equal(new DateTime(2026, 12, 14, 8, 0, 0), ship.Start.Date);
+                string refused = null;
+                Ui.WhenShown<HMessageBox>(box =>
+                {
+                    refused = Ui.Find<Label>(box).Text;
+                    Ui.Click(Ui.Find<HButton>(box, b => b.Visible));
+                });
+                Control editor = TypeInto(grid, Cell(grid, "Plan", 47), "9"); // no task 9
+                Assert.NotNull(refused);
+                Assert.Same(grid, editor.Parent);
+                Assert.Empty(TaskNamed(main, "Plan").Predecessors);
+                Ui.Key(editor, Keys.Escape);
+
+                TypeInto(grid, Cell(grid, "Ship", 49), "Ann");
+                Assert.Equal("Ann", main.mFile.GetAllAssignments().Cast<ResourceAssignment>().Single(a => a.Task == ship).Resource.Name);
+
+                // % Complete, in a column the sheet's table is given
+                Table entry = main.activeView.View.Table;
+                entry.addColumn(new Column(entry, 32, 10, 1, 2, string.Empty, true, false));
+                main.SwitchToView("Task Sheet", true);
+                grid = Grid(main);
+                TypeInto(grid, Cell(grid, "Plan", 32), "50");
+                Assert.Equal(50m, TaskNamed(main, "Plan").PercentComplete.Percent);
+                Assert.Equal("50%", Cell(grid, "Plan", 32).Text);
+            }, WriteProject("edit2-grid.xml"));
+        }
+    }
+}
