@@ -3,13 +3,17 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using DevComponents.DotNetBar;
 using TalvaDor;
 using TalvaDorTests;
 using ValdeTra.Mpp;
 using Velvario.GalraLix.Forms;
 using Velvario.GalraLix.Screens;
 using Velvario.GalraLix.Screens.Common;
+using Velvario.GalraLix.Sources.Forms;
+using Velvario.GalraLix.src.Controls;
 using Xunit;
+using static ValdeTra.src.util.RibbonButtonItemsManager;
 
 namespace Velvario.GalraLix.Tests
 {
@@ -34,6 +38,28 @@ namespace Velvario.GalraLix.Tests
         }
 
         private static GridControl Grid(MainSolo main) => ((GridScreen)main.activeView).gridControl;
+
+        private static IEnumerable<Control> AllControls(Control parent) =>
+            parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(AllControls(c)));
+
+        private static IEnumerable<BaseItem> AllItems(SubItemsCollection items) =>
+            items.Cast<BaseItem>().SelectMany(item => new[] { item }.Concat(AllItems(item.SubItems)));
+
+        /// <summary>
+        /// Clicks the ribbon button of the type: a half-size button, else a large one.
+        /// </summary>
+        private static void Press(MainSolo main, RibbonButtonItemType type)
+        {
+            List<Control> controls = AllControls(main).ToList();
+            LeftImageLockableButtonItem small = controls.OfType<LeftImageLockableButtonItem>().FirstOrDefault(b => b.ButtonTypeProperty == type);
+            if (small != null)
+            {
+                Ui.Click(small);
+                return;
+            }
+            controls.OfType<RibbonBar>().SelectMany(bar => AllItems(bar.Items)).OfType<LockableButtonItem>().First(b => b.ButtonTypeProperty == type).RaiseClick();
+            Application.DoEvents();
+        }
 
         private static Task TaskNamed(MainSolo main, string name) =>
             main.mFile.AllTasks.Cast<Task>().Single(task => task.Name == name);
@@ -118,6 +144,49 @@ namespace Velvario.GalraLix.Tests
                 Assert.Equal(50m, TaskNamed(main, "Plan").PercentComplete.Percent);
                 Assert.Equal("50%", Cell(grid, "Plan", 32).Text);
             }, WriteProject("edit2-grid.xml"));
+        }
+
+        [Fact]
+        public void TheTaskTabCopiesCutsPastesAndDeletesRowsAndTheDependencyDialogChangesAndRemovesALink()
+        {
+            ProgramHost.Run(main =>
+            {
+                Task plan = TaskNamed(main, "Plan"), build = TaskNamed(main, "Build");
+                Ui.WhenShown<TaskDependency>(dialog =>
+                {
+                    ((ComboBox)Ui.Find<HComboBox>(dialog)).SelectedIndex = 1; // Start-to-Start
+                    Ui.Find<HLagUpAndDown>(dialog).Text = "1 day";
+                    Ui.Click(Ui.Find<HButton>(dialog, b => b.Name == "btnOk"));
+                });
+                TaskDependency.ShowDialog(main.mFile, plan, build);
+                Assert.Equal(RelationEnum.StartToStart, ((MPPRelation)build.Predecessors[0]).Type);
+                Assert.Equal(new DateTime(2026, 12, 8, 8, 0, 0), build.Start.Date);
+                Ui.WhenShown<TaskDependency>(dialog => Ui.Click(Ui.Find<HButton>(dialog, b => b.Name == "btnDelete")));
+                TaskDependency.ShowDialog(main.mFile, plan, build);
+                Assert.Empty(build.Predecessors);
+                Assert.Equal(new DateTime(2026, 12, 7, 8, 0, 0), build.Start.Date);
+
+                GridControl grid = Grid(main);
+                Focus(grid, Cell(grid, "Build", 14));
+                Ui.Key(grid, Keys.Right | Keys.Shift);
+                Press(main, RibbonButtonItemType.Copy);
+                TCell empty = grid.TRowsEmpty[0].Cells.First(cell => cell.FieldType == 14);
+                Focus(grid, empty);
+                Press(main, RibbonButtonItemType.Paste);
+                Assert.Equal(new[] { "Plan", "Build", "Ship", "Build" }, main.mFile.AllTasks.Cast<Task>().Skip(1).Select(task => task.Name));
+                Assert.Equal(3m, main.mFile.AllTasks.Cast<Task>().Last().Duration.Duration);
+
+                Focus(grid, Cell(grid, "Ship", 14));
+                Press(main, RibbonButtonItemType.Cut);
+                Assert.Equal(string.Empty, ((Task)main.mFile.AllTasks[3]).Name);
+                Focus(grid, Cell(grid, "Plan", 14));
+                Press(main, RibbonButtonItemType.Paste);
+                Assert.Equal("Ship", ((Task)main.mFile.AllTasks[1]).Name);
+
+                Focus(grid, grid.TRows[1].Cells[1]);
+                Press(main, RibbonButtonItemType.Delete);
+                Assert.Equal(new[] { "Ship", string.Empty, "Build" }, main.mFile.AllTasks.Cast<Task>().Skip(1).Select(task => task.Name));
+            }, WriteProject("edit2-rows.xml"));
         }
     }
 }

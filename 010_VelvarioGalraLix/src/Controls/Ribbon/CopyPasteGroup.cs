@@ -1,6 +1,7 @@
 using System.Drawing;
 
 using Velvario.GalraLix.Properties;
+using Velvario.GalraLix.Screens;
 using static ValdeTra.src.util.RibbonButtonItemsManager;
 
 namespace Velvario.GalraLix.src.Controls.Ribbon
@@ -57,6 +58,9 @@ namespace Velvario.GalraLix.src.Controls.Ribbon
             m_PasteButton = CreateLargeButton("m_PasteButton", "Paste", Resources.Paste, RibbonButtonItemType.Paste);
             m_CutButton = CreateHalfSizeButton(100, Resources.Cut, true, RibbonButtonItemType.Cut);
             m_CopyButton = CreateHalfSizeButton(100, Resources.Copy, false, RibbonButtonItemType.Copy);
+            m_PasteButton.Click += (sender, e) => ScreenControl.GetGridControl(Global.app.activeView)?.PasteFromClipboard();
+            m_CutButton.Click += (sender, e) => ScreenControl.GetGridControl(Global.app.activeView)?.menuCellsCut_Click(sender, e);
+            m_CopyButton.Click += (sender, e) => ScreenControl.GetGridControl(Global.app.activeView)?.CopyToClipboard();
 
             m_userControl = CreateUserControl(new Size(100, 90), m_CutButton, m_CopyButton);
 

@@ -1813,7 +1813,7 @@ namespace Velvario.GalraLix.Screens.Common
             }
         }
 
-        private void menuCellsCut_Click(object sender, EventArgs e)
+        internal void menuCellsCut_Click(object sender, EventArgs e)
         {
             if (CopyToClipboard())
             {
