@@ -334,6 +334,20 @@ namespace Velvario.GalraLix
             }
         }
 
+        /// <summary>
+        /// The Scrum tab's sprints, as the sprint planning board's menu opens them.
+        /// </summary>
+        public void buttonItemManageSprints_Click(object sender, EventArgs e)
+        {
+            using (ManageSprintsDialog dialog = new ManageSprintsDialog(mFile))
+            {
+                if (dialog.ShowDialog(this) == DialogResult.OK)
+                {
+                    activeView.RefreshScreen(true);
+                }
+            }
+        }
+
         public void buttonItemAssignResource_Click(object sender, EventArgs e)
         {
             activeView?.AssignResources();

@@ -1661,6 +1661,7 @@ namespace Velvario.GalraLix
             // buttonItemSprintPlanningBoard
             // 
             this.buttonItemSprintPlanningBoard.Name = "buttonItemSprintPlanningBoard";
+            this.buttonItemSprintPlanningBoard.Click += (sender, e) => this.SwitchToView(Lang.ValueForKey("kView_Sprint_Planning_Board"), true);
             // 
             // buttonItemSprintPlanningSheet
             // 
@@ -1669,6 +1670,7 @@ namespace Velvario.GalraLix
             // buttonItemCurrentSprintBoard
             // 
             this.buttonItemCurrentSprintBoard.Name = "buttonItemCurrentSprintBoard";
+            this.buttonItemCurrentSprintBoard.Click += (sender, e) => this.SwitchToView(Lang.ValueForKey("kView_Current_Sprint_Board"), true);
             // 
             // buttonItemCurrentSprintSheet
             // 
@@ -1677,6 +1679,7 @@ namespace Velvario.GalraLix
             // buttonItemBacklogBoard
             // 
             this.buttonItemBacklogBoard.Name = "buttonItemBacklogBoard";
+            this.buttonItemBacklogBoard.Click += (sender, e) => this.SwitchToView(Lang.ValueForKey("kView_Backlog_Board"), true);
             // 
             // buttonItemBacklogSheet
             // 
@@ -1728,6 +1731,7 @@ namespace Velvario.GalraLix
             // buttonItemManage
             // 
             this.buttonItemManage.Name = "buttonItemManage";
+            this.buttonItemManage.Click += new System.EventHandler(this.buttonItemManageSprints_Click);
             // 
             // buttonItemScrumAgile
             // 

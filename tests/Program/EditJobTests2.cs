@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -10,8 +11,10 @@ using ValdeTra.Mpp;
 using Velvario.GalraLix.Forms;
 using Velvario.GalraLix.Screens;
 using Velvario.GalraLix.Screens.Common;
+using Velvario.GalraLix.src.Screens.Task_Board;
 using Velvario.GalraLix.Sources.Forms;
 using Velvario.GalraLix.src.Controls;
+using Velvario.GalraLix.src.Forms;
 using Xunit;
 using static ValdeTra.src.util.RibbonButtonItemsManager;
 
@@ -187,6 +190,73 @@ namespace Velvario.GalraLix.Tests
                 Press(main, RibbonButtonItemType.Delete);
                 Assert.Equal(new[] { "Ship", string.Empty, "Build" }, main.mFile.AllTasks.Cast<Task>().Skip(1).Select(task => task.Name));
             }, WriteProject("edit2-rows.xml"));
+        }
+
+        private static void PressNamed(MainSolo main, string name)
+        {
+            AllControls(main).OfType<RibbonBar>().SelectMany(bar => AllItems(bar.Items)).Single(item => item.Name == name).RaiseClick();
+            Application.DoEvents();
+        }
+
+        private static void Mouse(Control control, string handler, MouseButtons button, Point at)
+        {
+            control.GetType().GetMethod(handler, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                .Invoke(control, new object[] { new MouseEventArgs(button, 1, at.X, at.Y, 0) });
+            Application.DoEvents();
+        }
+
+        private static object Field(object owner, string name) =>
+            owner.GetType().GetField(name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public).GetValue(owner);
+
+        /// <summary>
+        /// Drags the task's card, where the board last painted it, into the column of that index:
+        /// a press, moves in its column and in the other, and the release there.
+        /// </summary>
+        private static void Drag(STaskBoard board, Task task, int column)
+        {
+            board.Refresh();
+            object card = ((System.Collections.IEnumerable)Field(board, "clickableElements")).Cast<object>().First(element => Field(element, "Task") == task);
+            var from = new Point((int)Field(card, "X") + 20, (int)Field(card, "Y") + 10);
+            var to = new Point((int)Field(board, "LeftMargin") + column * ((int)Field(board, "ColumnWidth") + (int)Field(board, "ColumnHorizontalSpace")) + 20, from.Y);
+            Mouse(board, "OnMouseDown", MouseButtons.Left, from);
+            Mouse(board, "OnMouseMove", MouseButtons.Left, from);
+            Mouse(board, "OnMouseMove", MouseButtons.Left, to);
+            Mouse(board, "OnMouseUp", MouseButtons.Left, to);
+        }
+
+        [Fact]
+        public void TheScrumTabPlansSprintsAndACardDraggedOnTheBoardChangesItsSprintAndStatusAndGetsAResource()
+        {
+            ProgramHost.Run(main =>
+            {
+                Ui.WhenShown<AgileMethodology>(dialog =>
+                {
+                    Ui.Find<RadioButton>(dialog, b => b.Name == "scrumRadioBtn").Checked = true;
+                    Ui.Click(Ui.Find<Button>(dialog, b => b.Name == "okBtn"));
+                });
+                Press(main, RibbonButtonItemType.ViewAgile);
+                Ui.WhenShown<ManageSprintsDialog>(dialog => Ui.Click(Ui.Find<Button>(dialog, b => b.Name == "btnOK")));
+                PressNamed(main, "buttonItemManage");
+                Assert.Equal(new[] { "No Sprint", "Sprint 1" }, main.mFile.Sprints.Select(sprint => sprint.Title));
+
+                PressNamed(main, "buttonItemSprintPlanningBoard");
+                Task plan = TaskNamed(main, "Plan");
+                Drag((STaskBoard)main.activeView, plan, 1);
+                Assert.Equal("Sprint 1", plan.Sprint.Title);
+
+                PressNamed(main, "buttonItemCurrentSprintBoard");
+                Drag((STaskBoard)main.activeView, plan, 3);
+                Assert.Equal("Done", plan.BoardStatus.Title);
+                Assert.Equal(100m, plan.PercentComplete.Percent);
+
+                Ui.WhenShown<AssignResources>(dialog =>
+                {
+                    Ui.Find<CheckedListBox>(dialog).SetItemChecked(0, true);
+                    Ui.Click(Ui.Find<HButton>(dialog, b => b.Name == "okButton"));
+                });
+                PressNamed(main, "m_ResourceGalleryButton"); // the card dragged last is selected
+                Assert.Equal("Ann", main.mFile.GetAllAssignments().Cast<ResourceAssignment>().Single(a => a.Task == plan).Resource.Name);
+            }, WriteProject("edit2-board.xml"));
         }
     }
 }

@@ -26,7 +26,19 @@ namespace ValdeTra.Mpp
             ("kView_Resource_Usage", "Resource Usage", ScreenTypes.ResourceUsage, ClassType.Resource, "Usage"),
             ("kView_Resource_Graph", "Resource Graph", ScreenTypes.ResourceGraph, ClassType.Resource, "Entry"),
             ("kView_Team_Planner", "Team Planner", ScreenTypes.TEAM_PLANNER_VIEW, ClassType.Resource, "Entry"),
+            ("kView_Sprint_Planning_Board", "Sprint Planning Board", ScreenTypes.TaskSheet, ClassType.Task, "Entry"),
+            ("kView_Current_Sprint_Board", "Current Sprint Board", ScreenTypes.TaskSheet, ClassType.Task, "Entry"),
+            ("kView_Backlog_Board", "Backlog Board", ScreenTypes.TaskSheet, ClassType.Task, "Entry"),
         };
+
+        /// <summary>
+        /// The agile boards (the task board screen shows them by name) are in no menu: the Scrum
+        /// and Kanban tabs open them.
+        /// </summary>
+        private static bool IsAgileBoard(string english)
+        {
+            return english.EndsWith(" Board");
+        }
 
         /// <summary>
         /// The views by name, in the order the menus list them.
@@ -114,6 +126,7 @@ namespace ValdeTra.Mpp
                     Guid = screen == ScreenTypes.TEAM_PLANNER_VIEW ? ValdeTra.src.util.Utils.TeamMembersPlannerGuid : System.Guid.NewGuid(),
                     ItemsType = type,
                     TableName = Text("kTable_" + table, table),
+                    ShowInMenu = !IsAgileBoard(english),
                 };
                 view.Group = Groups.Cast<Group>().First(g => g.Type == type);
                 Views.Add(view.Name, view);

@@ -25,6 +25,8 @@ namespace Velvario.GalraLix.Controls.GridPanel
             ColumnKey = TitleColumn;
 
             AfterCellChange += GridPanelManageSprints_AfterCellChange;
+            // The sprints are made to run through the dialog's date before they are shown.
+            Dialog.FillGrid(System.DateTime.MinValue, true);
             InitializeCellValues();
             SelectedCellPoint = new System.Drawing.Point(TitleColumn, 0);
         }
