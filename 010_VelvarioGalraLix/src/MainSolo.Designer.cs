@@ -1668,6 +1668,7 @@ namespace Velvario.GalraLix
             // buttonItemSprintPlanningBoard
             // 
             this.buttonItemSprintPlanningBoard.Name = "buttonItemSprintPlanningBoard";
+            this.buttonItemSprintPlanningBoard.Click += (sender, e) => this.SwitchToView(Lang.ValueForKey("kView_Sprint_Planning_Board"), true);
             // 
             // buttonItemSprintPlanningSheet
             // 
@@ -1676,6 +1677,7 @@ namespace Velvario.GalraLix
             // buttonItemCurrentSprintBoard
             // 
             this.buttonItemCurrentSprintBoard.Name = "buttonItemCurrentSprintBoard";
+            this.buttonItemCurrentSprintBoard.Click += (sender, e) => this.SwitchToView(Lang.ValueForKey("kView_Current_Sprint_Board"), true);
             // 
             // buttonItemCurrentSprintSheet
             // 
@@ -1684,6 +1686,7 @@ namespace Velvario.GalraLix
             // buttonItemBacklogBoard
             // 
             this.buttonItemBacklogBoard.Name = "buttonItemBacklogBoard";
+            this.buttonItemBacklogBoard.Click += (sender, e) => this.SwitchToView(Lang.ValueForKey("kView_Backlog_Board"), true);
             // 
             // buttonItemBacklogSheet
             // 
@@ -1735,6 +1738,7 @@ namespace Velvario.GalraLix
             // buttonItemManage
             // 
             this.buttonItemManage.Name = "buttonItemManage";
+            this.buttonItemManage.Click += new System.EventHandler(this.buttonItemManageSprints_Click);
             // 
             // buttonItemScrumAgile
             // 
