@@ -24,6 +24,7 @@ namespace Velvario.GalraLix
             mLanguage = Global.Language;
             OptionsViewDate = new OptionsViewDate();
             recFiles = Recent.Load();
+            OptionsViewDate.Default = recFiles.DateFormat;
 
             // Negative until SetRibbonControlSize records the first ribbon width.
             _ribbonInitialSizeWidth = -1;

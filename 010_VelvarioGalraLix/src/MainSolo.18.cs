@@ -324,6 +324,17 @@ namespace Velvario.GalraLix
         }
 
         /// <summary>
+        /// The options of the program and of the plan, opened on the tab given.
+        /// </summary>
+        public void ShowOptionsDialog(OptionsDialog.Tab tab)
+        {
+            using (var options = new OptionsDialog(mFile, recFiles, tab))
+            {
+                options.ShowDialog(this);
+            }
+        }
+
+        /// <summary>
         /// The dialog sets the baseline or interim plan it is given on OK.
         /// </summary>
         public void buttonItemBaselineSet_Click(object sender, EventArgs e)

@@ -1167,10 +1167,12 @@ namespace Velvario.GalraLix
             // buttonItemProtectEditing
             // 
             this.buttonItemProtectEditing.Name = "buttonItemProtectEditing";
+            this.buttonItemProtectEditing.Click += (sender, e) => this.ShowProtectEditingDialog(false);
             // 
             // buttonItemAllowEditFields
             // 
             this.buttonItemAllowEditFields.Name = "buttonItemAllowEditFields";
+            this.buttonItemAllowEditFields.Click += (sender, e) => this.ShowAllowEditFieldsDialog(false);
             // 
             // galleryContainerProtectPlan
             // 
@@ -2094,6 +2096,7 @@ namespace Velvario.GalraLix
             // buttonXInfoProjectInfo
             // 
             this.buttonXInfoProjectInfo.Name = "buttonXInfoProjectInfo";
+            this.buttonXInfoProjectInfo.Click += (sender, e) => { this.CloseBackstage(); this.ShowOptionsDialog(Velvario.GalraLix.Forms.OptionsDialog.Tab.PROJECT_INFO); };
             this.buttonXInfoProjectInfo.Location = new System.Drawing.Point(30, 80);
             this.buttonXInfoProjectInfo.Size = new System.Drawing.Size(120, 60);
             // 
@@ -3009,6 +3012,7 @@ namespace Velvario.GalraLix
             // superTabItemOptions
             // 
             this.superTabItemOptions.Name = "superTabItemOptions";
+            this.superTabItemOptions.Click += (sender, e) => { this.CloseBackstage(); this.ShowOptionsDialog(Velvario.GalraLix.Forms.OptionsDialog.Tab.GENERAL_SETTINGS); };
             // 
             // superTabBackstage
             // 

@@ -244,8 +244,11 @@ namespace Velvario.GalraLix.Forms
             if (MFile != null && tabPageProject.Enabled)
             {
                 SaveProjectOptions();
+                // The plan is scheduled again on its start and working days.
+                MFile.CalculateProject();
                 Global.app.changesWereMade = true;
             }
+            Global.app.activeView?.RefreshScreen(true, true);
 
             DialogResult = DialogResult.OK;
             Close();

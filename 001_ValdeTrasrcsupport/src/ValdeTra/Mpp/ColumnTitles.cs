@@ -14,6 +14,10 @@ namespace ValdeTra.Mpp
             (29, "kColumn_Duration", "Duration"), (32, "kColumn_PercentComplete", "% Complete"), (35, "kColumn_Start", "Start"),
             (36, "kColumn_Finish", "Finish"), (47, "kColumn_Predecessors", "Predecessors"), (49, "kColumn_ResourceNames", "Resource Names"),
             (51, "kColumn_Text1", "Text1"), (84, "kColumn_Project", "Project"), (85, "kColumn_OutlineLevel", "Outline Level"), (94, "kColumn_Notes", "Notes"),
+            (416, "kColumn_OutlineCode1", "Outline Code1"), (418, "kColumn_OutlineCode2", "Outline Code2"), (420, "kColumn_OutlineCode3", "Outline Code3"),
+            (422, "kColumn_OutlineCode4", "Outline Code4"), (424, "kColumn_OutlineCode5", "Outline Code5"), (426, "kColumn_OutlineCode6", "Outline Code6"),
+            (428, "kColumn_OutlineCode7", "Outline Code7"), (430, "kColumn_OutlineCode8", "Outline Code8"), (432, "kColumn_OutlineCode9", "Outline Code9"),
+            (434, "kColumn_OutlineCode10", "Outline Code10"),
         };
 
         private static readonly (int field, string key, string english)[] resourceColumns =
@@ -22,7 +26,7 @@ namespace ValdeTra.Mpp
             (13, "kColumn_Work", "Work"), (36, "kColumn_Text1", "Text1"),
         };
 
-        public static readonly string[] TASK_COLUMNS_KEYS = Keys(95, taskColumns);
+        public static readonly string[] TASK_COLUMNS_KEYS = Keys(435, taskColumns);
 
         public static readonly string[] RESOURCE_COLUMNS_KEYS = Keys(37, resourceColumns);
 
@@ -31,7 +35,7 @@ namespace ValdeTra.Mpp
         /// </summary>
         public ColumnTitles(Lang lang)
         {
-            TASK_COLUMNS = Titles(95, taskColumns, lang);
+            TASK_COLUMNS = Titles(435, taskColumns, lang);
             RESOURCE_COLUMNS = Titles(37, resourceColumns, lang);
         }
 

@@ -205,7 +205,7 @@ namespace ValdeTra.Mpp
                 task.Name = Text(t, ns, "Name") ?? string.Empty;
                 task.GUID = Guid.TryParse(Text(t, ns, "GUID"), out Guid guid) ? guid : task.GUID;
                 task.OutlineLevel = Int(t, ns, "OutlineLevel", 1);
-                task.Notes = Text(t, ns, "Notes");
+                task.Notes = Text(t, ns, "Notes") ?? string.Empty;
                 task.Duration = Duration(Text(t, ns, "Duration"), Int(t, ns, "DurationFormat", 7));
                 task.Start.Date = Date(t, ns, "Start", ProjectHeader.StartDate);
                 task.Finish.Date = Date(t, ns, "Finish", task.Start.Date);

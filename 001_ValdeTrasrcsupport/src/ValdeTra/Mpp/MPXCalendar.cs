@@ -182,9 +182,15 @@ namespace ValdeTra.Mpp
 
         public string BaseCalendarName => BaseCalendar != null ? BaseCalendar.Name : Name;
 
+        /// <summary>
+        /// The file's own calendar takes the day into the schedule's week, working the standard
+        /// hours or not at all.
+        /// </summary>
         public void SetWorkingDay(int day, bool working, bool useBase)
         {
-            if (useBase)
+            if (Calendar != null)
+                Calendar.SetDay((DayOfWeek)(day - 1), working ? new[] { new[] { 480, 720 }, new[] { 780, 1020 } } : new int[0][]);
+            else if (useBase)
                 workingDays.Remove(day);
             else
                 workingDays[day] = working;

@@ -57,7 +57,7 @@ namespace ValdeTra.Mpp
 
         public int OutlineLevel { get; set; }
 
-        public string Notes { get; set; }
+        public string Notes { get; set; } = string.Empty;
 
         public MPPDuration Duration { get; set; }
 

@@ -50,10 +50,7 @@ namespace Velvario.GalraLix.src.Controls.Ribbon
         /// </summary>
         private void UpdateTasksButton_Click(object sender, EventArgs e)
         {
-            using (UpdateTasks dialog = new UpdateTasks())
-            {
-                dialog.ShowDialog(Global.app);
-            }
+            UpdateTasks.Show(Global.app);
         }
         #endregion
     }

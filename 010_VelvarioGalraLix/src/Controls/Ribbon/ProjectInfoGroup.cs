@@ -1,5 +1,7 @@
+using System;
 using System.Drawing;
 
+using Velvario.GalraLix.Forms;
 using Velvario.GalraLix.Properties;
 using static ValdeTra.src.util.RibbonButtonItemsManager;
 
@@ -64,10 +66,17 @@ namespace Velvario.GalraLix.src.Controls.Ribbon
             m_ProjectGoalsButton = CreateHalfSizeButton(130, Resources.ProjectGoals, true, RibbonButtonItemType.ProjectGoals);
             m_CriticalPathButton = CreateHalfSizeButton(130, Resources.CriticalPath, false, RibbonButtonItemType.CriticalPath);
 
+            m_ProjectInformationButton.Click += new EventHandler(this.ProjectInformationButton_Click);
+
             m_userControl = CreateUserControl(new Size(130, 90), m_ProjectGoalsButton, m_CriticalPathButton);
 
             this.Items.Add(m_ProjectInformationButton);
             AddUserControl(m_userControl);
+        }
+
+        private void ProjectInformationButton_Click(object sender, EventArgs e)
+        {
+            Global.app.ShowOptionsDialog(OptionsDialog.Tab.PROJECT_INFO);
         }
         #endregion
     }
