@@ -8,6 +8,7 @@ using DevComponents.DotNetBar;
 using TalvaDor;
 using TalvaDorTests;
 using ValdeTra.Mpp;
+using ValdeTra.support.RestrictProjectEditing.Model;
 using Velvario.GalraLix.Controls.GridPanel;
 using Velvario.GalraLix.Forms;
 using Velvario.GalraLix.Screens;
@@ -225,7 +226,7 @@ namespace Velvario.GalraLix.Tests
             {
                 Task build = TaskNamed(main, "Build");
                 build.LevelingDelay = new MPPDuration(main.mFile, 2, TimeUnitsEnum.Days);
-                main.mFile.RestrictionManager.AllowEditFieldGroups.Add(new ValdeTra.support.RestrictProjectEditing.Model.FieldGroupModel { GroupName = "Dates", FieldList = new List<int> { 35 } });
+                main.mFile.RestrictionManager.AllowEditFieldGroups.Add(new FieldGroupModel { GroupName = "Dates", FieldList = new List<int> { 35 } });
                 string warning = null;
                 Ui.WhenShown<HMessageBox>(box => warning = MessageOf(box));
                 Press(main, RibbonButtonItemType.ClearLeveling);
@@ -267,7 +268,7 @@ namespace Velvario.GalraLix.Tests
                 });
                 PressNamed(main, "buttonItemAllowEditFields");
                 Assert.Equal(Global.lang.ValueForKey("kProtectEditing_RequiredGroupTitle"), refused);
-                var saved = main.mFile.RestrictionManager.AllowEditFieldGroups.Single();
+                FieldGroupModel saved = main.mFile.RestrictionManager.AllowEditFieldGroups.Single();
                 Assert.Equal(new[] { 29 }, saved.FieldList);
                 Assert.Equal("secret", saved.AccessDataModel.Password);
 
