@@ -93,6 +93,7 @@ namespace Velvario.GalraLix
                 ConstructViews(false);
 
                 ResetDefaultFilter = true;
+                fileLocation = new FileLocation { locationType = filePath != null ? FileLocation.FileLocationType.Upload : FileLocation.FileLocationType.Unknown };
                 SetRibbonState(true);
                 SetShowSummaryCheckboxDefaultState(mFile.ProjectHeader.ShowProjectSummaryTask);
                 SetShowOutlineNumberCheckboxDefaultState(mFile.ProjectHeader.ShowOutlineNumber);
@@ -109,7 +110,6 @@ namespace Velvario.GalraLix
 
                 ResetUndo();
                 changesWereMade = false;
-                fileLocation = new FileLocation { locationType = filePath != null ? FileLocation.FileLocationType.Upload : FileLocation.FileLocationType.Unknown };
                 if (filePath != null && !isNew)
                 {
                     AddRecentFile(filePath);

@@ -8,11 +8,14 @@ using TalvaDor;
 using ValdeTra.Mpp;
 using ValdeTra.support.RestrictProjectEditing.Model;
 using Velvario.GalraLix.Forms;
+using Velvario.GalraLix.Screens.Collaborative_Gantt_Chart;
+using Velvario.GalraLix.Screens.Gantt_Chart;
 using Velvario.GalraLix.src.Forms;
 using Velvario.GalraLix.src.Forms.Baseline;
 using Velvario.GalraLix.src.Forms.RestrictProjectEditing;
 using Velvario.GalraLix.src.Forms.RestrictProjectEditing.AllowEditFields;
 using Velvario.GalraLix.src.Forms.Unify;
+using Velvario.GalraLix.src.Screens.Collaborative_Gantt_Chart;
 using Velvario.GalraLix.src.UPS;
 using Velvario.GalraLix.src.Utils;
 
@@ -231,6 +234,41 @@ namespace Velvario.GalraLix
         public void SwitchToTaskUpdate()
         {
             buttonItemTaskUpdate.RaiseClick();
+        }
+
+        /// <summary>
+        /// Task update: the Gantt chart of the project, saved to Drive 365 first when it is not
+        /// there, becomes a collaborative one edited with the others who join it through the
+        /// collaboration server. Clicked again, the session ends.
+        /// </summary>
+        private void buttonItemTaskUpdate_Click(object sender, EventArgs e)
+        {
+            if (InCollaboration)
+            {
+                CollaborationManager.Instance.DisconnectAndExitFromTaskUpdate();
+                return;
+            }
+            if (ShowLockedFeature(HTrack.Events.HPP_WhyUpgrade_RealTimeCollaboration, SwitchToTaskUpdate))
+            {
+                return;
+            }
+            if (!FileIsOnDrive365())
+            {
+                SaveAs("drive365");
+            }
+            if (!FileIsOnDrive365() || !(upperView is SGanttChart gantt))
+            {
+                return;
+            }
+
+            var chart = new CollaborativeGanttChart();
+            chart.SelectionChanged += upperView_SelectionChanged;
+            AllViews[gantt.View.Name] = chart;
+            SwitchToUpperView(gantt.View.Name, false);
+            gantt.Dispose();
+            RefreshTaskUpdateUI(true);
+            CollaborationManager.Instance.Init(chart, collaborationInfo, new CollaborationInfoDialog(), new TaskUpdateAutoCloseSessionDialogImpl());
+            CollaborationManager.Instance.Start(mFile, Global.UPSEngine.Email, CloudItem.Id, CollaborationManager.Instance.SecondsForInactivity);
         }
 
         #endregion

@@ -1403,10 +1403,12 @@ namespace Velvario.GalraLix
             // buttonItemShareLink
             // 
             this.buttonItemShareLink.Name = "buttonItemShareLink";
+            this.buttonItemShareLink.Click += (sender, e) => this.ShowShareDialog(Velvario.GalraLix.src.Utils.HTrack.Events.HPP_WhyUpgrade_Share_Ribbon);
             // 
             // buttonItemTaskUpdate
             // 
             this.buttonItemTaskUpdate.Name = "buttonItemTaskUpdate";
+            this.buttonItemTaskUpdate.Click += new System.EventHandler(this.buttonItemTaskUpdate_Click);
             // 
             // ribbonBarShareShare
             // 

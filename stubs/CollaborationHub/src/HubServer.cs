@@ -13,7 +13,6 @@ using System.Net.Sockets;
 using System.Text;
 using System.Threading;
 using System.Threading.Tasks;
-using System.Web;
 using Newtonsoft.Json.Linq;
 
 namespace CollaborationHub
@@ -157,7 +156,8 @@ namespace CollaborationHub
                         break;
                     case "send":
                         string body = new StreamReader(context.Request.InputStream, Encoding.UTF8).ReadToEnd();
-                        Reply(context, Invoke(token, JObject.Parse(HttpUtility.ParseQueryString(body)["data"])));
+                        string data = body.Split('&').First(pair => pair.StartsWith("data=", StringComparison.Ordinal)).Substring(5);
+                        Reply(context, Invoke(token, JObject.Parse(Uri.UnescapeDataString(data.Replace('+', ' ')))));
                         break;
                     case "abort":
                         connections.TryRemove(token, out _);

@@ -82,16 +82,23 @@ namespace CollaborationService.Shared.Convertors
         }
 
         /// <summary>
-        /// A field the model can't set from text is left as it is.
+        /// A field the model can't set from text is left as it is. The file's hook that sends
+        /// edits to the hub is held aside, so the hub's own values are not sent back.
         /// </summary>
         private static void SetField(Task task, int fieldType, string text)
         {
+            var sendToHub = task.ParentFile.TaskSetFieldAction;
+            task.ParentFile.TaskSetFieldAction = null;
             try
             {
                 task.SetField(fieldType, text, false, true, null, true, true);
             }
             catch (ArgumentOutOfRangeException)
             {
+            }
+            finally
+            {
+                task.ParentFile.TaskSetFieldAction = sendToHub;
             }
         }
     }

@@ -17,6 +17,7 @@ using Newtonsoft.Json;
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
+using System.Configuration;
 using System.Drawing;
 using System.Linq;
 using System.Net;
@@ -688,7 +689,7 @@ namespace Velvario.GalraLix.Screens.Collaborative_Gantt_Chart
         {
             try
             {
-                _hubConnection = new HubConnection(ServerUrl);
+                _hubConnection = new HubConnection(ConfigurationManager.AppSettings["CollaborationServerUrl"] ?? ServerUrl);
                 _hubProxy = _hubConnection.CreateHubProxy("mppHub");
                 _hubConnection.Closed += OnHubConnectionOnClosed;
                 _hubConnection.Reconnected += OnHubConnectionOnReconnected;
