@@ -55,17 +55,29 @@ namespace Velvario.GalraLix.Tests
         }
 
         /// <summary>
-        /// The program's setting of the server address, as the exe's config gives it. Mono builds
-        /// the app settings again from the loaded configuration at each read, so it is set there.
+        /// The program's setting of the server address, as the exe's config gives it. Mono's own
+        /// configuration system builds the app settings again from the loaded configuration at
+        /// each read, so it is set there; once System.Web has put in its own, the settings read
+        /// are kept, and set in place.
         /// </summary>
         private static void SetServerUrl(string url)
         {
             object system = typeof(ConfigurationManager).GetField("configSystem", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
-            var config = (Configuration)system.GetType().GetProperty("Configuration", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(system);
-            config.AppSettings.Settings.Remove("CollaborationServerUrl");
-            if (url != null)
+            PropertyInfo loaded = system.GetType().GetProperty("Configuration", BindingFlags.NonPublic | BindingFlags.Instance);
+            if (loaded != null)
             {
-                config.AppSettings.Settings.Add("CollaborationServerUrl", url);
+                var settings = ((Configuration)loaded.GetValue(system)).AppSettings.Settings;
+                settings.Remove("CollaborationServerUrl");
+                if (url != null)
+                {
+                    settings.Add("CollaborationServerUrl", url);
+                }
+            }
+            else
+            {
+                var settings = ConfigurationManager.AppSettings;
+                typeof(System.Collections.Specialized.NameObjectCollectionBase).GetProperty("IsReadOnly", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(settings, false);
+                settings.Set("CollaborationServerUrl", url);
             }
         }
 
