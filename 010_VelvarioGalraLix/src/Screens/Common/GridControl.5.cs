@@ -1073,6 +1073,7 @@ namespace Velvario.GalraLix.Screens.Common
         {
             columnTooltipTimer.Interval = 500;
             columnTooltipTimer.Tick += ColumnTooltipTimer_Tick;
+            Disposed += (s, a) => columnTooltipTimer.Dispose();
         }
 
         /// <summary>
