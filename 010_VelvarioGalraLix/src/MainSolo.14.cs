@@ -75,6 +75,7 @@ namespace Velvario.GalraLix
 
                 file.OptionsViewDate = OptionsViewDate;
                 file.ProjectPath = filePath ?? string.Empty;
+                ExternalTasks.ComputeExternalDifferences(file, GetGlobalMPP);
                 if (isNew && methodology != MPPFile.AgileMethodologies.UNDEFINED)
                 {
                     file.AgileMethodology = methodology;
@@ -98,6 +99,11 @@ namespace Velvario.GalraLix
                 SetShowSummaryCheckboxDefaultState(mFile.ProjectHeader.ShowProjectSummaryTask);
                 SetShowOutlineNumberCheckboxDefaultState(mFile.ProjectHeader.ShowOutlineNumber);
                 activeView = upperView = null;
+                // The subprojects found are opened every time the project is.
+                foreach (SubprojectInfo info in mFile.SubProjectsInfo.Values.Cast<SubprojectInfo>().Where(info => File.Exists(info.BrowsePath)).ToList())
+                {
+                    OpenSubproject(info.TaskUniqueId);
+                }
                 SwitchToView(mFile.DefaultViewName, false, Tracking.SwitchViewTrigger.DEFAULT_VIEW);
                 if (mFile.WindowSplit && !string.IsNullOrEmpty(mFile.DefaultViewBottomName))
                 {
@@ -113,6 +119,10 @@ namespace Velvario.GalraLix
                 if (filePath != null && !isNew)
                 {
                     AddRecentFile(filePath);
+                }
+                if (mFile.ProjectHeader.ShowExternaLinkForm && mFile.HasVisibleDifferences())
+                {
+                    buttonItemProjectsLinks_Click(null, null);
                 }
             }
             catch (MPXException ex)

@@ -26,7 +26,7 @@ namespace Velvario.GalraLix.Tests
     /// </summary>
     public class ProjectFileJobTests : IDisposable
     {
-        private const string Plan = @"<?xml version=""1.0"" encoding=""UTF-8""?>
+        internal const string Plan = @"<?xml version=""1.0"" encoding=""UTF-8""?>
 <Project xmlns=""http://schemas.microsoft.com/project"">
   <Title>{0}</Title>
   <StartDate>2026-12-07T08:00:00</StartDate>
@@ -62,10 +62,10 @@ namespace Velvario.GalraLix.Tests
             return path;
         }
 
-        private static string[] RowNames(MainSolo main) =>
+        internal static string[] RowNames(MainSolo main) =>
             ((GridScreen)main.activeView).gridControl.TRows.Select(row => ((Task)row.Tag).Name).ToArray();
 
-        private static T Field<T>(object owner, string name)
+        internal static T Field<T>(object owner, string name)
         {
             Type type = owner.GetType();
             while (type.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public) == null)
@@ -75,12 +75,12 @@ namespace Velvario.GalraLix.Tests
             return (T)type.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(owner);
         }
 
-        private static void Click(MainSolo main, string buttonName) => Ui.Click(Field<ButtonX>(main, buttonName));
+        internal static void Click(MainSolo main, string buttonName) => Ui.Click(Field<ButtonX>(main, buttonName));
 
         /// <summary>
         /// Answers the next file dialog (open or save) with the path.
         /// </summary>
-        private static void WhenFileDialogShown(string path)
+        internal static void WhenFileDialogShown(string path)
         {
             var timer = new System.Windows.Forms.Timer { Interval = 50 };
             timer.Tick += (sender, e) =>

@@ -227,7 +227,8 @@ namespace ValdeTra.Mpp
 
         /// <summary>
         /// Inserts the subproject file at the task of taskUniqueId (formerly oldTaskUniqueId):
-        /// the task shows the subproject's summary and keeps where it came from.
+        /// the task shows the subproject's summary and keeps where it came from; the subproject's
+        /// tasks are outlined below the task (their level in their file kept as OutlineLevelOriginal).
         /// </summary>
         public void LoadSubproject(MPPFile subproject, int taskUniqueId, int oldTaskUniqueId, SubprojectInfo info, Lang lang, string password)
         {
@@ -247,6 +248,12 @@ namespace ValdeTra.Mpp
             task.Start.Date = subproject.ProjectTask.Start.Date;
             task.Finish.Date = subproject.ProjectTask.Finish.Date;
             task.Duration = new MPPDuration(this, subproject.ProjectTask.Duration.Duration, subproject.ProjectTask.Duration.Type);
+            foreach (Task subtask in subproject.AllTasks.Cast<Task>().Skip(1))
+            {
+                int level = subtask.OutlineLevelOriginal;
+                subtask.OutlineLevelOriginal = level;
+                subtask.OutlineLevel = level + task.OutlineLevel;
+            }
         }
 
         /// <summary>

@@ -82,7 +82,9 @@ namespace ValdeTra.Mpp
                 Element("ConstraintType", task.StartNoEarlierThan == DateTime.MinValue ? 0 : 4),
                 Element("ConstraintDate", task.StartNoEarlierThan == DateTime.MinValue ? null : XmlDate(task.StartNoEarlierThan)),
                 Element("IsSubproject", task.IsSubproject ? (object)1 : null),
-                Element("SubprojectName", task.IsSubproject ? task.SubPrjInfo?.SubProjectPath : null));
+                Element("SubprojectName", task.IsSubproject ? task.SubPrjInfo?.SubProjectPath : null),
+                Element("ExternalTask", task.ExternalTask?.Bool == true ? (object)1 : null),
+                Element("ExternalTaskProject", task.ExternalTask?.Bool == true ? task.ExternalProjectPath + "\\" + task.ExternalTaskUniqueID : null));
             foreach (MPPRelation link in task.Predecessors)
             {
                 element.Add(new XElement(mspdi + "PredecessorLink",

@@ -228,6 +228,10 @@ namespace ValdeTra.Mpp
                 {
                     ReadSubproject(task, Text(t, ns, "SubprojectName") ?? string.Empty);
                 }
+                if (Int(t, ns, "ExternalTask") == 1)
+                {
+                    ReadExternalTask(task, Text(t, ns, "ExternalTaskProject") ?? string.Empty);
+                }
                 byUid[uid] = task;
                 if (uid != 0)
                 {
@@ -260,6 +264,19 @@ namespace ValdeTra.Mpp
             task.IsSubproject = true;
             task.SubPrjInfo = info;
             SubProjectsInfo[task.UniqueID] = info;
+        }
+
+        /// <summary>
+        /// A copy of a task of another project (ExternalTaskProject: that project's path, a
+        /// backslash and the task's unique ID there).
+        /// </summary>
+        private void ReadExternalTask(Task task, string project)
+        {
+            int separator = project.LastIndexOf('\\');
+            task.ExternalTask = new MPPBool(this, true);
+            task.ExternalProjectPath = separator < 0 ? project : project.Substring(0, separator);
+            int.TryParse(project.Substring(separator + 1), NumberStyles.Integer, CultureInfo.InvariantCulture, out int uid);
+            task.ExternalTaskUniqueID = uid;
         }
 
         /// <summary>

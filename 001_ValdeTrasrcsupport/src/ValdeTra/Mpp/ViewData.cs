@@ -102,7 +102,7 @@ namespace ValdeTra.Mpp
             }
             else
             {
-                var tasks = file.GetAllTasks().Cast<Task>().Skip(file.ProjectHeader.ShowProjectSummaryTask ? 0 : 1).ToList();
+                var tasks = WithSubprojects(file).Skip(file.ProjectHeader.ShowProjectSummaryTask ? 0 : 1).ToList();
                 var passed = new HashSet<Task>(tasks.Where(t => Filter.Passes(f => t.GetTaskFieldText(f, dateFormat, file.Lang))));
                 if (Filter.ShowSummaryRows)
                 {
@@ -117,6 +117,25 @@ namespace ValdeTra.Mpp
                 AllItemsSorted = new ArrayList(tasks.Where(passed.Contains));
             }
             new SortFunctions(ItemsType, file).Sort(this);
+        }
+
+        /// <summary>
+        /// The file's tasks, with the tasks of each open subproject (but its summary task) after
+        /// the task it is inserted at.
+        /// </summary>
+        private static IEnumerable<Task> WithSubprojects(MPPFile file)
+        {
+            foreach (Task task in file.GetAllTasks())
+            {
+                yield return task;
+                if (task.IsSubprojectLoaded && task.SubPrjInfo?.subFile != null)
+                {
+                    foreach (Task subtask in WithSubprojects(task.SubPrjInfo.subFile).Skip(1))
+                    {
+                        yield return subtask;
+                    }
+                }
+            }
         }
 
         /// <summary>
