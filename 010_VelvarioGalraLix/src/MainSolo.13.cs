@@ -109,23 +109,11 @@ namespace Velvario.GalraLix
         /// </summary>
         private ScreenControl ConstructLowerView(string viewName)
         {
-            ScreenControl screen;
-            if (viewName == Lang.ValueForKey("kView_Task_Form"))
+            mFile.Views.TryGetValue(viewName, out ViewData view);
+            ScreenControl screen = view != null ? CreateScreen(view) : null;
+            if (screen != null)
             {
-                screen = new STaskFormControl();
-            }
-            else if (viewName == Lang.ValueForKey("kView_Resource_Form"))
-            {
-                screen = new SResourceFormControl();
-            }
-            else
-            {
-                mFile.Views.TryGetValue(viewName, out ViewData view);
-                screen = view != null ? CreateScreen(view) : null;
-                if (screen != null)
-                {
-                    SetPageSettings(screen, view);
-                }
+                SetPageSettings(screen, view);
             }
 
             if (screen == null)
@@ -153,6 +141,16 @@ namespace Velvario.GalraLix
                 || view.Name == Lang.ValueForKey("kView_Backlog_Board"))
             {
                 return new STaskBoard();
+            }
+
+            if (view.Name == Lang.ValueForKey("kView_Task_Form"))
+            {
+                return new Sources.Screens.Task_Details_Form.STaskDetailsForm();
+            }
+
+            if (view.Name == Lang.ValueForKey("kView_Resource_Form"))
+            {
+                return new Sources.Screens.Resource_Name_Form.SResourceNameForm();
             }
 
             switch (view.ScreenType)

@@ -295,6 +295,24 @@ namespace Velvario.GalraLix
             activeView?.RefreshScreen(true, true);
         }
 
+        /// <summary>
+        /// Split shows the file's lower view under the view shown, as a file saved split opens.
+        /// </summary>
+        private void buttonItemSplit_Click(object sender, EventArgs e)
+        {
+            SplitWindow();
+            SwitchToLowerView(mFile.DefaultViewBottomName);
+            activeView = upperView;
+            upperView.Focus();
+            SetRibbonStateView();
+        }
+
+        private void buttonItemRemoveSplit_Click(object sender, EventArgs e)
+        {
+            RemoveSplit();
+            SetRibbonStateView();
+        }
+
         private void ShowOutlineNumberCheckbox_CheckedChanged(object sender, EventArgs e)
         {
             mFile.ProjectHeader.ShowOutlineNumber = showOutlineNumberCheckbox.Checked;

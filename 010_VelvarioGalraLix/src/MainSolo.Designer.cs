@@ -977,42 +977,52 @@ namespace Velvario.GalraLix
             // buttonItemOutlineExpandAll
             // 
             this.buttonItemOutlineExpandAll.Name = "buttonItemOutlineExpandAll";
+            this.buttonItemOutlineExpandAll.Click += (sender, e) => this.activeView.ShowLevel(int.MaxValue);
             // 
             // buttonItemOutlineLevel1
             // 
             this.buttonItemOutlineLevel1.Name = "buttonItemOutlineLevel1";
+            this.buttonItemOutlineLevel1.Click += (sender, e) => this.activeView.ShowLevel(1);
             // 
             // buttonItemOutlineLevel2
             // 
             this.buttonItemOutlineLevel2.Name = "buttonItemOutlineLevel2";
+            this.buttonItemOutlineLevel2.Click += (sender, e) => this.activeView.ShowLevel(2);
             // 
             // buttonItemOutlineLevel3
             // 
             this.buttonItemOutlineLevel3.Name = "buttonItemOutlineLevel3";
+            this.buttonItemOutlineLevel3.Click += (sender, e) => this.activeView.ShowLevel(3);
             // 
             // buttonItemOutlineLevel4
             // 
             this.buttonItemOutlineLevel4.Name = "buttonItemOutlineLevel4";
+            this.buttonItemOutlineLevel4.Click += (sender, e) => this.activeView.ShowLevel(4);
             // 
             // buttonItemOutlineLevel5
             // 
             this.buttonItemOutlineLevel5.Name = "buttonItemOutlineLevel5";
+            this.buttonItemOutlineLevel5.Click += (sender, e) => this.activeView.ShowLevel(5);
             // 
             // buttonItemOutlineLevel6
             // 
             this.buttonItemOutlineLevel6.Name = "buttonItemOutlineLevel6";
+            this.buttonItemOutlineLevel6.Click += (sender, e) => this.activeView.ShowLevel(6);
             // 
             // buttonItemOutlineLevel7
             // 
             this.buttonItemOutlineLevel7.Name = "buttonItemOutlineLevel7";
+            this.buttonItemOutlineLevel7.Click += (sender, e) => this.activeView.ShowLevel(7);
             // 
             // buttonItemOutlineLevel8
             // 
             this.buttonItemOutlineLevel8.Name = "buttonItemOutlineLevel8";
+            this.buttonItemOutlineLevel8.Click += (sender, e) => this.activeView.ShowLevel(8);
             // 
             // buttonItemOutlineLevel9
             // 
             this.buttonItemOutlineLevel9.Name = "buttonItemOutlineLevel9";
+            this.buttonItemOutlineLevel9.Click += (sender, e) => this.activeView.ShowLevel(9);
             // 
             // galleryContainerOutline
             // 
@@ -1783,10 +1793,12 @@ namespace Velvario.GalraLix
             // buttonItemSplit
             // 
             this.buttonItemSplit.Name = "buttonItemSplit";
+            this.buttonItemSplit.Click += new System.EventHandler(this.buttonItemSplit_Click);
             // 
             // buttonItemRemoveSplit
             // 
             this.buttonItemRemoveSplit.Name = "buttonItemRemoveSplit";
+            this.buttonItemRemoveSplit.Click += new System.EventHandler(this.buttonItemRemoveSplit_Click);
             // 
             // buttonItemFullScreen
             // 

@@ -66,6 +66,23 @@ namespace Velvario.GalraLix.Screens
             return (ArrayList)AllTasks.Clone();
         }
 
+        /// <summary>
+        /// Shows the outline down to the level: summary tasks above it are expanded, those at it
+        /// and below collapsed.
+        /// </summary>
+        public override void ShowLevel(int level)
+        {
+            foreach (TRow row in gridControl.TRows)
+            {
+                if (row.Tag is Task task && task.IsSummary && !task.IsGroup)
+                {
+                    task.Collapsed = task.OutlineLevel >= level;
+                }
+            }
+            gridControl.DefaultExpand();
+            ScrollRangeUpdate();
+        }
+
         public override void RefreshScreen(bool newItems, bool preserveFocus = false)
         {
             if (newItems)

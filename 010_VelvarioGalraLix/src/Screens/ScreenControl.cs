@@ -82,8 +82,8 @@ namespace Velvario.GalraLix.Screens
         #region Fill and refresh
 
         /// <summary>
-        /// Binds the view to its data. The item list is built again from the file (filter and
-        /// sort) only while MainSolo has SwitchFill on.
+        /// Binds the view to its data. The item list is built again from the file (filter, sort,
+        /// auto filter and group) only while MainSolo has SwitchFill on.
         /// </summary>
         public virtual void Fill(MPPFile mFile, string ViewName)
         {
@@ -94,6 +94,22 @@ namespace Velvario.GalraLix.Screens
                 if (View.ItemsType == ClassType.Task)
                 {
                     View.AllTasks = View.AllFiltredTasks;
+                    if (mFile.AutoFilterActive)
+                    {
+                        View.AllTasks = View.AutoFilter.AutoFilterList(View.AllTasks, View.Name);
+                    }
+                }
+                // Grouping runs last, on the filtered items.
+                if (View.Group != null)
+                {
+                    if (View.ItemsType == ClassType.Task)
+                    {
+                        View.AllTasks = View.Group.GroupList(View.AllTasks, mFile, View.Name);
+                    }
+                    else
+                    {
+                        View.AllResources = View.Group.GroupList(View.AllResources, mFile, View.Name);
+                    }
                 }
             }
             SetAllTasks();

@@ -18,12 +18,14 @@ namespace ValdeTra.Mpp
             ("kView_Gantt_Chart", "Gantt Chart", ScreenTypes.Gantt, ClassType.Task, "Entry"),
             ("kView_Tracking_Gantt", "Tracking Gantt", ScreenTypes.Gantt, ClassType.Task, "Entry"),
             ("kView_Task_Sheet", "Task Sheet", ScreenTypes.TaskSheet, ClassType.Task, "Entry"),
+            ("kView_Task_Form", "Task Form", ScreenTypes.None, ClassType.Task, "Entry"),
             ("kView_Task_Usage", "Task Usage", ScreenTypes.ResourceManagementTablesWorksheet, ClassType.Task, "Usage"),
             ("kView_Network_Diagram", "Network Diagram", ScreenTypes.Network, ClassType.Task, "Entry"),
             ("kView_Calendar", "Calendar", ScreenTypes.Calendar, ClassType.Task, "Entry"),
             ("kView_EnhancedCalendar", "Enhanced Calendar", ScreenTypes.Calendar, ClassType.Task, "Entry"),
             ("kView_Timeline", "Timeline", ScreenTypes.Timeline, ClassType.Task, "Entry"),
             ("kView_Resource_Sheet", "Resource Sheet", ScreenTypes.ResourceSheet, ClassType.Resource, "Entry"),
+            ("kView_Resource_Form", "Resource Form", ScreenTypes.None, ClassType.Resource, "Entry"),
             ("kView_Resource_Usage", "Resource Usage", ScreenTypes.ResourceUsage, ClassType.Resource, "Usage"),
             ("kView_Resource_Graph", "Resource Graph", ScreenTypes.ResourceGraph, ClassType.Resource, "Entry"),
             ("kView_Team_Planner", "Team Planner", ScreenTypes.TEAM_PLANNER_VIEW, ClassType.Resource, "Entry"),
@@ -117,6 +119,8 @@ namespace ValdeTra.Mpp
             }
             Groups.Add(new Group { ID = 1, Name = Text("kGroup_NoTask", "No Group"), EnglishName = "No Task Group", Type = ClassType.Task });
             Groups.Add(new Group { ID = 2, Name = Text("kGroup_NoResource", "No Group"), EnglishName = "No Resource Group", Type = ClassType.Resource });
+            Groups.Add(new Group { ID = 3, Name = Text("kGroup_Duration", "Duration"), EnglishName = "Duration", Type = ClassType.Task, Field = 29 });
+            CreateFilters();
             foreach (var (key, english, screen, type, table) in standardViews)
             {
                 var view = new ViewData
@@ -132,19 +136,50 @@ namespace ValdeTra.Mpp
                     ShowInMenu = !IsAgileBoard(english),
                 };
                 view.Group = Groups.Cast<Group>().First(g => g.Type == type);
+                view.Filter = Filters.Cast<Filter>().First(f => f.Type == type && f.IsNoFilter);
+                view.FilterName = view.Filter.Name;
                 Views.Add(view.Name, view);
             }
             DefaultViewName = Views.Values.First().Name;
+            DefaultViewBottomName = Text("kView_Task_Form", "Task Form");
             SetColumnsTitle();
         }
 
+        /// <summary>
+        /// The built-in filters: all tasks and all resources (no rows), and MS Project's standard
+        /// task filters on the fields the model reads; Using Resource asks for the resource.
+        /// </summary>
+        private void CreateFilters()
+        {
+            Filters.Add(new Filter { Name = Text("kFilter_All_Tasks", "All Tasks"), EnglishName = "All Tasks", Type = ClassType.Task });
+            Filters.Add(BuiltInFilter("kFilter_Completed_Tasks", "Completed Tasks", 32, FilterTest.Equals, new FilterValue { Value = "100%" }));
+            Filters.Add(BuiltInFilter("kFilter_Incomplete_Tasks", "Incomplete Tasks", 32, FilterTest.NotEquals, new FilterValue { Value = "100%" }));
+            Filters.Add(BuiltInFilter("kFilter_Using_Resource", "Using Resource...", 49, FilterTest.Contains,
+                new FilterValue { ValueType = FilterValue.ValueTypes.Interactive, Prompt = Text("kFilter_Using_Resource_Prompt", "Show tasks using resource:") }));
+            Filters.Add(new Filter { Name = Text("kFilter_All_Resources", "All Resources"), EnglishName = "All Resources", Type = ClassType.Resource });
+            for (int i = 0; i < Filters.Count; i++)
+            {
+                ((Filter)Filters[i]).ID = i + 1;
+            }
+        }
+
+        private Filter BuiltInFilter(string key, string english, int field, FilterTest test, FilterValue value)
+        {
+            var filter = new Filter { Name = Text(key, english), EnglishName = english, Type = ClassType.Task };
+            filter.Rows.Add(new Filter.Row { Field = field, Test = test, Values = { value } });
+            return filter;
+        }
+
+        /// <summary>
+        /// Takes the global file's filters the file has not of its own (the built-in ones it has).
+        /// </summary>
         private void TakeGlobal(MPPFile global)
         {
             if (global == null)
             {
                 return;
             }
-            foreach (Filter filter in global.Filters)
+            foreach (Filter filter in global.Filters.Cast<Filter>().Where(g => !Filters.Cast<Filter>().Any(f => f.Name == g.Name && f.Type == g.Type)))
             {
                 Filters.Add(filter.Clone());
             }

@@ -271,6 +271,7 @@ namespace ValdeTra.Mpp
         internal void UpdateHierarchy()
         {
             var parents = new List<Task>();
+            var children = new Dictionary<Task, int>();
             for (int i = 0; i < m_allTasks.Count; i++)
             {
                 Task task = (Task)m_allTasks[i];
@@ -286,6 +287,17 @@ namespace ValdeTra.Mpp
                 }
                 task.ParentTask = parents.LastOrDefault();
                 parents.Add(task);
+                // The outline number counts the task among its siblings after its parent's (the
+                // project summary task is 0, its subtasks 1, 2, ...).
+                if (task.ParentTask == null)
+                {
+                    task.OutlineNumber = "0";
+                }
+                else
+                {
+                    children[task.ParentTask] = children.TryGetValue(task.ParentTask, out int before) ? before + 1 : 1;
+                    task.OutlineNumber = (task.ParentTask.ParentTask == null ? string.Empty : task.ParentTask.OutlineNumber + ".") + children[task.ParentTask];
+                }
                 task.Summary.Bool = i + 1 < m_allTasks.Count && ((Task)m_allTasks[i + 1]).OutlineLevel > task.OutlineLevel;
             }
         }

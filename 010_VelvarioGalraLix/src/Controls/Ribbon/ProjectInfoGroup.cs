@@ -67,6 +67,7 @@ namespace Velvario.GalraLix.src.Controls.Ribbon
             m_CriticalPathButton = CreateHalfSizeButton(130, Resources.CriticalPath, false, RibbonButtonItemType.CriticalPath);
 
             m_ProjectInformationButton.Click += new EventHandler(this.ProjectInformationButton_Click);
+            m_CriticalPathButton.Click += new EventHandler(this.CriticalPathButton_Click);
 
             m_userControl = CreateUserControl(new Size(130, 90), m_ProjectGoalsButton, m_CriticalPathButton);
 
@@ -77,6 +78,11 @@ namespace Velvario.GalraLix.src.Controls.Ribbon
         private void ProjectInformationButton_Click(object sender, EventArgs e)
         {
             Global.app.ShowOptionsDialog(OptionsDialog.Tab.PROJECT_INFO);
+        }
+
+        private void CriticalPathButton_Click(object sender, EventArgs e)
+        {
+            Global.app.activeView.ShowCriticalPath();
         }
         #endregion
     }

@@ -105,6 +105,7 @@ namespace Velvario.GalraLix.src.Controls.Ribbon
             m_DeleteButton = CreateHalfSizeButton(110, Resources.Delete, true, RibbonButtonItemType.Delete);
             m_SelectAllButton = CreateHalfSizeButton(110, Resources.SelectAll, false, RibbonButtonItemType.SelectAll);
             m_DeleteButton.Click += new EventHandler(this.DeleteButton_Click);
+            m_SelectAllButton.Click += new EventHandler(this.SelectAllButton_Click);
 
             #region add buttons to container
             m_userControlFillFind = CreateUserControl(new Size(110, 90), m_FindUserControl, m_FillUserControl);
@@ -123,6 +124,11 @@ namespace Velvario.GalraLix.src.Controls.Ribbon
         private void FillButton_Click(object sender, EventArgs e)
         {
             m_FillUserControl.ShowPopover();
+        }
+
+        private void SelectAllButton_Click(object sender, EventArgs e)
+        {
+            ScreenControl.GetGridControl(Global.app.activeView)?.SelectAll(true);
         }
 
         private void FillDownButton_Click(object sender, EventArgs e)

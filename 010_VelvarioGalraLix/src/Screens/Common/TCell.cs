@@ -68,6 +68,13 @@ namespace Velvario.GalraLix.Screens.Common
         public string Text => text;
 
         /// <summary>
+        /// The text drawn: a task's name follows its outline number while the project shows
+        /// outline numbers.
+        /// </summary>
+        public string ShownText => IsNameCell && Tag is Task task && !task.IsGroup && task.ParentFile.ProjectHeader.ShowOutlineNumber
+            ? task.OutlineNumber + " " + text : text;
+
+        /// <summary>
         /// The whole text, shown when the cell is too narrow for it.
         /// </summary>
         public string Tooltip => text;
@@ -159,7 +166,7 @@ namespace Velvario.GalraLix.Screens.Common
         internal float MeasureWidth()
         {
             Font font = Tag is Task task && task.IsSummary ? SummaryFont : CellFont;
-            return GraphicsForMeasurement.MeasureString(text, font).Width + TextLeft(1f) + 4;
+            return GraphicsForMeasurement.MeasureString(ShownText, font).Width + TextLeft(1f) + 4;
         }
 
         /// <summary>
@@ -476,7 +483,7 @@ namespace Velvario.GalraLix.Screens.Common
                 using (var font = zoom == 1f ? null : new Font(baseFont.FontFamily, baseFont.Size * zoom, baseFont.Style))
                 {
                     var textBounds = new RectangleF(bounds.X + textLeft + 2 * zoom, bounds.Y, Math.Max(0, bounds.Width - textLeft - 4 * zoom), bounds.Height);
-                    g.DrawString(text, font ?? baseFont, Brushes.Black, textBounds, format);
+                    g.DrawString(ShownText, font ?? baseFont, Brushes.Black, textBounds, format);
                 }
             }
 

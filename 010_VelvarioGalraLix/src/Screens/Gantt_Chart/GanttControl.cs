@@ -14,15 +14,21 @@ namespace Velvario.GalraLix.Screens.Gantt_Chart
     public class GanttControl : TimescaleChart
     {
         private const int ColorBlack = 0;
+        private const int ColorRed = 1;
         private const int ColorBlue = 5;
         private static readonly Point Zoom = new Point(100, 100);
 
         private readonly Dictionary<Task, RectangleF> barBounds = new Dictionary<Task, RectangleF>();
 
+        /// <summary>
+        /// Draws the bars of critical tasks red.
+        /// </summary>
+        public bool ShowCriticalPath;
+
         protected override void DrawRow(Graphics g, TRow row, int y)
         {
             Task task = row.Tag as Task;
-            if (task == null || task.IsNull || task.Start == null || task.Finish == null)
+            if (task == null || task.IsNull || task.IsGroup || task.Start == null || task.Finish == null)
             {
                 return;
             }
@@ -42,7 +48,8 @@ namespace Velvario.GalraLix.Screens.Gantt_Chart
             }
             else
             {
-                EltaVo.DrawShape.ScreenGantt.BarS(g, 0, 0, ColorBlue, 1, 1, ColorBlue, 0, 0, ColorBlue,
+                int color = ShowCriticalPath && task.Critical.Bool ? ColorRed : ColorBlue;
+                EltaVo.DrawShape.ScreenGantt.BarS(g, 0, 0, color, 1, 1, color, 0, 0, color,
                     start, finish, offset, height, null, false, 1, false, false, Zoom);
                 decimal percent = task.PercentComplete != null ? task.PercentComplete.Percent : 0;
                 if (percent > 0)

@@ -29,6 +29,21 @@ namespace Velvario.GalraLix.Screens.Gantt_Chart
             ganttControl.Invalidate();
         }
 
+        protected override void SetOptions()
+        {
+            base.SetOptions();
+            CanShowCriticalPath = true;
+        }
+
+        /// <summary>
+        /// Turns the red bars of the critical tasks on or off.
+        /// </summary>
+        public override void ShowCriticalPath()
+        {
+            ganttControl.ShowCriticalPath = !ganttControl.ShowCriticalPath;
+            ganttControl.Invalidate();
+        }
+
         public override void ScrollToTask()
         {
             if (FocusedItem is Task task && !task.IsNull && task.Start != null)

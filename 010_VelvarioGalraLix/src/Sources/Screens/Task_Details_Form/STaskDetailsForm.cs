@@ -298,6 +298,9 @@ namespace Velvario.GalraLix.Sources.Screens.Task_Details_Form
 			dtpDate.ValueChanged -= dtpDate_ValueChangedEvent;
 			
 			txtTaskName.Text = "";
+			// Mono keeps a list's selected index through Clear and moves it on with every Add, so
+			// the selection is dropped before the lists are emptied.
+			dudDuration.SelectedIndex = -1;
 			dudDuration.Items.Clear();
 			dudDuration.Text = "";
 			chkEffortDriven.Checked = false;			
@@ -309,6 +312,7 @@ namespace Velvario.GalraLix.Sources.Screens.Task_Details_Form
 			nudPriority.Value = 0;
 			cmbTaskType.SelectedIndex = -1;
 			txtWBSCode.Text = "";
+			dudPercentComplete.SelectedIndex = -1;
 			dudPercentComplete.Items.Clear();
 			dudPercentComplete.Text = "";
 			
