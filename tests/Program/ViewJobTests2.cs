@@ -12,6 +12,7 @@ using ValdeTra.Mpp;
 using Velvario.GalraLix.Screens;
 using Velvario.GalraLix.Screens.Common;
 using Velvario.GalraLix.Screens.Gantt_Chart;
+using Velvario.GalraLix.Forms;
 using Velvario.GalraLix.Sources.Screens.Task_Details_Form;
 using Velvario.GalraLix.src.Controls;
 using Velvario.GalraLix.src.Controls.ViewSelector;
@@ -181,21 +182,55 @@ namespace Velvario.GalraLix.Tests
         }
 
         [Fact]
+        public void TheAutoFilterButtonAppliesTheColumnValuesPickedAndTakesThemOff()
+        {
+            ProgramHost.Run(main =>
+            {
+                main.upperView.View.AutoFilter.Values[14] = new HashSet<string> { "Review", "Build" };
+                Press(main, "ribbonTabItemProject", RibbonButtonItemType.AutoFilter);
+                Assert.True(main.mFile.AutoFilterActive);
+                Assert.Equal(new[] { "Build", "Review" }, Rows(main));
+                Press(main, "ribbonTabItemProject", RibbonButtonItemType.AutoFilter);
+                Assert.Equal(new[] { "Design", "Specs", "Build", "Review", "Launch" }, Rows(main));
+            }, WritePlan());
+        }
+
+        [Fact]
+        public void TheGridDrawsItsTextInTheViewsTextStyle()
+        {
+            ProgramHost.Run(main =>
+            {
+                int plain = Pixels(Grid(main), Color.Black);
+                Ui.WhenShown<TextStylesDialog>(dialog =>
+                {
+                    Ui.Find<CheckBox>(dialog, c => c.Name == "chkUnderline").Checked = true;
+                    Ui.Find<Button>(dialog, b => b.Name == "button_OK").PerformClick();
+                });
+                ((ButtonItem)Item(main, "ribbonTabItemFormat")).Checked = true;
+                Item(main, "m_TextStylesButton").RaiseClick();
+                Assert.True(Pixels(Grid(main), Color.Black) > plain);
+            }, WritePlan());
+        }
+
+        [Fact]
         public void TheCriticalPathButtonDrawsTheCriticalTasksRed()
         {
             ProgramHost.Run(main =>
             {
                 Assert.Equal(new[] { "View plan", "Design", "Build", "Launch" }, main.mFile.AllTasks.Cast<Task>().Where(task => task.Critical.Bool).Select(task => task.Name));
                 GanttControl chart = ((SGanttChart)main.upperView).ganttControl;
-                Assert.Equal(0, RedPixels(chart));
+                Assert.Equal(0, Pixels(chart, Color.Red));
                 Press(main, "ribbonTabItemProject", RibbonButtonItemType.CriticalPath);
-                Assert.True(RedPixels(chart) > 0);
+                Assert.True(Pixels(chart, Color.Red) > 0);
                 Press(main, "ribbonTabItemProject", RibbonButtonItemType.CriticalPath);
-                Assert.Equal(0, RedPixels(chart));
+                Assert.Equal(0, Pixels(chart, Color.Red));
             }, WritePlan());
         }
 
-        private static int RedPixels(Control chart)
+        /// <summary>
+        /// The pixels of the colour in what the control paints.
+        /// </summary>
+        private static int Pixels(Control chart, Color color)
         {
             using (var bitmap = new Bitmap(chart.Width, chart.Height))
             {
@@ -209,7 +244,7 @@ namespace Velvario.GalraLix.Tests
                 {
                     for (int y = 0; y < bitmap.Height; y++)
                     {
-                        count += bitmap.GetPixel(x, y).ToArgb() == Color.Red.ToArgb() ? 1 : 0;
+                        count += bitmap.GetPixel(x, y).ToArgb() == color.ToArgb() ? 1 : 0;
                     }
                 }
                 return count;

@@ -84,6 +84,7 @@ namespace Velvario.GalraLix.src.Controls.Ribbon
             m_GroupGallery = CreateGallery(Resources.GroupGallery, false, RibbonButtonItemType.GroupGallery);
             m_TablesGallery = CreateGallery(Resources.TablesGallery, true, RibbonButtonItemType.TablesGallery);
             m_AutoFilterButton = CreateHalfSizeButton(120, Resources.AutoFilter, false, RibbonButtonItemType.AutoFilter);
+            m_AutoFilterButton.Click += new EventHandler(this.AutoFilterButton_Click);
 
             m_userControlSortOutline = CreateUserControl(new Size(120, 90), m_SortGallery, m_OutlineGallery);
             m_userControlFilterGroup = CreateUserControl(new Size(120, 90), m_FilterGallery, m_GroupGallery);
@@ -92,6 +93,15 @@ namespace Velvario.GalraLix.src.Controls.Ribbon
             AddUserControl(m_userControlSortOutline);
             AddUserControl(m_userControlFilterGroup);
             AddUserControl(m_userControlTablesAutoFilter);
+        }
+
+        /// <summary>
+        /// Turns the column headers' filter of the file on or off and fills the view again.
+        /// </summary>
+        private void AutoFilterButton_Click(object sender, EventArgs e)
+        {
+            Global.app.mFile.AutoFilterActive = !Global.app.mFile.AutoFilterActive;
+            Global.app.SwitchToAutoFilter();
         }
 
         /// <summary>

@@ -25,6 +25,11 @@ namespace Velvario.GalraLix.Screens.Common
         private static readonly Font SummaryFont = new Font("Arial", 8f, FontStyle.Bold);
 
         /// <summary>
+        /// The fonts of the views' text styles, made once each.
+        /// </summary>
+        private static readonly System.Collections.Generic.Dictionary<(string, float, FontStyle), Font> StyleFonts = new System.Collections.Generic.Dictionary<(string, float, FontStyle), Font>();
+
+        /// <summary>
         /// Pixels a name is moved right for each outline level.
         /// </summary>
         public const int IndentWidth = 12;
@@ -477,7 +482,7 @@ namespace Velvario.GalraLix.Screens.Common
             }
             if (editControl == null && text.Length > 0)
             {
-                Font baseFont = task != null && task.IsSummary ? SummaryFont : CellFont;
+                Font baseFont = StyleFont(task != null && task.IsSummary);
                 int align = Fixed ? 2 : PColumn.Column.AlignData;
                 using (var format = CreateFormat(align, PColumn.Column.ContentWrapping))
                 using (var font = zoom == 1f ? null : new Font(baseFont.FontFamily, baseFont.Size * zoom, baseFont.Style))
@@ -521,6 +526,27 @@ namespace Velvario.GalraLix.Screens.Common
                     g.DrawRectangle(pen, bounds.X + 1, bounds.Y + 1, bounds.Width - 3, bounds.Height - 3);
                 }
             }
+        }
+
+        /// <summary>
+        /// The font of the view's style of all text (its first text style), bold for a summary
+        /// task.
+        /// </summary>
+        private Font StyleFont(bool summary)
+        {
+            TextStyle style = ParentGrid.mView != null && ParentGrid.mView.TextStyles.Length > 0 ? ParentGrid.mView.TextStyles[0] : null;
+            if (style == null)
+            {
+                return summary ? SummaryFont : CellFont;
+            }
+            FontStyle fontStyle = (style.Bold || summary ? FontStyle.Bold : FontStyle.Regular) | (style.Italic ? FontStyle.Italic : FontStyle.Regular)
+                | (style.Underline ? FontStyle.Underline : FontStyle.Regular) | (style.Strike ? FontStyle.Strikeout : FontStyle.Regular);
+            var key = (style.FontName, style.FontSize, fontStyle);
+            if (!StyleFonts.TryGetValue(key, out Font font))
+            {
+                StyleFonts[key] = font = new Font(style.FontName, style.FontSize, fontStyle);
+            }
+            return font;
         }
 
         /// <summary>
