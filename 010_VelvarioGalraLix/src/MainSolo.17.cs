@@ -16,10 +16,12 @@ namespace Velvario.GalraLix
         public bool ErixIsOpen => _erixIsOpen;
 
         /// <summary>
-        /// Opens the assistant's panel on the page for that start, with the user's question.
+        /// Opens the assistant's panel on the page for that start, with the user's question, once
+        /// its browser has started; a browser that fails to start leaves the panel closed.
         /// </summary>
         public async Task ShowErixWithMessageAsync(ErixLaunchSource source, string openingMessage)
         {
+            await erixWebView2.EnsureCoreWebView2Async(await ErixHelper.GetWebView2Environment());
             ShowErixView();
             await ErixHelper.SetupErixWebView(source, openingMessage);
         }

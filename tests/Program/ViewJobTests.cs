@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Threading;
 using System.Windows.Forms;
 using DevComponents.DotNetBar;
 using TalvaDor;
@@ -169,43 +168,36 @@ namespace Velvario.GalraLix.Tests
         }
     
         /// <summary>
-        /// The calendar and the timeline show web pages. WebView2 has no browser here and its
-        /// control fails painting under Mono (no user32): those failures are caught, the pages are
-        /// the stand-in, driven through the screens the window shows.
+        /// The calendar and the timeline show web pages. WebView2 has no browser here: the screens'
+        /// browsers stay hidden and take no messages, the pages are the stand-in, driven through the
+        /// screens the window shows.
         /// </summary>
         [Fact]
         public void TheCalendarAndTimelineButtonsShowTheirPagesWithThePlan()
         {
-            var paintFailures = new List<Exception>();
-            ThreadExceptionEventHandler caught = (sender, e) => paintFailures.Add(e.Exception);
-            Application.ThreadException += caught;
-            try
+            ProgramHost.Run(main =>
             {
-                ProgramHost.Run(main =>
-                {
-                        // The calendar's page gets the plan's tasks once it reports loaded.
-                        Press(main, "ribbonTabItemView", RibbonButtonItemType.EnhancedCalendar);
-                        var calendar = Assert.IsType<SEnhancedCalendar>(main.activeView);
-                        var page = new StandInPage();
-                        new EnhancedCalendarViewController(calendar, page);
-                        page.Send("EnhancedCalendarHtmlLoaded");
-                        var data = JToken.FromObject(page.Commands.Last(c => c.Name == "InitializeEnhancedCalendarCommand").Args[1]).ToObject<EnhancedCalendarData>();
-                        Assert.Equal(new[] { "Specs, 2 d", "Build, 5 d", "Review, 1 d", "Launch" }, data.Tasks.Select(t => t.Title));
+                // The calendar's page gets the plan's tasks once it reports loaded.
+                Press(main, "ribbonTabItemView", RibbonButtonItemType.EnhancedCalendar);
+                var calendar = Assert.IsType<SEnhancedCalendar>(main.activeView);
+                var page = new StandInPage();
+                new EnhancedCalendarViewController(calendar, page);
+                page.Send("EnhancedCalendarHtmlLoaded");
+                var data = JToken.FromObject(page.Commands.Last(c => c.Name == "InitializeEnhancedCalendarCommand").Args[1]).ToObject<EnhancedCalendarData>();
+                Assert.Equal(new[] { "Specs, 2 d", "Build, 5 d", "Review, 1 d", "Launch" }, data.Tasks.Select(t => t.Title));
 
-                        Press(main, "ribbonTabItemView", RibbonButtonItemType.Timeline);
-                        var timeline = Assert.IsType<Screens.TimelineScreen.TimelineScreen>(main.activeView);
-                        var timelinePage = new StandInPage();
-                        timelinePage.Answers["InitializeTimelineViewCommand"] = c => true;
-                        new TimelineViewController(timeline, timelinePage).OnOpenTimelineScreen();
-                        timelinePage.Send("TimelineViewHtmlLoaded");
-                        Assert.Contains(timelinePage.Commands, c => c.Name == "InitializeTimelineViewCommand");
-                }, WritePlan());
-            }
-            finally
-            {
-                Application.ThreadException -= caught;
-            }
-            Assert.All(paintFailures, e => Assert.IsType<EntryPointNotFoundException>(e));
+                Press(main, "ribbonTabItemView", RibbonButtonItemType.Timeline);
+                var timeline = Assert.IsType<Screens.TimelineScreen.TimelineScreen>(main.activeView);
+                var timelinePage = new StandInPage();
+                timelinePage.Answers["InitializeTimelineViewCommand"] = c => true;
+                new TimelineViewController(timeline, timelinePage).OnOpenTimelineScreen();
+                timelinePage.Send("TimelineViewHtmlLoaded");
+                Assert.Contains(timelinePage.Commands, c => c.Name == "InitializeTimelineViewCommand");
+
+                // Shown again, the calendar sends its browser the view's filter.
+                Press(main, "ribbonTabItemView", RibbonButtonItemType.EnhancedCalendar);
+                Assert.Same(calendar, main.activeView);
+            }, WritePlan());
         }
     
         [Fact]

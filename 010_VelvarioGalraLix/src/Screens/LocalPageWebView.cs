@@ -39,6 +39,8 @@ namespace Velvario.GalraLix.Screens
             ResourcesAssembly = resourcesAssembly;
             ResourcesNamespace = resourcesNamespace;
             this.userDataFolderName = userDataFolderName;
+            // Hidden until its browser has started: a browser that fails to start shows nothing.
+            Visible = false;
             CoreWebView2InitializationCompleted += LocalPageWebView_CoreWebView2InitializationCompleted;
         }
 
@@ -72,6 +74,7 @@ namespace Velvario.GalraLix.Screens
             if (CoreWebView2 != null)
             {
                 CoreWebView2.WebMessageReceived += CoreWebView2_WebMessageReceived;
+                Visible = true;
             }
         }
 
@@ -100,9 +103,13 @@ namespace Velvario.GalraLix.Screens
             return new WinFormsDispatcher(this);
         }
 
+        /// <summary>
+        /// Until its browser has started there is no page to take the message; like the IE view's,
+        /// it is dropped.
+        /// </summary>
         public void PostWindowMessage(string messageJson)
         {
-            CoreWebView2.PostWebMessageAsJson(messageJson);
+            CoreWebView2?.PostWebMessageAsJson(messageJson);
         }
 
         public Task<Stream> PrintToPdfStream()
