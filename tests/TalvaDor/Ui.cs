@@ -26,6 +26,10 @@ namespace TalvaDorTests
 				{
 					error = s_callbackError ?? error;
 					foreach (var form in Application.OpenForms.Cast<Form>().ToList()) form.Dispose();
+					// libgdiplus is not safe across threads: the test's leftover fonts and images are
+					// finalized here, before the next test draws, not on the finalizer thread meanwhile.
+					GC.Collect();
+					GC.WaitForPendingFinalizers();
 				}
 			});
 			thread.SetApartmentState(ApartmentState.STA);
