@@ -135,7 +135,7 @@ namespace Velvario.GalraLix.Tests
         }
     
         [Fact]
-        public void TheTaskTabInsertsIndentsAndAddsAMilestoneAndFillDownIsUndoneAndRedone()
+        public void TheTaskTabInsertsIndentsOutdentsAndAddsAMilestoneAndFillDownIsUndoneAndRedone()
         {
             ProgramHost.Run(main =>
             {
@@ -151,6 +151,11 @@ namespace Velvario.GalraLix.Tests
                 Focus(grid, Cell(grid, "Plan", 14));
                 Press(main, RibbonButtonItemType.Indent);
                 Assert.Equal(1, TaskNamed(main, "Plan").OutlineLevel);
+
+                Focus(grid, Cell(grid, "<New Task>", 14));
+                Press(main, RibbonButtonItemType.Outdent);
+                Assert.Equal(1, TaskNamed(main, "<New Task>").OutlineLevel);
+                Assert.False(TaskNamed(main, "Plan").IsSummary);
 
                 Focus(grid, Cell(grid, "Build", 14));
                 Press(main, RibbonButtonItemType.InsertMilestone);

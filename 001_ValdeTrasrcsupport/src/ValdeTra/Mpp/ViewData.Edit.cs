@@ -130,16 +130,16 @@ namespace ValdeTra.Mpp
         }
 
         /// <summary>
-        /// Moves the tasks (with their subtasks) levels deeper; a task goes no deeper than one
-        /// below the task above it.
+        /// Moves the tasks (with their subtasks) levels deeper, or up for negative levels; a task
+        /// goes no deeper than one below the task above it and no higher than the first level.
         /// </summary>
         public void IndentTasks(List<Task> tasks, int levels)
         {
             foreach (Task task in tasks.Where(t => t.ID > 1))
             {
                 int above = ((Task)ParentFile.m_allTasks[ParentFile.m_allTasks.IndexOf(task) - 1]).OutlineLevel;
-                int shift = Math.Min(levels, above + 1 - task.OutlineLevel);
-                if (shift <= 0)
+                int shift = levels > 0 ? Math.Max(0, Math.Min(levels, above + 1 - task.OutlineLevel)) : Math.Max(levels, 1 - task.OutlineLevel);
+                if (shift == 0)
                 {
                     continue;
                 }

@@ -46,6 +46,7 @@ namespace Velvario.GalraLix.src.Controls.Ribbon
             m_IndentButton = CreateHalfSizeButton(110, Resources.Indent, true, RibbonButtonItemType.Indent);
             m_OutdentButton = CreateHalfSizeButton(110, Resources.Outdent, false, RibbonButtonItemType.Outdent);
             m_IndentButton.Click += new EventHandler(this.IndentButton_Click);
+            m_OutdentButton.Click += new EventHandler(this.OutdentButton_Click);
 
             m_userControlTaskMode = CreateUserControl(new Size(140, 90), m_ManuallyScheduleButton, m_AutoScheduleButton);
             m_userControlOutline = CreateUserControl(new Size(110, 90), m_IndentButton, m_OutdentButton);
@@ -59,7 +60,20 @@ namespace Velvario.GalraLix.src.Controls.Ribbon
         /// </summary>
         private void IndentButton_Click(object sender, EventArgs e)
         {
-            Global.app.activeView.View.IndentTasks(Global.app.activeView.GetSelectedItems().OfType<Task>().ToList(), 1);
+            ShiftOutline(1);
+        }
+
+        /// <summary>
+        /// The selected tasks go one level up; the tasks below them at their old level become their subtasks.
+        /// </summary>
+        private void OutdentButton_Click(object sender, EventArgs e)
+        {
+            ShiftOutline(-1);
+        }
+
+        private void ShiftOutline(int levels)
+        {
+            Global.app.activeView.View.IndentTasks(Global.app.activeView.GetSelectedItems().OfType<Task>().ToList(), levels);
             Global.app.changesWereMade = true;
             Global.app.activeView.RefreshScreen(true, true);
         }
