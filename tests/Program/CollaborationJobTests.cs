@@ -92,15 +92,12 @@ namespace Velvario.GalraLix.Tests
             Assert.True(done());
         }
 
-        private static IEnumerable<Control> All(Control parent) =>
-            parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
-
         /// <summary>
         /// Clicks a button of the Share tab, as a user can only when it is enabled.
         /// </summary>
         private static void Press(MainSolo main, string name)
         {
-            BaseItem button = All(main).OfType<RibbonBar>().SelectMany(bar => bar.Items.Cast<BaseItem>()).Single(item => item.Name == name);
+            BaseItem button = Ui.All(main).OfType<RibbonBar>().SelectMany(bar => bar.Items.Cast<BaseItem>()).Single(item => item.Name == name);
             Assert.True(button.Enabled);
             button.RaiseClick();
             Application.DoEvents();

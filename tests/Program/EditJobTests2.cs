@@ -17,6 +17,7 @@ using Velvario.GalraLix.src.Controls;
 using Velvario.GalraLix.src.Forms;
 using Xunit;
 using static ValdeTra.src.util.RibbonButtonItemsManager;
+using static Velvario.GalraLix.Tests.MainWindowSteps;
 
 namespace Velvario.GalraLix.Tests
 {
@@ -40,45 +41,8 @@ namespace Velvario.GalraLix.Tests
             return path;
         }
 
-        private static GridControl Grid(MainSolo main) => ((GridScreen)main.activeView).gridControl;
-
-        private static IEnumerable<Control> AllControls(Control parent) =>
-            parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(AllControls(c)));
-
-        private static IEnumerable<BaseItem> AllItems(SubItemsCollection items) =>
-            items.Cast<BaseItem>().SelectMany(item => new[] { item }.Concat(AllItems(item.SubItems)));
-
-        /// <summary>
-        /// Clicks the ribbon button of the type: a half-size button, else a large one.
-        /// </summary>
-        private static void Press(MainSolo main, RibbonButtonItemType type)
-        {
-            List<Control> controls = AllControls(main).ToList();
-            LeftImageLockableButtonItem small = controls.OfType<LeftImageLockableButtonItem>().FirstOrDefault(b => b.ButtonTypeProperty == type);
-            if (small != null)
-            {
-                Ui.Click(small);
-                return;
-            }
-            controls.OfType<RibbonBar>().SelectMany(bar => AllItems(bar.Items)).OfType<LockableButtonItem>().First(b => b.ButtonTypeProperty == type).RaiseClick();
-            Application.DoEvents();
-        }
-
-        private static Task TaskNamed(MainSolo main, string name) =>
-            main.mFile.AllTasks.Cast<Task>().Single(task => task.Name == name);
-
         private static MPPFile.AlertType AlertType(Alert alert) =>
             (MPPFile.AlertType)typeof(Alert).GetField("_type", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(alert);
-
-        private static TCell Cell(GridControl grid, string taskName, int field) =>
-            grid.TRows.Single(row => (row.Tag as Task)?.Name == taskName).Cells.First(cell => cell.FieldType == field);
-
-        private static void Focus(GridControl grid, TCell cell)
-        {
-            grid.SelectAll(false);
-            grid.FocusedCell = cell;
-            grid.SelectCell(cell, true);
-        }
 
         private static Control TypeInto(GridControl grid, TCell cell, string text)
         {
@@ -194,7 +158,7 @@ namespace Velvario.GalraLix.Tests
 
         private static void PressNamed(MainSolo main, string name)
         {
-            AllControls(main).OfType<RibbonBar>().SelectMany(bar => AllItems(bar.Items)).Single(item => item.Name == name).RaiseClick();
+            Ui.All(main).OfType<RibbonBar>().SelectMany(bar => AllItems(bar.Items)).Single(item => item.Name == name).RaiseClick();
             Application.DoEvents();
         }
 

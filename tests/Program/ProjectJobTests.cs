@@ -21,6 +21,7 @@ using Velvario.GalraLix.src.Forms.UpdateProject;
 using Velvario.GalraLix.Utils;
 using Xunit;
 using static ValdeTra.src.util.RibbonButtonItemsManager;
+using static Velvario.GalraLix.Tests.MainWindowSteps;
 
 namespace Velvario.GalraLix.Tests
 {
@@ -49,49 +50,7 @@ namespace Velvario.GalraLix.Tests
             return path;
         }
 
-        private static IEnumerable<Control> AllControls(Control parent) =>
-            parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(AllControls(c)));
-
-        private static IEnumerable<BaseItem> AllItems(SubItemsCollection items) =>
-            items.Cast<BaseItem>().SelectMany(item => new[] { item }.Concat(AllItems(item.SubItems)));
-
-        /// <summary>
-        /// Clicks the ribbon button of the type: a half-size button, else a large one.
-        /// </summary>
-        private static void Press(MainSolo main, RibbonButtonItemType type)
-        {
-            List<Control> controls = AllControls(main).ToList();
-            LeftImageLockableButtonItem small = controls.OfType<LeftImageLockableButtonItem>().FirstOrDefault(b => b.ButtonTypeProperty == type);
-            if (small != null)
-            {
-                Ui.Click(small);
-                return;
-            }
-            controls.OfType<RibbonBar>().SelectMany(bar => AllItems(bar.Items)).OfType<LockableButtonItem>().First(b => b.ButtonTypeProperty == type).RaiseClick();
-            Application.DoEvents();
-        }
-
-        private static void PressNamed(MainSolo main, string name)
-        {
-            AllControls(main).OfType<RibbonBar>().SelectMany(bar => AllItems(bar.Items)).Single(item => item.Name == name).RaiseClick();
-            Application.DoEvents();
-        }
-
-        private static GridControl Grid(MainSolo main) => ((GridScreen)main.activeView).gridControl;
-
-        private static Task TaskNamed(MainSolo main, string name) =>
-            main.mFile.AllTasks.Cast<Task>().Single(task => task.Name == name);
-
-        private static TCell Cell(GridControl grid, string taskName, int field) =>
-            grid.TRows.Single(row => (row.Tag as Task)?.Name == taskName).Cells.First(cell => cell.FieldType == field);
-
-        private static void Select(GridControl grid, string taskName)
-        {
-            TCell cell = Cell(grid, taskName, 14);
-            grid.SelectAll(false);
-            grid.FocusedCell = cell;
-            grid.SelectCell(cell, true);
-        }
+        private static void Select(GridControl grid, string taskName) => Focus(grid, Cell(grid, taskName, 14));
 
         private static void Answer(Control parent, string buttonName) => Ui.Click(Ui.Find<HButton>(parent, b => b.Name == buttonName));
 
@@ -300,7 +259,7 @@ namespace Velvario.GalraLix.Tests
                         Ui.Find<HComboBox>(options, box => box.Name == "comboBoxDateFormat").SelectedIndex = 3;
                         Answer(options, "buttonOK");
                     });
-                    AllControls(main).OfType<SuperTabControl>().SelectMany(tabs => tabs.Tabs.OfType<SuperTabItem>())
+                    Ui.All(main).OfType<SuperTabControl>().SelectMany(tabs => tabs.Tabs.OfType<SuperTabItem>())
                         .Single(tab => tab.Name == "superTabItemOptions").RaiseClick();
                     Application.DoEvents();
 

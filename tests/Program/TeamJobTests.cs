@@ -47,11 +47,8 @@ namespace Velvario.GalraLix.Tests
             UPSHelper.Instance.RefreshSubscriptionFromServer(false, false, false);
         }
 
-        private static IEnumerable<Control> All(Control parent) =>
-            parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
-
         private static string[] Rows(Form team) =>
-            All(team).OfType<ItemRow>().Select(row => row.Email + " " + row.Role).ToArray();
+            Ui.All(team).OfType<ItemRow>().Select(row => row.Email + " " + row.Role).ToArray();
 
         private static void Until(Func<bool> done)
         {
@@ -120,7 +117,7 @@ namespace Velvario.GalraLix.Tests
                         Ui.Find<DivisionsPicker>(info).SetCheckedDivisions(UPSHelper.Instance.Divisions.ToArray());
                         Click<HButton>(info, "okButton");
                     });
-                    ItemRow ann = All(team).OfType<ItemRow>().First(row => row.Email == "ann@example.com");
+                    ItemRow ann = Ui.All(team).OfType<ItemRow>().First(row => row.Email == "ann@example.com");
                     Ui.Click(ann.Controls.Cast<Control>().First(c => c.Name == "pbEdit"));
                     Until(() => Rows(team).Contains("ann@example.com Read Only"));
                     changed = Rows(team);
@@ -150,7 +147,7 @@ namespace Velvario.GalraLix.Tests
                 Ui.WhenShown<Team>(team =>
                 {
                     Until(() => Rows(team).Length == 2);
-                    Ui.Click(Ui.Find<HCheckBox>(All(team).OfType<ItemRow>().First(row => row.Email == "ann@example.com")));
+                    Ui.Click(Ui.Find<HCheckBox>(Ui.All(team).OfType<ItemRow>().First(row => row.Email == "ann@example.com")));
                     Click<HButton>(team, "btnOk");
                 });
                 Ui.Find<TeamTeamGroup>(main).ImportTeamButton.RaiseClick();

@@ -62,12 +62,9 @@ namespace Velvario.GalraLix.Tests
         /// A ribbon item by name, in any bar of the window (also in galleries and popovers).
         /// </summary>
         private static BaseItem Item(MainSolo main, string name) =>
-            All(main).SelectMany(c => c is RibbonBar bar ? bar.Items.Cast<BaseItem>() : c is RibbonControl ribbon ? ribbon.Items.Cast<BaseItem>()
+            Ui.All(main).SelectMany(c => c is RibbonBar bar ? bar.Items.Cast<BaseItem>() : c is RibbonControl ribbon ? ribbon.Items.Cast<BaseItem>()
                     : c is CustomDropdownButtonUserControl popover && popover.PopoverButton != null ? new BaseItem[] { popover.PopoverButton } : new BaseItem[0])
                 .SelectMany(Items).First(item => item.Name == name);
-
-        private static IEnumerable<Control> All(Control parent) =>
-            parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
 
         /// <summary>
         /// Selects the ribbon tab, as a click on it does, then clicks its button of the type.

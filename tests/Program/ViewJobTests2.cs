@@ -55,14 +55,11 @@ namespace Velvario.GalraLix.Tests
         private static IEnumerable<BaseItem> Items(BaseItem item) =>
             new[] { item }.Concat(item.SubItems.Cast<BaseItem>().SelectMany(Items));
 
-        private static IEnumerable<Control> All(Control parent) =>
-            parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
-
         /// <summary>
         /// A ribbon item by name, in any bar of the window (also in galleries and popovers).
         /// </summary>
         private static BaseItem Item(MainSolo main, string name) =>
-            All(main).SelectMany(c => c is RibbonBar bar ? bar.Items.Cast<BaseItem>() : c is RibbonControl ribbon ? ribbon.Items.Cast<BaseItem>()
+            Ui.All(main).SelectMany(c => c is RibbonBar bar ? bar.Items.Cast<BaseItem>() : c is RibbonControl ribbon ? ribbon.Items.Cast<BaseItem>()
                     : c is CustomDropdownButtonUserControl popover && popover.PopoverButton != null ? new BaseItem[] { popover.PopoverButton } : new BaseItem[0])
                 .SelectMany(Items).First(item => item.Name == name);
 

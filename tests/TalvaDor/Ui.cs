@@ -86,7 +86,7 @@ namespace TalvaDorTests
 		public static T Find<T>(Control parent, Func<T, bool> match = null) where T : Control =>
 			All(parent).OfType<T>().First(c => match == null || match(c));
 
-		private static System.Collections.Generic.IEnumerable<Control> All(Control parent) =>
+		public static System.Collections.Generic.IEnumerable<Control> All(Control parent) =>
 			parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
 
 		/// <summary>

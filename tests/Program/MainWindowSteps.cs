@@ -1,0 +1,66 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using DevComponents.DotNetBar;
+using TalvaDorTests;
+using ValdeTra.Mpp;
+using Velvario.GalraLix.Screens;
+using Velvario.GalraLix.Screens.Common;
+using Velvario.GalraLix.src.Controls;
+using static ValdeTra.src.util.RibbonButtonItemsManager;
+
+namespace Velvario.GalraLix.Tests
+{
+    /// <summary>
+    /// What the job tests do in the main window: press a ribbon button, find a task or a grid
+    /// cell and focus it.
+    /// </summary>
+    internal static class MainWindowSteps
+    {
+        public static IEnumerable<BaseItem> AllItems(SubItemsCollection items) =>
+            items.Cast<BaseItem>().SelectMany(item => new[] { item }.Concat(AllItems(item.SubItems)));
+
+        /// <summary>
+        /// Clicks the ribbon button of the type: a half-size button, else a large one or an entry
+        /// of a drop-down.
+        /// </summary>
+        public static void Press(MainSolo main, RibbonButtonItemType type)
+        {
+            List<Control> controls = Ui.All(main).ToList();
+            LeftImageLockableButtonItem small = controls.OfType<LeftImageLockableButtonItem>().FirstOrDefault(b => b.ButtonTypeProperty == type);
+            if (small != null)
+            {
+                Ui.Click(small);
+                return;
+            }
+            controls.OfType<RibbonBar>().SelectMany(bar => AllItems(bar.Items))
+                .Concat(controls.OfType<CustomDropdownButtonUserControl>().SelectMany(dropdown => AllItems(dropdown.PopoverButton.SubItems)))
+                .OfType<LockableButtonItem>().First(b => b.ButtonTypeProperty == type).RaiseClick();
+            Application.DoEvents();
+        }
+
+        public static void PressNamed(MainSolo main, string name)
+        {
+            Ui.All(main).OfType<RibbonBar>().SelectMany(bar => AllItems(bar.Items)).Single(item => item.Name == name).RaiseClick();
+            Application.DoEvents();
+        }
+
+        public static GridControl Grid(MainSolo main) => ((GridScreen)main.activeView).gridControl;
+
+        public static Task TaskNamed(MainSolo main, string name) =>
+            main.mFile.AllTasks.Cast<Task>().Single(task => task.Name == name);
+
+        public static TCell Cell(GridControl grid, string taskName, int field) =>
+            grid.TRows.Single(row => (row.Tag as Task)?.Name == taskName).Cells.First(cell => cell.FieldType == field);
+
+        /// <summary>
+        /// Focuses and selects the cell alone, as a click on it does.
+        /// </summary>
+        public static void Focus(GridControl grid, TCell cell)
+        {
+            grid.SelectAll(false);
+            grid.FocusedCell = cell;
+            grid.SelectCell(cell, true);
+        }
+    }
+}
