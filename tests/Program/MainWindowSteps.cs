@@ -39,6 +39,28 @@ namespace Velvario.GalraLix.Tests
             Application.DoEvents();
         }
 
+        private static IEnumerable<BaseItem> Items(BaseItem item) =>
+            new[] { item }.Concat(item.SubItems.Cast<BaseItem>().SelectMany(Items));
+
+        /// <summary>
+        /// A ribbon item by name, in any bar of the window (also in galleries and popovers).
+        /// </summary>
+        public static BaseItem Item(MainSolo main, string name) =>
+            Ui.All(main).SelectMany(c => c is RibbonBar bar ? bar.Items.Cast<BaseItem>() : c is RibbonControl ribbon ? ribbon.Items.Cast<BaseItem>()
+                    : c is CustomDropdownButtonUserControl popover && popover.PopoverButton != null ? new BaseItem[] { popover.PopoverButton } : new BaseItem[0])
+                .SelectMany(Items).First(item => item.Name == name);
+
+        /// <summary>
+        /// Selects the ribbon tab, as a click on it does, then clicks its button of the type (or
+        /// of the name).
+        /// </summary>
+        public static void Press(MainSolo main, string tab, RibbonButtonItemType type, string name = null)
+        {
+            ((ButtonItem)Item(main, tab)).Checked = true;
+            Ui.Find<LeftImageLockableButtonItem>(main, button => name == null ? button.ButtonTypeProperty == type : button.Name == name).PerformClick();
+            Application.DoEvents();
+        }
+
         public static void PressNamed(MainSolo main, string name)
         {
             Ui.All(main).OfType<RibbonBar>().SelectMany(bar => AllItems(bar.Items)).Single(item => item.Name == name).RaiseClick();

@@ -21,6 +21,7 @@ using Velvario.GalraLix.src.Screens.EnhancedCalendar;
 using Velvario.GalraLix.src.Controls.ViewSelector;
 using Velvario.Views.Timeline.TimelineView;
 using Xunit;
+using static Velvario.GalraLix.Tests.MainWindowSteps;
 
 namespace Velvario.GalraLix.Tests
 {
@@ -55,34 +56,11 @@ namespace Velvario.GalraLix.Tests
             return path;
         }
 
-        private static IEnumerable<BaseItem> Items(BaseItem item) =>
-            new[] { item }.Concat(item.SubItems.Cast<BaseItem>().SelectMany(Items));
-
-        /// <summary>
-        /// A ribbon item by name, in any bar of the window (also in galleries and popovers).
-        /// </summary>
-        private static BaseItem Item(MainSolo main, string name) =>
-            Ui.All(main).SelectMany(c => c is RibbonBar bar ? bar.Items.Cast<BaseItem>() : c is RibbonControl ribbon ? ribbon.Items.Cast<BaseItem>()
-                    : c is CustomDropdownButtonUserControl popover && popover.PopoverButton != null ? new BaseItem[] { popover.PopoverButton } : new BaseItem[0])
-                .SelectMany(Items).First(item => item.Name == name);
-
-        /// <summary>
-        /// Selects the ribbon tab, as a click on it does, then clicks its button of the type.
-        /// </summary>
-        private static void Press(MainSolo main, string tab, RibbonButtonItemType type, string name = null)
-        {
-            ((ButtonItem)Item(main, tab)).Checked = true;
-            Ui.Find<LeftImageLockableButtonItem>(main, button => name == null ? button.ButtonTypeProperty == type : button.Name == name).PerformClick();
-            Application.DoEvents();
-        }
-
         private static string[] Rows(MainSolo main) =>
             ((GridScreen)main.activeView).gridControl.TRows.Select(row => row.Tag is Task task ? task.Name
                 : row.Tag is Resource resource ? resource.Name : row.Tag is ResourceAssignment assignment
                 ? (main.activeView.View.ItemsType == ClassType.Task ? assignment.Task.Name + ">" + assignment.Resource.Name : assignment.Resource.Name + ">" + assignment.Task.Name)
                 : row.Tag.GetType().Name).ToArray();
-
-        private static GridControl Grid(MainSolo main) => ((GridScreen)main.activeView).gridControl;
 
         private static string[] Columns(MainSolo main) => Grid(main).TColumns.Cast<TColumn>().Skip(1).Select(column => column.Title).ToArray();
 

@@ -18,6 +18,7 @@ using Velvario.GalraLix.src.Controls;
 using Velvario.GalraLix.src.Controls.ViewSelector;
 using static ValdeTra.src.util.RibbonButtonItemsManager;
 using Xunit;
+using static Velvario.GalraLix.Tests.MainWindowSteps;
 
 namespace Velvario.GalraLix.Tests
 {
@@ -52,30 +53,12 @@ namespace Velvario.GalraLix.Tests
             return path;
         }
 
-        private static IEnumerable<BaseItem> Items(BaseItem item) =>
-            new[] { item }.Concat(item.SubItems.Cast<BaseItem>().SelectMany(Items));
-
-        /// <summary>
-        /// A ribbon item by name, in any bar of the window (also in galleries and popovers).
-        /// </summary>
-        private static BaseItem Item(MainSolo main, string name) =>
-            Ui.All(main).SelectMany(c => c is RibbonBar bar ? bar.Items.Cast<BaseItem>() : c is RibbonControl ribbon ? ribbon.Items.Cast<BaseItem>()
-                    : c is CustomDropdownButtonUserControl popover && popover.PopoverButton != null ? new BaseItem[] { popover.PopoverButton } : new BaseItem[0])
-                .SelectMany(Items).First(item => item.Name == name);
-
         /// <summary>
         /// Clicks the item of that text in a gallery.
         /// </summary>
         private static void Pick(MainSolo main, string gallery, string text)
         {
             ((ButtonItem)Item(main, gallery).SubItems.Cast<BaseItem>().Single(item => item.Text == text)).RaiseClick();
-            Application.DoEvents();
-        }
-
-        private static void Press(MainSolo main, string tab, RibbonButtonItemType type)
-        {
-            ((ButtonItem)Item(main, tab)).Checked = true;
-            Ui.Find<LeftImageLockableButtonItem>(main, button => button.ButtonTypeProperty == type).PerformClick();
             Application.DoEvents();
         }
 
