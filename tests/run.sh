@@ -10,7 +10,10 @@ runner="$(dotnet nuget locals global-packages -l | sed "s/^global-packages: //")
 cmd=(mono "$runner" tests/bin/Debug/net48/GalraLix.Tests.dll -parallel none -noappdomain -xml tests/bin/results.xml)
 if [ -z "${DISPLAY:-}" ]; then cmd=(xvfb-run -a -s "-screen 0 1280x1024x24" "${cmd[@]}"); fi
 rm -f tests/bin/results.xml
-"${cmd[@]}"
+# A HOME of the run's own: Mono's file dialog folder and the program's settings don't carry over from earlier runs.
+home="$(mktemp -d)"
+env -u XDG_CONFIG_HOME -u XDG_DATA_HOME HOME="$home" "${cmd[@]}"
+rm -rf "$home"
 # The verdict comes from the results file: Mono's WinForms may crash in a finalizer as the runner exits.
 python3 - <<'PY'
 import sys, xml.etree.ElementTree as ET

@@ -180,15 +180,15 @@ namespace Velvario.GalraLix.Tests
         {
             ProgramHost.Run(main =>
             {
-                int plain = Pixels(Grid(main), Color.Black);
+                int plain = Pixels(Grid(main), Dark);
                 Ui.WhenShown<TextStylesDialog>(dialog =>
                 {
-                    Ui.Find<CheckBox>(dialog, c => c.Name == "chkUnderline").Checked = true;
+                    Ui.Find<TextBox>(dialog, t => t.Name == "txtSizes").Text = "12";
                     Ui.Find<Button>(dialog, b => b.Name == "button_OK").PerformClick();
                 });
                 ((ButtonItem)Item(main, "ribbonTabItemFormat")).Checked = true;
                 Item(main, "m_TextStylesButton").RaiseClick();
-                Assert.True(Pixels(Grid(main), Color.Black) > plain);
+                Assert.True(Pixels(Grid(main), Dark) > plain);
             }, WritePlan());
         }
 
@@ -208,9 +208,16 @@ namespace Velvario.GalraLix.Tests
         }
 
         /// <summary>
+        /// Text's dark pixels, whichever font stands in for the view's.
+        /// </summary>
+        private static bool Dark(Color color) => color.R < 80 && color.G < 80 && color.B < 80;
+
+        /// <summary>
         /// The pixels of the colour in what the control paints.
         /// </summary>
-        private static int Pixels(Control chart, Color color)
+        private static int Pixels(Control chart, Color color) => Pixels(chart, c => c.ToArgb() == color.ToArgb());
+
+        private static int Pixels(Control chart, Func<Color, bool> counted)
         {
             using (var bitmap = new Bitmap(chart.Width, chart.Height))
             {
@@ -224,7 +231,7 @@ namespace Velvario.GalraLix.Tests
                 {
                     for (int y = 0; y < bitmap.Height; y++)
                     {
-                        count += bitmap.GetPixel(x, y).ToArgb() == color.ToArgb() ? 1 : 0;
+                        count += counted(bitmap.GetPixel(x, y)) ? 1 : 0;
                     }
                 }
                 return count;
