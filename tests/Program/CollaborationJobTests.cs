@@ -55,29 +55,29 @@ namespace Velvario.GalraLix.Tests
         }
 
         /// <summary>
-        /// The program's setting of the server address, as the exe's config gives it. Mono's own
-        /// configuration system builds the app settings again from the loaded configuration at
-        /// each read, so it is set there; once System.Web has put in its own, the settings read
-        /// are kept, and set in place.
+        /// The program's setting of a server address (CollaborationServerUrl unless another is
+        /// named), as the exe's config gives it. Mono's own configuration system builds the app
+        /// settings again from the loaded configuration at each read, so it is set there; once
+        /// System.Web has put in its own, the settings read are kept, and set in place.
         /// </summary>
-        private static void SetServerUrl(string url)
+        internal static void SetServerUrl(string url, string setting = "CollaborationServerUrl")
         {
             object system = typeof(ConfigurationManager).GetField("configSystem", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
             PropertyInfo loaded = system.GetType().GetProperty("Configuration", BindingFlags.NonPublic | BindingFlags.Instance);
             if (loaded != null)
             {
                 var settings = ((Configuration)loaded.GetValue(system)).AppSettings.Settings;
-                settings.Remove("CollaborationServerUrl");
+                settings.Remove(setting);
                 if (url != null)
                 {
-                    settings.Add("CollaborationServerUrl", url);
+                    settings.Add(setting, url);
                 }
             }
             else
             {
                 var settings = ConfigurationManager.AppSettings;
                 typeof(System.Collections.Specialized.NameObjectCollectionBase).GetProperty("IsReadOnly", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(settings, false);
-                settings.Set("CollaborationServerUrl", url);
+                settings.Set(setting, url);
             }
         }
 

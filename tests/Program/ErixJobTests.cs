@@ -2,12 +2,9 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using System.Reflection;
 using System.Runtime.Remoting.Messaging;
 using System.Runtime.Remoting.Proxies;
-using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using DevComponents.DotNetBar;
@@ -24,7 +21,6 @@ using Velvario.GalraLix.Screens;
 using Velvario.GalraLix.Screens.AiStatusReport;
 using Velvario.GalraLix.src.Forms.Onboarding;
 using Velvario.Views.AiStatusReport;
-using Velvario.Views.AiStatusReport.Common;
 using Velvario.Views.AiStatusReport.Models;
 using Xunit;
 
@@ -210,62 +206,54 @@ namespace Velvario.GalraLix.Tests
         [Fact]
         public void TheAiStatusReportSendsTheOpenProjectAndKeepsTheSavedReportWithIt()
         {
-            var probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
-            using (var service = new HttpListener())
+            using (var service = new AiStatusReportService.ReportServer())
             {
-                // The report service, on this machine: it answers one request with a report.
-                service.Prefixes.Add($"http://127.0.0.1:{port}/");
                 service.Start();
-                var sent = System.Threading.Tasks.Task.Run(() =>
+                CollaborationJobTests.SetServerUrl(service.Url, "AiStatusReportServiceUrl");
+                try
                 {
-                    HttpListenerContext context = service.GetContext();
-                    string body = new StreamReader(context.Request.InputStream).ReadToEnd();
-                    byte[] report = Encoding.UTF8.GetBytes("## On track");
-                    context.Response.OutputStream.Write(report, 0, report.Length);
-                    context.Response.Close();
-                    return body;
-                });
-                ProgramHost.Run(main =>
-                {
-                    const string button = "m_AiStatusReportButton";
-                    Ui.Find<RibbonBar>(main, bar => bar.Items.Cast<BaseItem>().Any(item => item.Name == button))
-                        .Items.Cast<BaseItem>().Single(item => item.Name == button).RaiseClick();
-                    var screen = Assert.IsType<AiStatusReportScreen>(main.activeView);
-                    var page = new StandInPage();
-                    typeof(AiStatusReportScreen).GetField("_controller", Private).SetValue(screen, new AiStatusReportViewController(screen, page, false));
-                    typeof(AiStatusReportScreen).GetField("_aiStatusReportGenerator", Private).SetValue(screen, new AiStatusReportGenerator($"http://127.0.0.1:{port}/live"));
-                    var request = new AiReportRequest { Sections = { "Progress" }, Period = "LastWeek", Length = "Short" };
-
-                    Assert.Equal("## On track", (string)Ask(page, "GenerateReport", request)["Result"]);
-                    JObject data = JObject.Parse(sent.Result);
-                    Assert.Equal(ProgramHost.Email, (string)data["Email"]);
-                    Assert.Equal("LastWeek", (string)data["Request"]["Period"]);
-                    Assert.Equal(new[] { "Plan", "Build", "Ship" }, data["MppData"]["Tasks"].Select(task => (string)task["Name"]));
-
-                    WhenAskedForTheReportName("Weekly");
-                    string id = (string)Ask(page, "SaveReport", "## On track", request)["Result"]["Id"];
-                    SavedAiStatusReport saved = main.mFile.AiStatusReportHistory.GetReports().Single();
-                    Assert.Equal(new[] { id, "Weekly", "## On track", "LastWeek" }, new[] { saved.Id, saved.Title, saved.Content, saved.Period });
-                    Assert.True(main.changesWereMade);
-                    Assert.Equal("Weekly", (string)Ask(page, "GetSavedReports")["Result"][0]["Title"]);
-
-                    string refused = null;
-                    WhenAskedForTheReportName("weekly");
-                    Ui.WhenShown<HMessageBox>(box =>
+                    ProgramHost.Run(main =>
                     {
-                        refused = Ui.Find<Label>(box).Text;
-                        Ui.Click(Ui.Find<HButton>(box, b => b.Visible));
-                    });
-                    Assert.Equal(JTokenType.Null, Ask(page, "SaveReport", "## Later", request)["Result"].Type);
-                    Assert.Equal(screen.GetTranslationByKey("kAI_Status_Report_SaveReportDuplicateName"), refused);
-                    Assert.Single(main.mFile.AiStatusReportHistory.GetReports());
+                        const string button = "m_AiStatusReportButton";
+                        Ui.Find<RibbonBar>(main, bar => bar.Items.Cast<BaseItem>().Any(item => item.Name == button))
+                            .Items.Cast<BaseItem>().Single(item => item.Name == button).RaiseClick();
+                        var screen = Assert.IsType<AiStatusReportScreen>(main.activeView);
+                        var page = new StandInPage();
+                        typeof(AiStatusReportScreen).GetField("_controller", Private).SetValue(screen, new AiStatusReportViewController(screen, page, false));
+                        var request = new AiReportRequest { Sections = { "Progress" }, Period = "LastWeek", Length = "Short" };
 
-                    Ask(page, "DeleteReport", id);
-                    Assert.Empty(main.mFile.AiStatusReportHistory.GetReports());
-                }, WritePlan("ai-report.xml"));
+                        string report = (string)Ask(page, "GenerateReport", request)["Result"];
+                        Assert.StartsWith("# Status report: Small plan", report);
+                        Assert.Contains("Period: LastWeek", report);
+                        Assert.Contains("| Build | 2026-12-09 | 2026-12-11 | 0% |", report);
+                        Assert.EndsWith("0 of 3 tasks done.", report);
+
+                        WhenAskedForTheReportName("Weekly");
+                        string id = (string)Ask(page, "SaveReport", report, request)["Result"]["Id"];
+                        SavedAiStatusReport saved = main.mFile.AiStatusReportHistory.GetReports().Single();
+                        Assert.Equal(new[] { id, "Weekly", report, "LastWeek" }, new[] { saved.Id, saved.Title, saved.Content, saved.Period });
+                        Assert.True(main.changesWereMade);
+                        Assert.Equal("Weekly", (string)Ask(page, "GetSavedReports")["Result"][0]["Title"]);
+
+                        string refused = null;
+                        WhenAskedForTheReportName("weekly");
+                        Ui.WhenShown<HMessageBox>(box =>
+                        {
+                            refused = Ui.Find<Label>(box).Text;
+                            Ui.Click(Ui.Find<HButton>(box, b => b.Visible));
+                        });
+                        Assert.Equal(JTokenType.Null, Ask(page, "SaveReport", "## Later", request)["Result"].Type);
+                        Assert.Equal(screen.GetTranslationByKey("kAI_Status_Report_SaveReportDuplicateName"), refused);
+                        Assert.Single(main.mFile.AiStatusReportHistory.GetReports());
+
+                        Ask(page, "DeleteReport", id);
+                        Assert.Empty(main.mFile.AiStatusReportHistory.GetReports());
+                    }, WritePlan("ai-report.xml"));
+                }
+                finally
+                {
+                    CollaborationJobTests.SetServerUrl(null, "AiStatusReportServiceUrl");
+                }
             }
         }
     }

@@ -41,7 +41,7 @@ namespace Velvario.GalraLix.Screens.AiStatusReport
         private string GetTranslationWithFallback(string key) => _translations.GetTranslationWithFallback(key);
         private Dictionary<string, string> _hFormTranslations => _translations.UiFormTranslations;
 
-        private string _serviceBaseUrl = "https://reports.copilot.example";
+        private string _serviceBaseUrl = System.Configuration.ConfigurationManager.AppSettings["AiStatusReportServiceUrl"] ?? "https://reports.copilot.example";
 
         private string _source = "Manual";
 
