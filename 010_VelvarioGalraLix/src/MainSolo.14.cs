@@ -387,7 +387,8 @@ namespace Velvario.GalraLix
                 picker.TextBoxFileName.Text = projectName;
                 if (picker.ShowDialog(this) == DialogResult.OK)
                 {
-                    SaveToCloud(storage, picker.SelectedCloudItem?.Name ?? picker.TextBoxFileName.Text, picker.FolderId ?? consumer.getRootFolderId(), picker.SelectedCloudItem);
+                    string typed = picker.TextBoxFileName.Text;
+                    SaveToCloud(storage, picker.SelectedCloudItem?.Name ?? (Path.HasExtension(typed) ? typed : typed + ".mpp"), picker.FolderId ?? consumer.getRootFolderId(), picker.SelectedCloudItem);
                 }
             }
         }

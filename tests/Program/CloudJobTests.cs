@@ -58,13 +58,14 @@ namespace Velvario.GalraLix.Tests
             {
                 foreach (string drive in new[] { "Dropbox", "GoogleDrive", "OneDrive", "Box", "SharePoint", "BaseCamp", "Drive365" })
                 {
-                    string name = "Plan " + drive + ".xml";
+                    string name = "Plan " + drive + ".mpp";
                     if (drive != "BaseCamp")
                     {
                         FirstTask(main).Name = "Kept in " + drive;
                         Ui.WhenShown<CloudFilePicker>(picker =>
                         {
-                            picker.TextBoxFileName.Text = name;
+                            // Typed without an extension: saved with the .mpp the picker's type list shows.
+                            picker.TextBoxFileName.Text = "Plan " + drive;
                             Ui.Click(Ui.Find<Button>(picker, b => b.Name == "_cmdSave"));
                         });
                         ClickBackstage(main, "buttonXSave" + drive);
@@ -74,7 +75,7 @@ namespace Velvario.GalraLix.Tests
                     {
                         // The backstage has no BaseCamp save button: the file saved to Box is put there.
                         Directory.CreateDirectory(Path.Combine(folder, drive));
-                        File.Copy(Path.Combine(folder, "Box", "Plan Box.xml"), Path.Combine(folder, drive, name));
+                        File.Copy(Path.Combine(folder, "Box", "Plan Box.mpp"), Path.Combine(folder, drive, name));
                     }
                     main.FileNew();
 
