@@ -129,6 +129,10 @@ namespace Velvario.GalraLix
             {
                 HMessageBox.Show(Lang.ValueForKeyNewLine(ex.Message), ApplicationName + " [" + EltaVo.ErrorHandler.version + "]", MessageBoxButtons.OK, MessageBoxIcon.Warning, this);
             }
+            catch (ValdeTra.src.support.Exceptions.InvalidXmlException ex)
+            {
+                HMessageBox.Show(Lang.ValueForKeyNewLine(ex.LangKey), ApplicationName + " [" + EltaVo.ErrorHandler.version + "]", MessageBoxButtons.OK, MessageBoxIcon.Warning, this);
+            }
             catch (Exception e)
             {
                 Solo.ErrorDialog(Name, "FileOpen " + source, e);

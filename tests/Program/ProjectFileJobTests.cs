@@ -157,7 +157,7 @@ namespace Velvario.GalraLix.Tests
                 WhenFileDialogShown(broken);
                 WhenMessageShown(text => message = text);
                 Click(main, "buttonXOpenComputer");
-                Assert.Contains("Invalid XML", message);
+                Assert.Equal(main.Lang.ValueForKeyNewLine("kInvalidXmlFile"), message);
                 Assert.Equal("good.xml", main.mFile.FileName);
             });
         }
