@@ -73,6 +73,9 @@ namespace Velvario.GalraLix.Tests
                 Assert.Equal(2, rows[1].NumberOfChildren);
                 Assert.Equal(new[] { 1, 2, 2 }, rows.Skip(1).Select(row => row.Level).ToArray());
                 Assert.True(((Task)rows[2].Tag).IsSubprojectTask);
+                // The subproject's tasks are scheduled from its task's start, after Plan.
+                Assert.Equal(new DateTime(2026, 12, 9, 8, 0, 0), ((Task)rows[2].Tag).Start.Date);
+                Assert.Equal(((Task)rows[1].Tag).Finish.Date, ((Task)rows[3].Tag).Finish.Date);
 
                 WhenFileDialogShown(lost);
                 Click(main, "buttonXOpenComputer");

@@ -245,6 +245,8 @@ namespace ValdeTra.Mpp
             task.SubPrjInfo = info;
             task.IsSubproject = true;
             task.Name = subproject.ProjectHeader.ProjectTab;
+            subproject.ProjectHeader.StartDate = task.Start.Date;
+            subproject.CalculateProject();
             task.Start.Date = subproject.ProjectTask.Start.Date;
             task.Finish.Date = subproject.ProjectTask.Finish.Date;
             task.Duration = new MPPDuration(this, subproject.ProjectTask.Duration.Duration, subproject.ProjectTask.Duration.Type);
