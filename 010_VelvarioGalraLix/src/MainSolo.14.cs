@@ -129,6 +129,10 @@ namespace Velvario.GalraLix
             {
                 HMessageBox.Show(Lang.ValueForKeyNewLine(ex.Message), ApplicationName + " [" + EltaVo.ErrorHandler.version + "]", MessageBoxButtons.OK, MessageBoxIcon.Warning, this);
             }
+            catch (ValdeTra.src.support.Exceptions.InvalidXmlException ex)
+            {
+                HMessageBox.Show(Lang.ValueForKeyNewLine(ex.LangKey), ApplicationName + " [" + EltaVo.ErrorHandler.version + "]", MessageBoxButtons.OK, MessageBoxIcon.Warning, this);
+            }
             catch (Exception e)
             {
                 Solo.ErrorDialog(Name, "FileOpen " + source, e);
@@ -387,7 +391,8 @@ namespace Velvario.GalraLix
                 picker.TextBoxFileName.Text = projectName;
                 if (picker.ShowDialog(this) == DialogResult.OK)
                 {
-                    SaveToCloud(storage, picker.SelectedCloudItem?.Name ?? picker.TextBoxFileName.Text, picker.FolderId ?? consumer.getRootFolderId(), picker.SelectedCloudItem);
+                    string typed = picker.TextBoxFileName.Text;
+                    SaveToCloud(storage, picker.SelectedCloudItem?.Name ?? (Path.HasExtension(typed) ? typed : typed + ".mpp"), picker.FolderId ?? consumer.getRootFolderId(), picker.SelectedCloudItem);
                 }
             }
         }
