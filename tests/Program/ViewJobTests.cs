@@ -62,6 +62,12 @@ namespace Velvario.GalraLix.Tests
                 ? (main.activeView.View.ItemsType == ClassType.Task ? assignment.Task.Name + ">" + assignment.Resource.Name : assignment.Resource.Name + ">" + assignment.Task.Name)
                 : row.Tag.GetType().Name).ToArray();
 
+        /// <summary>
+        /// The texts of the assignment row of the task in the columns of these fields.
+        /// </summary>
+        private static string[] AssignmentTexts(MainSolo main, string task, params int[] fields) =>
+            Grid(main).TRows.Single(row => (row.Tag as ResourceAssignment)?.Task.Name == task).Cells.Where(cell => fields.Contains(cell.FieldType)).Select(cell => cell.Text).ToArray();
+
         private static string[] Columns(MainSolo main) => Grid(main).TColumns.Cast<TColumn>().Skip(1).Select(column => column.Title).ToArray();
 
         /// <summary>
@@ -94,6 +100,7 @@ namespace Velvario.GalraLix.Tests
                 Press(main, "ribbonTabItemView", RibbonButtonItemType.TaskUsage);
                 Assert.IsType<Screens.Task_Usage.STaskUsage>(main.activeView);
                 Assert.Equal(new[] { "Design", "Specs", "Specs>Ann", "Build", "Build>Bob", "Review", "Launch" }, Rows(main));
+                Assert.Equal(new[] { "Ann", "16 h" }, AssignmentTexts(main, "Specs", 14, 0));
                 Press(main, "ribbonTabItemView", RibbonButtonItemType.NetworkDiagram);
                 Assert.IsType<Screens.Network_Diagram.SNetworkDiagram>(main.activeView);
                 Item(main, "buttonItemResourceSheet").RaiseClick();

@@ -64,7 +64,7 @@ namespace Velvario.GalraLix.Screens.Common
         public TColumn PColumn { get; }
 
         /// <summary>
-        /// The task or resource of the cell's row; null in an empty row.
+        /// The task, resource or assignment of the cell's row; null in an empty row.
         /// </summary>
         public object Tag => PRow.Tag;
 
@@ -149,6 +149,14 @@ namespace Velvario.GalraLix.Screens.Common
             else if (Tag is Resource resource)
             {
                 value = resource.GetResourceFieldText(FieldType, datePattern, resource.ParentFile.Lang);
+            }
+            else if (Tag is ResourceAssignment assignment)
+            {
+                // An assignment row names the other side (the resource under a task, the task
+                // under a resource) and shows the assignment's own work.
+                bool underTask = PColumn.ColumnType == ClassType.Task;
+                value = IsNameCell ? assignment.GetAssignmentFieldText(underTask ? 1 : 14, assignment, underTask ? ClassType.Resource : ClassType.Task, datePattern, assignment.ParentFile.Lang)
+                    : FieldType == (underTask ? 0 : 13) ? assignment.Work.ToString() : null;
             }
             text = value ?? string.Empty;
         }
