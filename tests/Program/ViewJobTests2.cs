@@ -184,11 +184,13 @@ namespace Velvario.GalraLix.Tests
                 Ui.WhenShown<TextStylesDialog>(dialog =>
                 {
                     Ui.Find<TextBox>(dialog, t => t.Name == "txtSizes").Text = "12";
+                    Ui.Find<ColorPickerButton>(dialog, c => c.Name == "colorPickerText").SelectedColor = Color.Red;
                     Ui.Find<Button>(dialog, b => b.Name == "button_OK").PerformClick();
                 });
                 ((ButtonItem)Item(main, "ribbonTabItemFormat")).Checked = true;
                 Item(main, "m_TextStylesButton").RaiseClick();
-                Assert.True(Pixels(Grid(main), Dark) > plain);
+                Assert.True(Pixels(Grid(main), Red) > 0);
+                Assert.True(Pixels(Grid(main), color => Dark(color) || Red(color)) > plain);
             }, WritePlan());
         }
 
@@ -211,6 +213,11 @@ namespace Velvario.GalraLix.Tests
         /// Text's dark pixels, whichever font stands in for the view's.
         /// </summary>
         private static bool Dark(Color color) => color.R < 80 && color.G < 80 && color.B < 80;
+
+        /// <summary>
+        /// Text's pixels in red, the colour the text style test picks.
+        /// </summary>
+        private static bool Red(Color color) => color.R > 175 && color.G < 80 && color.B < 80;
 
         /// <summary>
         /// The pixels of the colour in what the control paints.

@@ -494,9 +494,10 @@ namespace Velvario.GalraLix.Screens.Common
                 int align = Fixed ? 2 : PColumn.Column.AlignData;
                 using (var format = CreateFormat(align, PColumn.Column.ContentWrapping))
                 using (var font = zoom == 1f ? null : new Font(baseFont.FontFamily, baseFont.Size * zoom, baseFont.Style))
+                using (var brush = new SolidBrush(StyleColor()))
                 {
                     var textBounds = new RectangleF(bounds.X + textLeft + 2 * zoom, bounds.Y, Math.Max(0, bounds.Width - textLeft - 4 * zoom), bounds.Height);
-                    g.DrawString(ShownText, font ?? baseFont, Brushes.Black, textBounds, format);
+                    g.DrawString(ShownText, font ?? baseFont, brush, textBounds, format);
                 }
             }
 
@@ -555,6 +556,15 @@ namespace Velvario.GalraLix.Screens.Common
                 StyleFonts[key] = font = new Font(style.FontName, style.FontSize, fontStyle);
             }
             return font;
+        }
+
+        /// <summary>
+        /// The colour of the view's style of all text (0xBBGGRR, as the Text Styles dialog keeps it).
+        /// </summary>
+        private Color StyleColor()
+        {
+            TextStyle style = ParentGrid.mView != null && ParentGrid.mView.TextStyles.Length > 0 ? ParentGrid.mView.TextStyles[0] : null;
+            return style == null ? Color.Black : EltaVo.DrawShape.ScreenGantt.GetColor(style.color, true);
         }
 
         /// <summary>
