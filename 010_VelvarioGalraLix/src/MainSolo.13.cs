@@ -79,13 +79,13 @@ namespace Velvario.GalraLix
         }
 
         /// <summary>
-        /// The view bar lists the views shown in the menu, More Views last; the view selector's
-        /// menu is built from it.
+        /// The view bar lists the views shown in the menu that have a screen, More Views last; the
+        /// view selector's menu is built from it.
         /// </summary>
         private void FillViewBar()
         {
             listViewShortcuts.Items.Clear();
-            foreach (ViewData view in mFile.Views.Values.Where(view => view.ShowInMenu))
+            foreach (ViewData view in mFile.Views.Values.Where(view => view.ShowInMenu && AllViews.ContainsKey(view.Name)))
             {
                 listViewShortcuts.Items.Add(GetDisplayCalendarViewName(view.Name));
             }

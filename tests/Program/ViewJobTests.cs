@@ -111,6 +111,7 @@ namespace Velvario.GalraLix.Tests
                 Assert.Equal(new[] { "Ann", "Bob" }, Rows(main));
                 Press(main, "ribbonTabItemView", RibbonButtonItemType.Unknown, "buttonResourceUsage");
                 Assert.Equal(new[] { "Ann", "Ann>Specs", "Bob", "Bob>Build" }, Rows(main));
+                Assert.Equal(new[] { "Build", "40 h" }, AssignmentTexts(main, "Build", 1, 13));
                 Item(main, "m_ViewGanttChartButtonGanttChartGalleryButton").RaiseClick();
                 Assert.Equal("Gantt Chart", main.activeView.View.Name);
                 Assert.Equal(tasks, Rows(main));
@@ -123,6 +124,7 @@ namespace Velvario.GalraLix.Tests
             ProgramHost.Run(main =>
             {
                 var selector = (ViewSelector)typeof(MainSolo).GetField("viewSelector", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(main);
+                Assert.DoesNotContain(selector.ViewSelectorContextMenu.Controls.OfType<Label>(), label => label.Text.Trim() == "Resource Graph");
                 Ui.Click(selector.ViewSelectorContextMenu.Controls.OfType<Label>().First(label => label.Text.Trim() == "Task Sheet"));
                 Assert.IsType<Screens.Task_Sheet.STaskSheet>(main.activeView);
                 Assert.Equal(5, Rows(main).Length);
