@@ -62,6 +62,12 @@ namespace Velvario.GalraLix.Tests
                 ? (main.activeView.View.ItemsType == ClassType.Task ? assignment.Task.Name + ">" + assignment.Resource.Name : assignment.Resource.Name + ">" + assignment.Task.Name)
                 : row.Tag.GetType().Name).ToArray();
 
+        /// <summary>
+        /// The texts of the assignment row of the task in the columns of these fields.
+        /// </summary>
+        private static string[] AssignmentTexts(MainSolo main, string task, params int[] fields) =>
+            Grid(main).TRows.Single(row => (row.Tag as ResourceAssignment)?.Task.Name == task).Cells.Where(cell => fields.Contains(cell.FieldType)).Select(cell => cell.Text).ToArray();
+
         private static string[] Columns(MainSolo main) => Grid(main).TColumns.Cast<TColumn>().Skip(1).Select(column => column.Title).ToArray();
 
         /// <summary>
@@ -94,6 +100,7 @@ namespace Velvario.GalraLix.Tests
                 Press(main, "ribbonTabItemView", RibbonButtonItemType.TaskUsage);
                 Assert.IsType<Screens.Task_Usage.STaskUsage>(main.activeView);
                 Assert.Equal(new[] { "Design", "Specs", "Specs>Ann", "Build", "Build>Bob", "Review", "Launch" }, Rows(main));
+                Assert.Equal(new[] { "Ann", "16 h" }, AssignmentTexts(main, "Specs", 14, 0));
                 Press(main, "ribbonTabItemView", RibbonButtonItemType.NetworkDiagram);
                 Assert.IsType<Screens.Network_Diagram.SNetworkDiagram>(main.activeView);
                 Item(main, "buttonItemResourceSheet").RaiseClick();
@@ -104,6 +111,7 @@ namespace Velvario.GalraLix.Tests
                 Assert.Equal(new[] { "Ann", "Bob" }, Rows(main));
                 Press(main, "ribbonTabItemView", RibbonButtonItemType.Unknown, "buttonResourceUsage");
                 Assert.Equal(new[] { "Ann", "Ann>Specs", "Bob", "Bob>Build" }, Rows(main));
+                Assert.Equal(new[] { "Build", "40 h" }, AssignmentTexts(main, "Build", 1, 13));
                 Item(main, "m_ViewGanttChartButtonGanttChartGalleryButton").RaiseClick();
                 Assert.Equal("Gantt Chart", main.activeView.View.Name);
                 Assert.Equal(tasks, Rows(main));
@@ -116,6 +124,7 @@ namespace Velvario.GalraLix.Tests
             ProgramHost.Run(main =>
             {
                 var selector = (ViewSelector)typeof(MainSolo).GetField("viewSelector", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(main);
+                Assert.DoesNotContain(selector.ViewSelectorContextMenu.Controls.OfType<Label>(), label => label.Text.Trim() == "Resource Graph");
                 Ui.Click(selector.ViewSelectorContextMenu.Controls.OfType<Label>().First(label => label.Text.Trim() == "Task Sheet"));
                 Assert.IsType<Screens.Task_Sheet.STaskSheet>(main.activeView);
                 Assert.Equal(5, Rows(main).Length);

@@ -64,7 +64,7 @@ namespace Velvario.GalraLix.Screens.Common
         public TColumn PColumn { get; }
 
         /// <summary>
-        /// The task or resource of the cell's row; null in an empty row.
+        /// The task, resource or assignment of the cell's row; null in an empty row.
         /// </summary>
         public object Tag => PRow.Tag;
 
@@ -149,6 +149,14 @@ namespace Velvario.GalraLix.Screens.Common
             else if (Tag is Resource resource)
             {
                 value = resource.GetResourceFieldText(FieldType, datePattern, resource.ParentFile.Lang);
+            }
+            else if (Tag is ResourceAssignment assignment)
+            {
+                // An assignment row names the other side (the resource under a task, the task
+                // under a resource) and shows the assignment's own work.
+                bool underTask = PColumn.ColumnType == ClassType.Task;
+                value = IsNameCell ? assignment.GetAssignmentFieldText(underTask ? 1 : 14, assignment, underTask ? ClassType.Resource : ClassType.Task, datePattern, assignment.ParentFile.Lang)
+                    : FieldType == (underTask ? 0 : 13) ? assignment.Work.ToString() : null;
             }
             text = value ?? string.Empty;
         }
@@ -486,9 +494,10 @@ namespace Velvario.GalraLix.Screens.Common
                 int align = Fixed ? 2 : PColumn.Column.AlignData;
                 using (var format = CreateFormat(align, PColumn.Column.ContentWrapping))
                 using (var font = zoom == 1f ? null : new Font(baseFont.FontFamily, baseFont.Size * zoom, baseFont.Style))
+                using (var brush = new SolidBrush(StyleColor()))
                 {
                     var textBounds = new RectangleF(bounds.X + textLeft + 2 * zoom, bounds.Y, Math.Max(0, bounds.Width - textLeft - 4 * zoom), bounds.Height);
-                    g.DrawString(ShownText, font ?? baseFont, Brushes.Black, textBounds, format);
+                    g.DrawString(ShownText, font ?? baseFont, brush, textBounds, format);
                 }
             }
 
@@ -547,6 +556,15 @@ namespace Velvario.GalraLix.Screens.Common
                 StyleFonts[key] = font = new Font(style.FontName, style.FontSize, fontStyle);
             }
             return font;
+        }
+
+        /// <summary>
+        /// The colour of the view's style of all text (0xBBGGRR, as the Text Styles dialog keeps it).
+        /// </summary>
+        private Color StyleColor()
+        {
+            TextStyle style = ParentGrid.mView != null && ParentGrid.mView.TextStyles.Length > 0 ? ParentGrid.mView.TextStyles[0] : null;
+            return style == null ? Color.Black : EltaVo.DrawShape.ScreenGantt.GetColor(style.color, true);
         }
 
         /// <summary>
