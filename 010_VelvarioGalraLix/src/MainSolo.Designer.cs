@@ -825,6 +825,7 @@ namespace Velvario.GalraLix
             // buttonTimeEntriesRibbonBar
             // 
             this.buttonTimeEntriesRibbonBar.Name = "buttonTimeEntriesRibbonBar";
+            this.buttonTimeEntriesRibbonBar.Click += (sender, e) => { using (var dialog = new Velvario.GalraLix.src.Forms.TimeEntries.TimeEntriesDialog()) dialog.ShowDialog(this); };
             // 
             // ribbonBarTimeEntries
             // 
@@ -1997,6 +1998,7 @@ namespace Velvario.GalraLix
             this.buttonXHomeProjects.Name = "buttonXHomeProjects";
             this.buttonXHomeProjects.Location = new System.Drawing.Point(30, 190);
             this.buttonXHomeProjects.Size = new System.Drawing.Size(120, 60);
+            this.buttonXHomeProjects.Click += (sender, e) => this.OpenFromDrive365(sender, e);
             // 
             // labelXHomeProjects
             // 
@@ -2009,6 +2011,7 @@ namespace Velvario.GalraLix
             this.buttonXHomeTeam.Name = "buttonXHomeTeam";
             this.buttonXHomeTeam.Location = new System.Drawing.Point(30, 260);
             this.buttonXHomeTeam.Size = new System.Drawing.Size(120, 60);
+            this.buttonXHomeTeam.Click += (sender, e) => { this.CloseBackstage(); Velvario.GalraLix.src.Forms.BRAVAREN.TeamMembersDialog.Show(); };
             // 
             // labelXHomeTeam
             // 
@@ -2021,6 +2024,7 @@ namespace Velvario.GalraLix
             this.buttonXHomeDashBoard.Name = "buttonXHomeDashBoard";
             this.buttonXHomeDashBoard.Location = new System.Drawing.Point(30, 330);
             this.buttonXHomeDashBoard.Size = new System.Drawing.Size(120, 60);
+            this.buttonXHomeDashBoard.Click += (sender, e) => { this.CloseBackstage(); this.ribbonBarReportsProject.Dashboard.RaiseClick(); };
             // 
             // labelXHomeDashBoard
             // 
@@ -2033,6 +2037,7 @@ namespace Velvario.GalraLix
             this.buttonXHomeAccount.Name = "buttonXHomeAccount";
             this.buttonXHomeAccount.Location = new System.Drawing.Point(30, 400);
             this.buttonXHomeAccount.Size = new System.Drawing.Size(120, 60);
+            this.buttonXHomeAccount.Click += (sender, e) => this.superTabBackstage.SelectedTab = this.superTabItemAccount;
             // 
             // labelXHomeAccount
             // 
@@ -2045,6 +2050,7 @@ namespace Velvario.GalraLix
             this.buttonXHomeMyTasks.Name = "buttonXHomeMyTasks";
             this.buttonXHomeMyTasks.Location = new System.Drawing.Point(30, 470);
             this.buttonXHomeMyTasks.Size = new System.Drawing.Size(120, 60);
+            this.buttonXHomeMyTasks.Click += (sender, e) => { this.CloseBackstage(); using (var dialog = new Velvario.GalraLix.src.Forms.BRAVAREN.MyTasksDialog()) dialog.ShowDialog(this); };
             // 
             // labelXHomeMyTasks
             // 
@@ -2069,6 +2075,7 @@ namespace Velvario.GalraLix
             this.buttonXHomeEnterpriseReports.Name = "buttonXHomeEnterpriseReports";
             this.buttonXHomeEnterpriseReports.Location = new System.Drawing.Point(30, 610);
             this.buttonXHomeEnterpriseReports.Size = new System.Drawing.Size(120, 60);
+            this.buttonXHomeEnterpriseReports.Click += (sender, e) => { this.CloseBackstage(); this.ribbonBarReportStatus.EnterpriseReports.MouseDownRaise(); };
             // 
             // labelXHomeEnterpriseReports
             // 
@@ -2081,6 +2088,7 @@ namespace Velvario.GalraLix
             this.buttonXHomeTimeEntries.Name = "buttonXHomeTimeEntries";
             this.buttonXHomeTimeEntries.Location = new System.Drawing.Point(30, 680);
             this.buttonXHomeTimeEntries.Size = new System.Drawing.Size(120, 60);
+            this.buttonXHomeTimeEntries.Click += (sender, e) => { this.CloseBackstage(); this.buttonTimeEntriesRibbonBar.RaiseClick(); };
             // 
             // labelXHomeTimeEntries
             // 
@@ -2148,6 +2156,7 @@ namespace Velvario.GalraLix
             this.buttonXInfoProjectActivity.Name = "buttonXInfoProjectActivity";
             this.buttonXInfoProjectActivity.Location = new System.Drawing.Point(30, 220);
             this.buttonXInfoProjectActivity.Size = new System.Drawing.Size(120, 60);
+            this.buttonXInfoProjectActivity.Click += (sender, e) => { this.CloseBackstage(); this.ribbonBarReportStatus.UserActivity.MouseDownRaise(); };
             // 
             // labelXInfoProjectActivity
             // 
@@ -2160,6 +2169,7 @@ namespace Velvario.GalraLix
             this.buttonXInfoProjectOptions.Name = "buttonXInfoProjectOptions";
             this.buttonXInfoProjectOptions.Location = new System.Drawing.Point(30, 290);
             this.buttonXInfoProjectOptions.Size = new System.Drawing.Size(120, 60);
+            this.buttonXInfoProjectOptions.Click += (sender, e) => { this.CloseBackstage(); this.ShowOptionsDialog(Velvario.GalraLix.Forms.OptionsDialog.Tab.GENERAL_SETTINGS); };
             // 
             // labelXInfoProjectOptions
             // 
@@ -2251,6 +2261,7 @@ namespace Velvario.GalraLix
             this.buttonXOpenRecent.Name = "buttonXOpenRecent";
             this.buttonXOpenRecent.Location = new System.Drawing.Point(30, 80);
             this.buttonXOpenRecent.Size = new System.Drawing.Size(250, 54);
+            this.buttonXOpenRecent.Click += (sender, e) => { this.panelOpenProjectServerOrOnline.Visible = false; this.panelOpenRecent.Visible = true; };
             // 
             // buttonXOpenDrive365
             // 
@@ -2281,6 +2292,7 @@ namespace Velvario.GalraLix
             this.buttonXOpenProjectServerOrOnline.Name = "buttonXOpenProjectServerOrOnline";
             this.buttonXOpenProjectServerOrOnline.Location = new System.Drawing.Point(30, 320);
             this.buttonXOpenProjectServerOrOnline.Size = new System.Drawing.Size(250, 54);
+            this.buttonXOpenProjectServerOrOnline.Click += (sender, e) => { this.panelOpenRecent.Visible = false; this.panelOpenProjectServerOrOnline.Visible = true; };
             // 
             // buttonXOpenSharePoint
             // 
@@ -2458,6 +2470,7 @@ namespace Velvario.GalraLix
             this.buttonXProjectOnline.Name = "buttonXProjectOnline";
             this.buttonXProjectOnline.Location = new System.Drawing.Point(0, 50);
             this.buttonXProjectOnline.Size = new System.Drawing.Size(120, 60);
+            this.buttonXProjectOnline.Click += (sender, e) => this.OpenFromProjectOnline(sender, e);
             // 
             // labelXProjectOnline
             // 
@@ -2592,6 +2605,7 @@ namespace Velvario.GalraLix
             this.buttonXSaveProjectOnline.Name = "buttonXSaveProjectOnline";
             this.buttonXSaveProjectOnline.Location = new System.Drawing.Point(0, 96);
             this.buttonXSaveProjectOnline.Size = new System.Drawing.Size(250, 54);
+            this.buttonXSaveProjectOnline.Click += (sender, e) => this.SaveAs("projectonline");
             // 
             // buttonXSaveSharePoint
             // 
