@@ -24,7 +24,7 @@ namespace Velvario.GalraLix.Tests
         /// The forms of type T that showed while act ran: the web pages close as soon as WebView2
         /// fails to start, so they are caught by the messages of their modal loop.
         /// </summary>
-        private static List<T> Opened<T>(Action act) where T : Form
+        internal static List<T> Opened<T>(Action act) where T : Form
         {
             var filter = new OpenFormsFilter<T>();
             Application.AddMessageFilter(filter);
@@ -70,7 +70,7 @@ namespace Velvario.GalraLix.Tests
 
         private static string LabelText(Control parent, string name) => Ui.Find<LabelX>(parent, label => label.Name == name).Text;
 
-        private static void ClickButton(Control parent, string name) => Ui.Click(Ui.Find<ButtonX>(parent, button => button.Name == name));
+        internal static void ClickButton(Control parent, string name) => Ui.Click(Ui.Find<ButtonX>(parent, button => button.Name == name));
 
         [Fact]
         public void AnEndedTrialKeepsTheGateWhoseSignInPageClosesWithoutWebView2()

@@ -27,7 +27,7 @@ namespace Velvario.GalraLix.Tests
 {
     public class ViewJobTests
     {
-        private static string WritePlan([System.Runtime.CompilerServices.CallerMemberName] string test = null)
+        internal static string WritePlan([System.Runtime.CompilerServices.CallerMemberName] string test = null)
         {
             // The program keeps a file it opened locked, so each test writes its own.
             string path = Path.Combine(Path.GetTempPath(), "view-jobs-" + test + ".xml");
