@@ -317,6 +317,25 @@ namespace Velvario.GalraLix
         }
 
         /// <summary>
+        /// Subproject › Computer: a new task above the focused row takes the project file chosen,
+        /// read as the subprojects of a plan that opens are.
+        /// </summary>
+        private void InsertSubproject()
+        {
+            using (var dialog = new OpenFileDialog { Filter = ProjectFilesFilter, CheckFileExists = true })
+            {
+                Task task = dialog.ShowDialog(this) == DialogResult.OK ? ScreenControl.GetGridControl(activeView)?.InsertSubprojectTask() : null;
+                if (task == null)
+                {
+                    return;
+                }
+                mFile.ReadSubproject(task, dialog.FileName);
+                OpenSubproject(task.UniqueID);
+                SwitchToView(activeView.View.Name);
+            }
+        }
+
+        /// <summary>
         /// The recent list keeps the newest file first, once, and at most as many as its slots.
         /// </summary>
         private void AddRecentFile(string filePath)
@@ -716,6 +735,43 @@ namespace Velvario.GalraLix
             using (var dialog = new ExportToCalendar())
             {
                 dialog.ShowDialog(this);
+            }
+        }
+
+        /// <summary>
+        /// Export PDF / Export Image: the calendar and the timeline write their page to the file
+        /// chosen; the other views have no such export.
+        /// </summary>
+        public async void ExportView(bool pdf)
+        {
+            var calendar = activeView as SEnhancedCalendar;
+            var timeline = (activeView as Screens.TimelineScreen.TimelineScreen)?.Controller;
+            if (calendar == null && timeline == null)
+            {
+                return;
+            }
+            using (var dialog = new SaveFileDialog { Filter = pdf ? "PDF (*.pdf)|*.pdf" : "PNG (*.png)|*.png", DefaultExt = pdf ? "pdf" : "png", FileName = Path.GetFileNameWithoutExtension(mFile.FileName), OverwritePrompt = true })
+            {
+                if (dialog.ShowDialog(this) != DialogResult.OK)
+                {
+                    return;
+                }
+                if (calendar != null)
+                {
+                    await (pdf ? calendar.ExportToPDF(dialog.FileName) : calendar.ExportToPNG(dialog.FileName));
+                }
+                else if (pdf)
+                {
+                    using (Stream stream = await timeline.ExportToPdf())
+                    using (var file = new FileStream(dialog.FileName, FileMode.Create))
+                    {
+                        stream.CopyTo(file);
+                    }
+                }
+                else
+                {
+                    File.WriteAllBytes(dialog.FileName, await timeline.ExportToPng());
+                }
             }
         }
 

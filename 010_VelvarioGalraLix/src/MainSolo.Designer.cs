@@ -838,6 +838,7 @@ namespace Velvario.GalraLix
             // buttonItemSubprojectComputer
             // 
             this.buttonItemSubprojectComputer.Name = "buttonItemSubprojectComputer";
+            this.buttonItemSubprojectComputer.Click += (sender, e) => this.InsertSubproject();
             // 
             // buttonItemSubprojectDrive365
             // 
@@ -894,10 +895,12 @@ namespace Velvario.GalraLix
             // buttonItemSortTaskStart
             // 
             this.buttonItemSortTaskStart.Name = "buttonItemSortTaskStart";
+            this.buttonItemSortTaskStart.Click += (sender, e) => Screens.ScreenControl.GetGridControl(this.activeView)?.SortBy(35);
             // 
             // buttonItemSortTaskFinish
             // 
             this.buttonItemSortTaskFinish.Name = "buttonItemSortTaskFinish";
+            this.buttonItemSortTaskFinish.Click += (sender, e) => Screens.ScreenControl.GetGridControl(this.activeView)?.SortBy(36);
             // 
             // buttonItemSortTaskPriority
             // 
@@ -910,10 +913,12 @@ namespace Velvario.GalraLix
             // buttonItemSortTaskID
             // 
             this.buttonItemSortTaskID.Name = "buttonItemSortTaskID";
+            this.buttonItemSortTaskID.Click += (sender, e) => Screens.ScreenControl.GetGridControl(this.activeView)?.SortBy(23);
             // 
             // buttonItemSortTaskBy
             // 
             this.buttonItemSortTaskBy.Name = "buttonItemSortTaskBy";
+            this.buttonItemSortTaskBy.Click += (sender, e) => Screens.ScreenControl.GetGridControl(this.activeView)?.menuColumnSort_Click(sender, e);
             // 
             // buttonItemSortResourceCost
             // 
@@ -922,14 +927,17 @@ namespace Velvario.GalraLix
             // buttonItemSortResourceName
             // 
             this.buttonItemSortResourceName.Name = "buttonItemSortResourceName";
+            this.buttonItemSortResourceName.Click += (sender, e) => Screens.ScreenControl.GetGridControl(this.activeView)?.SortBy(1);
             // 
             // buttonItemSortResourceID
             // 
             this.buttonItemSortResourceID.Name = "buttonItemSortResourceID";
+            this.buttonItemSortResourceID.Click += (sender, e) => Screens.ScreenControl.GetGridControl(this.activeView)?.SortBy(0);
             // 
             // buttonItemSortResourceBy
             // 
             this.buttonItemSortResourceBy.Name = "buttonItemSortResourceBy";
+            this.buttonItemSortResourceBy.Click += (sender, e) => Screens.ScreenControl.GetGridControl(this.activeView)?.menuColumnSort_Click(sender, e);
             // 
             // galleryContainerSortTask
             // 
@@ -1101,10 +1109,12 @@ namespace Velvario.GalraLix
             // buttonItemZoomIn
             // 
             this.buttonItemZoomIn.Name = "buttonItemZoomIn";
+            this.buttonItemZoomIn.Click += (sender, e) => (this.activeView as Screens.Network_Diagram.SNetworkDiagram)?.panelNetwork.ZoomIn();
             // 
             // buttonItemZoomOut
             // 
             this.buttonItemZoomOut.Name = "buttonItemZoomOut";
+            this.buttonItemZoomOut.Click += (sender, e) => (this.activeView as Screens.Network_Diagram.SNetworkDiagram)?.panelNetwork.ZoomOut();
             // 
             // galleryContainerZoom
             // 
@@ -1355,6 +1365,7 @@ namespace Velvario.GalraLix
             // buttonItemExportPDF
             // 
             this.buttonItemExportPDF.Name = "buttonItemExportPDF";
+            this.buttonItemExportPDF.Click += (sender, e) => this.ExportView(true);
             // 
             // buttonItemExportCalendar
             // 
@@ -1377,6 +1388,7 @@ namespace Velvario.GalraLix
             // buttonItemExportImage
             // 
             this.buttonItemExportImage.Name = "buttonItemExportImage";
+            this.buttonItemExportImage.Click += (sender, e) => this.ExportView(false);
             // 
             // buttonItemExportXML
             // 
@@ -1807,6 +1819,7 @@ namespace Velvario.GalraLix
             // buttonItemViewBar
             // 
             this.buttonItemViewBar.Name = "buttonItemViewBar";
+            this.buttonItemViewBar.Click += (sender, e) => { this.AppSettings.ShowViewBar = !this.listViewShortcuts.Visible; this.AppSettings.SaveOptions(); this.SetViewBarVisibility(); };
             // 
             // buttonItemFullScreenExit
             // 
@@ -2795,6 +2808,7 @@ namespace Velvario.GalraLix
             // buttonXExportPDF
             // 
             this.buttonXExportPDF.Name = "buttonXExportPDF";
+            this.buttonXExportPDF.Click += (sender, e) => this.ExportView(true);
             this.buttonXExportPDF.Location = new System.Drawing.Point(30, 80);
             this.buttonXExportPDF.Size = new System.Drawing.Size(120, 60);
             // 
@@ -2807,6 +2821,7 @@ namespace Velvario.GalraLix
             // buttonXExportImage
             // 
             this.buttonXExportImage.Name = "buttonXExportImage";
+            this.buttonXExportImage.Click += (sender, e) => this.ExportView(false);
             this.buttonXExportImage.Location = new System.Drawing.Point(30, 150);
             this.buttonXExportImage.Size = new System.Drawing.Size(120, 60);
             // 

@@ -258,7 +258,7 @@ namespace ValdeTra.Mpp
         /// A task that inserts the project file at path (SubprojectName): its subproject info,
         /// found when the file is there.
         /// </summary>
-        private void ReadSubproject(Task task, string path)
+        internal void ReadSubproject(Task task, string path)
         {
             var info = new SubprojectInfo { TaskUniqueId = task.UniqueID, SubProjectPath = path, mSubprojectPath = path, mPath = path, fileExists = System.IO.File.Exists(path) };
             task.IsSubproject = true;

@@ -3,6 +3,7 @@ using System.Drawing;
 using DevComponents.DotNetBar;
 
 using Velvario.GalraLix.Properties;
+using Velvario.GalraLix.Screens;
 using static ValdeTra.src.util.RibbonButtonItemsManager;
 
 namespace Velvario.GalraLix.src.Controls.Ribbon
@@ -62,6 +63,9 @@ namespace Velvario.GalraLix.src.Controls.Ribbon
             m_InsertColumnButton = CreateLargeButton("m_InsertColumnButton", "Insert Column", Resources.ColumnInsert, RibbonButtonItemType.InsertColumn);
             m_HideColumnButton = CreateHalfSizeButton(130, Resources.ColumnHide, true, RibbonButtonItemType.HideColumn);
             m_ColumnSettingsButton = CreateHalfSizeButton(130, Resources.FieldSettings, false, RibbonButtonItemType.ColumnSettings);
+            m_InsertColumnButton.Click += (sender, e) => ScreenControl.GetGridControl(Global.app.activeView)?.menuColumnInsert_Click(sender, e);
+            m_HideColumnButton.Click += (sender, e) => ScreenControl.GetGridControl(Global.app.activeView)?.menuColumnHide_Click(sender, e);
+            m_ColumnSettingsButton.Click += (sender, e) => ScreenControl.GetGridControl(Global.app.activeView)?.menuColumnSettings_Click(sender, e);
 
             m_userControl = CreateUserControl(new Size(130, 90), m_HideColumnButton, m_ColumnSettingsButton);
 

@@ -87,6 +87,7 @@ namespace Velvario.GalraLix.src.Controls.Ribbon
             m_TextStylesButton.Click += new EventHandler(this.TextStylesButton_Click);
 
             m_TimescaleButton = CreateHalfSizeButton(130, Resources.Timescale, true, RibbonButtonItemType.Timescale);
+            m_TimescaleButton.Click += (sender, e) => Global.app.activeView.ShowTimescale();
             m_LayoutButton = CreateHalfSizeButton(130, Resources.Layout, false, RibbonButtonItemType.Layout);
             m_GridlinesButton = CreateHalfSizeButton(130, Resources.Gridlines, true, RibbonButtonItemType.Gridlines);
             m_ProgressLinesButton = CreateHalfSizeButton(130, Resources.ProgressLines, false, RibbonButtonItemType.ProgressLines);

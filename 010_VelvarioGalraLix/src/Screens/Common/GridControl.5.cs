@@ -1713,7 +1713,7 @@ namespace Velvario.GalraLix.Screens.Common
             ScreenControlParent.ActionsAfterActivated();
         }
 
-        private void menuColumnInsert_Click(object sender, EventArgs e)
+        internal void menuColumnInsert_Click(object sender, EventArgs e)
         {
             TColumn column = MenuColumn;
             if (mTable == null || column == null)
@@ -1729,7 +1729,7 @@ namespace Velvario.GalraLix.Screens.Common
             }
         }
 
-        private void menuColumnSettings_Click(object sender, EventArgs e)
+        internal void menuColumnSettings_Click(object sender, EventArgs e)
         {
             TColumn column = MenuColumn;
             if (mTable == null || column == null)
@@ -1748,7 +1748,7 @@ namespace Velvario.GalraLix.Screens.Common
         /// <summary>
         /// Takes the column out of the table; when it is among the selected columns, all of them.
         /// </summary>
-        private void menuColumnHide_Click(object sender, EventArgs e)
+        internal void menuColumnHide_Click(object sender, EventArgs e)
         {
             TColumn column = MenuColumn;
             if (mTable == null || column == null)
@@ -1797,7 +1797,7 @@ namespace Velvario.GalraLix.Screens.Common
             }
         }
 
-        private void menuColumnSort_Click(object sender, EventArgs e)
+        internal void menuColumnSort_Click(object sender, EventArgs e)
         {
             if (mView == null)
             {
@@ -1812,6 +1812,19 @@ namespace Velvario.GalraLix.Screens.Common
                     Global.app.SwitchFill = false;
                 }
             }
+        }
+
+        /// <summary>
+        /// The ribbon's Sort items: the view sorted by the field (its ID), ascending, as the sort
+        /// dialog writes it.
+        /// </summary>
+        internal void SortBy(int field)
+        {
+            mView.Sort_Criteria_1 = field;
+            mView.Sort_Criteria_1_Ascending = true;
+            Global.app.SwitchFill = true;
+            RefillAfterTableChange();
+            Global.app.SwitchFill = false;
         }
 
         internal void menuCellsCut_Click(object sender, EventArgs e)

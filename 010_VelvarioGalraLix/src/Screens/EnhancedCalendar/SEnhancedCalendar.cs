@@ -211,6 +211,7 @@ namespace Velvario.GalraLix.src.Screens.EnhancedCalendar
             CanDeleteTask = true;
             CanShowTextStyles = true;
             CanShowCriticalPath = true;
+            CanShowTimescaleDialog = true;
 
             HasZoom = false;
         }

@@ -13,7 +13,7 @@ namespace Velvario.GalraLix.Screens.Network_Diagram
         public bool KeyShift;
         public bool KeyControl;
 
-        private readonly PanelNetwork panelNetwork;
+        internal readonly PanelNetwork panelNetwork;
 
         public SNetworkDiagram()
         {
@@ -54,6 +54,7 @@ namespace Velvario.GalraLix.Screens.Network_Diagram
             base.SetOptions();
             CanFilter = true;
             CanDeleteTask = true;
+            HasZoom = true;
         }
 
         private void PanelNetwork_MouseDown(object sender, MouseEventArgs e)
