@@ -1530,6 +1530,7 @@ namespace Velvario.GalraLix
             // buttonItemTimeLineFormatTextStyle
             // 
             this.buttonItemTimeLineFormatTextStyle.Name = "buttonItemTimeLineFormatTextStyle";
+            this.buttonItemTimeLineFormatTextStyle.Click += (sender, e) => this._timelineScreen.Controller.ShowTextStylesDialog();
             // 
             // ribbonBarTimelineFormatStyles
             // 
@@ -1566,10 +1567,12 @@ namespace Velvario.GalraLix
             // buttonItemCopyVisible
             // 
             this.buttonItemCopyVisible.Name = "buttonItemCopyVisible";
+            this.buttonItemCopyVisible.Click += async (sender, e) => await this._timelineScreen.Controller.CopyAsImageVisibleToClipboard();
             // 
             // buttonItemCopyTimelineFullSize
             // 
             this.buttonItemCopyTimelineFullSize.Name = "buttonItemCopyTimelineFullSize";
+            this.buttonItemCopyTimelineFullSize.Click += async (sender, e) => await this._timelineScreen.Controller.CopyAsImageFullSizeToClipboard();
             // 
             // galleryContainerCopyTimeline
             // 

@@ -1,6 +1,7 @@
 using System.Drawing;
 
 using Velvario.GalraLix.Properties;
+using Velvario.Views.Timeline.src.Data;
 using static ValdeTra.src.util.RibbonButtonItemsManager;
 
 namespace Velvario.GalraLix.src.Controls.Ribbon
@@ -19,6 +20,7 @@ namespace Velvario.GalraLix.src.Controls.Ribbon
         {
             this.InitializeRibbonBar("ribbonBarTimelineDisplay", "Display");
             m_ZoomToScreenButton = CreateHalfSizeButton(140, Resources.TimelineZoomToScreen, true, RibbonButtonItemType.TimelineZoomToScreen);
+            m_ZoomToScreenButton.Click += (sender, e) => Global.app._timelineScreen.Controller.Zoom(TimelineDataExtractor.ZoomType.ToScreen);
             m_userControl = CreateUserControl(new Size(140, 90), m_ZoomToScreenButton);
             AddUserControl(m_userControl);
         }

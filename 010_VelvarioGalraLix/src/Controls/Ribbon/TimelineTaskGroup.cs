@@ -38,6 +38,9 @@ namespace Velvario.GalraLix.src.Controls.Ribbon
             m_ExistingTasksButton = CreateLargeButton("m_ExistingTasksButton", "Existing Tasks", Resources.TimelineExistingTasks, RibbonButtonItemType.TimelineExistingTasks);
             m_DisplayAsBarButton = CreateHalfSizeButton(150, Resources.TimelineDisplayAsBar, true, RibbonButtonItemType.TimelineDisplayAsBar);
             m_DisplayAsCalloutButton = CreateHalfSizeButton(150, Resources.TimelineDisplayAsCallout, false, RibbonButtonItemType.TimelineDisplayAsCallout);
+            m_ExistingTasksButton.Click += (sender, e) => Global.app._timelineScreen.Controller.ShowAddExistingTasksDialog();
+            m_DisplayAsBarButton.Click += (sender, e) => Global.app._timelineScreen.Controller.DisplayAsTaskBar();
+            m_DisplayAsCalloutButton.Click += (sender, e) => Global.app._timelineScreen.Controller.DisplayAsCallout();
 
             m_userControl = CreateUserControl(new Size(150, 90), m_DisplayAsBarButton, m_DisplayAsCalloutButton);
 

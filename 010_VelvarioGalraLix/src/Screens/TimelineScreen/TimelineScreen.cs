@@ -10,6 +10,7 @@ using Velvario.Views.Timeline;
 using Velvario.Views.Timeline.SharedModels.Models;
 using Velvario.Views.Timeline.src.Data;
 using Velvario.Views.Timeline.TimelineView;
+using Velvario.Views.Timeline.TimelineView.TextStyles;
 
 namespace Velvario.GalraLix.Screens.TimelineScreen
 {
@@ -115,14 +116,19 @@ namespace Velvario.GalraLix.Screens.TimelineScreen
             Controller.Refresh();
         }
 
+        /// <summary>
+        /// The dialog lists the timeline's kinds of text with their styles from the definition, All
+        /// first; the style of the kind chosen on OK is written to the definition.
+        /// </summary>
         public void ShowTextStylesDialog()
         {
+            View.TextStyles = FormatHelper.CreateTextStyleDictionaryBasedOnDefinitionStyles(GetTimelineDefinition()).Values.ToArray();
             using (TextStylesDialog textStylesDialog = new TextStylesDialog(View))
             {
                 if (textStylesDialog.ShowDialog() == DialogResult.OK)
                 {
                     Global.app.changesWereMade = true;
-                    Controller.Refresh();
+                    Controller.UpdateDefinitionDefaultStyle(textStylesDialog.CurrentTextStyle, textStylesDialog.GetItemToChange());
                 }
             }
         }
