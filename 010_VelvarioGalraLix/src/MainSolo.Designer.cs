@@ -1590,6 +1590,7 @@ namespace Velvario.GalraLix
             // buttonItemTimeLineFormatShare
             // 
             this.buttonItemTimeLineFormatShare.Name = "buttonItemTimeLineFormatShare";
+            this.buttonItemTimeLineFormatShare.Click += (sender, e) => this.ShowShareDialog(Velvario.GalraLix.src.Utils.HTrack.Events.HPP_WhyUpgrade_Share_Ribbon);
             // 
             // ribbonBarTimelineFormatShare
             // 
@@ -2768,6 +2769,7 @@ namespace Velvario.GalraLix
             // buttonXShareLink
             // 
             this.buttonXShareLink.Name = "buttonXShareLink";
+            this.buttonXShareLink.Click += (sender, e) => this.ShowShareDialog(Velvario.GalraLix.src.Utils.HTrack.Events.HPP_WhyUpgrade_Share_Backstage);
             this.buttonXShareLink.Location = new System.Drawing.Point(30, 224);
             this.buttonXShareLink.Size = new System.Drawing.Size(120, 60);
             // 

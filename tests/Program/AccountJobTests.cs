@@ -9,10 +9,12 @@ using TalvaDorTests;
 using UPSClient_PCL;
 using UPSClient_PCL.src.Models;
 using ValdeTra.Support.License;
+using ValdeTra.src.util;
 using Velvario.GalraLix.Forms;
 using Velvario.GalraLix.src.Controls;
 using Velvario.GalraLix.src.Controls.Campaigns;
 using Velvario.GalraLix.src.Forms.BRAVAREN;
+using Velvario.GalraLix.Sources.Forms;
 using Velvario.GalraLix.src.UPS;
 using Xunit;
 
@@ -172,6 +174,26 @@ namespace Velvario.GalraLix.Tests
                 Ui.Find<RibbonBar>(main, bar => bar.Items.Cast<BaseItem>().Any(item => item.Name == name))
                     .Items.Cast<BaseItem>().Single(item => item.Name == name).RaiseClick();
                 Assert.EndsWith(ProgramHost.Email, email);
+            });
+        }
+
+        /// <summary>
+        /// Sharing goes through Drive365: the new plan, not there yet, is first saved there, in the
+        /// drive's file picker (closed here, so nothing is shared).
+        /// </summary>
+        [Fact]
+        public void ShareOnTheBackstageAndTheTimelineTabSavesThePlanToDrive365First()
+        {
+            ProgramHost.Run(main =>
+            {
+                int pickers = 0;
+                Ui.WhenShown<CloudFilePicker>(picker => { pickers++; picker.Close(); });
+                ClickButton(main, "buttonXShareLink");
+                MainWindowSteps.Press(main, "ribbonTabItemView", RibbonButtonItemsManager.RibbonButtonItemType.Timeline);
+                Ui.WhenShown<CloudFilePicker>(picker => { pickers++; picker.Close(); });
+                MainWindowSteps.PressNamed(main, "buttonItemTimeLineFormatShare");
+                Assert.Equal(2, pickers);
+                Assert.False(main.UserSharedProject);
             });
         }
 
