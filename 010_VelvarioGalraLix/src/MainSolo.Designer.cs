@@ -1835,6 +1835,7 @@ namespace Velvario.GalraLix
             // buttonItemRegister
             // 
             this.buttonItemRegister.Name = "buttonItemRegister";
+            this.buttonItemRegister.Click += (sender, e) => { using (var register = new Register()) register.ShowDialog(); };
             // 
             // buttonItemAbout
             // 

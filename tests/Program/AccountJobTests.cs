@@ -177,6 +177,18 @@ namespace Velvario.GalraLix.Tests
             });
         }
 
+        [Fact]
+        public void HelpRegisterShowsTheKeyDialog()
+        {
+            ProgramHost.Run(main =>
+            {
+                bool shown = false;
+                Ui.WhenShown<Register>(register => { shown = true; register.Close(); });
+                MainWindowSteps.PressNamed(main, "buttonItemRegister");
+                Assert.True(shown);
+            });
+        }
+
         /// <summary>
         /// Sharing goes through Drive365: the new plan, not there yet, is first saved there, in the
         /// drive's file picker (closed here, so nothing is shared).
