@@ -1849,6 +1849,7 @@ namespace Velvario.GalraLix
             // buttonItemErix
             // 
             this.buttonItemErix.Name = "buttonItemErix";
+            this.buttonItemErix.Click += (sender, e) => _ = this.ShowErixWithMessageAsync(ErixLaunchSource.RibbonChatWithErix, null);
             // 
             // ribbonBarHelp
             // 
@@ -1915,6 +1916,7 @@ namespace Velvario.GalraLix
             // chatErixButton
             // 
             this.chatErixButton.Name = "chatErixButton";
+            this.chatErixButton.Click += (sender, e) => _ = this.ShowErixWithMessageAsync(ErixLaunchSource.RibbonChatWithErix, null);
             // 
             // exitQatButton
             // 

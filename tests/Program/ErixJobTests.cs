@@ -7,11 +7,13 @@ using System.Net.Sockets;
 using System.Reflection;
 using System.Runtime.Remoting.Messaging;
 using System.Runtime.Remoting.Proxies;
+using System.Runtime.Serialization;
 using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using DevComponents.DotNetBar;
 using Microsoft.Web.WebView2.Core;
+using Microsoft.Web.WebView2.WinForms;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using TalvaDor;
@@ -86,6 +88,38 @@ namespace Velvario.GalraLix.Tests
                 new object[] { new ErixPageMessage(new { action = ErixHelper.Erix3CallToolActioName, callbackId = "1", toolName, toolArgs = new { query, variables = new { Variables = new { } } } }).GetTransparentProxy() }, null);
             typeof(ErixHelper).GetMethod("OnWebMessageReceived", Private).Invoke(null, new object[] { Global.app.ErixWebView2, args });
             Application.DoEvents();
+        }
+
+        /// <summary>
+        /// WebView2's browser can't start here: the panel's is given as started (an environment and
+        /// a finished start, where WebView2 keeps them), so each press shows the panel.
+        /// </summary>
+        [Fact]
+        public void ChatWithErixOnTheQuickAccessBarAndTheHelpTabOpensTheErixPanel()
+        {
+            ProgramHost.Run(main =>
+            {
+                var environment = (CoreWebView2Environment)FormatterServices.GetUninitializedObject(typeof(CoreWebView2Environment));
+                typeof(ErixHelper).GetProperty("_environment", Private).SetValue(null, environment);
+                try
+                {
+                    typeof(WebView2).GetField("<Environment>k__BackingField", Private).SetValue(main.ErixWebView2, environment);
+                    typeof(WebView2).GetField("_isExplicitEnvironment", Private).SetValue(main.ErixWebView2, true);
+                    typeof(WebView2).GetField("_initTask", Private).SetValue(main.ErixWebView2, System.Threading.Tasks.Task.FromResult(0));
+
+                    // The panel is closed again before it paints: WebView2 paints through user32.
+                    Ui.Find<RibbonControl>(main).QuickToolbarItems.Cast<BaseItem>().Single(item => item.Name == "chatErixButton").RaiseClick();
+                    Assert.True(main.ErixIsOpen);
+                    main.HideErixView();
+                    MainWindowSteps.Item(main, "buttonItemErix").RaiseClick();
+                    Assert.True(main.ErixIsOpen);
+                    main.HideErixView();
+                }
+                finally
+                {
+                    typeof(ErixHelper).GetProperty("_environment", Private).SetValue(null, null);
+                }
+            });
         }
 
         [Fact]
