@@ -1543,6 +1543,7 @@ namespace Velvario.GalraLix
             // buttonItemTimeLineFormatTextStyle
             // 
             this.buttonItemTimeLineFormatTextStyle.Name = "buttonItemTimeLineFormatTextStyle";
+            this.buttonItemTimeLineFormatTextStyle.Click += (sender, e) => this._timelineScreen.Controller.ShowTextStylesDialog();
             // 
             // ribbonBarTimelineFormatStyles
             // 
@@ -1579,10 +1580,12 @@ namespace Velvario.GalraLix
             // buttonItemCopyVisible
             // 
             this.buttonItemCopyVisible.Name = "buttonItemCopyVisible";
+            this.buttonItemCopyVisible.Click += async (sender, e) => await this._timelineScreen.Controller.CopyAsImageVisibleToClipboard();
             // 
             // buttonItemCopyTimelineFullSize
             // 
             this.buttonItemCopyTimelineFullSize.Name = "buttonItemCopyTimelineFullSize";
+            this.buttonItemCopyTimelineFullSize.Click += async (sender, e) => await this._timelineScreen.Controller.CopyAsImageFullSizeToClipboard();
             // 
             // galleryContainerCopyTimeline
             // 
@@ -1600,6 +1603,7 @@ namespace Velvario.GalraLix
             // buttonItemTimeLineFormatShare
             // 
             this.buttonItemTimeLineFormatShare.Name = "buttonItemTimeLineFormatShare";
+            this.buttonItemTimeLineFormatShare.Click += (sender, e) => this.ShowShareDialog(Velvario.GalraLix.src.Utils.HTrack.Events.HPP_WhyUpgrade_Share_Ribbon);
             // 
             // ribbonBarTimelineFormatShare
             // 
@@ -1845,6 +1849,7 @@ namespace Velvario.GalraLix
             // buttonItemRegister
             // 
             this.buttonItemRegister.Name = "buttonItemRegister";
+            this.buttonItemRegister.Click += (sender, e) => { using (var register = new Register()) register.ShowDialog(); };
             // 
             // buttonItemAbout
             // 
@@ -1858,6 +1863,7 @@ namespace Velvario.GalraLix
             // buttonItemErix
             // 
             this.buttonItemErix.Name = "buttonItemErix";
+            this.buttonItemErix.Click += (sender, e) => _ = this.ShowErixWithMessageAsync(ErixLaunchSource.RibbonChatWithErix, null);
             // 
             // ribbonBarHelp
             // 
@@ -1924,6 +1930,7 @@ namespace Velvario.GalraLix
             // chatErixButton
             // 
             this.chatErixButton.Name = "chatErixButton";
+            this.chatErixButton.Click += (sender, e) => _ = this.ShowErixWithMessageAsync(ErixLaunchSource.RibbonChatWithErix, null);
             // 
             // exitQatButton
             // 
@@ -2792,6 +2799,7 @@ namespace Velvario.GalraLix
             // buttonXShareLink
             // 
             this.buttonXShareLink.Name = "buttonXShareLink";
+            this.buttonXShareLink.Click += (sender, e) => this.ShowShareDialog(Velvario.GalraLix.src.Utils.HTrack.Events.HPP_WhyUpgrade_Share_Backstage);
             this.buttonXShareLink.Location = new System.Drawing.Point(30, 224);
             this.buttonXShareLink.Size = new System.Drawing.Size(120, 60);
             // 
