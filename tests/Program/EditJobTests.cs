@@ -123,6 +123,35 @@ namespace Velvario.GalraLix.Tests
                 Assert.Equal(1m, TaskNamed(main, "Ship").Duration.Duration);
                 PressQuickAccess(main, "buttonItemQatRedo");
                 Assert.Equal(3m, TaskNamed(main, "Ship").Duration.Duration);
+
+                // A typed duration, then a deleted row, are undone in turn, then the earlier steps.
+                TypeInto(grid, Cell(grid, "Ship", 29), "5 days");
+                PressQuickAccess(main, "buttonItemQatUndo");
+                Assert.Equal(3m, TaskNamed(main, "Ship").Duration.Duration);
+                PressQuickAccess(main, "buttonItemQatRedo");
+                Assert.Equal(5m, TaskNamed(main, "Ship").Duration.Duration);
+                Focus(grid, Cell(grid, "Ship", 14));
+                Press(main, RibbonButtonItemType.Delete);
+                Assert.DoesNotContain(main.mFile.AllTasks.Cast<Task>(), task => task.Name == "Ship");
+                string[] undone = new string[6];
+                for (int i = 0; i < undone.Length; i++)
+                {
+                    PressQuickAccess(main, "buttonItemQatUndo");
+                    undone[i] = string.Join(",", main.mFile.AllTasks.Cast<Task>().Skip(1).Select(task => task.Name + task.OutlineLevel + " " + task.Duration.Duration));
+                }
+                Assert.Equal(new[]
+                {
+                    "Plan1 1,<New Task>1 1,<New Milestone Task>1 0,Build1 3,Ship1 5",
+                    "Plan1 1,<New Task>1 1,<New Milestone Task>1 0,Build1 3,Ship1 3",
+                    "Plan1 1,<New Task>1 1,<New Milestone Task>1 0,Build1 3,Ship1 1",
+                    "Plan1 1,<New Task>1 1,Build1 3,Ship1 1",
+                    "Plan1 1,<New Task>2 1,Build1 3,Ship1 1",
+                    "Plan1 2,<New Task>1 1,Build1 3,Ship1 1",
+                }, undone);
+                PressQuickAccess(main, "buttonItemQatUndo");
+                Assert.Equal(new[] { "Plan", "Build", "Ship" }, main.mFile.AllTasks.Cast<Task>().Skip(1).Select(task => task.Name));
+                PressQuickAccess(main, "buttonItemQatRedo");
+                Assert.Equal("<New Task>", TaskNamed(main, "<New Task>").Name);
             }, WriteProject("edit-rows.xml"));
         }
 

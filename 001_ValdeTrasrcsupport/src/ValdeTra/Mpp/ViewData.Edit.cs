@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using ValdeTra.Support.Collections;
+using ValdeTra.src.support.UndoSystem.UndoRedoActions;
 
 namespace ValdeTra.Mpp
 {
@@ -59,6 +60,7 @@ namespace ValdeTra.Mpp
 
         public void DeleteTasks(ArrayList tasks)
         {
+            ParentFile.undoManager.RegisterAction(new RowsEditAction(this), true);
             foreach (Task task in tasks.OfType<Task>().Where(t => !t.IsGroup && t.ID != 0).ToList())
             {
                 int index = ParentFile.m_allTasks.IndexOf(task);
@@ -97,6 +99,7 @@ namespace ValdeTra.Mpp
         /// </summary>
         public ArrayList InsertTasks(int row, int count, bool blank)
         {
+            ParentFile.undoManager.RegisterAction(new RowsEditAction(this), true);
             var inserted = new ArrayList();
             int index = row < AllTasks.Count ? ParentFile.m_allTasks.IndexOf(AllTasks[row]) : ParentFile.m_allTasks.Count;
             for (int i = 0; i < count; i++)
@@ -119,6 +122,7 @@ namespace ValdeTra.Mpp
         /// </summary>
         public Task InsertSubTask(Task parent, bool blank)
         {
+            ParentFile.undoManager.RegisterAction(new RowsEditAction(this), true);
             Task task = ParentFile.InsertTaskAt(ParentFile.m_allTasks.IndexOf(parent) + 1);
             task.OutlineLevel = parent.OutlineLevel + 1;
             ParentFile.UpdateHierarchy();
@@ -135,6 +139,8 @@ namespace ValdeTra.Mpp
         /// </summary>
         public void IndentTasks(List<Task> tasks, int levels)
         {
+            var edit = new RowsEditAction(this);
+            bool shifted = false;
             foreach (Task task in tasks.Where(t => t.ID > 1))
             {
                 int above = ((Task)ParentFile.m_allTasks[ParentFile.m_allTasks.IndexOf(task) - 1]).OutlineLevel;
@@ -143,6 +149,7 @@ namespace ValdeTra.Mpp
                 {
                     continue;
                 }
+                shifted = true;
                 int index = ParentFile.m_allTasks.IndexOf(task);
                 int level = task.OutlineLevel;
                 task.OutlineLevel += shift;
@@ -151,6 +158,7 @@ namespace ValdeTra.Mpp
                     ((Task)ParentFile.m_allTasks[i]).OutlineLevel += shift;
                 }
             }
+            ParentFile.undoManager.RegisterAction(edit, shifted);
             ParentFile.CalculateProject();
         }
 
@@ -223,6 +231,65 @@ namespace ValdeTra.Mpp
         public Resource InsertResource(int index)
         {
             return (Resource)InsertResources(index, 1)[0];
+        }
+
+        /// <summary>
+        /// What puts the rows back as they are now: the file's tasks with their outline levels,
+        /// durations (a summary's is its subtasks'), links and assignments, and the view's rows;
+        /// the project is then rescheduled.
+        /// </summary>
+        private Action Rows()
+        {
+            var tasks = ParentFile.m_allTasks.Cast<Task>().ToList();
+            var rows = new ArrayList(AllTasks);
+            var saved = tasks.Select(t => Tuple.Create(t.OutlineLevel, t.Duration, t.Predecessors.ToList(), t.Successors.ToList())).ToList();
+            var assignments = ParentFile.GetAllAssignments().ToList();
+            return () =>
+            {
+                ParentFile.m_allTasks.Clear();
+                ParentFile.m_allTasks.AddRange(tasks);
+                AllTasks = new ArrayList(rows);
+                for (int i = 0; i < tasks.Count; i++)
+                {
+                    tasks[i].OutlineLevel = saved[i].Item1;
+                    tasks[i].Duration = saved[i].Item2;
+                    tasks[i].Predecessors.Clear();
+                    tasks[i].Predecessors.AddRange(saved[i].Item3);
+                    tasks[i].Successors.Clear();
+                    tasks[i].Successors.AddRange(saved[i].Item4);
+                }
+                ParentFile.GetAllAssignments().Clear();
+                ParentFile.GetAllAssignments().AddRange(assignments);
+                ParentFile.CalculateProject();
+            };
+        }
+
+        /// <summary>
+        /// A row edit (insert, delete, indent) as one step of the undo history: made before the
+        /// edit, undoing it puts the rows back as they were then, redoing it as undo found them.
+        /// </summary>
+        private class RowsEditAction : UndoRedoAction
+        {
+            private readonly ViewData view;
+            private readonly Action before;
+            private Action after;
+
+            public RowsEditAction(ViewData view)
+            {
+                this.view = view;
+                before = view.Rows();
+            }
+
+            public override void Undo()
+            {
+                after = view.Rows();
+                before();
+            }
+
+            public override void Redo()
+            {
+                after();
+            }
         }
     }
 }

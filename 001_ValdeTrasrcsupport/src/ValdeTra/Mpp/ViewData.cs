@@ -176,6 +176,7 @@ namespace ValdeTra.Mpp
         /// </summary>
         public void DeleteTask(int index)
         {
+            ParentFile.undoManager.RegisterAction(new RowsEditAction(this), true);
             ParentFile.DeleteTaskAt(ParentFile.m_allTasks.IndexOf(AllTasks[index]));
             AllTasks.RemoveAll(t => !ParentFile.m_allTasks.Contains(t));
         }
@@ -192,6 +193,7 @@ namespace ValdeTra.Mpp
         /// </summary>
         public Task InsertTask(int index, Guid? guid = null)
         {
+            ParentFile.undoManager.RegisterAction(new RowsEditAction(this), true);
             Task task = ParentFile.InsertTaskAt(index + 1);
             AllTasks.Insert(Math.Min(index, AllTasks.Count), task);
             return task;

@@ -1,9 +1,11 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.Globalization;
 using System.Windows.Forms;
 using TalvaDor;
 using ValdeTra.Mpp;
+using ValdeTra.support.Fill;
 using Velvario.GalraLix.src.Controls.TasksPicker;
 using Velvario.GalraLix.Sources.Controls.ComboBox;
 
@@ -337,6 +339,7 @@ namespace Velvario.GalraLix.Screens.Common
             GridControl grid = ParentGrid;
             try
             {
+                string oldText = FillManager.Text(item, FieldType, grid.mView);
                 if (item == null)
                 {
                     if (newText.Length == 0 || grid.mView == null)
@@ -355,6 +358,9 @@ namespace Velvario.GalraLix.Screens.Common
                 {
                     resource.SetField(FieldType, newText);
                 }
+                // A new item's insert is its undo step.
+                var change = new FillManager.FieldChange { Item = item, Field = FieldType, Old = oldText, New = newText };
+                grid.mFile.undoManager.RegisterAction(new FillManager.FillAction(grid.mFile, new List<FillManager.FieldChange> { change }), !args.NewItemAdded);
                 Global.app.changesWereMade = true;
                 RefreshText();
             }

@@ -42,7 +42,7 @@ namespace ValdeTra.support.Fill
         /// <summary>
         /// Dates with their times (format 0), so a filled date keeps its hour.
         /// </summary>
-        private static string Text(object item, int field, ViewData view)
+        internal static string Text(object item, int field, ViewData view)
         {
             if (item is Task task)
             {
@@ -71,7 +71,7 @@ namespace ValdeTra.support.Fill
             }
         }
 
-        private class FieldChange
+        internal class FieldChange
         {
             public object Item;
             public int Field;
@@ -80,7 +80,10 @@ namespace ValdeTra.support.Fill
             public Guid Guid;
         }
 
-        private class FillAction : UndoRedoAction
+        /// <summary>
+        /// The fill's changes as one undo step; a field typed in the grid is one too.
+        /// </summary>
+        internal class FillAction : UndoRedoAction
         {
             private readonly MPPFile file;
             private readonly List<FieldChange> changes;
