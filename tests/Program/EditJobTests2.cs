@@ -156,6 +156,29 @@ namespace Velvario.GalraLix.Tests
             }, WriteProject("edit2-rows.xml"));
         }
 
+        [Fact]
+        public void AssignResourcesFromTheGanttChartAssignsTheTickedResourceToTheSelectedTask()
+        {
+            ProgramHost.Run(main =>
+            {
+                GridControl grid = Grid(main);
+                Focus(grid, Cell(grid, "Build", 14));
+                string[] shown = null;
+                Ui.WhenShown<AssignResources>(dialog =>
+                {
+                    CheckedListBox resources = Ui.Find<CheckedListBox>(dialog);
+                    shown = resources.Items.Cast<string>().ToArray();
+                    resources.SetItemChecked(0, true);
+                    Ui.Click(Ui.Find<HButton>(dialog, b => b.Name == "okButton"));
+                });
+                PressNamed(main, "m_ResourceGalleryButton");
+                Assert.Equal(new[] { "Ann" }, shown);
+                Task build = TaskNamed(main, "Build");
+                Assert.Equal(build, main.mFile.GetAllAssignments().Cast<ResourceAssignment>().Single(a => a.Resource.Name == "Ann").Task);
+                Assert.Equal("Ann", Cell(Grid(main), "Build", 49).Text);
+            }, WriteProject("edit2-assign.xml"));
+        }
+
         private static void PressNamed(MainSolo main, string name)
         {
             Ui.All(main).OfType<RibbonBar>().SelectMany(bar => AllItems(bar.Items)).Single(item => item.Name == name).RaiseClick();

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Windows.Forms;
 using ValdeTra.Mpp;
 using ValdeTra.Support.Collections;
@@ -286,6 +287,24 @@ namespace Velvario.GalraLix.Screens
             else
             {
                 return;
+            }
+            RefreshScreen(false, true);
+        }
+
+        /// <summary>
+        /// Opens the Assign Resources dialog for the selected tasks, as the task board does for its card.
+        /// </summary>
+        public override void AssignResources()
+        {
+            var tasks = new ArrayList(GetSelectedItems().OfType<Task>());
+            if (tasks.Count == 0)
+            {
+                TalvaDor.HMessageBox.Show(View.ParentFile.Lang.ValueForKeyNewLine("kPleaseSelectTask"), Global.ProductName);
+                return;
+            }
+            using (var assignResources = new Sources.Forms.AssignResources(View.ParentFile, tasks))
+            {
+                assignResources.ShowDialog();
             }
             RefreshScreen(false, true);
         }
