@@ -179,6 +179,28 @@ namespace Velvario.GalraLix.Tests
             }, WriteProject("edit2-assign.xml"));
         }
 
+        [Fact]
+        public void ATaskAddedOnTheCalendarStartsAndFinishesAtTheDefaultTimesOfItsDays()
+        {
+            ProgramHost.Run(main =>
+            {
+                Press(main, "ribbonTabItemView", RibbonButtonItemType.EnhancedCalendar);
+                Ui.WhenShown<EnhancedCalendarAddTaskDialog>(dialog =>
+                {
+                    Ui.Find<HTextBox>(dialog, box => box.Name == "NameTextBox").Text = "Proof";
+                    // Picked in the pickers' calendars: Wed 10 and Thu 11 March 2027.
+                    Ui.Find<HDatePicker>(dialog, picker => picker.Name == "StartPicker").DateTime = new DateTime(2027, 3, 10, 8, 0, 0);
+                    Ui.Find<HDatePicker>(dialog, picker => picker.Name == "FinishPicker").DateTime = new DateTime(2027, 3, 11, 17, 0, 0);
+                    Ui.Click(Ui.Find<HButton>(dialog, b => b.Name == "OKButton"));
+                });
+                Press(main, RibbonButtonItemType.InsertTask);
+                Task proof = TaskNamed(main, "Proof");
+                Assert.Equal(new DateTime(2027, 3, 10, 8, 0, 0), proof.Start.Date);
+                Assert.Equal(new DateTime(2027, 3, 11, 17, 0, 0), proof.Finish.Date);
+                Assert.Equal(2m, proof.Duration.Duration);
+            }, WriteProject("edit2-calendar.xml"));
+        }
+
         private static void PressNamed(MainSolo main, string name)
         {
             Ui.All(main).OfType<RibbonBar>().SelectMany(bar => AllItems(bar.Items)).Single(item => item.Name == name).RaiseClick();

@@ -4,6 +4,7 @@ using System.Globalization;
 using System.Linq;
 using System.Text.RegularExpressions;
 using ValdeTra.Support.Collections;
+using ValdeTra.src.util;
 
 namespace ValdeTra.Mpp
 {
@@ -397,12 +398,12 @@ namespace ValdeTra.Mpp
                     PercentComplete.Percent = Math.Max(0, Math.Min(100, decimal.Parse(value?.TrimEnd('%', ' '), NumberStyles.Float, CultureInfo.CurrentCulture)));
                     break;
                 case 35:
-                    DateTime start = DateTime.Parse(value, CultureInfo.CurrentCulture);
+                    DateTime start = ParseDate(value, false);
                     Start.Date = StartNoEarlierThan = start;
                     Finish.Date = Duration.Duration == 0 ? start : ParentFile.Calendar.Add(start, Duration.Minutes);
                     break;
                 case 36:
-                    DateTime finish = DateTime.Parse(value, CultureInfo.CurrentCulture);
+                    DateTime finish = ParseDate(value, true);
                     if (finish < Start.Date)
                     {
                         throw new ArgumentOutOfRangeException(nameof(value));
@@ -431,6 +432,16 @@ namespace ValdeTra.Mpp
                 ParentFile.CalculateProject();
             }
             ParentFile.TaskSetFieldAction?.Invoke(this, fieldId, value);
+        }
+
+        /// <summary>
+        /// A start or finish as typed; a date without a time of day takes the project's default
+        /// start time (for a start) or default finish time (for a finish), as the date picker does.
+        /// </summary>
+        private DateTime ParseDate(string value, bool isFinish)
+        {
+            DateTime date = DateTime.Parse(value, CultureInfo.CurrentCulture);
+            return DateUtil.HasTextExplicitTime(value, date, new[] { ":", CultureInfo.CurrentCulture.DateTimeFormat.TimeSeparator }) ? date : DateUtil.AddDefaultStartOrEndTimeOfDay(ParentFile, date, isFinish);
         }
 
         /// <summary>
