@@ -437,7 +437,7 @@ namespace Velvario.GalraLix
             itemContainerViewsResourceCustom.SubItems.Clear();
             foreach (ViewData view in mFile.Views.Values)
             {
-                if (!view.ShowInMenu)
+                if (!view.ShowInMenu || !AllViews.ContainsKey(view.Name))
                 {
                     continue;
                 }

@@ -125,6 +125,8 @@ namespace Velvario.GalraLix.Tests
             {
                 var selector = (ViewSelector)typeof(MainSolo).GetField("viewSelector", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(main);
                 Assert.DoesNotContain(selector.ViewSelectorContextMenu.Controls.OfType<Label>(), label => label.Text.Trim() == "Resource Graph");
+                var gallery = (ItemContainer)typeof(MainSolo).GetField("itemContainerViewsResourceBuiltin", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(main);
+                Assert.DoesNotContain(gallery.SubItems.Cast<BaseItem>(), item => item.Text == "Resource Graph");
                 Ui.Click(selector.ViewSelectorContextMenu.Controls.OfType<Label>().First(label => label.Text.Trim() == "Task Sheet"));
                 Assert.IsType<Screens.Task_Sheet.STaskSheet>(main.activeView);
                 Assert.Equal(5, Rows(main).Length);
