@@ -549,7 +549,7 @@ namespace Velvario.GalraLix.Screens.Common
         /// </summary>
         private Font StyleFont(bool summary)
         {
-            TextStyle style = ParentGrid.mView != null && ParentGrid.mView.TextStyles.Length > 0 ? ParentGrid.mView.TextStyles[0] : null;
+            TextStyle style = ViewStyle;
             if (style == null)
             {
                 return summary ? SummaryFont : CellFont;
@@ -569,9 +569,14 @@ namespace Velvario.GalraLix.Screens.Common
         /// </summary>
         private Color StyleColor()
         {
-            TextStyle style = ParentGrid.mView != null && ParentGrid.mView.TextStyles.Length > 0 ? ParentGrid.mView.TextStyles[0] : null;
+            TextStyle style = ViewStyle;
             return style == null ? Color.Black : EltaVo.DrawShape.ScreenGantt.GetColor(style.color, true);
         }
+
+        /// <summary>
+        /// The view's style of all text (its first text style); null when it has none.
+        /// </summary>
+        private TextStyle ViewStyle => ParentGrid.mView != null && ParentGrid.mView.TextStyles.Length > 0 ? ParentGrid.mView.TextStyles[0] : null;
 
         /// <summary>
         /// The layout of a text: align 1 left, 2 centre, 3 right (the table's codes); wrapped
