@@ -69,6 +69,18 @@ namespace Velvario.GalraLix.Tests
 
         public static GridControl Grid(MainSolo main) => ((GridScreen)main.activeView).gridControl;
 
+        /// <summary>
+        /// The grid's rows: task and resource names, an assignment as "task>resource" in a task
+        /// view and "resource>task" in a resource view.
+        /// </summary>
+        public static string[] Rows(MainSolo main) =>
+            Grid(main).TRows.Select(row => row.Tag is Task task ? task.Name
+                : row.Tag is Resource resource ? resource.Name : row.Tag is ResourceAssignment assignment
+                ? (main.activeView.View.ItemsType == ClassType.Task ? assignment.Task.Name + ">" + assignment.Resource.Name : assignment.Resource.Name + ">" + assignment.Task.Name)
+                : row.Tag.GetType().Name).ToArray();
+
+        public static string[] Columns(MainSolo main) => Grid(main).TColumns.Cast<TColumn>().Skip(1).Select(column => column.Title).ToArray();
+
         public static Task TaskNamed(MainSolo main, string name) =>
             main.mFile.AllTasks.Cast<Task>().Single(task => task.Name == name);
 

@@ -53,11 +53,6 @@ namespace Velvario.GalraLix.Tests
             return path;
         }
 
-        private static string[] Rows(MainSolo main) =>
-            Grid(main).TRows.Select(row => row.Tag is Task task ? task.Name : ((Resource)row.Tag).Name).ToArray();
-
-        private static string[] Columns(MainSolo main) => Grid(main).TColumns.Cast<TColumn>().Skip(1).Select(column => column.Title).ToArray();
-
         [Fact]
         public void TheColumnButtonsInsertHideAndSetTheFocusedColumn()
         {

@@ -56,19 +56,11 @@ namespace Velvario.GalraLix.Tests
             return path;
         }
 
-        private static string[] Rows(MainSolo main) =>
-            ((GridScreen)main.activeView).gridControl.TRows.Select(row => row.Tag is Task task ? task.Name
-                : row.Tag is Resource resource ? resource.Name : row.Tag is ResourceAssignment assignment
-                ? (main.activeView.View.ItemsType == ClassType.Task ? assignment.Task.Name + ">" + assignment.Resource.Name : assignment.Resource.Name + ">" + assignment.Task.Name)
-                : row.Tag.GetType().Name).ToArray();
-
         /// <summary>
         /// The texts of the assignment row of the task in the columns of these fields.
         /// </summary>
         private static string[] AssignmentTexts(MainSolo main, string task, params int[] fields) =>
             Grid(main).TRows.Single(row => (row.Tag as ResourceAssignment)?.Task.Name == task).Cells.Where(cell => fields.Contains(cell.FieldType)).Select(cell => cell.Text).ToArray();
-
-        private static string[] Columns(MainSolo main) => Grid(main).TColumns.Cast<TColumn>().Skip(1).Select(column => column.Title).ToArray();
 
         /// <summary>
         /// A command of the grid's header menus (the designer's item), clicked.
