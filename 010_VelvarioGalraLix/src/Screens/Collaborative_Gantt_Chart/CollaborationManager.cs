@@ -574,6 +574,12 @@ namespace Velvario.GalraLix.Screens.Collaborative_Gantt_Chart
             // holder of the lock is using it.
             lock (MppLocker)
             {
+                // Updates run side by side: a model older than the last one asked for is not put
+                // over the newer one applied meanwhile.
+                if (_latestProjectModelTimeStamp != projectModelTimeStamp)
+                {
+                    return;
+                }
                 try
                 {
                     _convertor.UpdateMpp(projectModel, otherTaskFields);
