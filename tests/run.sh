@@ -11,8 +11,8 @@ runner="$(dotnet nuget locals global-packages -l | sed "s/^global-packages: //")
 cmd=(timeout -k 10 900 mono "$runner" tests/bin/Debug/net48/GalraLix.Tests.dll -parallel none -noappdomain -xml tests/bin/results.xml)
 if [ -z "${DISPLAY:-}" ]; then cmd=(xvfb-run -a -s "-screen 0 1280x1024x24" "${cmd[@]}"); fi
 # libgdiplus (Debian's 6.1) can corrupt its heap while it makes, draws and frees many fonts, and the run
-# then ends in a native crash before it writes its results (about one run in ten here): one more run then.
-for run in 1 2; do
+# then ends in a native crash before it writes its results (about one run in ten here): it runs again, up to three times.
+for run in 1 2 3; do
   rm -f tests/bin/results.xml
   # A HOME and a temporary folder of the run's own: Mono's file dialog folder, the program's settings and
   # the files the tests write don't carry over from earlier runs.
