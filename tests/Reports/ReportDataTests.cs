@@ -119,10 +119,11 @@ namespace GalraLix.Tests.Reports
         [Fact]
         public void ThePresetsGiveABlankReportWithItsTitleAndAFourColumnTable()
         {
-            var report = BlankReportPreset.Build("Weekly");
+            var report = BlankReportPreset.Build("R&D <Q1>");
             var title = report.TextBoxes.Single();
-            Assert.Equal("Weekly", report.Title);
-            Assert.Equal("<p class=\"ql-align-center\">Weekly</p>", title.Content);
+            Assert.Equal("R&D <Q1>", report.Title);
+            // The title box holds markup, so the typed title is encoded in it.
+            Assert.Equal("<p class=\"ql-align-center\">R&amp;D &lt;Q1&gt;</p>", title.Content);
             Assert.Equal(new[] { 15, 15, 788, 66 }, new[] { title.Left, title.Top, title.Width, title.Height });
             Assert.Equal(ReportVisualElementBorderTypes.NoBorder, title.BorderStyle);
 

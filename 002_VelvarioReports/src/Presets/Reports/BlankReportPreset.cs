@@ -13,7 +13,7 @@ namespace Velvario.Reports.Presets.Reports
         {
             TextBoxVisualElement textBoxVisualElement = new TextBoxVisualElement()
             {
-                Content = "<p class=\"ql-align-center\">" + title + "</p>",
+                Content = "<p class=\"ql-align-center\">" + System.Net.WebUtility.HtmlEncode(title) + "</p>",
                 BorderStyle = ReportVisualElementBorderTypes.NoBorder
             };
 
