@@ -53,8 +53,8 @@ namespace Velvario.Views.Timeline.src.Commands.Receive
                 var parameters =
                     JsonConvert.DeserializeObject<ShowContextMenuForElement>(message);
 
-                // PageX and PageY go into x and y, and XPos and YPos go into px and py.
-                onShowContextMenuForElement(parameters.PageX, parameters.PageY, parameters.XPos, parameters.YPos, parameters.TaskUniqueID, parameters.ForElement);
+                // XPos and YPos go into x and y, and PageX and PageY go into px and py.
+                onShowContextMenuForElement(parameters.XPos, parameters.YPos, parameters.PageX, parameters.PageY, parameters.TaskUniqueID, parameters.ForElement);
             });
         }
     }
