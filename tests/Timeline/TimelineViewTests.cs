@@ -73,6 +73,22 @@ namespace GalraLix.Tests.Timeline
         }
 
         [Fact]
+        public void ExistingTasksAreAddedToADefinitionWithoutBarOrMilestoneLists()
+        {
+            var host = new TimelineHost();
+            // The definition the controller holds (the driver's) has null bar and milestone lists.
+            host.Definition.Tasks = null;
+            host.Definition.Milestones = null;
+            // The page reports such a definition back, and the controller refreshes from it.
+            host.Select(-1);
+
+            host.Controller.AddExistingTasksToTimelineDialogAction(new ArrayList { host.Task("Docs"), host.Task("Review") });
+            var sent = host.Arg<TimelineData>("RefreshTimelineCommand", 1);
+            Assert.Equal(new[] { "Docs" }, sent.TaskBarsData.Select(t => t.Name));
+            Assert.Equal("Review", sent.MilestonesData.Single().Name);
+        }
+
+        [Fact]
         public void ZoomWaitsForTheInitializedPageAndDateRangeAndTextLinesRefreshIt()
         {
             var host = new TimelineHost(open: false);

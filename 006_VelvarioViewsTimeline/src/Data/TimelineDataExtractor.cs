@@ -131,6 +131,7 @@ namespace Velvario.Views.Timeline.src.Data
 
 		private static List<TaskBarDefinition> RemoveUnexistingTasksFromList(List<TaskBarDefinition> definitions, MPPFile file, List<Task> subprojectsTasks)
 		{
+			if (definitions == null) return null;
 			var result = new List<TaskBarDefinition>();
 
 			// The filtering rules are the same for bars, callouts and milestones. Off-timeline
@@ -175,6 +176,7 @@ namespace Velvario.Views.Timeline.src.Data
 
 		private static List<CalloutDefinition> RemoveUnexistingCalloutsFromList(List<CalloutDefinition> definitions, MPPFile file, List<Task> subprojectsTasks)
 		{
+			if (definitions == null) return null;
 			var result = new List<CalloutDefinition>();
 
 			foreach (CalloutDefinition definition in definitions)
@@ -213,6 +215,7 @@ namespace Velvario.Views.Timeline.src.Data
 
 		private static List<MilestoneDefinition> RemoveUnexistingMilestonesFromList(List<MilestoneDefinition> definitions, MPPFile file, List<Task> subprojectsTasks)
 		{
+			if (definitions == null) return null;
 			var result = new List<MilestoneDefinition>();
 
 			foreach (MilestoneDefinition definition in definitions)
@@ -1044,7 +1047,7 @@ namespace Velvario.Views.Timeline.src.Data
 
                         // This search runs on the old Tasks list, which is only replaced below, so
                         // stored rows are still there to copy.
-                        TaskBarDefinition existingTask = ctrl.TimelineDefinition.Tasks.Find(et => taskBarDefinition.TaskUniqueID == et.TaskUniqueID);
+                        TaskBarDefinition existingTask = ctrl.TimelineDefinition.Tasks?.Find(et => taskBarDefinition.TaskUniqueID == et.TaskUniqueID);
                         if (existingTask != null)
                         {
                             taskBarDefinition.RowIndex = existingTask.RowIndex;
@@ -1115,7 +1118,7 @@ namespace Velvario.Views.Timeline.src.Data
                             itemsToAdd.Remove(exitingItem);
                         }
 
-                        MilestoneDefinition existingMilestone = ctrl.TimelineDefinition.Milestones.Find(m => m.TaskUniqueID == milestone.TaskUniqueID);
+                        MilestoneDefinition existingMilestone = ctrl.TimelineDefinition.Milestones?.Find(m => m.TaskUniqueID == milestone.TaskUniqueID);
                         if (existingMilestone != null)
                         {
                             // Position, side and format are carried over, so reselecting a
