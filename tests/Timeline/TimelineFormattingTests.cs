@@ -46,6 +46,25 @@ namespace GalraLix.Tests.Timeline
         }
 
         [Fact]
+        public void EachFormattedBarGetsItsOwnFormat()
+        {
+            var host = new TimelineHost();
+            var controller = host.Controller;
+            foreach (var name in new[] { "Design", "Build", "Docs" })
+                controller.AddNewTaskBarToDefinition(host.Task(name));
+
+            host.Select(1);
+            controller.OnBoldActivated(true);
+            host.Select(2);
+            controller.OnColorUpdated("#6d84e0");
+            host.Select(4);
+            controller.OnColorUpdated("#ffffff");
+
+            var sent = host.Arg<TimelineDefinition>("RefreshTimelineCommand", 0);
+            Assert.Equal(3, sent.Tasks.Select(t => t.FormatId).Distinct().Count());
+        }
+
+        [Fact]
         public void TheTextStylesDialogListsTheKindsAndSetsTheirDefaultStyles()
         {
             var host = new TimelineHost();
@@ -57,7 +76,11 @@ namespace GalraLix.Tests.Timeline
             var styles = host.Definition.Options.TextStyles;
             styles.Add(new TextStyleDefinition { Id = 1, Type = TextStyleTypes.TaskName, Font = "Calibri", FontSize = 10, Bold = false });
             styles.Add(new TextStyleDefinition { Id = 2, Type = TextStyleTypes.MilestoneName });
-            var taskName = FormatHelper.CreateTextStyleDictionaryBasedOnDefinitionStyles(host.Definition)[TextStyleTypes.TaskName];
+            styles.Add(new TextStyleDefinition { Id = 3, Type = TextStyleTypes.CalloutName, Color = "#6d84e0" });
+            var dictionary = FormatHelper.CreateTextStyleDictionaryBasedOnDefinitionStyles(host.Definition);
+            var taskName = dictionary[TextStyleTypes.TaskName];
+            // A "#rrggbb" colour is read with red in the low byte, as the dialog draws it.
+            Assert.Equal(0xE0846D, dictionary[TextStyleTypes.CalloutName].color);
 
             host.Controller.UpdateDefinitionDefaultStyle(taskName, TextStyleTypes.MilestoneName);
             var milestone = host.Arg<TimelineDefinition>("RefreshTimelineCommand", 0).Options.TextStyles[1];

@@ -298,10 +298,10 @@ namespace Velvario.Views.Timeline.TimelineView.TextStyles
 
                 if (format == null)
                 {
-                    // The Id comes from the list count here, not from GetNextFormatId.
+                    // The Id comes from GetNextFormatId, so it never collides with an existing one.
                     format = new FormatDefinition()
                     {
-                        Id = formats.Count,
+                        Id = GetNextFormatId(formats),
                         Type = (int)itemType,
                         LightColor = "FF151515",
                         DarkColor = "FF000000",
@@ -814,8 +814,9 @@ namespace Velvario.Views.Timeline.TimelineView.TextStyles
             try
             {
                 hexColor = hexColor.TrimStart('#');
-                // Parses the digits in the order written, with no byte swap. "#6d84e0" gives
-                // 0x6D84E0.
+                // Swaps RRGGBB into BBGGRR so red sits in the low byte, like HexStringToInt.
+                // "#6d84e0" gives 0xE0846D.
+                hexColor = hexColor.Substring(4, 2) + hexColor.Substring(2, 2) + hexColor.Substring(0, 2);
                 return int.Parse(hexColor, System.Globalization.NumberStyles.HexNumber);
             }
             catch (Exception) { }
