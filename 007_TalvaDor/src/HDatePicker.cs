@@ -620,7 +620,7 @@ namespace TalvaDor
             if (m_Calendar != null && !m_Calendar.IsDisposed) { m_Calendar.Dispose(); }
             if (m_TimeEditor != null && !m_TimeEditor.IsDisposed) { m_TimeEditor.Dispose(); }
             if (m_DatePickerPopUp != null && !m_DatePickerPopUp.IsDisposed) { m_DatePickerPopUp.Dispose(); }
-            ToolStrip.Items.Clear();
+            if (!ToolStrip.IsDisposed) { ToolStrip.Items.Clear(); }
             if (m_ToolStripControlHost != null && !m_ToolStripControlHost.IsDisposed) { m_ToolStripControlHost.Dispose(); }
             if (ToolStrip != null && !ToolStrip.IsDisposed) { ToolStrip.Dispose(); }
         }
@@ -677,6 +677,15 @@ namespace TalvaDor
             if (disposing && (components != null))
             {
                 components.Dispose();
+            }
+            if (disposing)
+            {
+                if (m_Calendar != null && !m_Calendar.IsDisposed) { m_Calendar.Dispose(); }
+                if (m_TimeEditor != null && !m_TimeEditor.IsDisposed) { m_TimeEditor.Dispose(); }
+                if (m_DatePickerPopUp != null && !m_DatePickerPopUp.IsDisposed) { m_DatePickerPopUp.Dispose(); }
+                if (ToolStrip != null && !ToolStrip.IsDisposed) { ToolStrip.Items.Clear(); }
+                if (m_ToolStripControlHost != null && !m_ToolStripControlHost.IsDisposed) { m_ToolStripControlHost.Dispose(); }
+                if (ToolStrip != null && !ToolStrip.IsDisposed) { ToolStrip.Dispose(); }
             }
             base.Dispose(disposing);
         }
@@ -746,6 +755,7 @@ namespace TalvaDor
         
         private void textBox_TextChanged(object _sender, EventArgs e)
         {
+            incompleteDateFormat = false;
             OnDatePickerTextChanged();
         }
 

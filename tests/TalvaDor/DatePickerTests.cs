@@ -82,6 +82,24 @@ namespace TalvaDorTests
 		}
 
 		[Fact]
+		public void TimeOnlyFormatTakesATimeTypedAfterAFullDate()
+		{
+			Ui.Run(() =>
+			{
+				var picker = Picker();
+				picker.MppFile.OptionsViewDate.Default = 14;
+				picker.Format = picker.MppFile.OptionsViewDate.Patterns[14].ToString();
+				var text = Ui.Find<HTextBox>(picker);
+
+				// A full date does not fit "h:mm tt" and is read by the fallback parse.
+				text.Text = "5/4/26 9:00 AM";
+				Ui.Leave(picker);
+				text.Text = "10:30 AM";
+				Assert.Equal("10:30 AM", picker.GetRightDateValue());
+			});
+		}
+
+		[Fact]
 		public void UnparsableOrOutOfRangeDateIsLeftAsTypedAndTheLastDateKept()
 		{
 			Ui.Run(() =>
