@@ -148,7 +148,15 @@ namespace TalvaDor
 					}
 					else
 					{
-						Display();
+						if (curentValue != Value)
+						{
+							m_Value = curentValue;
+							if (OnValueChangedByKeyboardInput != null)
+							{
+								OnValueChangedByKeyboardInput(m_Value);
+							}
+						}
+						numberTextBox.Text = curentText;
 					}
 				}
 				else
