@@ -85,6 +85,9 @@ namespace TalvaDor
 
         private void DisplayOnLeave()
         {
+            // The text is left as it is until a unit has been set.
+            if (CurrentDurationUnit == null)
+                return;
             // Only exactly 1 takes the singular name. 1.5 and 0 take the plural.
             if(Amount.Equals(1f))
                 Text = Amount + " " + CurrentDurationUnit.SingularTimeUnit + "?";

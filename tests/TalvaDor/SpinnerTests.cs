@@ -23,6 +23,12 @@ namespace TalvaDorTests
 				Ui.Show(duration);
 				var box = Ui.Find<HTextBox>(duration);
 
+				// No unit yet: a questioned amount is read and left as typed.
+				duration.Text = "3?";
+				Ui.Leave(duration);
+				Assert.Equal(3f, duration.Amount);
+				Assert.Equal("3?", duration.Text);
+
 				Ui.Type(box, "2.5 d");
 				Assert.True(changed);
 				Assert.Equal(2.5f, duration.Amount);
