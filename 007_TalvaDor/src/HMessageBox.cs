@@ -236,7 +236,7 @@ namespace TalvaDor
 		}
 
 		/// <summary>
-		/// Enter always returns Yes, even for an OK box, and Escape always returns Cancel.
+		/// Enter returns the result of the focused button (Yes when no button has focus), and Escape always returns Cancel.
 		/// </summary>
 		protected override bool ProcessDialogKey(Keys keyData)
 		{
@@ -248,7 +248,8 @@ namespace TalvaDor
 			}
 			else if ((ModifierKeys == Keys.None) && keyData == (Keys.Enter))
 			{
-				this.DialogResult = System.Windows.Forms.DialogResult.Yes;
+				IButtonControl focusedButton = ActiveControl as IButtonControl;
+				this.DialogResult = focusedButton != null ? focusedButton.DialogResult : System.Windows.Forms.DialogResult.Yes;
 				Close();
 				return true;
 			}

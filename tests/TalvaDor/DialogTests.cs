@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
@@ -33,6 +34,23 @@ namespace TalvaDorTests
 				// The plain overload is an OK box; its one button closes it with OK.
 				Ui.WhenShown<HMessageBox>(box => Ui.Click(Ui.Find<HButton>(box, b => b.Visible)));
 				Assert.Equal(DialogResult.OK, HMessageBox.Show("Done", "Plan"));
+			});
+		}
+
+		[Fact]
+		public void EnterInAMessageBoxAnswersWithTheFocusedButton()
+		{
+			Ui.Run(() =>
+			{
+				Ui.WhenShown<HMessageBox>(box =>
+				{
+					var no = Ui.Find<HButton>(box, b => b.Text == "No");
+					box.ActiveControl = no;
+					// Enter as the message loop delivers it to the focused button.
+					var enter = Message.Create(no.Handle, 0x100 /* WM_KEYDOWN */, (IntPtr)Keys.Enter, IntPtr.Zero);
+					no.PreProcessMessage(ref enter);
+				});
+				Assert.Equal(DialogResult.No, HMessageBox.Show("Clear the history?", "Plan", MessageBoxButtons.YesNo, MessageBoxIcon.Question));
 			});
 		}
 
