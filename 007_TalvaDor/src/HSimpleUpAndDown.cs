@@ -105,10 +105,16 @@ namespace TalvaDor
             {
                 if (Text != "")
                 {
-                    // Parsed with the current culture and not checked against the minimum or
-                    // maximum. Text that cannot be parsed is ignored without raising ValueChanged.
-                    Amount = float.Parse(Text);
-                    ValueChanged?.Invoke(this, new EventArgs());
+                    // Parsed with the current culture. A value outside the minimum or maximum is
+                    // rejected and the text restored. Text that cannot be parsed is ignored without raising ValueChanged.
+                    float parsed = float.Parse(Text);
+                    if (parsed >= MinimumAmount && parsed <= MaximumAmount)
+                    {
+                        Amount = parsed;
+                        ValueChanged?.Invoke(this, new EventArgs());
+                    }
+                    else
+                        Text = amount.ToString();
                 }
             }
 			catch (FormatException)

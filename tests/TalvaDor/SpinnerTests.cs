@@ -180,6 +180,9 @@ namespace TalvaDorTests
 				Assert.Equal(4.5f, number.Amount);
 				Ui.Type(Ui.Find<HTextBox>(number), "four");
 				Assert.Equal(4.5f, number.Amount);
+				Ui.Type(Ui.Find<HTextBox>(number), "25");
+				Assert.Equal(4.5f, number.Amount);
+				Assert.Equal("4.5", number.Text);
 				Assert.Equal(1, changes);
 			});
 		}
