@@ -123,10 +123,9 @@ namespace TalvaDor
         /// Constructs an instance of <see cref="HUpAndDown"/>
         /// </summary>
         /// <param name="size"></param>
-        public HUpAndDown(Size size)
+        public HUpAndDown(Size size) : this()
         {
             this.Size = size;
-            InitializeComponent();
             SetComponentsSizes(this.Size);
         }
         #endregion
