@@ -107,6 +107,8 @@ namespace Velvario.Graph.Mpp.Models
 
             foreach (ResultValue item in resultMap)
             {
+                if (!item.IsInitialized) { continue; }
+
                 if (item.Value is ResultMapList)
                 {
                     dict[item.Name] = ConvertResultMapList(item.Value as ResultMapList);

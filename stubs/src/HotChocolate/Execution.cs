@@ -148,10 +148,12 @@ namespace HotChocolate.Execution.Processing
         {
             Name = name;
             Value = value;
+            IsInitialized = true;
         }
 
         public string Name { get; }
         public object Value { get; }
+        public bool IsInitialized { get; }
     }
 
     public interface IResultMap : IReadOnlyList<ResultValue> { }
