@@ -92,7 +92,7 @@ namespace Velvario.GalraLix.src.Controls.BRAVAREN
                 nextScrollPos = -maxScroll;
 
             m_TeamMembersList.BeginUpdate();
-            m_TeamMembersList.AutoScrollPosition = new System.Drawing.Point(m_TeamMembersList.AutoScrollPosition.X, nextScrollPos);
+            m_TeamMembersList.AutoScrollPosition = new System.Drawing.Point(-m_TeamMembersList.AutoScrollPosition.X, -nextScrollPos);
             m_TeamMembersList.EndUpdate();
         }
 
