@@ -25,6 +25,14 @@ namespace Velvario.GalraLix.Controls.CloudSignInControlOverlays
         {
             InitializeComponent();
             SetLang();
+            Disposed += (sender, args) =>
+            {
+                if (_httpListener != null)
+                {
+                    _httpListener.Close();
+                    _httpListener = null;
+                }
+            };
         }
 
 
