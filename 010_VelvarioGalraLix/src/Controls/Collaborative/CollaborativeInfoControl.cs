@@ -221,7 +221,7 @@ namespace Velvario.GalraLix.Controls.Collaborative
             var append = false;
             foreach (var nameAndColor in NameAndColors)
             {
-                if (TextRenderer.MeasureText(onlineUserRtb.Text + nameAndColor.Name + ", ", onlineUserRtb.Font).Width < onlineUserRtb.Width)
+                if (!append && TextRenderer.MeasureText(onlineUserRtb.Text + nameAndColor.Name + ", ", onlineUserRtb.Font).Width < onlineUserRtb.Width)
                 {
                     onlineUserRtb.AppendText(nameAndColor.Name, nameAndColor.Color);
                     onlineUserRtb.AppendText(", ");
