@@ -21,9 +21,9 @@ namespace Velvario.GalraLix.Controls.GridPanel
             var grfx = e.Graphics;
 
             var pen = new Pen(SystemColors.ControlDark);
-            grfx.DrawLine(pen, rec.X, rec.Y, rec.X + rec.Width - 1, rec.Y);
+            grfx.DrawLine(pen, rec.X, rec.Y, rec.X, rec.Y + rec.Height - 1);
             pen = new Pen(Color.White);
-            grfx.DrawLine(pen, rec.X, rec.Y + rec.Height - 1, rec.X + rec.Width - 1, rec.Y + rec.Height - 1);
+            grfx.DrawLine(pen, rec.X + rec.Width - 1, rec.Y, rec.X + rec.Width - 1, rec.Y + rec.Height - 1);
         }
 
         /// <summary>Raises the <see cref="E:System.Windows.Forms.Control.Resize" /> event.</summary>
