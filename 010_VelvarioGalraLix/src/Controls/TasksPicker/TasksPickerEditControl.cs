@@ -384,10 +384,11 @@ namespace Velvario.GalraLix.src.Controls.TasksPicker
                             try
                             {
                                 Task task = null;
+                                var key = keyData >= Keys.NumPad0 && keyData <= Keys.NumPad9 ? Keys.D0 + (keyData - Keys.NumPad0) : keyData;
                                 // A digit first tries an ID match. Typing "1" then "2" looks up ID
                                 // 12 and shows "12. Name" with ". Name" selected, so the next
                                 // digit replaces the suggestion.
-                                task = SuggestTaskById(keyData);
+                                task = SuggestTaskById(key);
                                 if (task != null)
                                 {
                                     var suggestText = ". " + task.Name;
@@ -404,7 +405,7 @@ namespace Velvario.GalraLix.src.Controls.TasksPicker
                                 {
                                     selectedText += Text[i];
                                 }
-                                var taskName = (selectedText + (char) keyData).ToLowerInvariant();
+                                var taskName = (selectedText + (char) key).ToLowerInvariant();
                                 if (keyData != Keys.Space)
                                 {
                                     taskName.Trim();
