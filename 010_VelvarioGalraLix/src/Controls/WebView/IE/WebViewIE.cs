@@ -163,7 +163,14 @@ namespace Velvario.GalraLix.Controls.WebView.IE
         {
 
             // Writes into the current document instead of navigating, and raises completion
-            // explicitly below.
+            // explicitly below. Without a document yet, the content is loaded as the document text
+            // and completion is raised by the normal document completed path.
+            if (this.Document == null)
+            {
+                this.DocumentText = htmlContent;
+                return;
+            }
+
             this.Document.Write(htmlContent);
 
             var eventArgs = new WebViewDocumentCompletedEventArgs()
@@ -302,14 +309,14 @@ namespace Velvario.GalraLix.Controls.WebView.IE
 
             var cookies = new Dictionary<string, string>();
 
-            // Pairs are split on ';' and then '='. Names are trimmed; values are not and stop at
-            // their second '=', so "a=1; b=x=y" gives a to "1" and b to "x". A pair without '=' or
+            // Pairs are split on ';' and then on the first '='. Names are trimmed; values are not and
+            // keep any further '=', so "a=1; b=x=y" gives a to "1" and b to "x=y". A pair without '=' or
             // a repeated name throws and is skipped, so the first occurrence wins.
             foreach (var cookie in this.Document.Cookie.Split(";".ToCharArray()))
             {
                 try
                 {
-                    var info = cookie.Split('=');
+                    var info = cookie.Split(new[] { '=' }, 2);
                     cookies.Add(info[0].Trim(), info[1]);
                 }
                 catch (Exception)
