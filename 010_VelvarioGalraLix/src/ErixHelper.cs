@@ -618,7 +618,7 @@ namespace Velvario.GalraLix
         {
             try
             {
-                Global.app.mFile.reprocessResourceData();
+                Global.app.mFile?.reprocessResourceData();
                 if (toolName.Contains("executeGraphQuery") || toolName.Contains("executeGraphMutation"))
                 {
                     if (toolArgsDictionary != null)

@@ -134,6 +134,19 @@ namespace Velvario.GalraLix.Tests
             }, WritePlan("erix-panel.xml"));
         }
 
+        [Fact]
+        public void ABlankProjectFromThePanelOpensAfterFileClose()
+        {
+            ProgramHost.Run(main =>
+            {
+                Ui.Find<SuperTabControl>(main, tabs => tabs.Name == "superTabBackstage").Tabs.OfType<SuperTabItem>().Single(tab => tab.Name == "superTabItemClose").RaiseClick();
+                Assert.Null(main.mFile);
+                CallErixTool(ErixHelper.Erix_ToolName_CreateBlankProject);
+                Assert.NotNull(main.mFile);
+                Assert.Empty(TaskNames(main));
+            }, WritePlan("erix-blank.xml"));
+        }
+
         /// <summary>The create-with-Erix page posts a message to its dialog.</summary>
         private static void PostToCreatePage(ObCreateWithErixWebDialog dialog, object message)
         {
