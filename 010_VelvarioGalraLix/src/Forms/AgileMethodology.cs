@@ -96,7 +96,7 @@ namespace Velvario.GalraLix.src.Forms
                 return true;
             }
 
-            if (ModifierKeys == Keys.None && keyData == Keys.Enter)
+            if (ModifierKeys == Keys.None && keyData == Keys.Enter && ActiveControl != cancelBtn && ActiveControl != helpBtn)
             {
                 // Enter writes the selected method to the file, the same as clicking OK.
                 OkBtn_Click(this, new EventArgs());
