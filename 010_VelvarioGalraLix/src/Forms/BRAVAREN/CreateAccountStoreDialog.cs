@@ -210,6 +210,7 @@ namespace Velvario.GalraLix.src.Forms.BRAVAREN
             }
 
             IsInThirdPartyFlow = false;
+            _isGoogleSignInFlow = false;
         }
 
         private async Task InitializeLeftWebView()
