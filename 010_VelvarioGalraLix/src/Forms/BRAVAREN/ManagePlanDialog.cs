@@ -373,7 +373,7 @@ namespace Velvario.GalraLix.src.Forms.BRAVAREN
             // loadingPanel
             // 
             loadingPanel.BackColor = Color.White;
-            loadingPanel.Controls.Add(webView);
+            dialogBgPanel.Controls.Add(webView);
             loadingPanel.Controls.Add(loadingPb);
             loadingPanel.Controls.Add(btnClose);
             loadingPanel.Location = new Point(2, 3);
