@@ -29,6 +29,8 @@ namespace Velvario.GalraLix.src.Forms.BRAVAREN
 
 		public bool HideStep;
 
+		private bool _startPageLoaded;
+
 		private static OnboardingDialog dialog;
 
 		private OnboardingDialog()
@@ -80,7 +82,10 @@ namespace Velvario.GalraLix.src.Forms.BRAVAREN
 			SignOutBtn.BringToFront();
 			BtnClose.BringToFront();
 			topPanel.Paint += TopPanelPaint;
-			ShowLoading();
+			if (!_startPageLoaded)
+			{
+				ShowLoading();
+			}
 		}
 
 
@@ -154,6 +159,7 @@ namespace Velvario.GalraLix.src.Forms.BRAVAREN
 					var url = LeftWebView.Source?.ToString();
 					if (!string.IsNullOrEmpty(url) && url.Contains(StartEndpoint))
 					{
+						_startPageLoaded = true;
 						HideLoading();
 					}
 
