@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using DevComponents.DotNetBar;
 using TalvaDor;
@@ -207,6 +208,7 @@ namespace Velvario.GalraLix.Tests
 
                 plan.SetField(29, "4 d");
                 bool asked = false;
+                bool stayed = false;
                 Ui.WhenShown<SetBaseline>(dialog =>
                 {
                     Ui.WhenShown<OverwriteBaseline>(overwrite =>
@@ -215,10 +217,18 @@ namespace Velvario.GalraLix.Tests
                         Ui.Click(Ui.Find<HButton>(overwrite, b => b.Name == "noButton"));
                     });
                     Ui.Click(Ui.Find<HButton>(dialog, b => b.Name == "btnOk"));
-                    Ui.Click(Ui.Find<HButton>(dialog, b => b.Name == "btnNo"));
+                    // Enter does what OK does: declined, the dialog stays.
+                    Ui.WhenShown<OverwriteBaseline>(overwrite => Ui.Click(Ui.Find<HButton>(overwrite, b => b.Name == "noButton")));
+                    typeof(Form).GetMethod("ProcessDialogKey", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(dialog, new object[] { Keys.Enter });
+                    Ui.WhenShown<SetBaseline>(open =>
+                    {
+                        stayed = true;
+                        Ui.Click(Ui.Find<HButton>(open, b => b.Name == "btnNo"));
+                    });
                 });
                 PressNamed(main, "buttonItemBaselineSet");
                 Assert.True(asked);
+                Assert.True(stayed);
                 Assert.NotEqual(plan.Finish.Date, plan.BaselineFinish.Date);
             }, WriteProject("edit-project.xml"));
         }

@@ -222,9 +222,9 @@ namespace Velvario.GalraLix.src.Forms.Baseline
 
                 return true;
             }
-            if (ModifierKeys == Keys.None && keyData == Keys.Enter)
+            if (ModifierKeys == Keys.None && keyData == Keys.Enter && ActiveControl != btnCancel && ActiveControl != btnHelp)
             {
-                DialogResult = DialogResult.OK;
+                DialogResult = DialogResult.None;
                 btnOk_Click(this, new EventArgs());
 
                 return true;
