@@ -79,7 +79,7 @@ namespace Velvario.GalraLix.Forms
             }
             set
             {
-                this[index] = value;
+                // The row is read-only; assigned values are ignored.
             }
         }
     }
@@ -143,7 +143,7 @@ namespace Velvario.GalraLix.Forms
             }
             set
             {
-                this[index] = value;
+                // The row is read-only; assigned values are ignored.
             }
         }
     }
@@ -198,7 +198,13 @@ namespace Velvario.GalraLix.Forms
                 else if (mXI.ID == mYI.ID) return 0;
                 else if (mXI.ID > mYI.ID) return 1;
             }
-            // If either row is not an InfoItem, the two rows are reported as equal.
+            CustomFieldItems mXC = mX as CustomFieldItems;
+            CustomFieldItems mYC = mY as CustomFieldItems;
+            if (mXC != null && mYC != null)
+            {
+                return mXC.ID.CompareTo(mYC.ID);
+            }
+            // Any other pair of rows is reported as equal.
             return 0;
         }
     }
@@ -245,7 +251,7 @@ namespace Velvario.GalraLix.Forms
             }
             set
             {
-                this[index] = value;
+                // The row is read-only; assigned values are ignored.
             }
         }
     }
