@@ -269,6 +269,7 @@ namespace Velvario.GalraLix.Tests
                     .Where(file => file.LastWriteTime >= started).OrderBy(file => file.LastWriteTime).Last().FullName;
                 string[] lines = File.ReadAllLines(calendar);
                 Assert.Equal(new[] { "SUMMARY:Ship" }, lines.Where(line => line.StartsWith("SUMMARY:")));
+                Assert.Equal(2, lines.Count(line => line == "DESCRIPTION:Ship")); // the event's details (the name) and its alarm's
                 Assert.Contains("TRIGGER:PT0M", lines);
             }, WritePlan("calendar-small.xml"));
         }

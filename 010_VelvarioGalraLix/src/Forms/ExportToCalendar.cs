@@ -112,6 +112,8 @@ public class ExportToCalendar : Form
 		}
 		if ( keyData == Keys.Enter && Control.ModifierKeys == Keys.None) {
 			this.buttonOk_Click(this, new EventArgs());
+			this.DialogResult = DialogResult.OK;
+			this.Close();
 			return true;
 		}
 		return base.ProcessDialogKey(keyData);
@@ -398,7 +400,7 @@ public class ExportToCalendar : Form
 		this.checkBoxName.BackColor = System.Drawing.SystemColors.Control;
 		this.checkBoxName.CheckAlign = ContentAlignment.MiddleLeft;
 		this.checkBoxName.Checked = true;
-		this.checkBoxName.CheckState = CheckState.Unchecked;
+		this.checkBoxName.CheckState = CheckState.Checked;
 		this.checkBoxName.Location = new Point(318, 52);
 		this.checkBoxName.Name = "checkBoxName";
 		this.checkBoxName.Size = new Size(23, 16);
@@ -413,7 +415,7 @@ public class ExportToCalendar : Form
 		this.checkBoxResources.BackColor = System.Drawing.SystemColors.Control;
 		this.checkBoxResources.CheckAlign = ContentAlignment.MiddleLeft;
 		this.checkBoxResources.Checked = true;
-		this.checkBoxResources.CheckState = CheckState.Unchecked;
+		this.checkBoxResources.CheckState = CheckState.Checked;
 		this.checkBoxResources.Location = new Point(318, 96);
 		this.checkBoxResources.Name = "checkBoxResources";
 		this.checkBoxResources.Size = new Size(23, 16);
@@ -428,7 +430,7 @@ public class ExportToCalendar : Form
 		this.checkBoxNotes.BackColor = System.Drawing.SystemColors.Control;
 		this.checkBoxNotes.CheckAlign = ContentAlignment.MiddleLeft;
 		this.checkBoxNotes.Checked = true;
-		this.checkBoxNotes.CheckState = CheckState.Unchecked;
+		this.checkBoxNotes.CheckState = CheckState.Checked;
 		this.checkBoxNotes.Location = new Point(318, 74);
 		this.checkBoxNotes.Name = "checkBoxNotes";
 		this.checkBoxNotes.Size = new Size(23, 16);
