@@ -119,5 +119,36 @@ namespace Velvario.GalraLix.Tests
                 Assert.Equal(new DateTime(2026, 12, 7, 8, 0, 0), build.Start.Date);
             });
         }
+
+        [Fact]
+        public void BrowsingToTheMovedProjectRelinksItsTaskAndASecondBrowseHasNoRowToMove()
+        {
+            string moved = Write("moved.xml", string.Format(Plan, "Other").Replace("<Name>Plan</Name>", "<Name>Design review</Name>"));
+            string master = Write("master.xml", LinkedPlan.Replace("{0}", Path.Combine(folder, "other.xml")));
+            ProgramHost.Run(main =>
+            {
+                string[] differences = null;
+                Ui.WhenShown<ExternalLinks>(dialog =>
+                {
+                    ListView links = Ui.Find<ListView>(dialog, list => list.Name == "listViewPredecessors");
+                    links.Items[1].Focused = true;
+                    links.Items[1].Selected = true;
+                    HButton browse = Ui.Find<HButton>(dialog, button => button.Name == "btnBrowse");
+                    WhenFileDialogShown(moved);
+                    Ui.Click(browse);
+                    differences = links.Items.Cast<ListViewItem>().Select(item => item.SubItems[5].Text).ToArray();
+                    // The lists were rebuilt with no row focused, so this Browse has no link to move.
+                    WhenFileDialogShown(moved);
+                    Ui.Click(browse);
+                    Ui.Click(Ui.Find<HButton>(dialog, button => button.Name == "btnAcceptAll"));
+                    Ui.Click(Ui.Find<HButton>(dialog, button => button.Name == "btnClose"));
+                });
+                WhenFileDialogShown(master);
+                Click(main, "buttonXOpenComputer");
+                Assert.Equal(new[] { "", main.Lang.ValueForKey("kExternalLink_NameChanged") }, differences);
+                Assert.Equal(new[] { "Plan", "Design review", "Build" }, RowNames(main));
+                Assert.Equal(moved, main.mFile.getTaskByUniqueID(2).ExternalProjectPath);
+            });
+        }
     }
 }

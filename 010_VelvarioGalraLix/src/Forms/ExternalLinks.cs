@@ -382,6 +382,8 @@ namespace Velvario.GalraLix.Forms
         private void btnBrowse_Click(object sender, EventArgs e)
         {
             ExternalLink link = this.getActiveExternalLink();
+            if (link == null)
+                return;
             OpenFileDialog dlg = new OpenFileDialog();
             dlg.Title = "Browse";
             dlg.Filter = "Project files (*.mpp)|*.mpp";
@@ -417,8 +419,9 @@ namespace Velvario.GalraLix.Forms
             }
 
             // Enter accepts all differences in the file and closes with OK. This happens whichever
-            // tab is shown and whether or not Accept All is enabled.
-            if (ModifierKeys == Keys.None && keyData == Keys.Return)
+            // tab is shown and whether or not Accept All is enabled, but on a focused Close button
+            // Enter is left to that button.
+            if (ModifierKeys == Keys.None && keyData == Keys.Return && this.ActiveControl != this.btnClose)
             {
                 this.DialogResult = DialogResult.OK;
                 this.btnAcceptAll_Click(this, new EventArgs());
