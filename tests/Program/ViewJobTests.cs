@@ -198,6 +198,17 @@ namespace Velvario.GalraLix.Tests
                 Menu(main, "menuMoreTables");
                 Assert.Equal(entry, Columns(main));
 
+                // Edit of another table, OK there and Cancel here, leaves the view's table.
+                Ui.WhenShown<MoreTables>(dialog =>
+                {
+                    Ui.WhenShown<TableDefinition>(definition => Ui.Find<Button>(definition, b => b.Name == "buttonOK").PerformClick());
+                    Ui.Find<ListBox>(dialog).SelectedItem = "Usage";
+                    Ui.Find<Button>(dialog, b => b.Name == "buttonEdit").PerformClick();
+                    Ui.Find<Button>(dialog, b => b.Name == "buttonCancel").PerformClick();
+                });
+                Menu(main, "menuMoreTables");
+                Assert.Equal("Entry", main.activeView.View.TableName);
+
                 FocusColumn(main, "Predecessors");
                 Menu(main, "menuColumnHide");
                 Assert.Equal(entry.Where(title => title != "Predecessors"), Columns(main));

@@ -324,9 +324,12 @@ namespace Velvario.GalraLix.Forms
 			{
 				ConstructList();
                 listBoxTables.SelectedItem = table.Name;
-				// Edit also switches the active view to the edited table without Apply. Unlike
-				// Apply, SetRel is not called here.
-				Global.app.activeView.View.TableName = table.Name;
+				// When the edited table is the active view's table, the view keeps its table
+				// under a changed name. Unlike Apply, SetRel is not called here.
+				if (Global.app.activeView.View.TableName == name)
+				{
+					Global.app.activeView.View.TableName = table.Name;
+				}
 			}
 			td.Dispose();
 		}
@@ -387,7 +390,7 @@ namespace Velvario.GalraLix.Forms
 				return true;
 			}
 			// Apply
-			if ((ModifierKeys == 0) && (keyData == Keys.Enter))
+			if ((ModifierKeys == 0) && (keyData == Keys.Enter) && (ActiveControl != buttonCancel) && (ActiveControl != buttonHelp))
 			{
 				// DialogResult is set before the apply handler runs and before Close.
 				DialogResult = DialogResult.OK;
