@@ -62,22 +62,18 @@ namespace Velvario.GalraLix.Forms
 		private void FillViewNames(string currentViewName)
 		{
 			listBoxViews.Items.Clear();
-            // In Enterprise mode outside the project viewer, the array is one slot shorter because
-            // the loop below skips one key. This relies on the views holding exactly one such key.
-            object[] objs = (Global.Enterprise && !Global.IsProjectViewer) ?
-                            new object[mFile.Views.Keys.Count - 1] :
-                            new object[mFile.Views.Keys.Count];
-			int i = 0;
+            // The names are collected in a list, so keys skipped by the loop below leave no empty slots.
+            System.Collections.Generic.List<object> names = new System.Collections.Generic.List<object>();
 			foreach (object o in mFile.Views.Keys)
 			{
                 if (!((o as string) == "Enterprise Team Planner" && Global.Enterprise))
                 {
-                    objs[i] = GetCorectCalendarViewName(o as string);
-                    ++i;
+                    names.Add(GetCorectCalendarViewName(o as string));
                 }
 			}
 			// Sorting happens after the names are mapped, so the order follows the labels the user
 			// sees, not the stored keys.
+			object[] objs = names.ToArray();
 			Array.Sort(objs, new ValdeTra.Mpp.NamesComparer());
 			listBoxViews.Items.AddRange(objs);
             // The current view is matched by its shown label, so it must go through the same
@@ -213,6 +209,8 @@ namespace Velvario.GalraLix.Forms
 		/// </summary>
 		private string GetSelectedItem()
 		{
+			if (listBoxViews.SelectedItem == null)
+				return string.Empty;
 			string selectedItem = listBoxViews.SelectedItem.ToString();
 			if (selectedItem.Equals(mFile.Lang.ValueForKey("kView_MSCalendar")))
 			{
@@ -236,6 +234,8 @@ namespace Velvario.GalraLix.Forms
 
 		private void buttonApply_Click(object sender, EventArgs e)
 		{
+			if (listBoxViews.SelectedItem == null)
+				return;
 			Global.app.SwitchToView(GetSelectedItem(), true, ValdeTra.src.support.Tracking.Tracking.SwitchViewTrigger.MoreDialog);
 		}
 		private void buttonHelp_Click(Object sender, EventArgs e)
@@ -268,7 +268,7 @@ namespace Velvario.GalraLix.Forms
 			}
 			// Enter is caught here before AcceptButton, so the view switch runs once and the
 			// dialog closes directly.
-			if (Control.ModifierKeys == Keys.None && keyData == Keys.Enter)
+			if (Control.ModifierKeys == Keys.None && keyData == Keys.Enter && this.ActiveControl != this.buttonCancel && this.ActiveControl != this.buttonHelp)
 			{
 				this.DialogResult = DialogResult.OK;
 				this.buttonApply_Click(this, new EventArgs());
