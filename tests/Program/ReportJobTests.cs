@@ -201,7 +201,7 @@ namespace Velvario.GalraLix.Tests
         [Fact]
         public void TheDashboardShowsTheTasksOfTheProjectsChosen()
         {
-            string first = WritePlan("First plan", ".mpp"), second = WritePlan("Second plan", ".mpp");
+            string first = WritePlan("First plan", ".mpp"), second = WritePlan("Second plan", ".mpp"), third = WritePlan("Third plan", ".mpp");
             ProgramHost.Run(main =>
             {
                 Ui.WhenShown<NewDashboard>(dialog =>
@@ -210,12 +210,16 @@ namespace Velvario.GalraLix.Tests
                     Ui.Find<HButton>(dialog, button => button.Name == "buttonBrowse1").PerformClick();
                     WhenFileDialogShown(second);
                     Ui.Find<HButton>(dialog, button => button.Name == "buttonBrowse2").PerformClick();
+                    // An online project by its URL in a row added past the ten.
+                    Ui.Find<HButton>(dialog, button => button.Name == "buttonAddMoreProjects").PerformClick();
+                    Ui.Find<HComboBox>(dialog, box => box.Name == "dropdownProjectType11").SelectedIndex = 1;
+                    Ui.Find<HTextBox>(dialog, box => box.Name == "textboxURL11").Text = new Uri(third).AbsoluteUri;
                     Ui.Find<HButton>(dialog, button => button.Name == "buttonView").PerformClick();
                 });
                 ClickRibbon(main, "m_DashboardButton");
 
                 Assert.True(main.mFile.IsDashboardFile);
-                Assert.Equal(new[] { "First plan", "Plan", "Build", "Second plan", "Plan", "Build" },
+                Assert.Equal(new[] { "First plan", "Plan", "Build", "Second plan", "Plan", "Build", "Third plan", "Plan", "Build" },
                     main.mFile.GetAllTasks().Cast<Task>().Where(task => !task.IsNull && task.UniqueID != 0).Select(task => task.Name).ToArray());
             });
         }

@@ -1603,7 +1603,7 @@ namespace Velvario.GalraLix.Forms
 			sb.Append("</Defaults>");
 
 			// Getting up-to-date values of online project's paths
-			for (int counter = 0; counter < 10; counter++)
+			for (int counter = 0; counter < projectsCount; counter++)
 			{
 				HTextBox onlineProjectPath = (HTextBox)panelProjects.Controls["textboxURL" + (counter + 1).ToString()];
 
@@ -1689,7 +1689,7 @@ namespace Velvario.GalraLix.Forms
 
 			#region Getting up-to-date values of online project's paths
 			
-			for (int counter = 0; counter < 10; counter++)
+			for (int counter = 0; counter < projectsCount; counter++)
 			{
 				HTextBox onlineProjectPath = (HTextBox)panelProjects.Controls["textboxURL" + (counter + 1).ToString()];
 
@@ -1893,7 +1893,7 @@ namespace Velvario.GalraLix.Forms
 		protected override bool ProcessDialogKey(System.Windows.Forms.Keys keyData)
 		{
 			// Escape and Return are handled only with no modifier keys held. Return runs the View
-			// action, including its checks.
+			// action, including its checks, unless Help has focus; that button is clicked.
 			if (Control.ModifierKeys == 0)
 			{
 				if (keyData == System.Windows.Forms.Keys.Escape)
@@ -1902,7 +1902,7 @@ namespace Velvario.GalraLix.Forms
 					this.Close();
 					return true;
 				}
-				else if (keyData == System.Windows.Forms.Keys.Return)
+				else if (keyData == System.Windows.Forms.Keys.Return && this.ActiveControl != buttonHelp)
 				{
 					this.DialogResult = DialogResult.OK;
 					buttonView_Click(this, new EventArgs());
