@@ -21,6 +21,7 @@ using ValdeTra.Mpp;
 using Velvario.GalraLix.Controls.WebView;
 using Velvario.GalraLix.Screens;
 using Velvario.GalraLix.Screens.AiStatusReport;
+using Velvario.GalraLix.src.Forms;
 using Velvario.GalraLix.src.Forms.Onboarding;
 using Velvario.Views.AiStatusReport;
 using Velvario.Views.AiStatusReport.Models;
@@ -225,6 +226,46 @@ namespace Velvario.GalraLix.Tests
                     ((GridScreen)main.activeView).gridControl.TRows.Select(row => ((Task)row.Tag).Name).ToArray());
                 Assert.Equal(new DateTime(2027, 1, 6, 8, 0, 0), main.mFile.AllTasks.Cast<Task>().Single(task => task.Name == "Walls").Start.Date);
             }, WritePlan("erix-create.xml"));
+        }
+
+        [Fact]
+        public void AProjectFinishedWhileTheCloseQuestionIsOpenIsTakenWhenTheUserWaits()
+        {
+            ProgramHost.Run(main =>
+            {
+                bool stayedOpen = false;
+                WhenCreatePageShown(dialog =>
+                {
+                    PostToCreatePage(dialog, new { source = "erix-cp-ui", type = "generation_started" });
+                    Application.DoEvents();
+                    Ui.WhenShown<CustomMessageBoxWithTwoButtons>(prompt =>
+                    {
+                        PostToCreatePage(dialog, new { source = "erix-cp-ui", type = "generation_completed", payload = new { result = new CreateProjectWithErixResultModel
+                        {
+                            Completed = true, Success = true,
+                            Project = new ErixProjectModel { Title = "Garden shed", StartDate = new DateTime(2027, 1, 4), Tasks = { new ErixTaskModel { Id = 1, Name = "Walls", Duration = 24 } } }
+                        } } });
+                        Application.DoEvents();
+                        Ui.Click(Ui.Find<HButton>(prompt, button => button.Name == "secondButton")); // Wait
+                    });
+                    dialog.Close();
+                    // A dialog still open a moment later is closed, so a lost outcome fails the test rather than hanging it.
+                    var timer = new System.Windows.Forms.Timer { Interval = 500 };
+                    timer.Tick += (sender, e) =>
+                    {
+                        timer.Dispose();
+                        stayedOpen = !dialog.IsDisposed;
+                        if (stayedOpen)
+                        {
+                            dialog.Close();
+                        }
+                    };
+                    timer.Start();
+                });
+                CallErixTool(ErixHelper.Erix_ToolName_CreateWithErix);
+                Assert.Equal(new[] { "Walls" }, TaskNames(main));
+                Assert.False(stayedOpen);
+            }, WritePlan("erix-wait.xml"));
         }
 
         /// <summary>The page asks the program and waits for its reply.</summary>

@@ -1041,16 +1041,16 @@ namespace Velvario.GalraLix.src.Forms.Onboarding
                 }
 
                 // When the user chooses to keep waiting, a completion or error that arrived while
-                // the prompt was modal was only recorded, and is applied here instead of being
-                // lost.
+                // the prompt was modal was only recorded, and is applied once this cancelled close
+                // has returned instead of being lost.
                 if (!shouldCloseWindow)
                 {
                     // ShowGenerationInProgressClosePrompt never clears _generationInProgress, but
                     // a completion or error arriving during the prompt does, so this flag reflects
                     // the state after the prompt rather than before it.
-                    if (_generationInProgress)
+                    if (!_generationInProgress)
                     {
-                        ProcessDeferredGenerationOutcome();
+                        BeginInvoke(new Action(ProcessDeferredGenerationOutcome));
                     }
 
                     return;
