@@ -281,11 +281,12 @@ namespace Velvario.GalraLix.Forms
 				this.Close();
 				return true;
 			}
-			if (Control.ModifierKeys == Keys.None && keyData == Keys.Enter)
+			if (Control.ModifierKeys == Keys.None && keyData == Keys.Enter && this.ActiveControl != this.btnCancel)
 			{
 				// Enter goes through btnOpen_Click, which closes the dialog only when a row is
 				// selected.
-				this.DialogResult = DialogResult.OK;
+				if (listView.SelectedItems.Count > 0)
+					this.DialogResult = DialogResult.OK;
 				this.btnOpen_Click(this, new EventArgs());
 				return true;
 			}
