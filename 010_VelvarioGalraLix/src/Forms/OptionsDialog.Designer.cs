@@ -347,7 +347,7 @@ namespace Velvario.GalraLix.Forms
 			this.checkBoxHideOverallocation.Name = "hideOverallocation";
 			this.checkBoxHideOverallocation.Size = new System.Drawing.Size(139, 16);
 			this.checkBoxHideOverallocation.TabIndex = 6;
-			this.checkBoxHideOverallocation.Text = "Show Erix";
+			this.checkBoxHideOverallocation.Text = "Hide overallocation";
 			this.checkBoxHideOverallocation.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
 			this.checkBoxHideOverallocation.UseVisualStyleBackColor = false;
 			// 
