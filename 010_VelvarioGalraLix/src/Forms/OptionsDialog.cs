@@ -461,27 +461,27 @@ namespace Velvario.GalraLix.Forms
 
             // The stored value is an index into the label array and must be below its length,
             // which is two or three. Without a plan the default is index 1, or index 2 for days.
-            this.comboBoxMinutes.SelectedIndex = MFile != null ? MFile.Options.Edit.TimeUnits_Minutes : 1;
+            this.comboBoxMinutes.SelectedIndex = Math.Min(MFile != null ? MFile.Options.Edit.TimeUnits_Minutes : 1, this.comboBoxMinutes.Items.Count - 1);
 
             this.comboBoxHours.Items.AddRange(this.m_TimeUnitsHours);
 
-            this.comboBoxHours.SelectedIndex = MFile != null ? MFile.Options.Edit.TimeUnits_Hours : 1;
+            this.comboBoxHours.SelectedIndex = Math.Min(MFile != null ? MFile.Options.Edit.TimeUnits_Hours : 1, this.comboBoxHours.Items.Count - 1);
 
             this.comboBoxDays.Items.AddRange(this.m_TimeUnitsDays);
 
-            this.comboBoxDays.SelectedIndex = MFile != null ? MFile.Options.Edit.TimeUnits_Days : 2;
+            this.comboBoxDays.SelectedIndex = Math.Min(MFile != null ? MFile.Options.Edit.TimeUnits_Days : 2, this.comboBoxDays.Items.Count - 1);
 
             this.comboBoxWeeks.Items.AddRange(this.m_TimeUnitsWeeks);
 
-            this.comboBoxWeeks.SelectedIndex = MFile != null ? MFile.Options.Edit.TimeUnits_Weeks : 1;
+            this.comboBoxWeeks.SelectedIndex = Math.Min(MFile != null ? MFile.Options.Edit.TimeUnits_Weeks : 1, this.comboBoxWeeks.Items.Count - 1);
 
             this.comboBoxMonths.Items.AddRange(this.m_TimeUnitsMonths);
 
-            this.comboBoxMonths.SelectedIndex = MFile != null ? MFile.Options.Edit.TimeUnits_Months : 1;
+            this.comboBoxMonths.SelectedIndex = Math.Min(MFile != null ? MFile.Options.Edit.TimeUnits_Months : 1, this.comboBoxMonths.Items.Count - 1);
 
             this.comboBoxYears.Items.AddRange(this.m_TimeUnitsYears);
 
-            this.comboBoxYears.SelectedIndex = MFile != null ? MFile.Options.Edit.TimeUnits_Years : 1;
+            this.comboBoxYears.SelectedIndex = Math.Min(MFile != null ? MFile.Options.Edit.TimeUnits_Years : 1, this.comboBoxYears.Items.Count - 1);
 
         }
 
@@ -499,7 +499,7 @@ namespace Velvario.GalraLix.Forms
             // one. A missing key cuts that unit's array to its first two entries, so its combo
             // offers two choices. For example, with kDate_2_Min missing, minutes offer only the
             // entries at indexes 0 and 1.
-            for (int i = 0; i <= 2; i++)
+            for (int i = 2; i >= 0; i--)
             {
 
                 if (Global.lang.FENVEVEXDictionary.ContainsKey("kDate_" + i.ToString() + "_Min"))
@@ -807,7 +807,7 @@ namespace Velvario.GalraLix.Forms
             this.datePickerProjectStartDate.CloseToolStripOnClick = false;
 
             // Without a plan the format falls back to the current culture.
-            this.datePickerProjectStartDate.Format = MFile != null ? ((DateFormat)MFile.OptionsViewDate.Patterns[MFile.OptionsViewDate.Default]).ToString() : System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.ToString();
+            this.datePickerProjectStartDate.Format = MFile != null ? ((DateFormat)MFile.OptionsViewDate.Patterns[MFile.OptionsViewDate.Default]).ToString() : System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.ShortDatePattern;
             // WeekStartDay is cast straight to DayOfWeek, so 0 is Sunday.
             this.datePickerProjectStartDate.FirstDayOfWeek = (DayOfWeek)(MFile != null ? MFile.ProjectHeader.WeekStartDay : 0);
 
