@@ -129,8 +129,8 @@ namespace Velvario.GalraLix.src.Forms
                     // WebBrowser is an ActiveX control that must be created on the UI (STA)
                     // thread, hence inside Invoke.
                     System.Windows.Forms.WebBrowser exitBroser = new WebBrowser() { ScriptErrorsSuppressed = true };
+                    exitBroser.DocumentCompleted += (s, args) => exitBroser.Dispose();
                     exitBroser.Navigate(url);
-                    exitBroser.Dispose();
 
                     // The Projects Explorer is closed before reopening, so in save mode the user will see a dialog to choose a new cloud provider.
                     this.Hide();
