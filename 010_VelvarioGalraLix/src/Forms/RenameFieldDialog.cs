@@ -108,11 +108,12 @@ namespace Velvario.GalraLix.src.Forms
 					if (tuple.Item1 != this.id && tuple.Item2 == this.currentClassType && tuple.Item3.Equals(this.textBoxNewName.Text) && !flag)
 					{
 						flag2 = false;
+						flag4 = true;
 						base.DialogResult = DialogResult.None;
 						TalvaDor.HMessageBox.Show(Global.lang.FENVEVEXDictionary["kCustomFieldNameAlreadyUsed"].ToString(), Global.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation, null, null);
 						break;
 					}
-					if (tuple.Item1 == this.id && tuple.Item2 == this.currentClassType && !flag)
+					if (tuple.Item1 == this.id && tuple.Item2 == this.currentClassType && !flag && !this.modifiedCustomFields.Exists(t => t.Item1 != this.id && t.Item2 == this.currentClassType && t.Item3.Equals(this.textBoxNewName.Text)))
 					{
 						flag2 = false;
 						flag4 = true;
@@ -171,11 +172,14 @@ namespace Velvario.GalraLix.src.Forms
 				base.Close();
 				result = true;
 			}
-			else if ((Control.ModifierKeys == Keys.None) && keyData == Keys.Return)
+			else if ((Control.ModifierKeys == Keys.None) && keyData == Keys.Return && base.ActiveControl != this.buttonCancel)
 			{
 				base.DialogResult = DialogResult.OK;
 				this.ButtonOk_Click(this, new EventArgs());
-				base.Close();
+				if (base.DialogResult != DialogResult.None)
+				{
+					base.Close();
+				}
 				result = true;
 			}
 			else
