@@ -225,7 +225,9 @@ namespace Velvario.GalraLix.Tests
                     Answer(dialog, "newButton");
                     Answer(dialog, "okButton");
                 });
+                Assert.False(main.changesWereMade);
                 PressNamed(main, "buttonItemAllowEditFields");
+                Assert.True(main.changesWereMade); // the groups are saved with the plan
                 Assert.Equal(Global.lang.ValueForKey("kProtectEditing_RequiredGroupTitle"), refused);
                 FieldGroupModel saved = main.mFile.RestrictionManager.AllowEditFieldGroups.Single();
                 Assert.Equal(new[] { 29 }, saved.FieldList);

@@ -133,7 +133,7 @@ namespace Velvario.GalraLix.src.Forms.RestrictProjectEditing.AllowEditFields
                 return true;
             }
 
-            if (ModifierKeys == Keys.None && keyData == Keys.Enter)
+            if (ModifierKeys == Keys.None && keyData == Keys.Enter && ActiveControl != cancelButton && ActiveControl != helpButton)
             {
                 okButton.PerformClick();
                 return true;
@@ -185,7 +185,7 @@ namespace Velvario.GalraLix.src.Forms.RestrictProjectEditing.AllowEditFields
 
         private void OkButton_Click(object sender, EventArgs e)
         {
-            okButton.DialogResult = DialogResult.OK;
+            DialogResult = DialogResult.OK;
             var list = new List<FieldGroupModel>();
             foreach (ListViewItem item in fieldGroupsListView.Items)
             {
