@@ -209,6 +209,25 @@ namespace Velvario.GalraLix.Tests
                 Assert.True(main.changesWereMade);
             }, WritePlan("team-planner.xml"));
         }
+
+        [Fact]
+        public void TheTeamMemberPlannerClosedWithItsCloseBoxLeavesThePlanAsItWas()
+        {
+            ProgramHost.Run(main =>
+            {
+                SetTeam(Tester, Ann);
+                Ui.WhenShown<TeamMemberPlannerDialog>(planner =>
+                {
+                    Ui.Find<HComboBox>(planner, c => c.Name == "hComboBox3").SelectedIndex = 0;
+                    Ui.Type(Ui.Find<TextBox>(Ui.Find<HDurationUpAndDown>(planner)), "4d");
+                    planner.Close(); // the window's X
+                });
+                Ui.Click(Ui.Find<TeamMembersGroup>(main).TeamMemberPlannerButton);
+
+                Assert.Equal("2 d", main.mFile.AllTasks.Cast<Task>().Single(task => task.Name == "Build").Duration.ToString());
+                Assert.False(main.changesWereMade);
+            }, WritePlan("team-planner-closed.xml"));
+        }
     
         private static string[] Activities(Form dialog) =>
             Ui.Find<GridPanelEnhanced>(dialog).Items.Cast<InfoItem>().Select(item => item[3] + ": " + item[4]).ToArray();

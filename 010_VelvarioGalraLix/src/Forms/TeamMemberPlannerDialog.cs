@@ -504,9 +504,8 @@ namespace Velvario.GalraLix.src.Forms
 
 		private void BtnCancel_Click(object sender, EventArgs e)
 		{
-			// Cancel hands the edits registered during this session to SwitchValues before
-			// closing; Escape goes through here too.
-			m_UndoRedoEditAction.SwitchValues();
+			// Escape goes through here too. The edits registered during this session are handed
+			// to SwitchValues in Show once the dialog has closed without OK.
 			DialogResult = DialogResult.Cancel;
 			Close();
 		}
@@ -786,6 +785,9 @@ namespace Velvario.GalraLix.src.Forms
 				return;
 			}
 
+			// The undo manager is paused while the dialog is open. Edits are collected in
+			// m_UndoRedoEditAction and registered as a single action only on OK.
+			Global.app.mFile.undoManager.Pause();
 			try
 			{
 				if (teamMember != null)
@@ -795,9 +797,6 @@ namespace Velvario.GalraLix.src.Forms
 					teamMember = teamMember.Clone() as Resource;
 				}
 
-				// The undo manager is paused while the dialog is open. Edits are collected in
-				// m_UndoRedoEditAction and registered as a single action only on OK.
-				Global.app.mFile.undoManager.Pause();
 				using (var dlg = new TeamMemberPlannerDialog(type, teamMember, currentTask))
 				{
 					m_Instance = dlg;
@@ -819,8 +818,11 @@ namespace Velvario.GalraLix.src.Forms
 						Global.app.activeView.Fill(Global.app.mFile, Global.app.activeView.View?.Name ?? Global.app.mFile.DefaultViewName);
 						Global.app.activeView.RefreshScreen(true, false);
 					}
+					else
+					{
+						dlg.m_UndoRedoEditAction.SwitchValues();
+					}
 				}
-				Global.app.mFile.undoManager.Resume();
 			}
 			catch (Exception exception)
 			{
@@ -829,6 +831,7 @@ namespace Velvario.GalraLix.src.Forms
 			}
 			finally
 			{
+				Global.app.mFile.undoManager.Resume();
 				IsShown = false;
 				m_Instance = null;
 			}
