@@ -67,10 +67,9 @@ namespace Velvario.GalraLix.src.Forms
 
             if (!string.IsNullOrEmpty(m_SelectedTeamMemberEmail))
             {
-                // The match is case-sensitive, but the combo shows emails lowercased and the
-                // selection handler stores them lowercased. An email that differs only in case
-                // therefore keeps the first member selected.
-                var selectedTeamMember = m_TeamMembers.FirstOrDefault(member => member.Email.Equals(m_SelectedTeamMemberEmail, StringComparison.InvariantCulture));
+                // The match ignores case, since the combo shows emails lowercased and the
+                // selection handler stores them lowercased.
+                var selectedTeamMember = m_TeamMembers.FirstOrDefault(member => member.Email.Equals(m_SelectedTeamMemberEmail, StringComparison.InvariantCultureIgnoreCase));
 
                 if (selectedTeamMember != null)
                 {
