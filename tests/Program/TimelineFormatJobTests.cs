@@ -90,6 +90,15 @@ namespace Velvario.GalraLix.Tests
                 PressNamed(main, "buttonItemTimeLineFormatTextStyle");
                 var sent = JToken.FromObject(page.Commands.Last(c => c.Name == "RefreshTimelineCommand").Args[0]).ToObject<TimelineDefinition>();
                 Assert.Equal(TextStyleTypes.TaskName, sent.Options.TextStyles.Single(s => s.Underline == true).Type);
+                // Opened again on All, which shows Task Name's underline: another kind is written without it.
+                Ui.WhenShown<TextStylesDialog>(dialog =>
+                {
+                    Ui.Find<ComboBox>(dialog, c => c.Name == "cmbStyles").SelectedItem = "Task Date";
+                    Ui.Find<Button>(dialog, b => b.Name == "button_OK").PerformClick();
+                });
+                PressNamed(main, "buttonItemTimeLineFormatTextStyle");
+                sent = JToken.FromObject(page.Commands.Last(c => c.Name == "RefreshTimelineCommand").Args[0]).ToObject<TimelineDefinition>();
+                Assert.Equal(new[] { "TaskName" }, sent.Options.TextStyles.Where(s => s.Underline == true).Select(s => s.Type.ToString()));
 
                 Ui.WhenShown<Form>(dialog =>
                 {

@@ -351,7 +351,7 @@ namespace Velvario.GalraLix.Forms
             // kept and reapplied.
             int selected = listStyles.SelectedIndex;
             SetFontStyles((FontFamily)m_FontFamilies[lstFonts.SelectedIndex]);
-            if (selected != -1)
+            if (selected != -1 && selected < listStyles.Items.Count)
                 listStyles.SelectedIndex = selected;
             // In All mode the font is written into every entry, the All entry included.
             if (isAll)
@@ -399,8 +399,9 @@ namespace Velvario.GalraLix.Forms
 
         private void chkUnderline_CheckedChanged(object sender, EventArgs e)
         {
-            // This handler does not check m_HandlersEnabled, so setting Checked from
-            // SetDialogTextStyle also reaches it.
+            // Setting Checked from SetDialogTextStyle returns here at once.
+            if (!m_HandlersEnabled)
+                return;
             if (isAll)
             {
                 foreach (TextStyle ts in m_TextStyles.Values)
@@ -414,6 +415,8 @@ namespace Velvario.GalraLix.Forms
 
         private void chkStrike_CheckedChanged(object sender, EventArgs e)
         {
+            if (!m_HandlersEnabled)
+                return;
             if (isAll)
             {
                 foreach (TextStyle ts in m_TextStyles.Values)
@@ -823,10 +826,10 @@ namespace Velvario.GalraLix.Forms
                 return true;
             }
 
-            if (Control.ModifierKeys == Keys.None && keyData == Keys.Return)
+            if (Control.ModifierKeys == Keys.None && keyData == Keys.Return && this.ActiveControl != this.button_Cancel && this.ActiveControl != this.button_Help)
             {
-                // Return commits from any focused control, the lists included, through the same
-                // path as the OK button.
+                // Return commits from any focused control but Cancel and Help, the lists included,
+                // through the same path as the OK button.
                 this.DialogResult = DialogResult.OK;
                 button_OK_Click(this, new EventArgs());
                 return true;
