@@ -28,6 +28,7 @@ namespace Velvario.GalraLix.src.Forms
         public TrackingConsentForm()
         {
             InitializeComponent();
+            SetLanguage();
         }
 
         private void SetLanguage()
