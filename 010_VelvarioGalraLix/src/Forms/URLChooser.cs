@@ -148,10 +148,13 @@ namespace Velvario.GalraLix.Forms
 				Close();
 				return true;
 			}
-			if (ModifierKeys == Keys.None && keyData == Keys.Return)
+			if (ModifierKeys == Keys.None && keyData == Keys.Return && ActiveControl != buttonCancel && ActiveControl != buttonHelp)
 			{
-				base.DialogResult = DialogResult.OK;
 				buttonOK_Click(this, new EventArgs());
+				if (base.DialogResult != DialogResult.None)
+				{
+					base.DialogResult = DialogResult.OK;
+				}
 				return true;
 			}
 			return base.ProcessDialogKey(keyData);
