@@ -262,6 +262,45 @@ namespace Velvario.GalraLix.Tests
         }
     
         [Fact]
+        public void ANewViewWaitsForItsTableOnceTheEntryTableIsRenamed()
+        {
+            ProgramHost.Run(main =>
+            {
+                Ui.WhenShown<MoreTables>(dialog =>
+                {
+                    Ui.WhenShown<TableDefinition>(definition =>
+                    {
+                        Ui.Find<HTextBox>(definition, c => c.Name == "textBoxName").Text = "Main";
+                        Ui.Find<Button>(definition, b => b.Name == "buttonOK").PerformClick();
+                    });
+                    Ui.Find<ListBox>(dialog).SelectedItem = "Entry";
+                    Ui.Find<Button>(dialog, b => b.Name == "buttonEdit").PerformClick();
+                    Ui.Find<Button>(dialog, b => b.Name == "buttonCancel").PerformClick();
+                });
+                Menu(main, "menuMoreTables");
+
+                bool stayed = false;
+                Ui.WhenShown<MoreViews>(dialog =>
+                {
+                    Ui.WhenShown<ViewDefinition>(definition =>
+                    {
+                        // No table is chosen: the default, Entry, is gone.
+                        Ui.Find<HTextBox>(definition, c => c.Name == "textBoxName").Text = "Mine";
+                        Ui.Find<Button>(definition, b => b.Name == "buttonOk").PerformClick();
+                        stayed = definition.Visible;
+                        Ui.Find<HComboBox>(definition, c => c.Name == "comboBoxTable").SelectedItem = "Main";
+                        Ui.Find<Button>(definition, b => b.Name == "buttonOk").PerformClick();
+                    });
+                    Ui.Find<Button>(dialog, b => b.Name == "buttonNew").PerformClick();
+                    Ui.Find<Button>(dialog, b => b.Name == "buttonCancel").PerformClick();
+                });
+                Item(main, "buttonItemMoreViews").RaiseClick();
+                Assert.True(stayed);
+                Assert.Equal("Main", main.mFile.Views["Mine"].TableName);
+            }, WritePlan());
+        }
+
+        [Fact]
         public void SortAndTheProjectSummaryChangeTheRows()
         {
             ProgramHost.Run(main =>

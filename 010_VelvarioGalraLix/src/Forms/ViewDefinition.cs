@@ -145,6 +145,8 @@ namespace Velvario.GalraLix.src.Forms {
 
 		void buttonOk_Click(object sender, EventArgs e) {
 			string viewName = this.textBoxName.Text;
+			if (comboBoxTable.SelectedIndex < 0 || comboBoxGroup.SelectedIndex < 0 || comboBoxFilter.SelectedIndex < 0)
+				return;
 			string tableName = m_Tables[comboBoxTable.SelectedIndex];
 			string groupName = m_Groups[comboBoxGroup.SelectedIndex];
 			string filterName = m_Filters[comboBoxFilter.SelectedIndex];
