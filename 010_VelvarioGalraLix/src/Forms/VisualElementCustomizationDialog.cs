@@ -219,10 +219,11 @@ namespace Velvario.GalraLix.Forms
                 return true;
             }
 
-            if (System.Windows.Forms.Control.ModifierKeys == System.Windows.Forms.Keys.None && keyData == System.Windows.Forms.Keys.Return)
+            if (System.Windows.Forms.Control.ModifierKeys == System.Windows.Forms.Keys.None && keyData == System.Windows.Forms.Keys.Return
+                && ActiveControl != button_Cancel && ActiveControl != button_Help)
             {
                 // Return mirrors OK: close first, then apply. Only an unmodified Return is handled
-                // here.
+                // here; on Cancel or Help it is left to the focused button.
                 Close();
                 RaiseChangeEventIfNeed();
 
