@@ -214,29 +214,30 @@ namespace Velvario.GalraLix.Forms
                 return true;
             }
             // Only a bare Return or Escape is handled here. With modifier keys they fall through
-            // to the base handling. Return runs the same checks as the OK button and then closes
-            // the form.
-            if (keyData == Keys.Return && Control.ModifierKeys == Keys.None)
+            // to the base handling. Return runs the same checks as the OK button and closes the
+            // form only when they pass.
+            if (keyData == Keys.Return && Control.ModifierKeys == Keys.None && this.ActiveControl != this.btnCancel && this.ActiveControl != this.btnHelp)
             {
                 DialogResult = DialogResult.OK;
                 btnOk_Click(this, new EventArgs());
 
-				this.Close();
+				if (DialogResult != DialogResult.None)
+					this.Close();
                 return true;
             }	
             return base.ProcessDialogKey(keyData);
         }
 		
 		/// <summary>
-		/// Returns true when a top-level task is itself collapsed, or when any ancestor is
-		/// collapsed. Recursion depth equals the task's nesting depth.
+		/// Returns true when any ancestor of the task is collapsed. The project summary task, which
+		/// has no parent, is never hidden. Recursion depth equals the task's nesting depth.
 		/// </summary>
 		private bool isTaskHidden(Task mTask)
 		{
 			if (mTask == null) return false;
 
 			if (mTask.ParentTask == null)
-				return mTask.Collapsed;
+				return false;
 			else
 				return mTask.ParentTask.Collapsed | isTaskHidden(mTask.ParentTask);
 		}
