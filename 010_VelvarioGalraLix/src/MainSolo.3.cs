@@ -662,7 +662,8 @@ namespace Velvario.GalraLix
 
             // This block runs after a successful build, and also after the MPXException and
             // general exception handlers, since neither returns.
-            mFile.IsXML = true;
+            if (mFile != null)
+                mFile.IsXML = true;
             SetRibbonState(true);
             this.Cursor = Cursors.Default;
             // One warning covers all skipped projects, however many there were.

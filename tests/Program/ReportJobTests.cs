@@ -223,5 +223,35 @@ namespace Velvario.GalraLix.Tests
                     main.mFile.GetAllTasks().Cast<Task>().Where(task => !task.IsNull && task.UniqueID != 0).Select(task => task.Name).ToArray());
             });
         }
+
+        [Fact]
+        public void ADashboardOfAFileThatIsNoPlanOpenedWithNoProjectOpenWarnsAndOpensNothing()
+        {
+            string broken = Path.Combine(Path.GetTempPath(), "report-old-" + Guid.NewGuid().ToString("N") + ".mpp");
+            File.WriteAllBytes(broken, new byte[] { 0xD0, 0xCF, 0x11, 0xE0, 0xA1, 0xB1, 0x1A, 0xE1 }); // a binary .mpp
+            string dashboard = Path.Combine(Path.GetTempPath(), "report-dashboard-" + Guid.NewGuid().ToString("N") + ".xml");
+            File.WriteAllText(dashboard, "<Dashboard xmlns=\"http://w3.org/TR/html4/\"><Projects><Project><Type>0</Type><Path>" + broken + "</Path></Project></Projects></Dashboard>");
+            ProgramHost.Run(main =>
+            {
+                ProjectFileJobTests.Field<SuperTabItem>(main, "superTabItemClose").RaiseClick();
+                Assert.Null(main.mFile);
+                string warning = null;
+                Ui.WhenShown<NewDashboard>(dialog =>
+                {
+                    Ui.WhenShown<HMessageBox>(box =>
+                    {
+                        warning = Ui.Find<Label>(box).Text;
+                        Ui.Click(Ui.Find<HButton>(box, b => b.Visible));
+                    });
+                    WhenFileDialogShown(dashboard);
+                    Ui.Find<HButton>(dialog, button => button.Name == "buttonOpenFromComputer").PerformClick();
+                    dialog.Close();
+                });
+                Ui.Click(Ui.Find<ButtonX>(main, button => button.Name == "buttonXHomeDashBoard")); // File, Home, Dashboards
+
+                Assert.Equal(Global.lang.ValueForKeyNewLine("kException_InvalidFile"), warning);
+                Assert.Null(main.mFile);
+            }, WritePlan());
+        }
     }
 }
