@@ -16,7 +16,7 @@ namespace Velvario.GalraLix.Report
 	public class PrintUtilityReports : IDisposable
 	{
 		[System.Runtime.InteropServices.DllImport("kernel32.dll", SetLastError = true)]
-		static extern Int32 GlobalLock(Int32 hMem);
+		static extern IntPtr GlobalLock(IntPtr hMem);
 
 		/// <summary>
 		/// The field order and sizes must match the Win32 DEVMODE layout, because PtrToStructure
@@ -474,7 +474,7 @@ namespace Velvario.GalraLix.Report
 					// the structure can be read from.
 					IntPtr hdevmode = mPS1.PrinterSettings.GetHdevmode();
 					DEVMODE DevMode = (DEVMODE)System.Runtime.InteropServices.Marshal.PtrToStructure(
-							(IntPtr)GlobalLock(hdevmode.ToInt32()),
+							GlobalLock(hdevmode),
 							typeof(DEVMODE));
 					mPS1.PaperSize = new PaperSize(mPS1.PaperSize.PaperName, (int)Math.Round(DevMode.dmPaperWidth / 2.54), (int)Math.Round(DevMode.dmPaperLength / 2.54));
 					mPS1.Margins = mAPS.GetMargins();
