@@ -11,7 +11,7 @@ public class CalendarHeader : ListView
 	{
 		public nint hwndFrom;
 
-		public int idFrom;
+		public nint idFrom;
 
 		public int code;
 	}
@@ -146,7 +146,7 @@ public class CalendarHeader : ListView
 	{
 		foreach (ColumnHeader column in base.Columns)
 		{
-			if (ColumnWidth != column.Width)
+			if (column != columnHeaderFalse && ColumnWidth != column.Width)
 			{
 				ColumnWidth = column.Width;
 				break;
