@@ -160,8 +160,8 @@ namespace Velvario.GalraLix.Screens.Calendar
 			int column = e.X / ColumnWidth;//calculate the column from a 0 based index
 			// Sub-row inside the cell. The first 16-pixel band (scaled) is the day header, so
 			// subtracting 1 makes task rows start at 0. For example, ScalingFactor 1 and offset 40
-			// give 40/16 - 1 = 1.5, which truncates to sub-row 1.
-			int subrow = (int)((e.Y % RowHeight) / (16 * Global.app.ScalingFactor) - 1);
+			// give 40/16 - 1 = 1.5, which rounds down to sub-row 1.
+			int subrow = (int)Math.Floor((e.Y % RowHeight) / (16 * Global.app.ScalingFactor) - 1);
 			// Offsets 14 and 15 of each 16-pixel band are the gap between task bars and select no
 			// row. For example, offset 46 gives 46 % 16 = 14, so the result is -1.
 			if(e.Y % RowHeight % 16 >= 14)
@@ -393,11 +393,11 @@ namespace Velvario.GalraLix.Screens.Calendar
 				if(e.Y % RowHeight % 16 >= 14)
 					subrow = -1; //each cell has 2 rows of 16 pixels subtracting 1 gives the sub row on which to check
 				double stardedDay = (double)(e.X % ColumnWidth) / (double)ColumnWidth;//calculate sub day from 0 - 100
-				SelectedDay = CurrentDate.AddDays(7 * row + column);//calculate the day on which the double click ocurred/ mouse is positioned
+				DateTime hoverDay = CurrentDate.AddDays(7 * row + column);//calculate the day on which the mouse is positioned
 
 				if(MPPCalendar != null && subrow >= 0)
 				{
-					MPPCalendar.GetTaskIdByDateAndSubRow(SelectedDay, subrow, stardedDay);
+					MPPCalendar.GetTaskIdByDateAndSubRow(hoverDay, subrow, stardedDay);
 				}
 			}
 			//Resizing Task
@@ -635,9 +635,9 @@ namespace Velvario.GalraLix.Screens.Calendar
 				FinishDate = finishDate.AddDays(-(int)finishDate.DayOfWeek + 6);
 			}
 			CurrentDate = StartDate;
-			// Rows are counted from the unsnapped dates. For example, a 20-day span gives 20/7 + 1
+			// Rows are counted from the week-snapped dates. For example, a 20-day span gives 20/7 + 1
 			// = 3 rows.
-			TotalRows = finishDate.Subtract(startDate).Days / 7 + 1;
+			TotalRows = FinishDate.Subtract(StartDate).Days / 7 + 1;
 		}
 
 		public int GetRowsCount()
