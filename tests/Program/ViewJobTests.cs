@@ -224,6 +224,17 @@ namespace Velvario.GalraLix.Tests
                 Assert.Equal(new[] { "Name", "Duration", "Unique ID", "Start" }, Columns(main).Take(4));
                 Assert.Equal("3", Grid(main).TRows.Cast<TRow>().Single(row => ((Task)row.Tag).Name == "Build").Cells[3].Text);
 
+                // Best Fit inserts the column as OK does.
+                FocusColumn(main, "Start");
+                Ui.WhenShown<ColumnDefinition>(dialog =>
+                {
+                    var field = Ui.Find<HComboBox>(dialog, c => c.Name == "comboBoxFieldName");
+                    field.SelectedItem = field.Items.Cast<object>().First(item => item.ToString() == "ID");
+                    Ui.Find<Button>(dialog, b => b.Name == "buttonFit").PerformClick();
+                });
+                Menu(main, "menuColumnInsert");
+                Assert.Equal(new[] { "Name", "Duration", "Unique ID", "ID", "Start" }, Columns(main).Take(5));
+
                 FocusColumn(main, "Duration");
                 Ui.WhenShown<ColumnDefinition>(dialog =>
                 {

@@ -363,6 +363,7 @@ namespace Velvario.GalraLix.Screens.Common {
 		/// grid and closes.
 		/// </summary>
 		private void buttonFit_Click(object sender, System.EventArgs e) {
+			Global.app.mFile.undoManager.RegisterAction(ValdeTra.Mpp.UndoRedo.ActionType.Generic);
 			mColumn.AlignTitle = comboBoxAlignTitle.SelectedIndex + 1;
 			mColumn.AlignData = comboBoxAlignData.SelectedIndex + 1;
 			mColumn.Title = textBoxTitle.Text;
@@ -380,6 +381,7 @@ namespace Velvario.GalraLix.Screens.Common {
 			}
 			GridControl gridControl = ScreenControl.GetGridControl(Global.app.activeView);
 			gridControl.ApplyBestFit(gridControl.TColumns.IndexOf(gridControl.FocusedCell.PColumn));
+			DialogResult = DialogResult.OK;
 			Close();
 		}
 
@@ -392,7 +394,7 @@ namespace Velvario.GalraLix.Screens.Common {
 				DialogResult = DialogResult.Cancel;
 				Close();
 				return true;
-			} else if(Control.ModifierKeys == Keys.None && keyData == Keys.Enter) {
+			} else if(Control.ModifierKeys == Keys.None && keyData == Keys.Enter && ActiveControl != buttonCancel && ActiveControl != buttonHelp) {
 				buttonOK_Click(this, new EventArgs());
 				return true;
 			}
