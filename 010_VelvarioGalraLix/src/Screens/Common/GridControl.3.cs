@@ -387,6 +387,7 @@ namespace Velvario.GalraLix.Screens.Common
 				int FocusedColumn = TColumns.IndexOf(FocusedCell.PColumn);
 				ArrayList rowsIndexes = new ArrayList();
 				List<int> taskUniqueIDs = new List<int>();
+				Dictionary<int, int> taskRowIndexes = new Dictionary<int, int>();
 				int row;
 				TCell newFocused;
 
@@ -396,6 +397,7 @@ namespace Velvario.GalraLix.Screens.Common
 					if (newrow.Tag != null)
 					{
 						taskUniqueIDs.Add(((ValdeTra.Mpp.Task)newrow.Tag).UniqueID);
+						taskRowIndexes[((ValdeTra.Mpp.Task)newrow.Tag).UniqueID] = index;
 					}
 
 					if (!rowsIndexes.Contains(index))
@@ -410,9 +412,9 @@ namespace Velvario.GalraLix.Screens.Common
 				}
 
 				// After sorting, rowsIndexes[0] is the topmost visible index. The collaborative
-				// anchor below is the smallest UniqueID among the selected tasks.
+				// anchor below is the task in the topmost selected task row.
 				rowsIndexes.Sort();
-				taskUniqueIDs.Sort();
+				taskUniqueIDs.Sort((a, b) => taskRowIndexes[a].CompareTo(taskRowIndexes[b]));
 
 				row = (int)rowsIndexes[0];
 				// Inserting above row 0 is refused while the project summary task is shown and
