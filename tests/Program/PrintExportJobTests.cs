@@ -12,6 +12,7 @@ using TalvaDor;
 using TalvaDorTests;
 using ValdeTra.Mpp;
 using Velvario.GalraLix.Screens;
+using Velvario.GalraLix.Screens.Common;
 using Velvario.GalraLix.src.Forms.ExportToExcelWizard;
 using VelvarioExportToExcelSharedProject;
 using Xunit;
@@ -163,6 +164,35 @@ namespace Velvario.GalraLix.Tests
                 Assert.InRange(LowestInk(pages[0], 1000 - grid.PrintData.FooterHeight), tableBottom - 2, tableBottom + 2);
             }, WritePlan("print-small.xml"), signIn: false);
         }
+
+        [Fact]
+        public void PrintPreviewPrintsEveryColumnOfATableSeveralPagesWide()
+        {
+            ProgramHost.Run(main =>
+            {
+                main.PrinterAvailable = true;
+                ProgramHost.SignIn();
+                ProgramHost.PassGateAndShow(main);
+                var grid = ((GridScreen)main.activeView).gridControl;
+                foreach (TColumn column in grid.TColumns)
+                {
+                    column.Width = 250;
+                }
+                List<Bitmap> pages = null;
+                Ui.WhenShown<PrintPreviewDialog>(dialog =>
+                {
+                    pages = RenderPages(dialog.Document);
+                    foreach (Form open in Application.OpenForms.Cast<Form>().Where(form => form != main).Reverse().ToList())
+                    {
+                        open.Close();
+                    }
+                });
+                ClickBackstage(main, "buttonXPrintPreview");
+                // Two columns fit across the 650 wide page: a page for each pair, and one for the last.
+                Assert.Equal((grid.TColumns.Count + 1) / 2, pages.Count);
+            }, WritePlan("print-wide.xml"), signIn: false);
+        }
+
         [Fact]
         public void ExcelExportWithTheDefaultMappingWritesTheTasksResourcesAndAssignments()
         {

@@ -610,7 +610,7 @@ namespace Velvario.GalraLix.Screens.Common
                             else
                             {
                                 i++;
-                                left = 0;
+                                left = i < j ? CWidth : 0;
                             }
                         }
 
