@@ -820,6 +820,7 @@ namespace Velvario.GalraLix.Screens.Common
 				// Setting the field to null is how other members detect that there is no
 				// placeholder.
 				this.Controls.Remove(m_PlaceHolder);
+				m_PlaceHolder.Dispose();
 				m_PlaceHolder = null;
 			}
 		}
