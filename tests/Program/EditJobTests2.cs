@@ -41,6 +41,15 @@ namespace Velvario.GalraLix.Tests
             return path;
         }
 
+        /// <summary>
+        /// The plan file with Plan 40% complete.
+        /// </summary>
+        private static string StartedPlan(string path)
+        {
+            File.WriteAllText(path, File.ReadAllText(path).Replace("<Name>Plan</Name>", "<Name>Plan</Name><PercentComplete>40</PercentComplete>"));
+            return path;
+        }
+
         private static MPPFile.AlertType AlertType(Alert alert) =>
             (MPPFile.AlertType)typeof(Alert).GetField("_type", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(alert);
 
@@ -252,6 +261,7 @@ namespace Velvario.GalraLix.Tests
                 Task plan = TaskNamed(main, "Plan");
                 Drag((STaskBoard)main.activeView, plan, 1);
                 Assert.Equal("Sprint 1", plan.Sprint.Title);
+                Assert.Equal(40m, plan.PercentComplete.Percent); // a sprint is no status column
 
                 PressNamed(main, "buttonItemCurrentSprintBoard");
                 Drag((STaskBoard)main.activeView, plan, 3);
@@ -265,7 +275,7 @@ namespace Velvario.GalraLix.Tests
                 });
                 PressNamed(main, "m_ResourceGalleryButton"); // the card dragged last is selected
                 Assert.Equal("Ann", main.mFile.GetAllAssignments().Cast<ResourceAssignment>().Single(a => a.Task == plan).Resource.Name);
-            }, WriteProject("edit2-board.xml"));
+            }, StartedPlan(WriteProject("edit2-board.xml")));
         }
     }
 }

@@ -1894,7 +1894,7 @@ namespace Velvario.GalraLix.src.Screens.Task_Board
 			dstTasks.Add(task);
 			// When the destination status column carries a percentage, it is written as text with
 			// a percent sign; for example, 50 becomes "50%".
-			if (task.BoardStatus.PercentComplete.HasValue)
+			if (!isSprintPlanningBoard && task.BoardStatus.PercentComplete.HasValue)
 			{
 				task.SetField(32, task.BoardStatus.PercentComplete.ToString() + "%");
 			}
@@ -2251,7 +2251,7 @@ namespace Velvario.GalraLix.src.Screens.Task_Board
 				}
 				if (result == 0)
 				{
-					if (t1.ScheduledStart == null) // unscheduled
+					if (t1.ScheduledStart == null || t2.ScheduledStart == null) // unscheduled
 					{
 						result = t1.Start.Date.CompareTo(t2.Start.Date);
 					}
