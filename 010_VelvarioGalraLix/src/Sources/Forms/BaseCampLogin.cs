@@ -129,7 +129,18 @@ namespace Velvario.GalraLix.Sources.Forms
                 var urlParts = wb.Url.ToString().Split('=');
                 if (urlParts.Length > 1 && urlParts[1] != "")
                 {
-                    var accessToken = GetAccessToken(urlParts[1]);
+                    string accessToken;
+                    try
+                    {
+                        accessToken = GetAccessToken(urlParts[1]);
+                    }
+                    catch (Exception)
+                    {
+                        DialogResult = DialogResult.Abort;
+                        Cursor = Cursors.Default;
+                        Close();
+                        return;
+                    }
                     var consumer = (BasecampConsumer)Global.app.BaseCampConsumerInstance;
                     // The token goes on the shared global consumer instance, not on this form.
                     consumer.token = new OAuthToken { access_token = accessToken };
