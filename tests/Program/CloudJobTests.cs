@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using DevComponents.DotNetBar;
 using PrinoZa;
@@ -90,6 +91,27 @@ namespace Velvario.GalraLix.Tests
                     Assert.Equal(drive, main.fileLocation.locationType.ToString());
                 }
             }, plan);
+        }
+
+        [Fact]
+        public void ReturnInTheSavePickerWithNoFileNameKeepsItOpen()
+        {
+            ProgramHost.Run(main =>
+            {
+                Ui.WhenShown<CloudFilePicker>(picker =>
+                {
+                    picker.TextBoxFileName.Text = "";
+                    ErixJobTests.WhenMessageBoxShown(box => box.Close());
+                    typeof(Form).GetMethod("ProcessDialogKey", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(picker, new object[] { Keys.Return });
+                    Ui.WhenShown<CloudFilePicker>(open =>
+                    {
+                        open.TextBoxFileName.Text = "Budget";
+                        Ui.Click(Ui.Find<Button>(open, b => b.Name == "_cmdSave"));
+                    });
+                });
+                ClickBackstage(main, "buttonXSaveDropbox");
+                Assert.Equal(new[] { "Budget.mpp" }, Directory.GetFiles(Path.Combine(folder, "Dropbox")).Select(Path.GetFileName));
+            });
         }
 
         [Fact]

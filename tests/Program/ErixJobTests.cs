@@ -177,7 +177,7 @@ namespace Velvario.GalraLix.Tests
         }
 
         /// <summary>Like Ui.WhenShown, for the window MessageBox.Show opens.</summary>
-        private static void WhenMessageBoxShown(Action<Form> act)
+        internal static void WhenMessageBoxShown(Action<Form> act)
         {
             var timer = new System.Windows.Forms.Timer { Interval = 50 };
             timer.Tick += (s, e) =>

@@ -452,10 +452,12 @@ namespace Velvario.GalraLix.Sources.Forms
             }
 
             // Restore the icons list layout
-            if (keep.Count >= 2)
+            foreach (Control control in keep)
             {
-                _container.Controls.Add((Control)keep[0]);
-                _container.Controls.Add((Control)keep[1]);
+                if (!control.IsDisposed)
+                {
+                    _container.Controls.Add(control);
+                }
             }
 
             keep = null;
@@ -535,8 +537,8 @@ namespace Velvario.GalraLix.Sources.Forms
                     {
                         ScriptErrorsSuppressed = true
                     };
+                    webBrowser.DocumentCompleted += (bs, be) => webBrowser.Dispose();
                     webBrowser.Navigate(logOutEndpoint);
-                    webBrowser.Dispose();
                     this.Hide();
                     this.DialogResult = System.Windows.Forms.DialogResult.Abort;
                     this.Close();
@@ -1036,13 +1038,13 @@ namespace Velvario.GalraLix.Sources.Forms
                 Close();
                 return true;
             }
-            if ((ModifierKeys == Keys.None) && (keyData == Keys.Return))
+            if ((ModifierKeys == Keys.None) && (keyData == Keys.Return) && (ActiveControl != _cmdCancel))
             {
                 if (!_saveMode)
                 {
                     DialogResult = DialogResult.OK;
 
-                    if (SelectedCloudItem != null)
+                    if (SelectedCloudItem != null && !DashboardSubprojectMode)
                     {
                         Global.app.CloudItem = SelectedCloudItem;
                     }
@@ -1052,7 +1054,7 @@ namespace Velvario.GalraLix.Sources.Forms
                 }
                 else if (_saveMode)
                 {
-                    DialogResult = DialogResult.OK;
+                    DialogResult = DialogResult.None;
                     _cmdSave_Click(this, new EventArgs());
                     return true;
                 }
