@@ -174,9 +174,17 @@ namespace Velvario.GalraLix.src.Utils
             }
 
             // One visible form is expected; more than one means another window is showing.
-            return Application.OpenForms
-                .Cast<Form>()
-                .Count(form => form.Visible) > 1;
+            try
+            {
+                return Application.OpenForms
+                    .Cast<Form>()
+                    .Count(form => form.Visible) > 1;
+            }
+            catch (InvalidOperationException)
+            {
+                // The form collection changed while it was read, so a window is opening or closing.
+                return true;
+            }
         }
 
         private void OnLifetimeExpired(object state)
