@@ -100,6 +100,21 @@ namespace GalraLix.Tests.Calendar
         }
 
         [Fact]
+        public void ReopeningSkipsASavedResourceThatNoLongerHasTasks()
+        {
+            Load();
+            page.Send("FilterByResource", "2");
+            Task(File, "Build").SetField(49, "Bob");
+
+            var again = new StandInPage();
+            Load(again);
+
+            CommandCall init = Last("InitializeEnhancedCalendar", again);
+            Assert.NotNull(init);
+            Assert.Equal(new[] { "Bob" }, Arg<EnhancedCalendarData>(init, 1).Resources.Select(r => r.Resource.ResourceName));
+        }
+
+        [Fact]
         public void MovingATaskOnThePageReschedulesItAndResendsTheTasks()
         {
             Load();

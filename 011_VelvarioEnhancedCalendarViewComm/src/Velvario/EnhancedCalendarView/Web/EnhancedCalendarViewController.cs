@@ -89,8 +89,10 @@ namespace Velvario.EnhancedCalendarView.Web
             foreach (var res in _projectFile.EnhancedCalendarDefinition.SelectedResources)
             {
                 // FirstOrDefault yields null when a saved resource no longer exists among the
-                // extracted resources, and setting Selected on it then throws.
-                EnhancedCalendarData.Resources.FirstOrDefault(r => r.Resource.Id == res.Id).Selected = true;
+                // extracted resources; such an entry is skipped.
+                var selectable = EnhancedCalendarData.Resources.FirstOrDefault(r => r.Resource.Id == res.Id);
+                if (selectable != null)
+                    selectable.Selected = true;
             }
 
             var language = _applicationDriver.GetGlobalLanguage();
