@@ -381,6 +381,7 @@ namespace EltaVo
         {
             IsOnline = false;
             msgErr = "";
+            CredentialCache MyCredentialCache = null;
             if (mCookie != string.Empty)
                 return true;
 
@@ -396,7 +397,7 @@ namespace EltaVo
                     domain = Username.Split("\\".ToCharArray())[0];
                 }
                 Query = URL + "/LgnIntAu.asp";
-                CredentialCache MyCredentialCache = new CredentialCache();
+                MyCredentialCache = new CredentialCache();
                 NetworkCredential MyNetworkCredential = new NetworkCredential(
                     userName,
                     Password,
@@ -414,7 +415,9 @@ namespace EltaVo
                 HttpWebRequest req = (HttpWebRequest)HttpWebRequest.Create(Query);
                 CookieContainer cookies = new CookieContainer();
                 req.CookieContainer = cookies;
-                req.Credentials = CredentialCache.DefaultCredentials;
+                req.Credentials = (MyCredentialCache != null && !string.IsNullOrEmpty(Username))
+                    ? (ICredentials)MyCredentialCache
+                    : CredentialCache.DefaultCredentials;
 
                 HttpWebResponse res = (HttpWebResponse)req.GetResponse();
                 XmlDocument xmlDoc = new XmlDocument();
