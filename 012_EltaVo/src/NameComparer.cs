@@ -54,6 +54,9 @@ namespace EltaVo
           if (Char.ToLower(cx[pos]) != Char.ToLower(cy[pos]))
           {
             result = Char.ToLower(cx[pos]) < Char.ToLower(cy[pos]) ? -1 : 1;
+            // Inside equal leading digits, the run that goes on with another digit is the longer one.
+            if (pos > 0 && Char.IsDigit(cx[pos - 1]) && Char.IsDigit(cx[pos]) != Char.IsDigit(cy[pos]))
+              result = Char.IsDigit(cx[pos]) ? 1 : -1;
             // At the first differing digit pair, the result comes from that digit. The scan then
             // goes on only to see which digit run is longer.
             if (Char.IsDigit(cx[pos]) && Char.IsDigit(cy[pos]))
@@ -76,8 +79,9 @@ namespace EltaVo
       }
 
       // The loop stopped inside differing digit runs, so a run that continues past the shorter
-      // string wins. Example "a9" vs "a10": '9' > '1' gives 1, then the extra '0' makes it -1.
-      if (firsttime)
+      // string wins, unless the digits are a fraction. Example "a9" vs "a10": '9' > '1' gives 1,
+      // then the extra '0' makes it -1.
+      if (firsttime && !dot)
       {
         if (cx.Length > minlength && Char.IsDigit(cx[minlength]))
           result = 1;
