@@ -41,7 +41,7 @@ namespace EltaVo
         {
             // Capacity is only a starting size; the cast to int throws or misbehaves for sources
             // over 2 GB, and a null source yields an empty stream.
-            Stream dest = new MemoryStream(source != null ? (int)source.Length : 0);
+            Stream dest = new MemoryStream(source != null && source.CanSeek ? (int)source.Length : 0);
             if (source != null)
             {
                 // Optimization for MemoryStream.
