@@ -212,7 +212,7 @@ namespace Velvario.GalraLix.Forms
 				Close();
 				return true;
 			}
-			else if ((ModifierKeys == Keys.None) && (keyData == Keys.Return))
+			else if ((ModifierKeys == Keys.None) && (keyData == Keys.Return) && (ActiveControl != buttonCancel))
 			{
 				// Return takes the same path as OK, so result is set before the form closes.
 				buttonOK_Click(this, new EventArgs());
