@@ -219,7 +219,7 @@ namespace Velvario.GalraLix.src.Forms
 				base.Close();
 				result = true;
 			}
-			else if ((Control.ModifierKeys == Keys.None) && keyData == Keys.Return)
+			else if ((Control.ModifierKeys == Keys.None) && keyData == Keys.Return && this.ActiveControl != this.btnCancel && this.ActiveControl != this.btnHelp)
 			{
 				base.DialogResult = DialogResult.OK;
 				this.btnOK_Click(this, new EventArgs());
