@@ -32,7 +32,7 @@ namespace Velvario.GalraLix.Forms
                 Close();
                 return true;
             }
-            if (Control.ModifierKeys == Keys.None && keyData == Keys.Enter)
+            if (Control.ModifierKeys == Keys.None && keyData == Keys.Enter && this.ActiveControl != this.buttonCancel)
             {
                 // Enter goes through the same handler, so it also yields Yes or No. Calling the
                 // handler directly does not close the form, hence the Close.
