@@ -210,7 +210,7 @@ namespace Velvario.GalraLix.Forms
                 Close();
                 return true; 
             }
-            if (Control.ModifierKeys == Keys.None && keyData == Keys.Enter)
+            if (Control.ModifierKeys == Keys.None && keyData == Keys.Enter && this.ActiveControl != this.cmdCancel)
             {
                 // No Close here: cmdOpenSub closes the form itself, except when no file is chosen.
                 this.cmdOpen_Click(this, new EventArgs());
