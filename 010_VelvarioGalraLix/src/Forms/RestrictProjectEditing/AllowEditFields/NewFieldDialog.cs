@@ -187,7 +187,7 @@ namespace Velvario.GalraLix.src.Forms.RestrictProjectEditing.AllowEditFields
             }
 
             // Enter with no modifiers runs full OK validation even while focus is in a text box.
-            if (ModifierKeys == Keys.None && keyData == Keys.Enter)
+            if (ModifierKeys == Keys.None && keyData == Keys.Enter && ActiveControl != cancelButton && ActiveControl != helpButton)
             {
                 okButton.PerformClick();
                 return true;
