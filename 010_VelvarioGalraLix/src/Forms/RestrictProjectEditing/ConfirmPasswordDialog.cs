@@ -97,7 +97,7 @@ namespace Velvario.GalraLix.src.Forms.RestrictProjectEditing
 				cancelButton.PerformClick();
 				return true;
 			}
-			else if (Control.ModifierKeys == Keys.None && keyData == Keys.Return)
+			else if (Control.ModifierKeys == Keys.None && keyData == Keys.Return && ActiveControl != cancelButton && ActiveControl != helpButton)
 			{
 				okButton.PerformClick();
 				return true;
