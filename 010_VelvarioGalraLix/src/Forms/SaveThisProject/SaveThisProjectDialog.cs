@@ -294,7 +294,8 @@ namespace Velvario.GalraLix.src.Forms.SaveThisProject
 
 		protected override bool ProcessDialogKey(Keys keyData)
 		{
-			// Unmodified Escape cancels and Return saves, whichever control has focus.
+			// Unmodified Escape cancels, whichever control has focus, and Return saves unless Cancel
+			// or Don't Save has focus.
 			if (Control.ModifierKeys == Keys.None && keyData == Keys.Escape)
 			{
 				ShouldShowBackstage = false;
@@ -302,7 +303,7 @@ namespace Velvario.GalraLix.src.Forms.SaveThisProject
 				this.Close();
 				return true;
 			}
-			else if (Control.ModifierKeys == Keys.None && keyData == Keys.Return)
+			else if (Control.ModifierKeys == Keys.None && keyData == Keys.Return && this.ActiveControl != buttonCancel && this.ActiveControl != buttonDontSave)
 			{
 				ButtonSave_Click(this, new EventArgs());
 				return true;
