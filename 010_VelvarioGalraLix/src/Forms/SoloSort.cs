@@ -522,7 +522,8 @@ namespace Velvario.GalraLix.Forms
             }
             // Enter runs Sort directly, even while a dropdown has focus, but only with no modifier
             // keys held.
-            if ((ModifierKeys == Keys.None) && (keyData == Keys.Return))
+            if ((ModifierKeys == Keys.None) && (keyData == Keys.Return) && (base.ActiveControl != this.button_Cancel)
+                && (base.ActiveControl != this.buttonHelp))
             {
                 this.button_Sort_Click(this, new EventArgs());
                 return true;
