@@ -256,7 +256,7 @@ namespace Velvario.GalraLix.Forms
 				return true;
 			}
 
-			if (ModifierKeys == Keys.None && keyData == Keys.Return)
+			if (ModifierKeys == Keys.None && keyData == Keys.Return && ActiveControl != cmdCancel)
 			{
 				cmdContinue_Click(this, new EventArgs());
 				return true;
