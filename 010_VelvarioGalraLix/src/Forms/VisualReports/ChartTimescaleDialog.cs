@@ -213,7 +213,7 @@ namespace Velvario.GalraLix.src.Forms.VisualReports {
                 return true;
             }
 
-            if (Control.ModifierKeys == Keys.None && keyData == Keys.Return) {
+            if (Control.ModifierKeys == Keys.None && keyData == Keys.Return && ActiveControl != btnCancel && ActiveControl != btnHelp) {
                 btnOk_Click(this, EventArgs.Empty);
                 return true;
             }
