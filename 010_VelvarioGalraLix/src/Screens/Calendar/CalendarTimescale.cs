@@ -204,7 +204,7 @@ namespace Velvario.GalraLix.Screens.Calendar
 
 				return true;
 			}
-			else if (Control.ModifierKeys == 0 && keyData == System.Windows.Forms.Keys.Return)
+			else if (Control.ModifierKeys == 0 && keyData == System.Windows.Forms.Keys.Return && this.ActiveControl != buttonCancel && this.ActiveControl != buttonHelp)
 			{
 				this.DialogResult = System.Windows.Forms.DialogResult.OK;
 
