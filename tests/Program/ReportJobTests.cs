@@ -201,7 +201,7 @@ namespace Velvario.GalraLix.Tests
         [Fact]
         public void TheDashboardShowsTheTasksOfTheProjectsChosen()
         {
-            string first = WritePlan("First plan", ".mpp"), second = WritePlan("Second plan", ".mpp");
+            string first = WritePlan("First plan", ".mpp"), second = WritePlan("Second plan", ".mpp"), third = WritePlan("Third plan", ".mpp");
             ProgramHost.Run(main =>
             {
                 Ui.WhenShown<NewDashboard>(dialog =>
@@ -210,14 +210,48 @@ namespace Velvario.GalraLix.Tests
                     Ui.Find<HButton>(dialog, button => button.Name == "buttonBrowse1").PerformClick();
                     WhenFileDialogShown(second);
                     Ui.Find<HButton>(dialog, button => button.Name == "buttonBrowse2").PerformClick();
+                    // An online project by its URL in a row added past the ten.
+                    Ui.Find<HButton>(dialog, button => button.Name == "buttonAddMoreProjects").PerformClick();
+                    Ui.Find<HComboBox>(dialog, box => box.Name == "dropdownProjectType11").SelectedIndex = 1;
+                    Ui.Find<HTextBox>(dialog, box => box.Name == "textboxURL11").Text = new Uri(third).AbsoluteUri;
                     Ui.Find<HButton>(dialog, button => button.Name == "buttonView").PerformClick();
                 });
                 ClickRibbon(main, "m_DashboardButton");
 
                 Assert.True(main.mFile.IsDashboardFile);
-                Assert.Equal(new[] { "First plan", "Plan", "Build", "Second plan", "Plan", "Build" },
+                Assert.Equal(new[] { "First plan", "Plan", "Build", "Second plan", "Plan", "Build", "Third plan", "Plan", "Build" },
                     main.mFile.GetAllTasks().Cast<Task>().Where(task => !task.IsNull && task.UniqueID != 0).Select(task => task.Name).ToArray());
             });
+        }
+
+        [Fact]
+        public void ADashboardOfAFileThatIsNoPlanOpenedWithNoProjectOpenWarnsAndOpensNothing()
+        {
+            string broken = Path.Combine(Path.GetTempPath(), "report-old-" + Guid.NewGuid().ToString("N") + ".mpp");
+            File.WriteAllBytes(broken, new byte[] { 0xD0, 0xCF, 0x11, 0xE0, 0xA1, 0xB1, 0x1A, 0xE1 }); // a binary .mpp
+            string dashboard = Path.Combine(Path.GetTempPath(), "report-dashboard-" + Guid.NewGuid().ToString("N") + ".xml");
+            File.WriteAllText(dashboard, "<Dashboard xmlns=\"http://w3.org/TR/html4/\"><Projects><Project><Type>0</Type><Path>" + broken + "</Path></Project></Projects></Dashboard>");
+            ProgramHost.Run(main =>
+            {
+                ProjectFileJobTests.Field<SuperTabItem>(main, "superTabItemClose").RaiseClick();
+                Assert.Null(main.mFile);
+                string warning = null;
+                Ui.WhenShown<NewDashboard>(dialog =>
+                {
+                    Ui.WhenShown<HMessageBox>(box =>
+                    {
+                        warning = Ui.Find<Label>(box).Text;
+                        Ui.Click(Ui.Find<HButton>(box, b => b.Visible));
+                    });
+                    WhenFileDialogShown(dashboard);
+                    Ui.Find<HButton>(dialog, button => button.Name == "buttonOpenFromComputer").PerformClick();
+                    dialog.Close();
+                });
+                Ui.Click(Ui.Find<ButtonX>(main, button => button.Name == "buttonXHomeDashBoard")); // File, Home, Dashboards
+
+                Assert.Equal(Global.lang.ValueForKeyNewLine("kException_InvalidFile"), warning);
+                Assert.Null(main.mFile);
+            }, WritePlan());
         }
     }
 }

@@ -198,6 +198,17 @@ namespace Velvario.GalraLix.Tests
                 Menu(main, "menuMoreTables");
                 Assert.Equal(entry, Columns(main));
 
+                // Edit of another table, OK there and Cancel here, leaves the view's table.
+                Ui.WhenShown<MoreTables>(dialog =>
+                {
+                    Ui.WhenShown<TableDefinition>(definition => Ui.Find<Button>(definition, b => b.Name == "buttonOK").PerformClick());
+                    Ui.Find<ListBox>(dialog).SelectedItem = "Usage";
+                    Ui.Find<Button>(dialog, b => b.Name == "buttonEdit").PerformClick();
+                    Ui.Find<Button>(dialog, b => b.Name == "buttonCancel").PerformClick();
+                });
+                Menu(main, "menuMoreTables");
+                Assert.Equal("Entry", main.activeView.View.TableName);
+
                 FocusColumn(main, "Predecessors");
                 Menu(main, "menuColumnHide");
                 Assert.Equal(entry.Where(title => title != "Predecessors"), Columns(main));
@@ -212,6 +223,17 @@ namespace Velvario.GalraLix.Tests
                 Menu(main, "menuColumnInsert");
                 Assert.Equal(new[] { "Name", "Duration", "Unique ID", "Start" }, Columns(main).Take(4));
                 Assert.Equal("3", Grid(main).TRows.Cast<TRow>().Single(row => ((Task)row.Tag).Name == "Build").Cells[3].Text);
+
+                // Best Fit inserts the column as OK does.
+                FocusColumn(main, "Start");
+                Ui.WhenShown<ColumnDefinition>(dialog =>
+                {
+                    var field = Ui.Find<HComboBox>(dialog, c => c.Name == "comboBoxFieldName");
+                    field.SelectedItem = field.Items.Cast<object>().First(item => item.ToString() == "ID");
+                    Ui.Find<Button>(dialog, b => b.Name == "buttonFit").PerformClick();
+                });
+                Menu(main, "menuColumnInsert");
+                Assert.Equal(new[] { "Name", "Duration", "Unique ID", "ID", "Start" }, Columns(main).Take(5));
 
                 FocusColumn(main, "Duration");
                 Ui.WhenShown<ColumnDefinition>(dialog =>
@@ -250,6 +272,45 @@ namespace Velvario.GalraLix.Tests
             }, WritePlan());
         }
     
+        [Fact]
+        public void ANewViewWaitsForItsTableOnceTheEntryTableIsRenamed()
+        {
+            ProgramHost.Run(main =>
+            {
+                Ui.WhenShown<MoreTables>(dialog =>
+                {
+                    Ui.WhenShown<TableDefinition>(definition =>
+                    {
+                        Ui.Find<HTextBox>(definition, c => c.Name == "textBoxName").Text = "Main";
+                        Ui.Find<Button>(definition, b => b.Name == "buttonOK").PerformClick();
+                    });
+                    Ui.Find<ListBox>(dialog).SelectedItem = "Entry";
+                    Ui.Find<Button>(dialog, b => b.Name == "buttonEdit").PerformClick();
+                    Ui.Find<Button>(dialog, b => b.Name == "buttonCancel").PerformClick();
+                });
+                Menu(main, "menuMoreTables");
+
+                bool stayed = false;
+                Ui.WhenShown<MoreViews>(dialog =>
+                {
+                    Ui.WhenShown<ViewDefinition>(definition =>
+                    {
+                        // No table is chosen: the default, Entry, is gone.
+                        Ui.Find<HTextBox>(definition, c => c.Name == "textBoxName").Text = "Mine";
+                        Ui.Find<Button>(definition, b => b.Name == "buttonOk").PerformClick();
+                        stayed = definition.Visible;
+                        Ui.Find<HComboBox>(definition, c => c.Name == "comboBoxTable").SelectedItem = "Main";
+                        Ui.Find<Button>(definition, b => b.Name == "buttonOk").PerformClick();
+                    });
+                    Ui.Find<Button>(dialog, b => b.Name == "buttonNew").PerformClick();
+                    Ui.Find<Button>(dialog, b => b.Name == "buttonCancel").PerformClick();
+                });
+                Item(main, "buttonItemMoreViews").RaiseClick();
+                Assert.True(stayed);
+                Assert.Equal("Main", main.mFile.Views["Mine"].TableName);
+            }, WritePlan());
+        }
+
         [Fact]
         public void SortAndTheProjectSummaryChangeTheRows()
         {

@@ -23,6 +23,12 @@ namespace TalvaDorTests
 				Ui.Show(duration);
 				var box = Ui.Find<HTextBox>(duration);
 
+				// No unit yet: a questioned amount is read and left as typed.
+				duration.Text = "3?";
+				Ui.Leave(duration);
+				Assert.Equal(3f, duration.Amount);
+				Assert.Equal("3?", duration.Text);
+
 				Ui.Type(box, "2.5 d");
 				Assert.True(changed);
 				Assert.Equal(2.5f, duration.Amount);
@@ -174,6 +180,9 @@ namespace TalvaDorTests
 				Assert.Equal(4.5f, number.Amount);
 				Ui.Type(Ui.Find<HTextBox>(number), "four");
 				Assert.Equal(4.5f, number.Amount);
+				Ui.Type(Ui.Find<HTextBox>(number), "25");
+				Assert.Equal(4.5f, number.Amount);
+				Assert.Equal("4.5", number.Text);
 				Assert.Equal(1, changes);
 			});
 		}
