@@ -163,13 +163,12 @@ namespace Velvario.GalraLix.Tests
             ProgramHost.Run(main =>
             {
                 UPSHelper.Instance.SignOut(false);
-                bool asked = false;
-                Ui.WhenShown<SignInDialog>(dialog =>
+                // Without the WebView2 runtime the dialog closes itself, often before a WhenShown timer ticks.
+                bool asked = Ui.Shows<SignInDialog>(() =>
                 {
-                    asked = true;
-                    dialog.Close();
+                    Ui.WhenShown<SignInDialog>(dialog => dialog.Close());
+                    ClickBackstage(main, "buttonXOpenDropbox");
                 });
-                ClickBackstage(main, "buttonXOpenDropbox");
                 Assert.True(asked);
                 Assert.Equal("Project1", main.mFile.FileName);
             });

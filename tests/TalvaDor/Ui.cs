@@ -90,6 +90,30 @@ namespace TalvaDorTests
 			parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
 
 		/// <summary>
+		/// Runs body and tells whether a visible form of type T was open meanwhile, even one that
+		/// closed itself before a WhenShown timer could see it (every message the loop takes is checked).
+		/// </summary>
+		public static bool Shows<T>(Action body) where T : Form
+		{
+			var filter = new ShownFilter<T>();
+			Application.AddMessageFilter(filter);
+			try { body(); }
+			finally { Application.RemoveMessageFilter(filter); }
+			return filter.Seen;
+		}
+
+		private sealed class ShownFilter<T> : IMessageFilter where T : Form
+		{
+			public bool Seen;
+
+			public bool PreFilterMessage(ref Message m)
+			{
+				Seen = Seen || Application.OpenForms.OfType<T>().Any(f => f.Visible);
+				return false;
+			}
+		}
+
+		/// <summary>
 		/// Once a visible form of type T is open (e.g. inside a modal Show), runs act on it once.
 		/// </summary>
 		public static void WhenShown<T>(Action<T> act) where T : Form
