@@ -63,7 +63,7 @@ namespace EltaVo
 			// header, date, default and currency settings below.
 			row = projectData.Project[0];
 
-			if (row != (DataRow)null)
+			if (row != null)
 			{
 				file.ProjectHeader.ProjectTab = GetText(row, "PROJ_PROP_TITLE");
 				file.ProjectHeader.Calendar = GetText(row, "CAL_NAME");
@@ -72,55 +72,36 @@ namespace EltaVo
 				file.ProjectHeader.StatusDate = GetDateTime(row, "PROJ_INFO_STATUS_DATE");
 				file.ProjectHeader.WeekStartDay = GetInt32(row, "PROJ_OPT_WEEK_START_DAY");
 				file.ProjectHeader.FiscalYear = GetInt32(row, "PROJ_OPT_FY_START_MONTH");
-				MPPFile mppFile1 = file;
-				DateTimeSettings dateTimeSettings = mppFile1.DateTimeSettings;
-				DateTime dateTime = GetDateTime(row, "PROJ_OPT_DEF_START_TIME");
-				dateTimeSettings.setDefaultStartTime = dateTime;
-				DateTime time = GetDateTime(row, "PROJ_OPT_DEF_FINISH_TIME");
-				dateTimeSettings.setDefaultEndTime = time;
-				MPPFile mppFile2 = mppFile1;
-				DefaultSettings defaultSettings = mppFile2.DefaultSettings;
-				TimeUnitsEnum durationUnits = MPPUtility.getDurationUnits(GetInt32(row, "PROJ_OPT_DUR_ENTRY_FMT"));
-				defaultSettings.setDefaultDurationUnits = durationUnits;
+				DateTimeSettings dateTimeSettings = file.DateTimeSettings;
+				dateTimeSettings.setDefaultStartTime = GetDateTime(row, "PROJ_OPT_DEF_START_TIME");
+				dateTimeSettings.setDefaultEndTime = GetDateTime(row, "PROJ_OPT_DEF_FINISH_TIME");
+				DefaultSettings defaultSettings = file.DefaultSettings;
+				defaultSettings.setDefaultDurationUnits = MPPUtility.getDurationUnits(GetInt32(row, "PROJ_OPT_DUR_ENTRY_FMT"));
 				// The server stores minutes, and the model wants hours. For example, 480 minutes
 				// per day becomes 8 hours.
-				float num1 = (float)GetInt32(row, "PROJ_OPT_MINUTES_PER_DAY") / 60f;
-				defaultSettings.setDefaultHoursInDay = num1;
+				defaultSettings.setDefaultHoursInDay = GetInt32(row, "PROJ_OPT_MINUTES_PER_DAY") / 60f;
 				// Same conversion for the week. For example, 2400 minutes becomes 40 hours.
-				float num2 = (float)GetInt32(row, "PROJ_OPT_MINUTES_PER_WEEK") / 60f;
-				defaultSettings.setDefaultHoursInWeek = num2;
+				defaultSettings.setDefaultHoursInWeek = GetInt32(row, "PROJ_OPT_MINUTES_PER_WEEK") / 60f;
 				// Default rates are built with a second argument of 1, and the same value is used
 				// for both overtime and standard.
-				MPXRate mpxRate1 = new MPXRate((double)GetDecimal(row, "PROJ_OPT_DEF_OVT_RATE"), (short)1);
-				defaultSettings.setDefaultOvertimeRate = mpxRate1;
-				MPXRate mpxRate2 = new MPXRate((double)GetDecimal(row, "PROJ_OPT_DEF_STD_RATE"), (short)1);
-				defaultSettings.setDefaultStandardRate = mpxRate2;
-				int num3 = GetInt32(row, "PROJ_OPT_WORK_ENTRY_FMT");
-				defaultSettings.setDefaultWorkUnits = num3;
-				int num4 = GetBool(row, "PROJ_OPT_SPLIT_IN_PROGRESS") ? 1 : 0;
-				defaultSettings.setSplitInProgressTasks = num4 != 0;
-				int num5 = GetBool(row, "PROJ_OPT_TASK_UPDATES_RES") ? 1 : 0;
-				defaultSettings.setUpdatingTaskStatusUpdatesResourceStatus = num5 != 0;
-				MPPFile mppFile3 = mppFile2;
-				CurrencySettings currencySettings = mppFile3.CurrencySettings;
-				int num6 = GetInt32(row, "PROJ_OPT_CURRENCY_DIGITS");
-				currencySettings.CurrencyDigits = num6;
-				string text = GetText(row, "PROJ_OPT_CURRENCY_SYMBOL");
-				currencySettings.CurrencySymbol = text;
-				int num7 = GetInt32(row, "PROJ_OPT_CURRENCY_POSITION");
-				currencySettings.SymbolPosition = num7;
+				defaultSettings.setDefaultOvertimeRate = new MPXRate((double)GetDecimal(row, "PROJ_OPT_DEF_OVT_RATE"), 1);
+				defaultSettings.setDefaultStandardRate = new MPXRate((double)GetDecimal(row, "PROJ_OPT_DEF_STD_RATE"), 1);
+				defaultSettings.setDefaultWorkUnits = GetInt32(row, "PROJ_OPT_WORK_ENTRY_FMT");
+				defaultSettings.setSplitInProgressTasks = GetBool(row, "PROJ_OPT_SPLIT_IN_PROGRESS");
+				defaultSettings.setUpdatingTaskStatusUpdatesResourceStatus = GetBool(row, "PROJ_OPT_TASK_UPDATES_RES");
+				CurrencySettings currencySettings = file.CurrencySettings;
+				currencySettings.CurrencyDigits = GetInt32(row, "PROJ_OPT_CURRENCY_DIGITS");
+				currencySettings.CurrencySymbol = GetText(row, "PROJ_OPT_CURRENCY_SYMBOL");
+				currencySettings.SymbolPosition = GetInt32(row, "PROJ_OPT_CURRENCY_POSITION");
 				// Called only after digits, symbol and position are all set, so the currency
 				// format is rebuilt from the complete set.
-				mppFile3.UpdateCurrencyFormat("");
-				MPPFile mppFile4 = file;
+				file.UpdateCurrencyFormat("");
 				// The duration entry format is read a second time here for the schedule options.
 				// It feeds both the default duration units and DurationTypeUnits.
-				TimeUnitsEnum durationUnits1 = MPPUtility.getDurationUnits(GetInt32(row, "PROJ_OPT_DUR_ENTRY_FMT"));
-				mppFile4.Options.Schedule.DurationTypeUnits = durationUnits1;
+				file.Options.Schedule.DurationTypeUnits = MPPUtility.getDurationUnits(GetInt32(row, "PROJ_OPT_DUR_ENTRY_FMT"));
 				// The work entry format goes through the duration-unit mapping to get
 				// WorkTypeUnits. Above, it is stored as a raw int in setDefaultWorkUnits.
-				TimeUnitsEnum durationUnits2 = MPPUtility.getDurationUnits(GetInt32(row, "PROJ_OPT_WORK_ENTRY_FMT"));
-				mppFile4.Options.Schedule.WorkTypeUnits = durationUnits2;
+				file.Options.Schedule.WorkTypeUnits = MPPUtility.getDurationUnits(GetInt32(row, "PROJ_OPT_WORK_ENTRY_FMT"));
 			}
 
 			file.RaiseLoadProgressChanged(20);
@@ -450,8 +431,7 @@ namespace EltaVo
 				resource.NotesText = text1;
 				// Plain note text is kept in NotesText, and an RTF rendering built from it goes
 				// into Notes.
-				string text2 = file.GetNotesRTF(text1);
-				resource.Notes = text2;
+				resource.Notes = file.GetNotesRTF(text1);
 				resource.Number1 = new MPPNumber(file, 0.0M);
 				resource.Number2 = new MPPNumber(file, 0.0M);
 				resource.Number3 = new MPPNumber(file, 0.0M);
@@ -796,8 +776,7 @@ namespace EltaVo
 				task1.Name = GetText(row, "TASK_NAME");
 				string propValue1 = GetText(row, "TASK_NOTES");
 				task1.NotesText = propValue1;
-				string propValue2 = file.GetNotesRTF(propValue1);
-				task1.Notes = propValue2;
+				task1.Notes = file.GetNotesRTF(propValue1);
 				task1.Number1 = new MPPNumber(file, 0.0M);
 				task1.Number2 = new MPPNumber(file, 0.0M);
 				task1.Number3 = new MPPNumber(file, 0.0M);
@@ -1009,9 +988,8 @@ namespace EltaVo
 					task2.OutlineLevel = outlineLevel;
 					MPPBool mppBool4;
 					task2.Critical = mppBool4 = task2.Milestone = task2.Marked = new MPPBool(file, false);
-					MPPBool mppBool5;
-					task2.Rollup = mppBool5 = task2.Summary = mppBool4;
-					task2.HideBar = mppBool5;
+					task2.Rollup = task2.Summary = mppBool4;
+					task2.HideBar = mppBool4;
 					task2.BaselineDuration = task2.Duration = new MPPDuration(file, 0.0, 0);
 					MPPDate mppDate1 = task2.Start = task2.Finish = new MPPDate(file, file.ProjectHeader.StartDate);
 					task2.BaselineFinish = mppDate1;
@@ -1143,8 +1121,7 @@ namespace EltaVo
 					assignment.LinkedFields = new MPPBool(file, GetBool((DataRow)_p, "ASSN_HAS_LINKED_FIELDS"));
 					string text1 = GetText((DataRow)_p, "ASSN_NOTES");
 					assignment.NotesText = text1;
-					string text2 = file.GetNotesRTF(text1);
-					assignment.Notes = text2;
+					assignment.Notes = file.GetNotesRTF(text1);
 					assignment.OvertimeWork = new MPPWork(file, GetDouble((DataRow)_p, "ASSN_OVT_WORK"));
 					assignment.resumeDate = GetDateTime((DataRow)_p, "ASSN_RESUME_DATE");
 					assignment.Start = new MPPDate(file, GetDateTime((DataRow)_p, "ASSN_START_DATE"));
