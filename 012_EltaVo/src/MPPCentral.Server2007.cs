@@ -427,11 +427,11 @@ namespace EltaVo
 				// example, 1.0 becomes 100 and 0.5 becomes 50.
 				resource.MaxUnits = new MPPPercent(file, GetDecimal(row, "RES_MAX_UNITS") * 100M);
 				resource.Name = GetText(row, "RES_NAME");
-				string text1 = GetText(row, "RES_NOTES");
-				resource.NotesText = text1;
+				string notes = GetText(row, "RES_NOTES");
+				resource.NotesText = notes;
 				// Plain note text is kept in NotesText, and an RTF rendering built from it goes
 				// into Notes.
-				resource.Notes = file.GetNotesRTF(text1);
+				resource.Notes = file.GetNotesRTF(notes);
 				resource.Number1 = new MPPNumber(file, 0.0M);
 				resource.Number2 = new MPPNumber(file, 0.0M);
 				resource.Number3 = new MPPNumber(file, 0.0M);
@@ -774,9 +774,9 @@ namespace EltaVo
 				task1.Marked = new MPPBool(file, GetBool(row, "TASK_IS_MARKED"));
 				task1.Milestone = new MPPBool(file, GetBool(row, "TASK_IS_MILESTONE"));
 				task1.Name = GetText(row, "TASK_NAME");
-				string propValue1 = GetText(row, "TASK_NOTES");
-				task1.NotesText = propValue1;
-				task1.Notes = file.GetNotesRTF(propValue1);
+				string notes = GetText(row, "TASK_NOTES");
+				task1.NotesText = notes;
+				task1.Notes = file.GetNotesRTF(notes);
 				task1.Number1 = new MPPNumber(file, 0.0M);
 				task1.Number2 = new MPPNumber(file, 0.0M);
 				task1.Number3 = new MPPNumber(file, 0.0M);
@@ -897,9 +897,9 @@ namespace EltaVo
 				task1.UniqueIDSuccessors = task1.Successors;
 				task1.UpdateNeeded = new MPPBool(file, false);
 				task1.VAC = new MPPCost(file, GetDouble(row, "TASK_VAC"));
-				string text3 = GetText(row, "TASK_WBS");
+				string wbs = GetText(row, "TASK_WBS");
 				// An empty WBS is stored as null so the task has no custom WBS.
-				task1.CustomWBS = text3 == "" || text3 == null || text3 == string.Empty ? (string)null : text3;
+				task1.CustomWBS = wbs == "" || wbs == null || wbs == string.Empty ? (string)null : wbs;
 				task1.WBSPredecessors = task1.Predecessors;
 				task1.WBSSuccessors = task1.Successors;
 				task1.Work = new MPPWork(file, GetDouble(row, "TASK_WORK"));
@@ -986,14 +986,14 @@ namespace EltaVo
 				if (task2.IsNull)
 				{
 					task2.OutlineLevel = outlineLevel;
-					MPPBool mppBool4;
-					task2.Critical = mppBool4 = task2.Milestone = task2.Marked = new MPPBool(file, false);
-					task2.Rollup = task2.Summary = mppBool4;
-					task2.HideBar = mppBool4;
+					MPPBool falseValue;
+					task2.Critical = falseValue = task2.Milestone = task2.Marked = new MPPBool(file, false);
+					task2.Rollup = task2.Summary = falseValue;
+					task2.HideBar = falseValue;
 					task2.BaselineDuration = task2.Duration = new MPPDuration(file, 0.0, 0);
-					MPPDate mppDate1 = task2.Start = task2.Finish = new MPPDate(file, file.ProjectHeader.StartDate);
-					task2.BaselineFinish = mppDate1;
-					task2.BaselineStart = mppDate1;
+					MPPDate projectStart = task2.Start = task2.Finish = new MPPDate(file, file.ProjectHeader.StartDate);
+					task2.BaselineFinish = projectStart;
+					task2.BaselineStart = projectStart;
 					task2.Deadline = new MPPDate(file, DateTime.MinValue);
 					task2.Name = "";
 					task2.Priority = 0;
@@ -1119,9 +1119,9 @@ namespace EltaVo
 					assignment.Delay = new MPPDuration(file, (double)GetInt32((DataRow)_p, "ASSN_DELAY"), GetInt32((DataRow)_p, "ASSN_DELAY_FMT"));
 					assignment.Finish = new MPPDate(file, GetDateTime((DataRow)_p, "ASSN_FINISH_DATE"));
 					assignment.LinkedFields = new MPPBool(file, GetBool((DataRow)_p, "ASSN_HAS_LINKED_FIELDS"));
-					string text1 = GetText((DataRow)_p, "ASSN_NOTES");
-					assignment.NotesText = text1;
-					assignment.Notes = file.GetNotesRTF(text1);
+					string notes = GetText((DataRow)_p, "ASSN_NOTES");
+					assignment.NotesText = notes;
+					assignment.Notes = file.GetNotesRTF(notes);
 					assignment.OvertimeWork = new MPPWork(file, GetDouble((DataRow)_p, "ASSN_OVT_WORK"));
 					assignment.resumeDate = GetDateTime((DataRow)_p, "ASSN_RESUME_DATE");
 					assignment.Start = new MPPDate(file, GetDateTime((DataRow)_p, "ASSN_START_DATE"));
