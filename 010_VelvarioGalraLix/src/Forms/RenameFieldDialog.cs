@@ -37,10 +37,10 @@ namespace Velvario.GalraLix.src.Forms
 			this.currentClassType = type;
 			this.defaultValue = defaultValue;
 			// Drops the last parenthesised suffix, so "Budget (Text1)" becomes "Budget".
-			int num = currentCustomField.LastIndexOf("(");
-			if (num != -1)
+			int suffixStart = currentCustomField.LastIndexOf("(");
+			if (suffixStart != -1)
 			{
-				this.currentCustomField = currentCustomField.Substring(0, num).Trim();
+				this.currentCustomField = currentCustomField.Substring(0, suffixStart).Trim();
 			}
 			else
 			{
@@ -73,76 +73,76 @@ namespace Velvario.GalraLix.src.Forms
 			{
 				this.textBoxNewName.Text = this.textBoxNewName.Text.Substring(0, 50);
 			}
-			// flag marks a reset to the default, and flag2 means a new entry should be appended.
-			// flag3 means an existing entry was cleared, and flag4 means a duplicate was found or
-			// the entry was handled.
-			bool flag = false;
-			bool flag2 = true;
-			bool flag3 = false;
-			bool flag4 = false;
+			// resetToDefault marks a reset to the default, and appendNewEntry means a new entry should
+			// be appended. entryCleared means an existing entry was cleared, and handled means a
+			// duplicate was found or the entry was handled.
+			bool resetToDefault = false;
+			bool appendNewEntry = true;
+			bool entryCleared = false;
+			bool handled = false;
 			if (string.IsNullOrEmpty(this.textBoxNewName.Text) || this.defaultValue.Equals(this.textBoxNewName.Text))
 			{
-				flag = true;
-				flag2 = false;
+				resetToDefault = true;
+				appendNewEntry = false;
 			}
-			if (!flag)
+			if (!resetToDefault)
 			{
 				// Compares against the current names of the task or resource custom fields with an
 				// exact, case-sensitive match.
-				flag4 = this.CheckTextAlreadyUsed(this.textBoxNewName.Text, (this.currentClassType == ClassType.Task) ? Global.app.mFile.Task_Custom_Fields : Global.app.mFile.Resource_Custom_Fields);
-				if (flag4)
+				handled = this.CheckTextAlreadyUsed(this.textBoxNewName.Text, (this.currentClassType == ClassType.Task) ? Global.app.mFile.Task_Custom_Fields : Global.app.mFile.Resource_Custom_Fields);
+				if (handled)
 				{
-					flag2 = false;
+					appendNewEntry = false;
 					// None keeps the OK button from closing the dialog.
 					base.DialogResult = DialogResult.None;
 					TalvaDor.HMessageBox.Show(Global.lang.FENVEVEXDictionary["kCustomFieldNameAlreadyUsed"].ToString(), Global.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation, null, null);
 				}
 			}
-			if (!flag4)
+			if (!handled)
 			{
 				// A pending rename of another field of the same class counts as taken. An existing
 				// entry for this field is replaced rather than added twice.
 				for (int i = 0; i < this.modifiedCustomFields.Count; i++)
 				{
 					Tuple<int, ClassType, string> tuple = this.modifiedCustomFields[i];
-					if (tuple.Item1 != this.id && tuple.Item2 == this.currentClassType && tuple.Item3.Equals(this.textBoxNewName.Text) && !flag)
+					if (tuple.Item1 != this.id && tuple.Item2 == this.currentClassType && tuple.Item3.Equals(this.textBoxNewName.Text) && !resetToDefault)
 					{
-						flag2 = false;
-						flag4 = true;
+						appendNewEntry = false;
+						handled = true;
 						base.DialogResult = DialogResult.None;
 						TalvaDor.HMessageBox.Show(Global.lang.FENVEVEXDictionary["kCustomFieldNameAlreadyUsed"].ToString(), Global.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation, null, null);
 						break;
 					}
-					if (tuple.Item1 == this.id && tuple.Item2 == this.currentClassType && !flag && !this.modifiedCustomFields.Exists(t => t.Item1 != this.id && t.Item2 == this.currentClassType && t.Item3.Equals(this.textBoxNewName.Text)))
+					if (tuple.Item1 == this.id && tuple.Item2 == this.currentClassType && !resetToDefault && !this.modifiedCustomFields.Exists(t => t.Item1 != this.id && t.Item2 == this.currentClassType && t.Item3.Equals(this.textBoxNewName.Text)))
 					{
-						flag2 = false;
-						flag4 = true;
+						appendNewEntry = false;
+						handled = true;
 						tuple = new Tuple<int, ClassType, string>(tuple.Item1, tuple.Item2, this.textBoxNewName.Text);
 						this.modifiedCustomFields[i] = tuple;
 						break;
 					}
-					if (tuple.Item1 == this.id && tuple.Item2 == this.currentClassType && flag)
+					if (tuple.Item1 == this.id && tuple.Item2 == this.currentClassType && resetToDefault)
 					{
-						flag2 = false;
-						flag3 = true;
-						flag4 = true;
+						appendNewEntry = false;
+						entryCleared = true;
+						handled = true;
 						tuple = new Tuple<int, ClassType, string>(tuple.Item1, tuple.Item2, "");
 						this.modifiedCustomFields[i] = tuple;
 						break;
 					}
 				}
 			}
-			if (flag2)
+			if (appendNewEntry)
 			{
-				flag4 = true;
+				handled = true;
 				this.modifiedCustomFields.Add(new Tuple<int, ClassType, string>(this.id, this.currentClassType, this.textBoxNewName.Text));
 			}
-			else if (flag && !flag3)
+			else if (resetToDefault && !entryCleared)
 			{
-				flag4 = true;
+				handled = true;
 				this.modifiedCustomFields.Add(new Tuple<int, ClassType, string>(this.id, this.currentClassType, ""));
 			}
-			else if (!flag4)
+			else if (!handled)
 			{
 				base.DialogResult = DialogResult.Cancel;
 			}
