@@ -162,8 +162,7 @@ public class CalendarHeader : ListView
 		{
 			ColumnWidth = 200;
 		}
-		int num2 = ColumnWidth * base.Columns.Count;
-		Width = num2;
+		Width = ColumnWidth * base.Columns.Count;
 		foreach (ColumnHeader columnHeader in base.Columns)
 		{
 			columnHeader.Width = ColumnWidth;
@@ -172,7 +171,7 @@ public class CalendarHeader : ListView
 
 	public void SetScroll(int offset)
 	{
-		bool flag = false;
+		bool columnsRestored = false;
 		int count = base.Columns.Count;
 		// offset counts leading days to hide; offset 2 keeps the last five.
 		for (int i = 0; i < count - (7 - offset); i++)
@@ -180,14 +179,14 @@ public class CalendarHeader : ListView
 			base.Columns.RemoveAt(0);
 		}
 		count = base.Columns.Count;
-		for (int num2 = 0; num2 < 7 - offset - count; num2++)
+		for (int i = 0; i < 7 - offset - count; i++)
 		{
-			flag = true;
-			columns[7 - count - num2 - 1].Width = ColumnWidth;
-			columns[7 - count - num2 - 1].TextAlign = HorizontalAlignment.Center;
-			base.Columns.Insert(0, columns[7 - count - num2 - 1]);
+			columnsRestored = true;
+			columns[7 - count - i - 1].Width = ColumnWidth;
+			columns[7 - count - i - 1].TextAlign = HorizontalAlignment.Center;
+			base.Columns.Insert(0, columns[7 - count - i - 1]);
 		}
-		if (flag)
+		if (columnsRestored)
 		{
 			// A throwaway first column lets the real first column be centred, which a ListView's
 			// first column cannot be.
@@ -219,30 +218,29 @@ public class CalendarHeader : ListView
 
 	public ColumnHeader[] GetOrderedColumnHeaderArray()
 	{
-		ColumnHeader[] array = new ColumnHeader[8] { columnHeaderFalse, columnHeaderSunday, columnHeaderMonday, columnHeaderTuesday, columnHeaderWednesday, columnHeaderThursday, columnHeaderFriday, columnHeaderSaturday };
+		ColumnHeader[] sundayFirst = new ColumnHeader[8] { columnHeaderFalse, columnHeaderSunday, columnHeaderMonday, columnHeaderTuesday, columnHeaderWednesday, columnHeaderThursday, columnHeaderFriday, columnHeaderSaturday };
 		// Without an open project, the Sunday-first order is returned and columns is untouched.
 		if (Global.app == null || !Global.app.mppIsOpen || Global.app.mFile == null || Global.app.mFile.ProjectHeader == null)
 		{
-			return array;
+			return sundayFirst;
 		}
-		ColumnHeader[] array2 = new ColumnHeader[array.Length];
+		ColumnHeader[] ordered = new ColumnHeader[sundayFirst.Length];
 		int weekStartDay = Global.app.mFile.ProjectHeader.WeekStartDay;
-		ColumnHeader[] array3 = array;
 		checked
 		{
-			foreach (ColumnHeader columnHeader in array3)
+			foreach (ColumnHeader columnHeader in sundayFirst)
 			{
-				int num = (int)columnHeader.Tag;
-				if (num < 0)
+				int day = (int)columnHeader.Tag;
+				if (day < 0)
 				{
-					array2[0] = columnHeader;
+					ordered[0] = columnHeader;
 					continue;
 				}
 				// With weekStartDay 1, Monday (tag 1) goes to slot 1 and Sunday to slot 7.
-				array2[(num + (7 - weekStartDay)) % 7 + 1] = columnHeader;
-				columns[(num + (7 - weekStartDay)) % 7] = columnHeader;
+				ordered[(day + (7 - weekStartDay)) % 7 + 1] = columnHeader;
+				columns[(day + (7 - weekStartDay)) % 7] = columnHeader;
 			}
-			return array2;
+			return ordered;
 		}
 	}
 
