@@ -258,7 +258,7 @@ namespace Velvario.GalraLix.Sources.Forms
 
     private void btnOk_Click(object sender, EventArgs e)
     {
-      bool flag1 = true;
+      bool closeDialog = true;
       // The last entry is always "(None)", so selecting it deletes the link instead of editing it.
       if (((ComboBox) this.comboBoxDependencyType).SelectedIndex == ((ComboBox) this.comboBoxDependencyType).Items.Count - 1)
       {
@@ -332,13 +332,13 @@ namespace Velvario.GalraLix.Sources.Forms
             catch (MPPPredecessorsException ex)
             {
               // On this exception the dialog stays open so the user can correct the type or lag.
-              flag1 = false;
+              closeDialog = false;
               ErrorHandler.ShowException(Global.app.mFile.Lang, ex);
             }
           }
         }
       }
-      if (!flag1)
+      if (!closeDialog)
         return;
       this.Close();
     }
