@@ -90,8 +90,9 @@ namespace TalvaDorTests
 			parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
 
 		/// <summary>
-		/// Runs body and tells whether a visible form of type T was open meanwhile, even one that
-		/// closed itself before a WhenShown timer could see it (every message the loop takes is checked).
+		/// Runs body and tells whether a form of type T was open (loaded) meanwhile, even one that
+		/// closed itself before a WhenShown timer could see it, or before it was drawn (every
+		/// message the loop takes is checked).
 		/// </summary>
 		public static bool Shows<T>(Action body) where T : Form
 		{
@@ -108,7 +109,7 @@ namespace TalvaDorTests
 
 			public bool PreFilterMessage(ref Message m)
 			{
-				Seen = Seen || Application.OpenForms.OfType<T>().Any(f => f.Visible);
+				Seen = Seen || Application.OpenForms.OfType<T>().Any();
 				return false;
 			}
 		}
