@@ -613,16 +613,9 @@ namespace TalvaDor
 
         public void Dispose()
         {
-            // Disposing the base first and then each popup part; every part is checked so one
-            // already disposed is skipped.
+            // The popup parts are disposed by Dispose(bool), which a parent form's dispose reaches too.
             if (IsDisposed) { return; }
             base.Dispose();
-            if (m_Calendar != null && !m_Calendar.IsDisposed) { m_Calendar.Dispose(); }
-            if (m_TimeEditor != null && !m_TimeEditor.IsDisposed) { m_TimeEditor.Dispose(); }
-            if (m_DatePickerPopUp != null && !m_DatePickerPopUp.IsDisposed) { m_DatePickerPopUp.Dispose(); }
-            if (!ToolStrip.IsDisposed) { ToolStrip.Items.Clear(); }
-            if (m_ToolStripControlHost != null && !m_ToolStripControlHost.IsDisposed) { m_ToolStripControlHost.Dispose(); }
-            if (ToolStrip != null && !ToolStrip.IsDisposed) { ToolStrip.Dispose(); }
         }
 
         protected override void OnPaint(PaintEventArgs e)
