@@ -125,29 +125,10 @@ namespace TalvaDor
 				string curentText = numberTextBox.Text;
 				if (int.TryParse(numberTextBox.Text, out curentValue))
 				{
-					if (Validator != null)
+					if (Validator == null || Validator(curentValue))
 					{
-						if (Validator(curentValue))
-						{
-							// Only a real change raises OnValueChangedByKeyboardInput, so retyping
-							// the same number stays silent.
-							if (curentValue != Value)
-							{
-								m_Value = curentValue;
-								if (OnValueChangedByKeyboardInput != null)
-								{
-									OnValueChangedByKeyboardInput(m_Value);
-								}
-							}
-							numberTextBox.Text = curentText;
-						}
-						else
-						{
-							Display();
-						}
-					}
-					else
-					{
+						// Only a real change raises OnValueChangedByKeyboardInput, so retyping
+						// the same number stays silent.
 						if (curentValue != Value)
 						{
 							m_Value = curentValue;
@@ -157,6 +138,10 @@ namespace TalvaDor
 							}
 						}
 						numberTextBox.Text = curentText;
+					}
+					else
+					{
+						Display();
 					}
 				}
 				else
