@@ -1928,10 +1928,10 @@ namespace EltaVo
                             {
                                 resourceAssignment1 = task.addResourceAssignment(resource);
                                 resource.addResourceAssignment(resourceAssignment1);
-                                // Only a material resource uses its own calendar here. Work
+                                // Only a work resource uses its own calendar here. Other
                                 // resources and assignments with no resource use the project
                                 // calendar.
-                                if (resource.Type.ResourceType == MPPResourceTypeEnum.Material)
+                                if (resource.Type.ResourceType == MPPResourceTypeEnum.Work)
                                     calendar = resource.ResourceCalendar;
                                 else calendar = file.GetProjectCalendar();
                             }
@@ -2063,11 +2063,9 @@ namespace EltaVo
                 file.RaiseLoadProgressChanged(60);
                 try
                 {
-                    // Without subprojects the method returns at this point. The second sort,
-                    // slack, resource-name and summary-name steps are then skipped, but the outer
-                    // finally still runs.
-                    if (file.SubProjectsInfo.Count <= 0) return;
-                    if (((Task) file.AllTasks[0]).UniqueID == 0)
+                    // Only a project with subprojects takes the project title as its summary
+                    // task name.
+                    if (file.SubProjectsInfo.Count > 0 && ((Task) file.AllTasks[0]).UniqueID == 0)
                         ((Task) file.AllTasks[0]).Name = file.ProjectHeader.ProjectTab;
                     SubprojectInfo info = null;
 

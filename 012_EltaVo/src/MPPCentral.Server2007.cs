@@ -1106,7 +1106,6 @@ namespace EltaVo
 					assignment.AssignmentUniqueID = assignmentCounter++;
 					assignment.ActualCost = new MPPCost(file, GetDouble((DataRow)_p, "ASSN_ACT_COST"));
 					assignment.ActualFinish = new MPPDate(file, GetDateTime((DataRow)_p, "ASSN_ACT_FINISH"));
-					assignment.AssignmentPeakUnits = assignment.Units.Percent / 100M;
 					assignment.ActualStart = new MPPDate(file, GetDateTime((DataRow)_p, "ASSN_ACT_START"));
 					assignment.ActualWork = new MPPWork(file, GetDouble((DataRow)_p, "ASSN_ACT_WORK"), assignment.Resource);
 					assignment.BaselineCost = new MPPCost(file, GetDouble((DataRow)_p, "AB_COST"));
@@ -1127,6 +1126,7 @@ namespace EltaVo
 					assignment.Start = new MPPDate(file, GetDateTime((DataRow)_p, "ASSN_START_DATE"));
 					// ASSN_UNITS is divided by 100 before it is stored as a percent.
 					assignment.Units = new MPPPercent(file, (double)GetDouble((DataRow)_p, "ASSN_UNITS") / 100.0);
+					assignment.AssignmentPeakUnits = assignment.Units.Percent / 100M;
 					assignment.Work = new MPPWork(file, GetDouble((DataRow)_p, "ASSN_WORK"), assignment.Resource);
 					assignment.WorkContour = new MPPWorkContour(file, GetInt32((DataRow)_p, "ASSN_WORK_CONTOUR"));
 					// The lookup key is the counter after the increment, so each entry sits under

@@ -100,17 +100,17 @@ namespace EltaVo
         /// <summary>
         /// Decodes the Base64 text of the first Project element under the first EN element in
         /// Save.xml and writes it over ProjectEn.mpp. If either element is missing, a
-        /// NullReferenceException is thrown after the template file has already been truncated.
+        /// NullReferenceException is thrown before the template file is opened.
         /// </summary>
         public static void SaveTemplate(string gitPath)
         {
             string xmlPath = gitPath + "\\Libraries\\ValdeTra\\src\\xml\\Save.xml";
             string templatePath = gitPath + "\\Resources\\ProjectEn.mpp";
             FileStream xmlDoc = File.Open(xmlPath, FileMode.Open);
-            Stream templateDoc = File.Open(templatePath, FileMode.Create);
             XDocument document = XDocument.Load(xmlDoc);
             string lang = "EN";
             byte[] fileData = GetNodeData(getElement(getElement(document.Root, lang), "Project"));
+            Stream templateDoc = File.Open(templatePath, FileMode.Create);
             templateDoc.Write(fileData, 0, fileData.Length);
             templateDoc.Close();
             xmlDoc.Close();

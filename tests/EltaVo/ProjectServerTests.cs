@@ -92,6 +92,7 @@ namespace EltaVo.Tests
             Assert.Equal("16 h", pack.Work.ToString());
             Assert.Equal("Standard", pack.Resource.BaseCalendar);
             Assert.Same(pack.Resource.ResourceCalendar, pack.Calendar);
+            Assert.Equal(0.5m, file.GetAllAssignments().Single(a => a.Task == tasks[3]).AssignmentPeakUnits);
             Assert.Equal(new DateTime(2024, 3, 4, 8, 0, 0), file.ProjectHeader.StartDate);
         }
 

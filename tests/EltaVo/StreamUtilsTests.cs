@@ -29,6 +29,20 @@ namespace EltaVo.Tests
         }
 
         [Fact]
+        public void SavingTheTemplateFromASaveXmlWithoutTheEnglishProjectKeepsTheTemplate()
+        {
+            string root = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+            string xml = Path.Combine(root, "Libraries", "ValdeTra", "src", "xml", "Save.xml"), template = Path.Combine(root, "Resources", "ProjectEn.mpp");
+            Directory.CreateDirectory(Path.GetDirectoryName(xml));
+            Directory.CreateDirectory(Path.GetDirectoryName(template));
+            File.WriteAllText(xml, "<Save><FR><Project>AQID</Project></FR></Save>");
+            File.WriteAllBytes(template, new byte[] { 9 });
+            Assert.Throws<NullReferenceException>(() => StreamUtils.SaveTemplate(root));
+            Assert.Equal(new byte[] { 9 }, File.ReadAllBytes(template));
+            Directory.Delete(root, true);
+        }
+
+        [Fact]
         public void CopyOfMemoryStreamHoldsEveryByte()
         {
             var source = new MemoryStream(new byte[] { 5, 6, 7 });
