@@ -328,12 +328,11 @@ namespace Velvario.Graph.Mpp
                         .Where(a => a is ResourceAssignment)
                         .Cast<ResourceAssignment>()
                         .Where(ra => ra.Resource == resource) // Filter for our resource first
-                        .Select(ra => ra.Task)
-                        .Where(t => t != null)
+                        .Where(ra => ra.Task != null)
                         .ToList())
                     {
-                        var startDate = assignment.Start.Date;
-                        var endDate = assignment.Finish.Date;
+                        var startDate = assignment.Task.Start.Date;
+                        var endDate = assignment.Task.Finish.Date;
 
                         // Both the start and finish days are included, so a one-day task adds one
                         // entry.
@@ -350,9 +349,9 @@ namespace Velvario.Graph.Mpp
                             if (!assignedHoursPerDay.ContainsKey(day))
                                 assignedHoursPerDay[day] = 0;
 
-                            // Each task adds a full default day whatever its units or actual work,
-                            // so two overlapping tasks give twice hoursPerDay on a day.
-                            assignedHoursPerDay[day] += hoursPerDay;
+                            // Each task adds a default day at its peak units, so two overlapping
+                            // full-time tasks give twice hoursPerDay on a day.
+                            assignedHoursPerDay[day] += hoursPerDay * (double)assignment.AssignmentPeakUnits;
                         }
                     }
 
@@ -456,7 +455,7 @@ namespace Velvario.Graph.Mpp
 
     /// <summary>
     /// Replaces the Contains filter so that string matching ignores case by lowercasing both the
-    /// field and the argument.
+    /// field and the argument. A null field does not match.
     /// </summary>
     public class QueryableStringInvariantContainsHandler : QueryableStringOperationHandler
     {
@@ -474,10 +473,12 @@ namespace Velvario.Graph.Mpp
             // Only string arguments are supported; any other value throws.
             if (parsedValue is string s)
             {
-                return Expression.Call(
-                    Expression.Call(instance, _toLowerMethod),
-                    _containsMethod,
-                    Expression.Constant(s.ToLower()));
+                return Expression.AndAlso(
+                    Expression.NotEqual(instance, Expression.Constant(null, typeof(string))),
+                    Expression.Call(
+                        Expression.Call(instance, _toLowerMethod),
+                        _containsMethod,
+                        Expression.Constant(s.ToLower())));
             }
 
             throw new InvalidOperationException();

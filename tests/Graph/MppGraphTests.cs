@@ -62,6 +62,7 @@ namespace GalraLix.Tests.Graph
             Assert.Equal(new DateTime(2024, 3, 6, 8, 0, 0), Date(At(p, "tasks.1.startDate")));
             Assert.Equal(DateTime.MinValue, Date(At(p, "tasks.0.workFinishedDate")));
             Assert.Equal(1, At(p, "tasks.1.predecessors.0.id"));
+            Assert.Empty((IList)At(p, "tasks.0.predecessors"));
             Assert.Equal("Alice", At(p, "tasks.3.resourceAssignments.0.resource.name"));
             Assert.Equal(2, At(p, "resourcesCount"));
             Assert.Equal("alice@example.com", At(p, "resources.0.email"));
@@ -85,6 +86,10 @@ namespace GalraLix.Tests.Graph
             Assert.Equal("Alice", At(data, "resources.items.0.name"));
             Assert.Equal(1, At(data, "resources.totalCount"));
             Assert.Equal("Review on time", At(data, "goals.items.0.goalName"));
+
+            // Bob has no email address.
+            data = Run(@"{ resources(where: { email: { contains: ""EXAMPLE"" } }) { items { name } } }");
+            Assert.Equal(new object[] { "Alice" }, ((IList)At(data, "resources.items")).Cast<object>().Select(r => At(r, "name")));
         }
 
         [Fact]
@@ -124,6 +129,13 @@ namespace GalraLix.Tests.Graph
             Assert.Equal(16m, data["resourceOverallocationHours"]);
             Assert.Equal(2, At(data, "resourceOverallocationDays.0.count"));
             Assert.StartsWith("**Over-allocation:** 8 hours", (string)At(data, "resourceOverallocationDays.0.workingDaysList"));
+
+            // At half time each, Design and Review together fill Alice's days.
+            foreach (ResourceAssignment assignment in project.GetAllAssignments().Cast<ResourceAssignment>().Where(a => a.Resource.Name == "Alice"))
+                assignment.Units.Percent = 50;
+            data = Run(@"{ resourceOverallocationHours(resourceName: ""alice"") resourceOverallocationDays(resourceName: ""Alice"") { count } }");
+            Assert.Equal(0m, data["resourceOverallocationHours"]);
+            Assert.Empty((IList)data["resourceOverallocationDays"]);
         }
 
         [Fact]

@@ -115,7 +115,7 @@ namespace Velvario.Graph.Mpp.Models
                 Deadline = (DateTime)mppTask.Deadline,
                 ResourceAssignments =
                     mppTask.ResourceAssignments.Cast<ResourceAssignment>().Where(ra => ra.Resource != null).Select(
-                        ras => ResourceAssignmentModel.FromMpp(file, ras)).DefaultIfEmpty().ToArray(),
+                        ras => ResourceAssignmentModel.FromMpp(file, ras)).ToArray(),
 
                 IsCriticalTask = mppTask.Critical.Bool,
                 IsMilestone = mppTask.Milestone.Bool,
@@ -124,7 +124,7 @@ namespace Velvario.Graph.Mpp.Models
                 IsLateTask = mppTask.Status.StatusType == MPPStatusTypeEnum.Late,
                 IsOverallocated = mppTask.Overallocated.Bool,
                 Mode = mppTask.TaskMode.TaskMode == MPPTaskModeEnum.AutoSchedule ? TaskModes.AutomaticallyScheduled : TaskModes.ManuallyScheduled,
-                Predecessors = ((System.Collections.Generic.IEnumerable<object>)mppTask.Predecessors).Select(rel => TaskPredecessorModel.FromMpp(rel as MPPRelation)).DefaultIfEmpty().ToArray(),
+                Predecessors = ((System.Collections.Generic.IEnumerable<object>)mppTask.Predecessors).Select(rel => TaskPredecessorModel.FromMpp(rel as MPPRelation)).ToArray(),
                 Status = mppTask.Status.ToString(),
                 Notes = mppTask.NotesText,
                 TaskCalendar = CalendarModel.FromMpp(mppTask.GetCalendar()),
