@@ -110,6 +110,10 @@ namespace Velvario.GalraLix.Tests
 
                 TypeInto(grid, Cell(grid, "Ship", 49), "Ann");
                 Assert.Equal("Ann", main.mFile.GetAllAssignments().Cast<ResourceAssignment>().Single(a => a.Task == ship).Resource.Name);
+                // At half time, the resource list writes Ann's units.
+                main.mFile.GetAllAssignments().Cast<ResourceAssignment>().Single(a => a.Task == ship).Units.Percent = 50;
+                using (var resources = (Control)Activator.CreateInstance(typeof(MainSolo).Assembly.GetType("Velvario.GalraLix.Sources.Controls.ComboBox.ComboBoxWithCheckBox"), ship, main.mFile.AllResources)) // as the Resource Names cell makes it
+                    Assert.StartsWith("Ann[50%]", resources.Text);
 
                 // % Complete, in a column the sheet's table is given
                 Table entry = main.activeView.View.Table;
@@ -141,6 +145,26 @@ namespace Velvario.GalraLix.Tests
                 TaskDependency.ShowDialog(main.mFile, plan, build);
                 Assert.Empty(build.Predecessors);
                 Assert.Equal(new DateTime(2026, 12, 7, 8, 0, 0), build.Start.Date);
+
+                // Build after Plan and after Ship (SS, 2 days): the dialog for Plan's link shows that link, and keeps a lag under a day.
+                build.SetField(47, "1,3SS+2 days", true);
+                string shownType = null;
+                Ui.WhenShown<TaskDependency>(dialog =>
+                {
+                    shownType = Ui.Find<HComboBox>(dialog).Text;
+                    Ui.Find<HLagUpAndDown>(dialog).Text = "0.5 days";
+                    Ui.Click(Ui.Find<HButton>(dialog, b => b.Name == "btnOk"));
+                });
+                TaskDependency.ShowDialog(main.mFile, plan, build);
+                Assert.Equal("Finish-to-Start (FS)", shownType);
+                MPPRelation fromPlan = build.Predecessors.Cast<MPPRelation>().Single(r => r.RelTask == plan);
+                Assert.Equal(RelationEnum.FinishToStart, fromPlan.Type);
+                Assert.Equal(0.5m, fromPlan.Duration.Duration);
+                Assert.Equal(RelationEnum.StartToStart, build.Predecessors.Cast<MPPRelation>().Single(r => r.RelTask != plan).Type);
+                Ui.WhenShown<TaskDependency>(dialog => Ui.Click(Ui.Find<HButton>(dialog, b => b.Name == "btnDelete")));
+                TaskDependency.ShowDialog(main.mFile, plan, build);
+                Assert.Equal("Ship", build.Predecessors.Cast<MPPRelation>().Single().RelTask.Name);
+                build.SetField(47, string.Empty, true);
 
                 GridControl grid = Grid(main);
                 Focus(grid, Cell(grid, "Build", 14));

@@ -214,11 +214,15 @@ namespace Velvario.GalraLix.Tests
                     Ui.Find<HButton>(dialog, button => button.Name == "buttonAddMoreProjects").PerformClick();
                     Ui.Find<HComboBox>(dialog, box => box.Name == "dropdownProjectType11").SelectedIndex = 1;
                     Ui.Find<HTextBox>(dialog, box => box.Name == "textboxURL11").Text = new Uri(third).AbsoluteUri;
+                    HComboBox view = Ui.Find<HComboBox>(dialog, box => box.Name == "dropdownView");
+                    view.SelectedIndex = 8;
+                    Assert.Equal("Team Planner", view.SelectedItem);
                     Ui.Find<HButton>(dialog, button => button.Name == "buttonView").PerformClick();
                 });
                 ClickRibbon(main, "m_DashboardButton");
 
                 Assert.True(main.mFile.IsDashboardFile);
+                Assert.Equal("Team Planner", main.mFile.DefaultViewName);
                 Assert.Equal(new[] { "First plan", "Plan", "Build", "Second plan", "Plan", "Build", "Third plan", "Plan", "Build" },
                     main.mFile.GetAllTasks().Cast<Task>().Where(task => !task.IsNull && task.UniqueID != 0).Select(task => task.Name).ToArray());
             });

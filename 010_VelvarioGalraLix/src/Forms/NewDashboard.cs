@@ -2047,7 +2047,7 @@ namespace Velvario.GalraLix.Forms
 			resourceSheetHLabel = l.FENVEVEXDictionary["kView_Resource_Sheet"].ToString();
 			resourceUsageHLabel = l.FENVEVEXDictionary["kView_Resource_Usage"].ToString();
 			resourceGraphHLabel = l.FENVEVEXDictionary["kView_Resource_Graph"].ToString();
-			teamPlannerHLabel = l.FENVEVEXDictionary["kView_Resource_Graph"].ToString();
+			teamPlannerHLabel = l.FENVEVEXDictionary["kView_Team_Planner"].ToString();
 			networkDiagramHLabel = l.FENVEVEXDictionary["kView_Network_Diagram"].ToString();
 		}
 	}

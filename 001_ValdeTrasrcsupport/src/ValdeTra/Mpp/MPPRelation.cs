@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Text.RegularExpressions;
 
 namespace ValdeTra.Mpp
@@ -99,6 +100,14 @@ namespace ValdeTra.Mpp
         public MPPRelation RelationForTask(Task task)
         {
             return Find(r => r.RelTask == task);
+        }
+
+        /// <summary>
+        /// The links as a predecessor list, as the Predecessors field shows them: "2,3SS+1 d".
+        /// </summary>
+        public override string ToString()
+        {
+            return string.Join(",", this.Select(r => r.RelTask.ID + (r.Type == RelationEnum.FinishToStart ? string.Empty : r.TypeString) + (r.Duration.Duration == 0 ? string.Empty : (r.Duration.Duration > 0 ? "+" : string.Empty) + r.Duration)));
         }
     }
 }

@@ -345,7 +345,7 @@ namespace ValdeTra.Mpp
                 case 32: return PercentComplete.Percent.ToString("0.##", CultureInfo.CurrentCulture) + "%";
                 case 35: return ParentFile.FormatDate(Start.Date, dateFormat);
                 case 36: return ParentFile.FormatDate(Finish.Date, dateFormat);
-                case 47: return string.Join(",", Predecessors.Select(r => r.RelTask.ID + (r.Type == RelationEnum.FinishToStart ? string.Empty : r.TypeString) + (r.Duration.Duration == 0 ? string.Empty : (r.Duration.Duration > 0 ? "+" : string.Empty) + r.Duration)));
+                case 47: return Predecessors.ToString();
                 case 49: return string.Join(", ", ParentFile.GetAllAssignments().Where(a => a.Task == this && a.Resource != null).Select(a => a.Resource.Name));
                 case 84: return ParentFile.FileName;
                 case 85: return OutlineLevel.ToString(CultureInfo.CurrentCulture);

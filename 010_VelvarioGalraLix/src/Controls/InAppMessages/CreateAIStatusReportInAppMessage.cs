@@ -76,8 +76,9 @@ namespace Velvario.GalraLix.src.Controls.InAppMessages
                 UpdateLocation();
             }
             base.Execute();
-            // The hook is marked Viewed and the showing is tracked even when the base returns
-            // early because CanShowMessage failed.
+            // The hook is marked Viewed and the showing is tracked only when the base has shown
+            // the panel.
+            if (Parent == null) return;
             Global.app.UpdateAIStatusReportHookAndReload(AIStatusReportHookType.Onboarding, AIStatusReportHookStatus.Viewed);
             Tracking.Track_AiStatusReportAction(Tracking.AiStatusReportActions.STATUS_REPORT_ON_BOARDING_POPUP_IS_SHOWN);
 

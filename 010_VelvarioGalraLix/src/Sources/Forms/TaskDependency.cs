@@ -45,12 +45,13 @@ namespace Velvario.GalraLix.Sources.Forms
       this.fromTask = fromTask;
       this.toTask = toTask;
       this.mFile = mFile;
-      // Each predecessor overwrites rel, and a null rel makes ShowDialog return Abort without
+      // rel is the link from fromTask, and a null rel makes ShowDialog return Abort without
       // showing the form.
       foreach (object pred in (MPPRelationList) toTask.Predecessors)
       {
         MPPRelation mppRelation = (MPPRelation) pred;
-        this.rel = mppRelation.RelTask.Successors.RelationForTask(toTask);
+        if (mppRelation.RelTask == fromTask)
+          this.rel = mppRelation.RelTask.Successors.RelationForTask(toTask);
       }
       this.InitializeComponent();
       if (this.rel == null)
@@ -292,7 +293,7 @@ namespace Velvario.GalraLix.Sources.Forms
             break;
         }
         // The link is rewritten only when its type or the lag text has changed.
-        if (this.rel.Type != mppRelation2.Type || this.rel.Duration.ToString() != ((Control) this.lagUpAndDown).Text)
+        if (this.rel.Type != mppRelation2.Type || (this.rel.Duration?.ToString() ?? this.lagTextBox.Text) != ((Control) this.lagUpAndDown).Text)
         {
           string str1 = this.fromTask.ID.ToString();
           string Text = ((Control) this.lagUpAndDown).Text;
@@ -315,10 +316,10 @@ namespace Velvario.GalraLix.Sources.Forms
             str2 += str1;
             if (empty != "FS")
               str2 += empty;
-            // A lag starting with "0" counts as no lag. For example, fromTask ID 5 with remaining
-            // "3": FS and no lag gives "3,5"; FS with "2 days" gives "3,5FS+2 days"; SS with "-1
-            // days" gives "3,5SS-1 days".
-            if (!string.IsNullOrEmpty(Text) && !Text.StartsWith("0"))
+            // A zero lag such as "0 days" counts as no lag. For example, fromTask ID 5 with
+            // remaining "3": FS and no lag gives "3,5"; FS with "2 days" gives "3,5FS+2 days"; SS
+            // with "-1 days" gives "3,5SS-1 days".
+            if (!string.IsNullOrEmpty(Text) && (!Text.StartsWith("0") || char.IsDigit(Text.TrimStart('0', '.', ',').PadRight(1)[0])))
             {
               if (empty == "FS")
                 str2 += empty;

@@ -227,7 +227,7 @@ namespace Velvario.GalraLix.Sources.Controls.ComboBox
                 switch (resource.Type.ResourceType)
                 {
                     case MPPResourceTypeEnum.Work:
-                        m_ResourcesAndUnits.Add(resourceAssignment.ResourceName, resourceAssignment.Cost.ToString());
+                        m_ResourcesAndUnits.Add(resourceAssignment.ResourceName, resourceAssignment.Units.ToString());
                         break;
                     case MPPResourceTypeEnum.Material:
                         // Material units are divided by 100: for example, Units 500 is shown as 5.
